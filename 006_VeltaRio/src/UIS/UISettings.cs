@@ -1,0 +1,12 @@
+using System.Xml.Serialization;
+using System.Configuration;
+using OBDETO.Diagram.MetaObjects;
+using OBDETO.UI.UIS;
+using OBDETO.Data;
+
+namespace VeltaRio.UIS
+{
+    partial class UISettings : ApplicationSettingsBase
+    {      
+    }
+}

@@ -1,0 +1,12 @@
+namespace OBDETO.CM15.Settings.TCI
+{
+    /// <summary>
+    /// Chooses how a conversion table is stored; Static is zero, the default value.
+    /// </summary>
+    internal enum tciMapSerializationTypes
+    {
+        Static,
+
+        Dynamic,
+    }
+}

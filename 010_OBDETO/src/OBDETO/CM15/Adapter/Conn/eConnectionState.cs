@@ -1,0 +1,12 @@
+namespace OBDETO.CM15.Adapter.Conn
+{
+    /// <summary>
+    /// Unknown is 0, so a default value is neither connecting nor connected.
+    /// </summary>
+    internal enum eConnectionState
+    {
+        Unknown, 
+        Connecting,
+        Connected
+    }
+}

@@ -1,0 +1,17 @@
+using OBDETO.Data.UDDG;
+
+namespace OBDETO.CM18.Settings.UDDG
+{
+    sealed class CM18UddgSettingsConverter : UDDGConverterBase
+    {
+        private readonly CM18UddgSettings _stngs;
+
+        /// <summary>
+        /// Private constructor, so instances can only be created from inside this class.
+        /// </summary>
+        private CM18UddgSettingsConverter(CM18UddgSettings stngs)
+        {
+            _stngs = stngs;
+        }
+    }
+}

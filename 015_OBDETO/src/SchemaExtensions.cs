@@ -1,0 +1,2 @@
+using OBDETO.Legacy;
+using OBDETO.Legacy.CM15;

@@ -1,0 +1,171 @@
+namespace OBDETO.RC5.Enums
+{
+	/// <summary>
+	/// Latest measurement list. Its numbering follows the type named in the attribute, so code that
+	/// targets "latest" takes over every renumbering in that version.
+	/// </summary>
+	[EnumLastVersion(typeof(CStateMtrngs_valTypes_v2_84_1))]
+	public enum CStateMtrngs_valTypes_LastVer
+	{
+		valIn	 =   0, //0
+		valIa	 =   1, //0x1
+		valIb	 =   2, //0x2
+		valIc	 =   3, //0x3
+		valUaP	 =   4, //0x4
+		valUbP	 =   5, //0x5
+		valUcP	 =   6, //0x6
+		valUaM	 =   7, //0x7
+		valUbM	 =   8, //0x8
+		valUcM	 =   9, //0x9
+		valUabP	 =  10, //0xa
+		valUbcP	 =  11, //0xb
+		valUcaP	 =  12, //0xc
+		valUabM	 =  13, //0xd
+		valUbcM	 =  14, //0xe
+		valUcaM	 =  15, //0xf
+		valFreqP	 =  16, //0x10
+		valFreqM	 =  17, //0x11
+		valU1P	 =  18, //0x12
+		valU2P	 =  19, //0x13
+		valU1M	 =  20, //0x14
+		valU2M	 =  21, //0x15
+		valI1	 =  22, //0x16
+		valI2	 =  23, //0x17
+		valU0P	 =  24, //0x18
+		valU0M	 =  25, //0x19
+		valPFa	 =  26, //0x1a
+		valPFb	 =  27, //0x1b
+		valPFc	 =  28, //0x1c
+		valPF3ph	 =  29, //0x1d
+		valPa	 =  30, //0x1e
+		valPb	 =  31, //0x1f
+		valPc	 =  32, //0x20
+		valP3ph	 =  33, //0x21
+		valQa	 =  34, //0x22
+		valQb	 =  35, //0x23
+		valQc	 =  36, //0x24
+		valQ3ph	 =  37, //0x25
+		valWaP	 =  38, //0x26
+		valWbP	 =  39, //0x27
+		valWcP	 =  40, //0x28
+		valW3phP	 =  41, //0x29
+		valEaP	 =  42, //0x2a
+		valEbP	 =  43, //0x2b
+		valEcP	 =  44, //0x2c
+		valE3phP	 =  45, //0x2d
+		valEnergyRolloverP	 =  46, //0x2e
+		valWaM	 =  47, //0x2f
+		valWbM	 =  48, //0x30
+		valWcM	 =  49, //0x31
+		valW3phM	 =  50, //0x32
+		valEaM	 =  51, //0x33
+		valEbM	 =  52, //0x34
+		valEcM	 =  53, //0x35
+		valE3phM	 =  54, //0x36
+		valEnergyRolloverM	 =  55, //0x37
+		valFltLoc1	 =  56, //0x38
+		valFltLoc2	 =  57, //0x39
+		valFltLoc3	 =  58, //0x3a
+		valFltLoc4	 =  59, //0x3b
+		valFltLoc5	 =  60, //0x3c
+		valFltLoc6	 =  61, //0x3d
+		valFltLoc7	 =  62, //0x3e
+		valFltLoc8	 =  63, //0x3f
+		valFltLoc9	 =  64, //0x40
+		valFltLoc10	 =  65, //0x41
+		valFltLoc11	 =  66, //0x42
+		valFltLoc12	 =  67, //0x43
+		valPhAngleDiffU1	 =  68, //0x44
+		valPhAngleDiffU0I0	 =  69, //0x45
+		valMaxIaDuringLastFlt	 =  70, //0x46
+		valMaxIbDuringLastFlt	 =  71, //0x47
+		valMaxIcDuringLastFlt	 =  72, //0x48
+		valMaxInDuringLastFlt	 =  73, //0x49
+		valXfPickup	 =  74, //0x4a
+		valXfTripReq	 =  75, //0x4b
+		valXfOpt	 =  76, //0x4c
+		valX0_Fault	 =  77, //0x4d
+		valX1_Fault	 =  78, //0x4e
+		valRab	 =  79, //0x4f
+		valXab	 =  80, //0x50
+		valRbc	 =  81, //0x51
+		valXbc	 =  82, //0x52
+		valRca	 =  83, //0x53
+		valXca	 =  84, //0x54
+		valRag	 =  85, //0x55
+		valXag	 =  86, //0x56
+		valRbg	 =  87, //0x57
+		valXbg	 =  88, //0x58
+		valRcg	 =  89, //0x59
+		valXcg	 =  90, //0x5a
+		valLatitude	 =  91, //0x5b
+		valLongitude	 =  92, //0x5c
+		valSa	 =  93, //0x5d
+		valSb	 =  94, //0x5e
+		valSc	 =  95, //0x5f
+		/// <summary>
+		/// Values 0 to 141 carry the same names and numbers as in 2.76.69.
+		/// </summary>
+		valS3ph	 =  96, //0x60
+		valHarmUaP3h	 =  97, //0x61
+		valHarmUaP5h	 =  98, //0x62
+		valHarmUaP7h	 =  99, //0x63
+		valHarmUaP9h	 = 100, //0x64
+		valHarmUaPTHD	 = 101, //0x65
+		valHarmUbP3h	 = 102, //0x66
+		valHarmUbP5h	 = 103, //0x67
+		valHarmUbP7h	 = 104, //0x68
+		valHarmUbP9h	 = 105, //0x69
+		valHarmUbPTHD	 = 106, //0x6a
+		valHarmUcP3h	 = 107, //0x6b
+		valHarmUcP5h	 = 108, //0x6c
+		valHarmUcP7h	 = 109, //0x6d
+		valHarmUcP9h	 = 110, //0x6e
+		valHarmUcPTHD	 = 111, //0x6f
+		valHarmUaM3h	 = 112, //0x70
+		valHarmUaM5h	 = 113, //0x71
+		valHarmUaM7h	 = 114, //0x72
+		valHarmUaM9h	 = 115, //0x73
+		valHarmUaMTHD	 = 116, //0x74
+		valHarmUbM3h	 = 117, //0x75
+		valHarmUbM5h	 = 118, //0x76
+		valHarmUbM7h	 = 119, //0x77
+		valHarmUbM9h	 = 120, //0x78
+		valHarmUbMTHD	 = 121, //0x79
+		valHarmUcM3h	 = 122, //0x7a
+		valHarmUcM5h	 = 123, //0x7b
+		valHarmUcM7h	 = 124, //0x7c
+		valHarmUcM9h	 = 125, //0x7d
+		valHarmUcMTHD	 = 126, //0x7e
+		valHarmIa3h	 = 127, //0x7f
+		valHarmIa5h	 = 128, //0x80
+		valHarmIa7h	 = 129, //0x81
+		valHarmIa9h	 = 130, //0x82
+		valHarmIaTHD	 = 131, //0x83
+		valHarmIb3h	 = 132, //0x84
+		valHarmIb5h	 = 133, //0x85
+		valHarmIb7h	 = 134, //0x86
+		valHarmIb9h	 = 135, //0x87
+		valHarmIbTHD	 = 136, //0x88
+		valHarmIc3h	 = 137, //0x89
+		valHarmIc5h	 = 138, //0x8a
+		valHarmIc7h	 = 139, //0x8b
+		valHarmIc9h	 = 140, //0x8c
+		valHarmIcTHD	 = 141, //0x8d
+		/// <summary>
+		/// From here on the numbering differs from 2.76.69. There, 142 and 143 were the single
+		/// valLastSagMin and valLastSwellMax. Here the sag and swell values are split into P and M
+		/// pairs, and two more fault values follow.
+		/// </summary>
+		valLastSagMinP	 = 142, //0x8e
+		valLastSagMinM	 = 143, //0x8f
+		valLastSwellMaxP	 = 144, //0x90
+		valLastSwellMaxM	 = 145, //0x91
+		valMaxdAdT	 = 146, //0x92
+		valMaxdFdtDuringLastFlt	 = 147, //0x93
+		/// <summary>
+		/// This is the count: identifiers run from 0 to 147, so there are 148.
+		/// </summary>
+		valTypeLast	 = 148, //0x94
+	}
+}

@@ -1,0 +1,187 @@
+using OBDETO.RC5.Enums.Attributes;
+
+namespace OBDETO.RC5.Enums
+{
+    /// <summary>
+    /// Identifiers for firmware 2.76.0, numbered from 640. Each setting has a base value, a P alias
+    /// equal to it and an M value one block higher, so the numbers must stay aligned with the
+    /// firmware header named in the attribute.
+    /// </summary>
+    [EnumVersion("CStngsProtOCEF12", "valTypes", "2.76.0", "mpm/include/stngsprot.h",
+        "07ff598f5a5241b769fd24f3e067be3691c4beaa")]
+    public enum CStngsProtOCEF12_valTypes_v2_76_0
+    {
+        /// <summary>
+        /// The base range runs from 640 up to 688. valTCCType is the anchor that every M offset
+        /// below is measured from.
+        /// </summary>
+        valTCCType          = 640,
+        valLibTCC_Ias       = 641,
+        valLibTCC_Ip        = 642,
+        valLibTCC_Tmax      = 643,
+        valLibTCC_Tmin      = 644,
+        valLibTCC_Tm        = 645,
+        valLibTCC_Ta        = 646,
+        valLibTCC_Tres      = 647,
+        valTD_Ip            = 648,
+        valTD_Tt            = 649,
+        valTELA_Ip          = 650,
+        valTELA_Tmax        = 651,
+        valTELA_Tmin        = 652,
+        valTELA_NumSects    = 653,
+        valTELA_SectArray   = 654,
+        valTELI_Ip          = 655,
+        valTELI_Tmax        = 656,
+        valTELI_Tmin        = 657,
+        valTELI_NumSects    = 658,
+        valTELI_SectArray   = 659,
+        valObdetoTELA_iImin = 660,
+        valObdetoTELA_bCoordWithFuse = 661,
+        valObdetoTELA_fTmax = 662,
+        valObdetoTELA_fTcoord = 663,
+        valObdetoTELA_fIcoord = 664,
+        valObdetoTELA_fTmin = 665,
+        valObdetoTELI_iNumSections = 666,
+        valObdetoTELI_iI0   = 667,
+        valObdetoTELI_iI1   = 668,
+        valObdetoTELI_iI2   = 669,
+        valObdetoTELI_iI3   = 670,
+        valObdetoTELI_fT0   = 671,
+        valObdetoTELI_fT1   = 672,
+        valObdetoTELI_fT2   = 673,
+        valObdetoTELI_fT3   = 674,
+        valObdetoTELI_fN0   = 675,
+        valObdetoTELI_fN1   = 676,
+        valObdetoTELI_fN2   = 677,
+        valObdetoTELI_fIp0  = 678,
+        valObdetoTELI_fIp1  = 679,
+        valObdetoTELI_fIp2  = 680,
+        valObdetoTELI_fTm0  = 681,
+        valObdetoTELI_fTm1  = 682,
+        valObdetoTELI_fTm2  = 683,
+        valMode             = 684,
+        valFltIdentType     = 685,
+        valAt               = 686,
+        valOCRMode          = 687,
+        valHLBM             = 688,
+        /// <summary>
+        /// valTypeLast is 689. It is one past the last base value, so the block length is 689 - 640
+        /// = 49.
+        /// </summary>
+        valTypeLast         = 689,
+        /// <summary>
+        /// The P names are aliases with the same numbers as the base names. Because of this,
+        /// reflection or Enum.GetName may return either name for one value.
+        /// </summary>
+        valTCCTypeP         = valTCCType,
+        valLibTCC_IasP      = valLibTCC_Ias,
+        valLibTCC_IpP       = valLibTCC_Ip,
+        valLibTCC_TmaxP     = valLibTCC_Tmax,
+        valLibTCC_TminP     = valLibTCC_Tmin,
+        valLibTCC_TmP       = valLibTCC_Tm,
+        valLibTCC_TaP       = valLibTCC_Ta,
+        valLibTCC_TresP     = valLibTCC_Tres,
+        valTD_IpP           = valTD_Ip,
+        valTD_TtP           = valTD_Tt,
+        valTELA_IpP         = valTELA_Ip,
+        valTELA_TmaxP       = valTELA_Tmax,
+        valTELA_TminP       = valTELA_Tmin,
+        valTELA_NumSectsP   = valTELA_NumSects,
+        valTELA_SectArrayP  = valTELA_SectArray,
+        valTELI_IpP         = valTELI_Ip,
+        valTELI_TmaxP       = valTELI_Tmax,
+        valTELI_TminP       = valTELI_Tmin,
+        valTELI_NumSectsP   = valTELI_NumSects,
+        valTELI_SectArrayP  = valTELI_SectArray,
+        valObdetoTELA_iIminP = valObdetoTELA_iImin,
+        valObdetoTELA_bCoordWithFuseP = valObdetoTELA_bCoordWithFuse,
+        valObdetoTELA_fTmaxP = valObdetoTELA_fTmax,
+        valObdetoTELA_fTcoordP = valObdetoTELA_fTcoord,
+        valObdetoTELA_fIcoordP = valObdetoTELA_fIcoord,
+        valObdetoTELA_fTminP = valObdetoTELA_fTmin,
+        valObdetoTELI_iNumSectionsP = valObdetoTELI_iNumSections,
+        valObdetoTELI_iI0P  = valObdetoTELI_iI0,
+        valObdetoTELI_iI1P  = valObdetoTELI_iI1,
+        valObdetoTELI_iI2P  = valObdetoTELI_iI2,
+        valObdetoTELI_iI3P  = valObdetoTELI_iI3,
+        valObdetoTELI_fT0P  = valObdetoTELI_fT0,
+        valObdetoTELI_fT1P  = valObdetoTELI_fT1,
+        valObdetoTELI_fT2P  = valObdetoTELI_fT2,
+        valObdetoTELI_fT3P  = valObdetoTELI_fT3,
+        valObdetoTELI_fN0P  = valObdetoTELI_fN0,
+        valObdetoTELI_fN1P  = valObdetoTELI_fN1,
+        valObdetoTELI_fN2P  = valObdetoTELI_fN2,
+        valObdetoTELI_fIp0P = valObdetoTELI_fIp0,
+        valObdetoTELI_fIp1P = valObdetoTELI_fIp1,
+        valObdetoTELI_fIp2P = valObdetoTELI_fIp2,
+        valObdetoTELI_fTm0P = valObdetoTELI_fTm0,
+        valObdetoTELI_fTm1P = valObdetoTELI_fTm1,
+        valObdetoTELI_fTm2P = valObdetoTELI_fTm2,
+        valModeP            = valMode,
+        valFltIdentTypeP    = valFltIdentType,
+        valAtP              = valAt,
+        valOCRModeP         = valOCRMode,
+        valHLBMP            = valHLBM,  
+        /// <summary>
+        /// The M block starts where the base block ends, so valTCCTypeM equals valTypeLast, 689.
+        /// </summary>
+        valTCCTypeM         = valTypeLast,
+        /// <summary>
+        /// Each M value is its base value plus the block length of 49. For example, 641 + 689 - 640
+        /// = 690.
+        /// </summary>
+        valLibTCC_IasM      = valLibTCC_Ias  + valTypeLast - valTCCType,
+        valLibTCC_IpM       = valLibTCC_Ip   + valTypeLast - valTCCType,
+        valLibTCC_TmaxM     = valLibTCC_Tmax + valTypeLast - valTCCType,
+        valLibTCC_TminM     = valLibTCC_Tmin + valTypeLast - valTCCType,
+        valLibTCC_TmM       = valLibTCC_Tm   + valTypeLast - valTCCType,
+        valLibTCC_TaM       = valLibTCC_Ta   + valTypeLast - valTCCType,
+        valLibTCC_TresM     = valLibTCC_Tres + valTypeLast - valTCCType,
+        valTD_IpM           = valTD_Ip       + valTypeLast - valTCCType,
+        valTD_TtM           = valTD_Tt       + valTypeLast - valTCCType,
+        valTELA_IpM         = valTELA_Ip       + valTypeLast - valTCCType,
+        valTELA_TmaxM       = valTELA_Tmax     + valTypeLast - valTCCType,
+        valTELA_TminM       = valTELA_Tmin     + valTypeLast - valTCCType,
+        valTELA_NumSectsM   = valTELA_NumSects + valTypeLast - valTCCType,
+        valTELA_SectArrayM  = valTELA_SectArray + valTypeLast - valTCCType,
+        valTELI_IpM         = valTELI_Ip       + valTypeLast - valTCCType,
+        valTELI_TmaxM       = valTELI_Tmax     + valTypeLast - valTCCType,
+        valTELI_TminM       = valTELI_Tmin     + valTypeLast - valTCCType,
+        valTELI_NumSectsM   = valTELI_NumSects + valTypeLast - valTCCType,
+        valTELI_SectArrayM  = valTELI_SectArray + valTypeLast - valTCCType,
+        valObdetoTELA_iIminM = valObdetoTELA_iImin + valTypeLast - valTCCType,
+        valObdetoTELA_bCoordWithFuseM = valObdetoTELA_bCoordWithFuse + valTypeLast - valTCCType,
+        valObdetoTELA_fTmaxM = valObdetoTELA_fTmax + valTypeLast - valTCCType,
+        valObdetoTELA_fTcoordM = valObdetoTELA_fTcoord + valTypeLast - valTCCType,
+        valObdetoTELA_fIcoordM = valObdetoTELA_fIcoord + valTypeLast - valTCCType,
+        valObdetoTELA_fTminM = valObdetoTELA_fTmin + valTypeLast - valTCCType,
+        valObdetoTELI_iNumSectionsM = valObdetoTELI_iNumSections + valTypeLast - valTCCType,
+        valObdetoTELI_iI0M  = valObdetoTELI_iI0 + valTypeLast - valTCCType,
+        valObdetoTELI_iI1M  = valObdetoTELI_iI1 + valTypeLast - valTCCType,
+        valObdetoTELI_iI2M  = valObdetoTELI_iI2 + valTypeLast - valTCCType,
+        valObdetoTELI_iI3M  = valObdetoTELI_iI3 + valTypeLast - valTCCType,
+        valObdetoTELI_fT0M  = valObdetoTELI_fT0 + valTypeLast - valTCCType,
+        valObdetoTELI_fT1M  = valObdetoTELI_fT1 + valTypeLast - valTCCType,
+        valObdetoTELI_fT2M  = valObdetoTELI_fT2 + valTypeLast - valTCCType,
+        valObdetoTELI_fT3M  = valObdetoTELI_fT3 + valTypeLast - valTCCType,
+        valObdetoTELI_fN0M  = valObdetoTELI_fN0 + valTypeLast - valTCCType,
+        valObdetoTELI_fN1M  = valObdetoTELI_fN1 + valTypeLast - valTCCType,
+        valObdetoTELI_fN2M  = valObdetoTELI_fN2 + valTypeLast - valTCCType,
+        valObdetoTELI_fIp0M = valObdetoTELI_fIp0 + valTypeLast - valTCCType,
+        valObdetoTELI_fIp1M = valObdetoTELI_fIp1 + valTypeLast - valTCCType,
+        valObdetoTELI_fIp2M = valObdetoTELI_fIp2 + valTypeLast - valTCCType,
+        valObdetoTELI_fTm0M = valObdetoTELI_fTm0 + valTypeLast - valTCCType,
+        valObdetoTELI_fTm1M = valObdetoTELI_fTm1 + valTypeLast - valTCCType,
+        valObdetoTELI_fTm2M = valObdetoTELI_fTm2 + valTypeLast - valTCCType,
+        valModeM            = valMode            + valTypeLast - valTCCType,
+        valFltIdentTypeM    = valFltIdentType    + valTypeLast - valTCCType,
+        valAtM              = valAt              + valTypeLast - valTCCType,
+        valOCRModeM         = valOCRMode         + valTypeLast - valTCCType,
+        valHLBMM            = valHLBM            + valTypeLast - valTCCType,
+        /// <summary>
+        /// This is the end of the whole P plus M span: 689 + 49 = 738. Adding a base entry before
+        /// valTypeLast moves every M value and this total.
+        /// </summary>
+        valTypeLastAll      = valTypeLast        + valTypeLast - valTCCType,
+}
+}

@@ -1,0 +1,116 @@
+namespace OBDETO.RC5.Enums
+{
+    [EnumVersion("CStngsUDDG", "elemTypes", "2.45.0",
+                  "mpm/include/stngsuddg.h",
+                  "RC02E_Release_2_45")]
+    public enum CStngsUDDG_elemTypes
+    {
+        /// <summary>
+        /// Each element kind has the same position as its operand kind in CStngsUDDG_oprdTypes,
+        /// from oprdLogElem to oprdRelay at 0 to 4.
+        /// </summary>
+        elemLogElem,
+        elemTrigger,
+        elemCt,
+        elemDelay,
+        elemRelay,
+        elemTypeLast
+    }
+
+    [EnumVersion("CStngsUDDG", "fnTypes", "2.45.0",
+                  "mpm/include/stngsuddg.h",
+                  "RC02E_Release_2_45")]
+    public enum CStngsUDDG_fnTypes
+    {
+        /// <summary>
+        /// The function codes are positional, from fnAnd at 0 to fnDeadband at 14, and fnTypeLast
+        /// is 15. Adding a member anywhere except before fnTypeLast renumbers the later functions.
+        /// </summary>
+        fnAnd,
+        fnOr,
+        fnXor,
+        fnEq,
+        fnLeq,
+        fnBeq,
+        fnNeq,
+        fnNot,
+        fnMask,
+        fnMax,
+        fnMin,
+        fnPlus,
+        fnMinus,
+        fnAbs,
+        fnDeadband,
+        fnTypeLast
+    }
+
+    [EnumVersion("CStngsUDDG", "inpTypes", "2.45.0",
+                  "mpm/include/stngsuddg.h",
+                  "RC02E_Release_2_45")]
+    public enum CStngsUDDG_inpTypes
+    {
+        /// <summary>
+        /// There are four input modes, 0 to 3. inpTypeLast (4) is the count.
+        /// </summary>
+        inpDirect,
+        inpInverse,
+        inpRisingEdge,
+        inpFallingEdge,
+        inpTypeLast
+    }
+
+    [EnumVersion("CStngsUDDG", "logInpTypes", "2.45.0",
+                  "mpm/include/stngsuddg.h",
+                  "RC02E_Release_2_45")]
+    public enum CStngsUDDG_logInpTypes
+    {
+        /// <summary>
+        /// These are the logic-input positions D, C, R and S at 0 to 3. logInpTypeLast is 4.
+        /// </summary>
+        logInpD,
+        logInpC,
+        logInpR,
+        logInpS,
+        logInpTypeLast
+    }
+
+    [EnumVersion("CStngsUDDG", "oprdTypes", "2.45.0",
+                  "mpm/include/stngsuddg.h",
+                  "RC02E_Release_2_45")]
+    public enum CStngsUDDG_oprdTypes
+    {
+        oprdLogElem,
+        oprdTrigger,
+        oprdCt,
+        oprdDelay,
+        oprdRelay,
+        /// <summary>
+        /// The reserved slots 5 to 8 keep oprdStateSys at 9 and the later operand kinds in their
+        /// places. Removing a slot would renumber those kinds.
+        /// </summary>
+        oprdRsrvd1,
+        oprdRsrvd2,
+        oprdRsrvd3,
+        oprdRsrvd4,
+        oprdStateSys,
+        oprdStngProt,
+        oprdStngSys,
+        oprdStngComms,
+        oprdUint16,
+        oprdUint32,
+        oprdTypeLast
+    }
+
+    [EnumVersion("CStngsUDDG", "outTypes", "2.45.0",
+                  "mpm/include/stngsuddg.h",
+                  "RC02E_Release_2_45")]
+    public enum CStngsUDDG_outTypes
+    {
+        /// <summary>
+        /// outTypeLast (2) counts the two output modes.
+        /// </summary>
+        outDirect,
+        outInverse,
+        outTypeLast
+    }    
+}

@@ -1,0 +1,108 @@
+namespace OBDETO.RC5.Enums {
+	/// <summary>
+	/// enum commsPntBinInpTypes
+	/// </summary>
+	[EnumVersion("", "commsPntBinInpTypes", "2.75.0", "mpm/include/commspnts.h", "ae2702958ae41afdd5703d5fbfcd9d6946613361")]
+	public enum commsPntBinInpTypes_v2_75_0 {
+		/// <summary>
+		/// Numbering is implicit from 0. Members 0 to 83 match the 2.74.0 layout value for value,
+		/// so shared names keep the same number in both releases.
+		/// </summary>
+		commsPntBinInpClosed,
+		commsPntBinInpDummyOn,
+		commsPntBinInpRemoteOn,
+		commsPntBinInpLockout,
+		commsPntBinInpARInitiated,
+		commsPntBinInpProtActive,
+		commsPntBinInpRCDoorOpen,
+		commsPntBinInpRCMFault,
+		commsPntBinInpMalf,
+		commsPntBinInpWarn,
+		commsPntBinInpProtOn,
+		commsPntBinInpAROn,
+		commsPntBinInpEFOn,
+		commsPntBinInpSEFOn,
+		commsPntBinInpLLOn,
+		commsPntBinInpABROn,
+		commsPntBinInpGrp1On,
+		commsPntBinInpGrp2On,
+		commsPntBinInpGrp3On,
+		commsPntBinInpGrp4On,
+		commsPntBinInpIOIInput1,
+		commsPntBinInpIOIInput2,
+		commsPntBinInpIOIInput3,
+		commsPntBinInpIOIInput4,
+		commsPntBinInpIOIInput5,
+		commsPntBinInpIOIInput6,
+		commsPntBinInpIOIInput7,
+		commsPntBinInpIOIInput8,
+		commsPntBinInpIOIInput9,
+		commsPntBinInpIOIInput10,
+		commsPntBinInpIOIInput11,
+		commsPntBinInpIOIInput12,
+		commsPntBinInpUD1,
+		commsPntBinInpUD2,
+		commsPntBinInpUD3,
+		commsPntBinInpUD4,
+		commsPntBinInpUD5,
+		commsPntBinInpUD6,
+		commsPntBinInpUD7,
+		commsPntBinInpUD8,
+		commsPntBinInpUD9,
+		commsPntBinInpUD10,
+		commsPntBinInpUD11,
+		commsPntBinInpUD12,
+		commsPntBinInpUD13,
+		commsPntBinInpUD14,
+		commsPntBinInpUD15,
+		commsPntBinInpUD16,
+		commsPntBinInpUD17,
+		commsPntBinInpUD18,
+		commsPntBinInpUD19,
+		commsPntBinInpUD20,
+		commsPntBinInpUD21,
+		commsPntBinInpUD22,
+		commsPntBinInpUD23,
+		commsPntBinInpUD24,
+		commsPntBinInpUD25,
+		commsPntBinInpUD26,
+		commsPntBinInpUD27,
+		commsPntBinInpUD28,
+		commsPntBinInpUD29,
+		commsPntBinInpUD30,
+		commsPntBinInpUD31,
+		commsPntBinInpUD32,
+		commsPntBinInpUD33,
+		commsPntBinInpUD34,
+		commsPntBinInpUD35,
+		commsPntBinInpUD36,
+		commsPntBinInpUD37,
+		commsPntBinInpUD38,
+		commsPntBinInpUD39,
+		commsPntBinInpUD40,
+		commsPntBinInpUD41,
+		commsPntBinInpUD42,
+		commsPntBinInpUD43,
+		commsPntBinInpUD44,
+		commsPntBinInpUD45,
+		commsPntBinInpUD46,
+		commsPntBinInpUD47,
+		commsPntBinInpUD48,
+		commsPntBinInpUD49,
+		commsPntBinInpUD50,
+		commsPntBinInpCCVOn,
+		commsPntBinInpOpen,
+		/// <summary>
+		/// The three flag points are appended as 84 to 86. Adding them at the end leaves every
+		/// older number unchanged.
+		/// </summary>
+		commsPntBinInpOCFlagOn,
+		commsPntBinInpEFFlagOn,
+		commsPntBinInpSEFFlagOn,
+		/// <summary>
+		/// TypeLast moves to 87. Any code sizing a table by this member must use this release's
+		/// enum, not the 2.74.0 one.
+		/// </summary>
+		commsPntBinInpTypeLast
+	}
+}

@@ -1,0 +1,125 @@
+namespace OBDETO.RC5.Enums {
+	/// <summary>
+	/// enum commsPntBinInpTypes
+	/// </summary>
+	[EnumVersion("", "commsPntBinInpTypes", "2.77.3", "mpm/include/commspnts.h", "CYSAVIA (2.77.3)-(09.04.2021)")]
+	public enum commsPntBinInpTypes_v2_77_3 {
+		/// <summary>
+		/// Implicit numbering from 0. Members 0 to 98 match 2.76.7 and 2.76.69, and NSOCOn
+		/// reappears at the end.
+		/// </summary>
+		commsPntBinInpClosed,
+		commsPntBinInpDummyOn,
+		commsPntBinInpRemoteOn,
+		commsPntBinInpLockout,
+		commsPntBinInpARInitiated,
+		commsPntBinInpProtActive,
+		commsPntBinInpRCDoorOpen,
+		commsPntBinInpRCMFault,
+		commsPntBinInpMalf,
+		commsPntBinInpWarn,
+		commsPntBinInpProtOn,
+		commsPntBinInpAROn,
+		commsPntBinInpEFOn,
+		commsPntBinInpSEFOn,
+		commsPntBinInpLLOn,
+		commsPntBinInpABROn,
+		commsPntBinInpGrp1On,
+		commsPntBinInpGrp2On,
+		commsPntBinInpGrp3On,
+		commsPntBinInpGrp4On,
+		commsPntBinInpIOIInput1,
+		commsPntBinInpIOIInput2,
+		commsPntBinInpIOIInput3,
+		commsPntBinInpIOIInput4,
+		commsPntBinInpIOIInput5,
+		commsPntBinInpIOIInput6,
+		commsPntBinInpIOIInput7,
+		commsPntBinInpIOIInput8,
+		commsPntBinInpIOIInput9,
+		commsPntBinInpIOIInput10,
+		commsPntBinInpIOIInput11,
+		commsPntBinInpIOIInput12,
+		commsPntBinInpUD1,
+		commsPntBinInpUD2,
+		commsPntBinInpUD3,
+		commsPntBinInpUD4,
+		commsPntBinInpUD5,
+		commsPntBinInpUD6,
+		commsPntBinInpUD7,
+		commsPntBinInpUD8,
+		commsPntBinInpUD9,
+		commsPntBinInpUD10,
+		commsPntBinInpUD11,
+		commsPntBinInpUD12,
+		commsPntBinInpUD13,
+		commsPntBinInpUD14,
+		commsPntBinInpUD15,
+		commsPntBinInpUD16,
+		commsPntBinInpUD17,
+		commsPntBinInpUD18,
+		commsPntBinInpUD19,
+		commsPntBinInpUD20,
+		commsPntBinInpUD21,
+		commsPntBinInpUD22,
+		commsPntBinInpUD23,
+		commsPntBinInpUD24,
+		commsPntBinInpUD25,
+		commsPntBinInpUD26,
+		commsPntBinInpUD27,
+		commsPntBinInpUD28,
+		commsPntBinInpUD29,
+		commsPntBinInpUD30,
+		commsPntBinInpUD31,
+		commsPntBinInpUD32,
+		commsPntBinInpUD33,
+		commsPntBinInpUD34,
+		commsPntBinInpUD35,
+		commsPntBinInpUD36,
+		commsPntBinInpUD37,
+		commsPntBinInpUD38,
+		commsPntBinInpUD39,
+		commsPntBinInpUD40,
+		commsPntBinInpUD41,
+		commsPntBinInpUD42,
+		commsPntBinInpUD43,
+		commsPntBinInpUD44,
+		commsPntBinInpUD45,
+		commsPntBinInpUD46,
+		commsPntBinInpUD47,
+		commsPntBinInpUD48,
+		commsPntBinInpUD49,
+		commsPntBinInpUD50,
+		commsPntBinInpCCVOn,
+		commsPntBinInpOpen,
+		commsPntBinInpOCFlagOn,
+		commsPntBinInpEFFlagOn,
+		commsPntBinInpSEFFlagOn,
+		commsPntBinInpUVOn,
+		commsPntBinInpOVOn,
+		commsPntBinInpVoltProtOn,
+		commsPntBinInpUFOn,
+		commsPntBinInpOFOn,
+		commsPntBinInpFreqProtOn,
+		commsPntBinInpVUOn,
+		commsPntBinInpCUOn,
+		commsPntBinInpBFOn,
+		commsPntBinInpLSOn,
+		commsPntBinInpNVSOn,
+		commsPntBinInpNAPOn,
+		/// <summary>
+		/// NSOCOn is 99, the same number it has in 2.76.40, so that value is read identically by
+		/// both releases.
+		/// </summary>
+		commsPntBinInpNSOCOn,
+		/// <summary>
+		/// ROCOFOn is appended as 100, after NSOCOn, so earlier numbers do not shift.
+		/// </summary>
+		commsPntBinInpROCOFOn,
+		/// <summary>
+		/// TypeLast is 101, so valid reported values are 0 to 100. It counts the points and is not
+		/// itself a point.
+		/// </summary>
+		commsPntBinInpTypeLast
+	}
+}

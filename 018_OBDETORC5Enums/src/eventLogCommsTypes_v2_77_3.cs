@@ -1,0 +1,56 @@
+namespace OBDETO.RC5.Enums
+{
+    /// <summary>
+    /// Numbering for firmware 2.77.3; its values match 2.76.35, including the gap at 5 to 9 and the
+    /// VIOM refusal at 10.
+    /// </summary>
+    [EnumVersion("", "eventLogCommsTypes", "2.77.3", "mpm/include/rclogs.h", "TELCOMMS (2.77.3)-(09.04.2021)")]
+    public enum eventLogCommsTypes_v2_77_3 //v2.77.3
+    {
+        eventLogCommsCmdRefusalMMI = 0,
+        eventLogCommsCmdRefusalIOI = 1,
+        eventLogCommsCmdRefusalPCI = 2,
+        eventLogCommsCmdRefusalTCI = 3,
+        eventLogCommsCmdRefusalTDI = 4,
+        /// <summary>
+        /// Code 10 is placed after the unassigned codes 5 to 9, so every later code is shifted by
+        /// six compared with 2.76.69.
+        /// </summary>
+        eventLogCommsCmdRefusalVIOM = 10,
+        eventLogCommsSessionStartedMMI = 11,
+        eventLogCommsSessionStartedIOI = 12,
+        eventLogCommsSessionStartedPCI = 13,
+        eventLogCommsSessionStartedTCI = 14,
+        eventLogCommsSessionStartedTDI = 15,
+        eventLogCommsSessionCompletedMMI = 16,
+        eventLogCommsSessionCompletedIOI = 17,
+        eventLogCommsSessionCompletedPCI = 18,
+        eventLogCommsSessionCompletedTCI = 19,
+        eventLogCommsSessionCompletedTDI = 20,
+        eventLogCommsAuthOkMMI = 21,
+        eventLogCommsAuthOkIOI = 22,
+        eventLogCommsAuthOkPCI = 23,
+        eventLogCommsAuthOkTCI = 24,
+        eventLogCommsAuthOkTDI = 25,
+        eventLogCommsAuthFailedMMI = 26,
+        eventLogCommsAuthFailedIOI = 27,
+        eventLogCommsAuthFailedPCI = 28,
+        eventLogCommsAuthFailedTCI = 29,
+        eventLogCommsAuthFailedTDI = 30,
+        eventLogCommsRestartPCI = 31,
+        eventLogCommsRestartTCI = 32,
+        eventLogCommsRestartTDI = 33,
+        eventLogCommsURinitiatedPCI = 34,
+        eventLogCommsURinitiatedTCI = 35,
+        eventLogCommsURinitiatedTDI = 36,
+        eventLogCommsURconfirmedPCI = 37,
+        eventLogCommsURconfirmedTCI = 38,
+        eventLogCommsURconfirmedTDI = 39,
+        eventLogCommsURfailedPCI = 40,
+        eventLogCommsURfailedTCI = 41,
+        eventLogCommsURfailedTDI = 42,
+        eventLogCommsTypeLast = 43,
+
+        eventLogCommsCmdRefusalTCI1 = eventLogCommsCmdRefusalTCI,
+    }
+}

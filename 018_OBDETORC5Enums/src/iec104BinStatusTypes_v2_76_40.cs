@@ -1,0 +1,116 @@
+namespace OBDETO.RC5.Enums 
+{
+	/// <summary>
+	/// This list matches 2.76.69 and adds iec104NSOCOn. Compared with 2.76.7, it is a strict
+	/// superset with identical numbering for shared members.
+	/// </summary>
+	[EnumVersion("", "iec104BinStatusTypes", "2.76.40", "mpm/include/commspnts.h", "TELCOMMS (2.76.40)-(01.03.2021)")]
+	public enum iec104BinStatusTypes_v2_76_40
+	{
+		iec104Closed,
+        iec104DummyOn,
+        iec104RemoteOn,
+        iec104Lockout,
+        iec104ARinitiated,
+        iec104ProtActive,
+        iec104RCdoorOpen,
+        iec104RCMfault,
+        iec104Malfunction,
+        iec104Warning,
+        iec104ProtOn,
+        iec104ARon,
+        iec104EFon,
+        iec104SEFon,
+        iec104HLon,
+        iec104ABRon,
+        iec104Group1on,
+        iec104Group2on,
+        iec104Group3on,
+        iec104Group4on,
+        iec104UDsignal1,
+        iec104UDsignal2,
+        iec104UDsignal3,
+        iec104UDsignal4,
+        iec104UDsignal5,
+        iec104UDsignal6,
+        iec104UDsignal7,
+        iec104UDsignal8,
+        iec104UDsignal9,
+        iec104UDsignal10,
+        iec104UDsignal11,
+        iec104UDsignal12,
+        iec104UDsignal13,
+        iec104UDsignal14,
+        iec104UDsignal15,
+        iec104UDsignal16,
+        iec104UDsignal17,
+        iec104UDsignal18,
+        iec104UDsignal19,
+        iec104UDsignal20,
+        iec104UDsignal21,
+        iec104UDsignal22,
+        iec104UDsignal23,
+        iec104UDsignal24,
+        iec104UDsignal25,
+        iec104UDsignal26,
+        iec104UDsignal27,
+        iec104UDsignal28,
+        iec104UDsignal29,
+        iec104UDsignal30,
+        iec104UDsignal31,
+        iec104UDsignal32,
+        iec104UDsignal33,
+        iec104UDsignal34,
+        iec104UDsignal35,
+        iec104UDsignal36,
+        iec104UDsignal37,
+        iec104UDsignal38,
+        iec104UDsignal39,
+        iec104UDsignal40,
+        iec104IOI1,
+        iec104IOI2,
+        iec104IOI3,
+        iec104IOI4,
+        iec104IOI5,
+        iec104IOI6,
+        iec104IOI7,
+        iec104IOI8,
+        iec104IOI9,
+        iec104IOI10,
+        iec104IOI11,
+        iec104IOI12,
+        iec104SpontaneousBufferFull,
+        iec104RsrvdBinStatus1,
+        iec104RsrvdBinStatus2,
+        iec104RsrvdBinStatus3,
+        iec104RsrvdBinStatus4,
+        iec104CCVOnStatus,
+        iec104OCFlagOn,
+        iec104EFFlagOn,
+        iec104SEFFlagOn,
+        /// <summary>
+        /// Voltage and frequency points start at 81 with iec104UVOn and run through iec104NAPOn at
+        /// 92.
+        /// </summary>
+        iec104UVOn,
+		iec104OVOn,
+		iec104VoltProtOn,
+		iec104UFOn,
+		iec104OFOn,
+		iec104FreqProtOn,
+		iec104VUOn,
+		iec104CUOn,
+		iec104BFOn,
+        iec104LSOn,
+        iec104NVSOn, 
+        iec104NAPOn,
+        /// <summary>
+        /// iec104NSOCOn is 93, the only addition over 2.76.69.
+        /// </summary>
+        iec104NSOCOn,
+        /// <summary>
+        /// The sentinel is 94, one past iec104NSOCOn.
+        /// </summary>
+        iec104BinStatusLast
+	}
+};

@@ -1,0 +1,66 @@
+namespace OBDETO.RC5.Enums
+{
+    /// <summary>
+    /// Типы событий в журнале срабатываний.
+    /// Перечисление может существенно расшириться при переходе к истинно
+    /// многофункциональным терминалам.
+    /// Данные дублируются во внутренних foreign-таблицах БД:
+    /// res.tprotelems и res.{a, b, c, 1, 2}mtz.
+    /// В таблице dictconst содержатся соответствия между кодом события и
+    /// текстом названия.
+    /// </summary>
+    [EnumVersion("", "protElemTypes",
+                 "2.50.0", "mpm/include/rctypes.h", "RC02E_Release_2.50E")]
+    
+    public enum protElemTypes_v2_50_0
+    {
+        /// <summary>
+        /// Codes 0 to 31 match 2.45.0.
+        /// </summary>
+        protElemOC1A        =  0,
+        protElemOC1B        =  1,
+        protElemOC1C        =  2,
+        protElemOC2A        =  3,
+        protElemOC2B        =  4,
+        protElemOC2C        =  5,
+        protElemOC3A        =  6,
+        protElemOC3B        =  7,
+        protElemOC3C        =  8,
+        protElemEF1         =  9,
+        protElemEF2         = 10,
+        protElemEF3         = 11,
+        protElemLLOCA       = 12,
+        protElemLLOCB       = 13,
+        protElemLLOCC       = 14,
+        protElemLLEF        = 15,
+        protElemSEF         = 16,
+        protElemVU          = 17,
+        protElemCU          = 18,
+        protElemUV          = 19,
+        protElemUF          = 20,
+        protElemVRC         = 21,
+        protElemAROC        = 22,
+        protElemARSEF       = 23,
+        protElemARUV        = 24,
+        protElemARUF        = 25,
+        protElemABR         = 26,
+        protElemCLP         = 27,
+        protElemBF          = 28,
+        protElemLS          = 29,
+        protElemSD          = 30,
+        protElemART         = 31,
+        /// <summary>
+        /// These take the first two reserved slots of 2.45.0, values 32 and 33.
+        /// </summary>
+        protElemOV          = 32,
+        protElemAROV        = 33,
+        /// <summary>
+        /// Only 34 stays reserved here; 2.57.4 later gives it a real name.
+        /// </summary>
+        protElemRsrvd1      = 34,
+        /// <summary>
+        /// The end marker stays 35, as in 2.45.0, since the count of slots is unchanged.
+        /// </summary>
+        protElemTypeLast    = 35,
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace OBDETO.UI.UIS
+{
+  [Serializable]
+  public class UisEnergyMeterEditor : UisEditorForm
+  {
+  }
+}

@@ -1,0 +1,26 @@
+using System;
+using System.Windows.Forms;
+
+using DevExpress.XtraEditors; 
+using DevExpress.Utils.Serializing;
+
+using OBDETO.Data;
+using MellaVan.Data.DAL;
+using MellaVan.Data.DAL.Dto;
+using TEL.Common;
+using Util = TEL.Common.DataTypes.Util;
+
+namespace OBDETO.UI.UIS
+{
+    /// <summary>
+    /// Serializable form with no members of its own; all behaviour comes from UisEditorForm.
+    /// </summary>
+    [Serializable]
+    public class UisUDDGEditor : UisEditorForm
+    {
+        public UisUDDGEditor()
+            : base()
+        {
+        }
+    }
+}
