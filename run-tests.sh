@@ -1,0 +1,22 @@
+#!/usr/bin/env bash
+# Builds the whole solution, then runs every test project of it under Mono (xunit console runner).
+# Ends with one line "N passed, N failed"; exits non-zero when the build or a test fails.
+set -u
+cd "$(dirname "$0")"
+export MONO_IOMAP=all
+dotnet build OBDETO.sln -nologo -v q -clp:ErrorsOnly || { echo "0 passed, 1 failed"; exit 1; }
+runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
+passed=0; failed=0
+for proj in $(dotnet sln OBDETO.sln list | tr '\\' '/' | grep '^tests/.*\.Tests\.csproj$'); do
+  name=$(basename "$proj" .csproj)
+  dll="$(dirname "$proj")/bin/Debug/$name.dll"
+  out=$(timeout 900 xvfb-run -a mono "$runner" "$dll" -nologo -noappdomain 2>&1)
+  echo "$out" | grep -vE '^\s*(Discovering|Discovered|Starting|Finished):' 
+  line=$(echo "$out" | grep -E "^\s*$name\s+Total:" | tail -n 1)
+  if [ -z "$line" ]; then failed=$((failed + 1)); echo "!! $name: no summary (crashed)"; continue; fi
+  num() { echo "$line" | sed -E "s/.*$1: ([0-9]+).*/\1/"; }
+  t=$(num Total); f=$(num Failed); e=$(num Errors); s=$(num Skipped)
+  passed=$((passed + t - f - e - s)); failed=$((failed + f + e))
+done
+echo "$passed passed, $failed failed"
+[ "$failed" -eq 0 ]
