@@ -4,7 +4,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Data.SqlTypes;
 using System.Linq;
-using TEL.Common;
+using CYDENOR.Common;
 using Con = System.Configuration.ConfigurationManager;
 
 namespace Psi

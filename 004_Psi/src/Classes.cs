@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.IO;
 using System.Text;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 
 namespace Psi

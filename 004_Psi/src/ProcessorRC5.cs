@@ -3,12 +3,13 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Threading;
 using OBDETO.Automation;
-using TEL.Common;
+using CYDENOR.Common;
 using System.Windows.Forms;
 using OBDETO.Localization;
 using System.IO;
 using System.ComponentModel;
 using MellaVan.Data;
+using TEL = CYDENOR;
 
 namespace Psi
 {

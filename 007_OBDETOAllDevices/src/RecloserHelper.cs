@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using MellaVan.Data;

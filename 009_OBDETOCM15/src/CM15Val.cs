@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TEL.Common;
+using CYDENOR.Common;
 using MellaVan.Data.DAL;
 using System.ComponentModel;
 using System.Xml.Serialization;

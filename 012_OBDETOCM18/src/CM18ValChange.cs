@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using System.ComponentModel;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;

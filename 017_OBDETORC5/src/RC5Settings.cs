@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.IO;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.Data.UDDG;
 using OBDETO.Data.TCC;
@@ -13,6 +13,7 @@ using OBDETO.RC5.UDDG;
 using MellaVan.Data.DAL;
 using MellaVan.Data;
 using MellaVan.Data.Dto;
+using TEL = CYDENOR;
 
 namespace OBDETO.RC5
 {

@@ -3,7 +3,7 @@
 using System;
 using System.Linq;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 
 #endregion

@@ -1,7 +1,7 @@
 using System;
 using System.Globalization;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.Data.UDDG.Parse;
 using OBDETO.RC5;

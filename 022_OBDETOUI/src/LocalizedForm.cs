@@ -4,7 +4,7 @@ using System.Globalization;
 using System.Linq;
 using System.Threading;
 using System.Windows.Forms;
-using TEL.Common;
+using CYDENOR.Common;
 namespace OBDETO.UI
 {
     public class LocalizedForm : Form

@@ -1,7 +1,7 @@
 using System;
 using System.IO;
 using System.Reflection;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Localization;
 
 namespace CMFwUpdater

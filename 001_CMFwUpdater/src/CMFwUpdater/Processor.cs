@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using System.Threading;
 
-using TEL.Common;
+using CYDENOR.Common;
 
 using OBDETO.AllDevices;
 using OBDETO.AllDevices.Base;

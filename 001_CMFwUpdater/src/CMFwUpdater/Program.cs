@@ -4,7 +4,7 @@ using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
 using System.Threading;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.AllDevices.RC5;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;

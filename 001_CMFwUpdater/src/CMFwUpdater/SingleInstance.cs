@@ -2,7 +2,7 @@ using System;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Localization;
 
 namespace CMFwUpdater

@@ -16,7 +16,8 @@ using OBDETO.RC5.Enums;
 
 using VeltaRio.RC5;
 using MellaVan.Data;
-using TEL.Common;
+using CYDENOR.Common;
+using TEL = CYDENOR;
 
 
 namespace VeltaRio.Controls

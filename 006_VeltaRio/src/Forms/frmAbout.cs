@@ -1,7 +1,7 @@
 using System;
 using System.Text;
 using System.Windows.Forms;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Localization;
 using VeltaRio.UIS;
 using MellaVan.Data;

@@ -6,7 +6,7 @@ using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using System.IO;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data.ConnectionLog;
 using OBDETO.RC5;
 using OBDETO.AllDevices;

@@ -1,6 +1,6 @@
 using System;
 using System.ComponentModel;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.AllDevices.Loaders;
 using OBDETO.Localization;
 using MellaVan.Data;

@@ -1,4 +1,4 @@
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data.Nodes;
 using MellaVan.Data;
 

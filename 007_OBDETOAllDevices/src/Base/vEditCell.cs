@@ -2,7 +2,7 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Linq;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 using DAL = MellaVan.Data.DAL;
 using Dto = MellaVan.Data.Dto;

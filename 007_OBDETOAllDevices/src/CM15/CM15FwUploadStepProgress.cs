@@ -6,7 +6,7 @@ using OBDETO.CM15.Adapter.Conn.Result;
 using OBDETO.Data;
 using OBDETO.RC5.Enums.CM15.Upload;
 using OBDETO.RC5.Enums.RC5.Control;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.AllDevices.CM15
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 
-using TEL.Common;
+using CYDENOR.Common;
 
 using MellaVan.Data;
 using OBDETO.Data;
@@ -13,6 +13,7 @@ using eConnLogRecTypes = OBDETO.Data.ConnectionLog.eConnLogRecTypes;
 using C = OBDETO.CM15;
 using A = OBDETO.CM15.Adapter.Conn;
 using T = OBDETO.AllDevices.CM15.Task;
+using TEL = CYDENOR;
 
 namespace OBDETO.AllDevices.CM15
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
 using OBDETO.Data;
 using ObdeTo.Data;

@@ -1,5 +1,5 @@
 using System.ComponentModel;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using MellaVan.Data.DAL;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
 using OBDETO.AllDevices.RC5.Common;
 using OBDETO.Data;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Text;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.CM15.Structs.Logs;
 using OBDETO.CM15.Structs;
 using OBDETO.Data;

@@ -9,6 +9,7 @@ using OBDETO.Data;
 using OBDETO.Localization;
 using MellaVan.Data;
 using MellaVan.Data.DAL;
+using TEL = CYDENOR;
 
 namespace OBDETO.CM15.Logs {
     /// <summary>

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.CM15.Structs;
 using OBDETO.CM15.Structs.Logs;
 using OBDETO.CM15.Structs.Logs.EnergyMeterLog;
@@ -12,6 +12,7 @@ using MellaVan.Data;
 using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;
 using EnergyMeterLog = OBDETO.CM15.Structs.Logs.EnergyMeterLog;
+using TEL = CYDENOR;
 
 namespace OBDETO.CM15.Logs
 {

@@ -4,7 +4,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 
-using TEL.Common;
+using CYDENOR.Common;
 using MellaVan.Data;
 using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;

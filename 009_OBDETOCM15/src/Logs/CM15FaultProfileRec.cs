@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Xml.Serialization;
 using System.Numerics;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.CM15.Structs;
 using OBDETO.CM15.Structs.Logs;

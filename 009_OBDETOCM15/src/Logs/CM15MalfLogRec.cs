@@ -1,7 +1,7 @@
 using System;
 using System.Data;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.CM15.Structs.Logs;
 using OBDETO.CM15.Structs.Logs.MalfunctionLog;
 using OBDETO.Data;

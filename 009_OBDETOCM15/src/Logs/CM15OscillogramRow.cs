@@ -10,7 +10,7 @@ using MellaVan.Data;
 using System.Data.Common;
 using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.Localization;
 

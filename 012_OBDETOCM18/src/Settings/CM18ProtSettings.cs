@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM18.Settings
 {

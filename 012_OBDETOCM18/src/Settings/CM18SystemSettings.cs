@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using MellaVan.Data;
 
 namespace OBDETO.CM18.Settings

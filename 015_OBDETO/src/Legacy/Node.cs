@@ -6,7 +6,7 @@ using System.Xml;
 using System.Xml.Serialization;
 using OBDETO.Data;
 using MellaVan.Data.Dto;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.Legacy
 {

@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text.RegularExpressions;
 using Ionic.Zip;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.RC5.Linux
 {

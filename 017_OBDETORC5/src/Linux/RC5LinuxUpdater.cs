@@ -6,7 +6,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using Ionic.Zip;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Localization;
 using OBDETO.Ssh2;
 using OBDETO.Ssh2.Common;
@@ -15,6 +15,7 @@ using System.Threading;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
 using OBDETO.Ssh2.Common.Exceptions;
+using TEL = CYDENOR;
 
 namespace OBDETO.RC5.Linux
 {

@@ -3,7 +3,7 @@ using System.Data;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.RC5.Enums;
 

@@ -1,3 +1,4 @@
+using TEL = CYDENOR;
 namespace OBDETO.RC5.Logs {
 
 

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using TEL = CYDENOR;
 
 namespace OBDETO.RC5.Settings
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
-using TEL.Common;
-using TEL.Common.LangSupport;
+using CYDENOR.Common;
+using CYDENOR.Common.LangSupport;
 using TEL.Converter;
 using OBDETO.Data;
 using OBDETO.Data.TCC;

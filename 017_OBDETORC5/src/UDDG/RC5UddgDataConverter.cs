@@ -1,3 +1,4 @@
+using TEL = CYDENOR;
 namespace OBDETO.RC5.UDDG
 {
     using System;
@@ -8,7 +9,7 @@ namespace OBDETO.RC5.UDDG
     using OBDETO.RC5.Enums;
     using MellaVan.Data.DAL;
     using MellaVan.Data.Dto;
-    using TEL.Common;
+    using CYDENOR.Common;
 
     internal sealed class RC5UddgDataConverter : UDDGConverterBase
     {

@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using TEL = CYDENOR;
 
 namespace OBDETO.RC5.UDDG
 {

@@ -22,7 +22,7 @@ using OBDETO.RC5.Enums;
 using OBDETO.UI.UIS;
 using MellaVan.Data;
 using MellaVan.Data.DAL;
-using TEL.Common;
+using CYDENOR.Common;
 
 
 namespace OBDETO.UI.Base

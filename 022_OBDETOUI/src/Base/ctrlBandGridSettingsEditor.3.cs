@@ -17,7 +17,7 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
 using OBDETO.Data;
 using MellaVan.Data.DAL;

@@ -13,7 +13,7 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
 using OBDETO.Localization;
 using System.Collections.Generic;

@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System;
 using DevExpress.XtraEditors;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.AllDevices;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;

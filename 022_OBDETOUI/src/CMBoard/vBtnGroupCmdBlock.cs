@@ -3,7 +3,7 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 
 namespace OBDETO.UI.CMBoard

@@ -2,7 +2,7 @@ namespace OBDETO.UI.CMBoard
 {
 	using System;
 	using DevExpress.XtraEditors;
-	using TEL.Common;
+	using CYDENOR.Common;
 	using OBDETO.Data;
 
 	public sealed class vTogglerCmdBlock : vButtonCmdBlock

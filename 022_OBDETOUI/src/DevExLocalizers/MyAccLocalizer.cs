@@ -1,6 +1,6 @@
 using System;
 using DevExpress.Accessibility;
-using TEL.Common;
+using CYDENOR.Common;
 
 // https://documentation.devexpress.com/Forms/DevExpressAccessibilityAccLocalizer/8153/How-to-Localize-Accessibility-Action-s-Descriptions
 

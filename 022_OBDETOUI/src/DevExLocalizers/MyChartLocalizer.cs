@@ -1,5 +1,5 @@
 using DevExpress.XtraCharts.Localization;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.UI.DevExLocalizers
 {

@@ -1,4 +1,5 @@
 using System;
+using TEL = CYDENOR;
 
 namespace OBDETO.UI.DevExLocalizers
 {

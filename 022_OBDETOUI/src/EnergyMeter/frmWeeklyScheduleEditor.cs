@@ -6,7 +6,7 @@ using DevExpress.XtraEditors;
 using DevExpress.XtraEditors.Controls;
 using OBDETO.Data;
 using OBDETO.Localization;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.UI.EnergyMeter
 {

@@ -4,7 +4,7 @@ using System.ComponentModel;
 using System.Drawing;
 using System.Globalization;
 using System.Windows.Forms;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.Localization;
 using MellaVan.Data.DAL;

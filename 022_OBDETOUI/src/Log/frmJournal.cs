@@ -22,7 +22,7 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using System;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.AllDevices;
 using OBDETO.Data.Nodes;
 using OBDETO.Data;
@@ -30,6 +30,7 @@ using OBDETO.Localization;
 using OBDETO.UI.UIS;
 using MellaVan.Data.DAL;
 using MellaVan.Data;
+using TEL = CYDENOR;
 
 namespace OBDETO.UI.Log
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Data;
 using System.Linq;
 
-using TEL.Common;
+using CYDENOR.Common;
 
 using OBDETO.AllDevices.Base;
 using OBDETO.Data;

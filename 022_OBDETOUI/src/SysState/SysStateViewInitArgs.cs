@@ -4,11 +4,11 @@ using OBDETO.AllDevices.CM;
 using OBDETO.AllDevices.CMs.CM15.Elements.Devices;
 using OBDETO.AllDevices.SysState;
 using MellaVan.Data;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data.Base.CMPreset;
 using OBDETO.Data.Nodes;
 using OBDETO.Data.MBMapping;
-using TEL.Common.Tolerances;
+using CYDENOR.Common.Tolerances;
 using OBDETO.UI.Base;
 using OBDETO.AllDevices.Base.Translations;
 

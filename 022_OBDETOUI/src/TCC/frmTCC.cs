@@ -17,7 +17,7 @@ using System.IO;
 using System.Drawing.Imaging;
 using DevExpress.XtraEditors;
 using System.Linq;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Localization;
 using OBDETO.AllDevices.Prot;
 using OBDETO.Data.Nodes;

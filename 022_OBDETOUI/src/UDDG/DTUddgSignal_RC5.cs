@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 using System.Linq;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
 using OBDETO.Data;
 using MellaVan.Data;

@@ -2,7 +2,7 @@ using DevExpress.XtraEditors.Controls;
 using System;
 using System.ComponentModel;
 using System.Windows.Forms;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data.UDDG;
 using OBDETO.Localization;
 using DevExpress.XtraLayout;

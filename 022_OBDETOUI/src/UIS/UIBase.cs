@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using TEL.Common;
+using CYDENOR.Common;
 using System.Windows.Forms;
 using System.Xml.Serialization;
 using OBDETO.Localization;

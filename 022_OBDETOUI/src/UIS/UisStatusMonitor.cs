@@ -13,7 +13,7 @@ using OBDETO.CM15.Structs;
 using OBDETO.CM15;
 using OBDETO.CM18;
 using UIS;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Statistics;
 
 

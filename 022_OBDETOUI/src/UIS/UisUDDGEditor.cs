@@ -7,8 +7,8 @@ using DevExpress.Utils.Serializing;
 using OBDETO.Data;
 using MellaVan.Data.DAL;
 using MellaVan.Data.DAL.Dto;
-using TEL.Common;
-using Util = TEL.Common.DataTypes.Util;
+using CYDENOR.Common;
+using Util = CYDENOR.Common.DataTypes.Util;
 
 namespace OBDETO.UI.UIS
 {

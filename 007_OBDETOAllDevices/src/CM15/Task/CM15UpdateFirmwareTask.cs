@@ -1,7 +1,7 @@
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.CM15.Adapter.Conn;
 using MellaVan.Data.DAL;
 using OBDETO.CM15.Structs;

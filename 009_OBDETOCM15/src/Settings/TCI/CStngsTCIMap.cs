@@ -5,7 +5,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Text;
-using TEL.Common;
+using CYDENOR.Common;
 using System.Runtime.InteropServices;
 using MellaVan.Data;
 

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using OBDETO.Data.UDDG;
 using OBDETO.CM15.Structs.Settings.UDDG;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.CM15.Structs;
 
 namespace OBDETO.CM15.Settings.UDDG

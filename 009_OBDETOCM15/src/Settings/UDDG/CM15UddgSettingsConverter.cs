@@ -7,7 +7,7 @@ using OBDETO.Data.UDDG;
 using MellaVan.Data;
 using MellaVan.Data.Dto;
 using MellaVan.Data.DAL;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Settings.UDDG
 {

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
-using TEL.Common;
+using CYDENOR.Common;
 using System.Diagnostics.CodeAnalysis;
 
 namespace OBDETO.CM15.Settings.UDDG

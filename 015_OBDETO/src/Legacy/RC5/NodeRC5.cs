@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.Legacy.RC5
 {
