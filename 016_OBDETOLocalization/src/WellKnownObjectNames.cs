@@ -1,10 +1,10 @@
 using System;
 
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.Localization
 {
-    public static partial class WellKnownObjectNames
+    public static partial class T
     {
         /// <summary>
         /// Maps a well-known object to its localized display name in the requested language; any

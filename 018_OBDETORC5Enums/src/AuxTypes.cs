@@ -297,7 +297,17 @@ namespace OBDETO.RC5.Enums
         tccLibIEC,
         tccLibTELI,
         tccLibCustom,
-        tccTypeLastAll
+        tccTypeLastAll,
+        /// <summary>
+        /// Names used by 017 (RC5TccLib, RC5Settings): eTCCLibA..D are the ANSI, IEC, TELI and custom library curves;
+        /// ANSI1 and User7 are the first and last library slots (tccLibTCC1..tccLibTCC12).
+        /// </summary>
+        eTCCLibA = tccLibANSI,
+        eTCCLibB = tccLibIEC,
+        eTCCLibC = tccLibTELI,
+        eTCCLibD = tccLibCustom,
+        ANSI1 = tccLibTCC1,
+        User7 = tccLibTCC12
     };
 
     /// <summary>

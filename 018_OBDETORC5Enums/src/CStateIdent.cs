@@ -48,6 +48,28 @@ namespace OBDETO.RC5.Enums
         valBTM_serN,
         valBTM_rsrvd = 39,
         valTypeLast,
+        /// <summary>
+        /// Names used by 017 (RC5HwInfos): version string, major (main) and minor (assembly) version, hardware project;
+        /// for MPM also the build and internal version, which RC5HwInfos reads as the master/slave offsets.
+        /// </summary>
+        MpmVerStr = valMPM_ver,
+        MpmMainVer = valMPM_major,
+        MpmAssyVer = valMPM_minor,
+        MpmProj = valMPM_hardw,
+        MpmMainOffset = valMPM_build,
+        MpmSlaveOffset = valMPM_internalVersion,
+        DrvmVerStr = valDRVM_ver,
+        DrvmMainVer = valDRVM_major,
+        DrvmAssyVer = valDRVM_minor,
+        DrvmProj = valDRVM_hardw,
+        PsmVerStr = valPSM_ver,
+        PsmMainVer = valPSM_major,
+        PsmAssyVer = valPSM_minor,
+        PsmProj = valPSM_hardw,
+        Iom2VerStr = valIOM_ver,
+        Iom2MainVer = valIOM_major,
+        Iom2AssyVer = valIOM_minor,
+        Iom2Proj = valIOM_hardw
     }
 
     [EnumVersion("CStateIdent", "valTypes", "2.45.0", "mpm/include/statesys.h", "RC02E_Release_2_45")]

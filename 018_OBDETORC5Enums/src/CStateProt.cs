@@ -1,5 +1,4 @@
 namespace OBDETO.RC5.Enums {
-    using OBDETO.RC5.Base.Attributes;
     
     
     /// <summary>

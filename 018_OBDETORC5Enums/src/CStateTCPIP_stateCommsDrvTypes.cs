@@ -1,5 +1,4 @@
 namespace OBDETO.RC5.Enums {
-    using OBDETO.RC5.Base.Attributes;
     
     
     [EnumVersion("CStateTCPIP", "stateCommsDrvTypes", "2.45.0", "mpm/include/statesys.h", "RC02E_Release_2_45")]

@@ -1,4 +1,3 @@
-using OBDETO.RC5.Enums.Attributes;
 
 namespace OBDETO.RC5.Enums
 {

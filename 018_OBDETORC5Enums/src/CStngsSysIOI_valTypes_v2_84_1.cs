@@ -2,16 +2,9 @@ using System;
 using System.Reflection;
 using System.Runtime;
 using System.Windows;
-using System.Windows.Controls;
-using DataGridExtensions;
-using OmicronLab.Logger;
-using OBDETO.RD6.Utility;
-using OBDETO.RD6.Controls;
-using OBDETO.RC5.BusinessObjects;
 
 namespace OBDETO.RC5.Enums
 {
-    using CStngsSysIOI_valType = BusinessObjects.CSetting.CValue.CValType;
 
     /// <summary>
     /// Valid values for the input and output signals for Release 2.75 and later

@@ -1,14 +1,8 @@
 using System.Linq;
 using System.Runtime;
 using System.Windows;
-using System.Windows.Controls;
-using OmicronLab.Logger;
-using OBDETO.RD6.Utility;
-using OBDETO.RD6.Controls;
-using OBDETO.RC5.BusinessObjects;
 
 namespace OBDETO.RC5.Enums {
-    using CStngsSysME_valType = BusinessObjects.CSetting.CValue.CValType;
    
     // Don't add directly to the last one, copy this version then add there.
 	/// <summary>

@@ -1,6 +1,5 @@
 namespace OBDETO.RC5.Enums
 {
-    using CStngsSysMMI_abrBtnModeType = BusinessObjects.CSetting.CValue.CValType;
     /// <summary>
     /// ABR Button - ARM08
     /// </summary>

@@ -14,7 +14,14 @@ namespace OBDETO.RC5.Enums
         elemCt,
         elemDelay,
         elemRelay,
-        elemTypeLast
+        elemTypeLast,
+        /// <summary>
+        /// Names used by 017 (RC5UddgSettingsConverter).
+        /// </summary>
+        LogicGate = elemLogElem,
+        Trigger = elemTrigger,
+        Delay = elemDelay,
+        Relay = elemRelay
     }
 
     [EnumVersion("CStngsUDDG", "fnTypes", "2.45.0",
@@ -56,7 +63,11 @@ namespace OBDETO.RC5.Enums
         inpInverse,
         inpRisingEdge,
         inpFallingEdge,
-        inpTypeLast
+        inpTypeLast,
+        /// <summary>
+        /// Name used by 017 (RC5UddgSettingsConverter).
+        /// </summary>
+        Inverse = inpInverse
     }
 
     [EnumVersion("CStngsUDDG", "logInpTypes", "2.45.0",
@@ -71,7 +82,14 @@ namespace OBDETO.RC5.Enums
         logInpC,
         logInpR,
         logInpS,
-        logInpTypeLast
+        logInpTypeLast,
+        /// <summary>
+        /// Names used by 017 (RC5UddgSettingsConverter): C1 is the set input, C0 the reset input.
+        /// </summary>
+        D = logInpD,
+        C = logInpC,
+        C0 = logInpR,
+        C1 = logInpS
     }
 
     [EnumVersion("CStngsUDDG", "oprdTypes", "2.45.0",

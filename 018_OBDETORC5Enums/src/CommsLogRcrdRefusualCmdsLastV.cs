@@ -126,9 +126,9 @@ namespace OBDETO.RC5.Enums
         commsLogRcrdCmdNameNSOCoff = commsLogRcrdRefusualCmds_v2_77_3.commsLogRcrdCmdNameNSOCoff,
         commsLogRcrdCmdNameROCOFon = commsLogRcrdRefusualCmds_v2_77_3.commsLogRcrdCmdNameROCOFon,
         commsLogRcrdCmdNameROCOFoff = commsLogRcrdRefusualCmds_v2_77_3.commsLogRcrdCmdNameROCOFoff,
-        commsLogRcrdCmdNameRstSCADAFltVals = commsLogRcrdRefusualCmds_v2_77_3.commsLogRcrdCmdNameRstSCADAFltVals,
-        commsLogRcrdCmdNameVVSon = commsLogRcrdRefusualCmds_v2_77_3.commsLogRcrdCmdNameVVSon,
-        commsLogRcrdCmdNameVVSoff = commsLogRcrdRefusualCmds_v2_77_3.commsLogRcrdCmdNameVVSoff,        
+        commsLogRcrdCmdNameRstSCADAFltVals = commsLogRcrdRefusualCmds_v2_84_1.commsLogRcrdCmdNameRstSCADAFltVals,
+        commsLogRcrdCmdNameVVSon = commsLogRcrdRefusualCmds_v2_84_1.commsLogRcrdCmdNameVVSon,
+        commsLogRcrdCmdNameVVSoff = commsLogRcrdRefusualCmds_v2_84_1.commsLogRcrdCmdNameVVSoff,        
         /// <summary>
         /// This marker has no initialiser, so it is one more than VVSoff, and it moves whenever a
         /// member is appended after VVSoff.

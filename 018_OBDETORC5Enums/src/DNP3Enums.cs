@@ -671,7 +671,11 @@ namespace OBDETO.RC5.Enums
             Unknown = -1,
             Radial,
             Ring,
-            recloserTypeLast
+            recloserTypeLast,
+            /// <summary>
+            /// Spelling used by 007 (RecloserHelper).
+            /// </summary>
+            Undefined = Unknown
         }
 
         // — eventGrpTypes 2.45.0 —

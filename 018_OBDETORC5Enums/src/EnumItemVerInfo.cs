@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Text;
+using CYDENOR.Common;
 
 namespace OBDETO.RC5.Enums
 {
@@ -40,14 +41,14 @@ namespace OBDETO.RC5.Enums
         /// </summary>
         public static List<EnumItemVerInfo> GetInfo(string typeName)
         {
-            EnumVersionAttribute[] ver_attr_x_type = RC5EnumHistory.VerAttr_x_EnumType.Keys.Where(o => o.Name == typeName).ToArray();
+            EnumVersion[] ver_attr_x_type = RC5EnumHistory.VerAttr_x_EnumType.Keys.Where(o => o.Name == typeName).ToArray();
 
             // Throws when no attribute has the given name.
-            var MAX_VER = ver_attr_x_type.Select(o => o.Version).Max();
+            var MAX_VER = ver_attr_x_type.Select(o => new Version(o.Version)).Max();
 
             // If several attributes share the newest version, the first one found decides the
             // type.
-            var type = RC5EnumHistory.VerAttr_x_EnumType[ver_attr_x_type.First(o => o.Version == MAX_VER)];
+            var type = RC5EnumHistory.VerAttr_x_EnumType[ver_attr_x_type.First(o => new Version(o.Version) == MAX_VER)];
 
             var enum_members_x_type = new Dictionary<Type, string[]>();
 
@@ -79,12 +80,12 @@ namespace OBDETO.RC5.Enums
                         List<Version> list = null;
                         if (info_x_member.TryGetValue(item, out list))
                         {
-                            list.Add(vit.Version);
+                            list.Add(new Version(vit.Version));
                         }
                         else
                         {
                             list = new List<Version>();
-                            list.Add(vit.Version);
+                            list.Add(new Version(vit.Version));
                             info_x_member.Add(item, list);
                         }
                     }

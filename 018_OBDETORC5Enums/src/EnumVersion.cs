@@ -33,15 +33,15 @@ namespace OBDETO.RC5.Enums
         /// The arguments map one to one onto the properties, in this order, as the
         /// [EnumVersion(...)] usages on the enums rely on.
         /// </summary>
-        public EnumVersion(string typeName, string name, string version, string filePath, string commitHash)
+        public EnumVersion(string typeName, string enumName, string version, string filePath, string releaseTag)
         {
             TypeName   = typeName;
-            Name       = name;
+            Name       = enumName;
             // Version is the only settable property, so it can be changed after the attribute is
             // read.
             Version    = version;
             FilePath   = filePath;
-            CommitHash = commitHash;
+            CommitHash = releaseTag;
         }
 
         /// <summary>

@@ -1,5 +1,3 @@
-using OBDETO.RC5.Common;
-using OBDETO.RC5.Common.Attributes;
 
 namespace OBDETO.RC5.Enums
 {
@@ -11,7 +9,7 @@ namespace OBDETO.RC5.Enums
     /// grow with the last version number: 2.76.69 carries the longer list while 2.76.85 does not.
     /// Pick a list by exact release, never by numeric nearness.
     /// </summary>
-    [EnumVersionAttribute("", "dnp3AnlgInpTypes", "2.76.69", "mpm/include/commspnts.h", "TELCOMMS (2.76.69)-(11.06.2020)")]
+    [EnumVersion("", "dnp3AnlgInpTypes", "2.76.69", "mpm/include/commspnts.h", "TELCOMMS (2.76.69)-(11.06.2020)")]
     public enum dnp3AnlgInpTypes_v2_76_69
     {
         /// <summary>
@@ -230,7 +228,7 @@ namespace OBDETO.RC5.Enums
     /// This list stops at Longitude, 137. Apparent power, sag and harmonic points are absent in
     /// this release, so a lookup for them must not assume they exist.
     /// </summary>
-    [EnumVersionAttribute("", "dnp3AnlgInpTypes", "2.76.7", "mpm/include/commspnts.h", "TELCOMMS (2.76.7)-(12.12.2019)")]
+    [EnumVersion("", "dnp3AnlgInpTypes", "2.76.7", "mpm/include/commspnts.h", "TELCOMMS (2.76.7)-(12.12.2019)")]
     public enum dnp3AnlgInpTypes_v2_76_7
     {
         /// <summary>
@@ -375,7 +373,7 @@ namespace OBDETO.RC5.Enums
     /// <summary>
     /// Same members and numbers as the 2.76.7 list, so only the release string differs.
     /// </summary>
-    [EnumVersionAttribute("", "dnp3AnlgInpTypes", "2.76.85", "mpm/include/commspnts.h", "TELCOMMS (2.76.85)-(06.02.2020)")]
+    [EnumVersion("", "dnp3AnlgInpTypes", "2.76.85", "mpm/include/commspnts.h", "TELCOMMS (2.76.85)-(06.02.2020)")]
     public enum dnp3AnlgInpTypes_v2_76_85
     {
         /// <summary>
@@ -511,7 +509,7 @@ namespace OBDETO.RC5.Enums
     /// Same members and numbers as the 2.76.69 list, including apparent power at 138 and the
     /// harmonic block at 141 to 185.
     /// </summary>
-    [EnumVersionAttribute("", "dnp3AnlgInpTypes", "2.76.92", "mpm/include/commspnts.h", "TELCOMMS (2.76.92)-(25.12.2020)")]
+    [EnumVersion("", "dnp3AnlgInpTypes", "2.76.92", "mpm/include/commspnts.h", "TELCOMMS (2.76.92)-(25.12.2020)")]
     public enum dnp3AnlgInpTypes_v2_76_92
     {
         /// <summary>

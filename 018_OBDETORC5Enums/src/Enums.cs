@@ -16,20 +16,6 @@ namespace OBDETO.RC5.Enums
     valTypeLast = 5, /* Hilfswert - immer als letzter Wert einzutragen */
   }
 
-  /// <summary>
-  /// From 2.76.0 on, valUploadInRemote is gone and valTypeLast drops from 5 to 4. A count or array
-  /// sized from one version's valTypeLast must not be reused for the other.
-  /// </summary>
-  [EnumVersion("CStngsComms", "valTypes", "2.76.0", "mpm/include/stngscomms.h", "07ff598f5a5241b769fd24f3e067be3691c4beaa")]
-  public enum CStngsComms_valTypes_v2_76_0
-  {
-    valProtocol = 0,
-    valRTU = 1,
-    valPortDCE = 2,
-    valPortBTM = 3,
-    valTypeLast = 4, /* Hilfswert - immer als letzter Wert einzutragen */
-  }
-
   [EnumVersion("CStngsProtABR", "operatingMode", "2.45.0", "mpm/include/stngsprot.h", "RC02E_Release_2_45")]
   public enum CStngsProtABR_operatingMode
   {

@@ -1,7 +1,7 @@
 namespace OBDETO.RC5.Enums
 {
     //#mpm/include/rclogs.h (TELCOMMS (2.76.85)-(06.02.2020) )
-    [EnumVersionAttribute("", "eventLogTypes", "2.76.85", "mpm/include/rclogs.h", "TELCOMMS (2.76.85)-(06.02.2020)")]
+    [EnumVersion("", "eventLogTypes", "2.76.85", "mpm/include/rclogs.h", "TELCOMMS (2.76.85)-(06.02.2020)")]
     public enum eventLogTypes_v2_76_85
     {
         /// <summary>

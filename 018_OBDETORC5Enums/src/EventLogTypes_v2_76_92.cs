@@ -1,7 +1,7 @@
 namespace OBDETO.RC5.Enums
 {
     //#mpm/include/rclogs.h (TELCOMMS (2.76.92)-(25.12.2020) )
-    [EnumVersionAttribute("", "eventLogTypes", "2.76.92", "mpm/include/rclogs.h", "TELCOMMS (2.76.92)-(25.12.2020)")]
+    [EnumVersion("", "eventLogTypes", "2.76.92", "mpm/include/rclogs.h", "TELCOMMS (2.76.92)-(25.12.2020)")]
     public enum eventLogTypes_v2_76_92
     {
         /// <summary>

@@ -1,7 +1,6 @@
 namespace OBDETO.RC5.Enums 
 {
     using System;
-    using EnumVersionAttribute = OBDETO.RC5.Enums.CustomAttributes.EnumVersionAttribute;
 
     #region binOutTypes
     /// <summary>
@@ -507,6 +506,13 @@ namespace OBDETO.RC5.Enums
         /// Evaluates to 8, one past VirtTrmnl at 7.
         /// </summary>
         commsPntsTypeLast,
+        /// <summary>
+        /// Modbus names used by 017 (RC5PointCfg): discrete inputs, coils, input registers, holding registers.
+        /// </summary>
+        eModbusDscrtIn = commsPntsBinInp,
+        eModbusDscrtOut = commsPntsBinOut,
+        eModbusInpRegs = commsPntsAnlgInp,
+        eModbusHoldRegs = commsPntsAnlgOut
 
     }
     /// <summary>
@@ -818,7 +824,21 @@ namespace OBDETO.RC5.Enums
         /// Equals DNP3_TCP = 3, so the three serial protocols take codes 0 to 2 and the TCP forms
         /// begin at 3; this alias moves if members are inserted before DNP3_TCP.
         /// </summary>
-        commProtocolNumMainTypes = commsProtocolDNP3_TCP
+        commProtocolNumMainTypes = commsProtocolDNP3_TCP,
+        /// <summary>
+        /// Names used by 017 (RC5PointCfg, RC5CommsSettings, RC5Settings). Undefined/Unknown: no protocol (a settings path
+        /// without DNP3/Modbus/IEC104 points); -1 so that it never equals a protocol code.
+        /// </summary>
+        eDNP3 = commsProtocolDNP3,
+        eIEC = commsProtocolIEC,
+        eModbus = commsProtocolModbus,
+        eDNP3TCP = commsProtocolDNP3_TCP,
+        eModbusTCP = commsProtocolModbus_TCP,
+        DNP3 = commsProtocolDNP3,
+        IEC104 = commsProtocolIEC,
+        Modbus = commsProtocolModbus,
+        Undefined = -1,
+        Unknown = Undefined
     }
     #endregion
 

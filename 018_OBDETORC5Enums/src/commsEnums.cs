@@ -1,6 +1,5 @@
 namespace OBDETO.RC5.Enums
 {
-    using EnumVersionAttribute = OBDETO.RC5.Enums.CustomAttributes.EnumVersionAttribute;
 
     #region devTypes
     /// <summary>

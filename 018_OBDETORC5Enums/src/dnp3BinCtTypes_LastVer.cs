@@ -1,5 +1,4 @@
 using System;
-using OBDETO.RC5.DataTypes;
 namespace OBDETO.RC5.Enums
 {
     /// <summary>

@@ -1,13 +1,12 @@
 using System;
-using OBDETO.RC5.DataTypes;
 namespace OBDETO.RC5.Enums
 {
     /// <summary>
     /// This is the oldest list. Every member from 0 to TypeLast is numbered implicitly, with no
     /// gaps.
     /// </summary>
-    [EnumVersion(release: "", enumName: "dnp3BinCtTypes", value: "2.45.0",
-        filepath: @"mpm/include/commspnts.h", note: "RC02E_Release_2_45")]
+    [EnumVersion("", "dnp3BinCtTypes", "2.45.0",
+        @"mpm/include/commspnts.h", "RC02E_Release_2_45")]
     public enum dnp3BinCtTypes_v2_45_0
     {
         /// <summary>

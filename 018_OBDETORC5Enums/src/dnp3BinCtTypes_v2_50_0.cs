@@ -1,13 +1,12 @@
 using System;
-using OBDETO.RC5.DataTypes;
 namespace OBDETO.RC5.Enums
 {
     /// <summary>
     /// This is the list for 2.50.0. It is the first list shown with the OV counters outside the
     /// dense range, and it has no OF or LS reclose counters.
     /// </summary>
-    [EnumVersion(release: "", enumName: "dnp3BinCtTypes", value: "2.50.0",
-        filepath: @"mpm/include/commspnts.h", note: "RC02E_Release_2.50E")]
+    [EnumVersion("", "dnp3BinCtTypes", "2.50.0",
+        @"mpm/include/commspnts.h", "RC02E_Release_2.50E")]
     public enum dnp3BinCtTypes_v2_50_0
     {
         /// <summary>

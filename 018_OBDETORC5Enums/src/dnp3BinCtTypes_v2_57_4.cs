@@ -1,13 +1,12 @@
 using System;
-using OBDETO.RC5.DataTypes;
 namespace OBDETO.RC5.Enums
 {
     /// <summary>
     /// This is the list for 2.57.4. It is the same as the current list up to UD12, but it has no
     /// ARLS counter and nothing above 165.
     /// </summary>
-    [EnumVersion(release: "", enumName: "dnp3BinCtTypes", value: "2.57.4", sha:"3f2c168cd997bffad8e0fe3487e49f53a27ebbe6",
-        filepath: @"mpm/include/commspnts.h")]
+    [EnumVersion("", "dnp3BinCtTypes", "2.57.4",
+        @"mpm/include/commspnts.h", "3f2c168cd997bffad8e0fe3487e49f53a27ebbe6")]
     public enum dnp3BinCtTypes_v2_57_4
     {
         /// <summary>

@@ -1,4 +1,3 @@
-using OBDETO.RC5.Attributes;
 
 namespace OBDETO.RC5.Enums
 {
@@ -63,7 +62,13 @@ public enum fileTypes_LastVer
     /// This alias duplicates the value 16 of fileStngsTCI. Name lookup for 16 is ambiguous, so
     /// compare by value.
     /// </summary>
-    fileStngsTCI1           = 16 
+    fileStngsTCI1           = 16, 
+    /// <summary>
+    /// Combined settings files as 017 (RC5Settings, RC5CombinedSettings) names them.
+    /// </summary>
+    SystemSettings_V = fileCmbStngsSys,
+    ProtSettings_V = fileCmbStngsGrps,
+    CommsSettings_V = fileCmbStngsComms
     } // public enum fileTypes_LastVer
 
     /// <summary>

@@ -3,7 +3,7 @@ namespace OBDETO.RC5.Enums
     /// <summary>
     /// Possible Event Log types version 2.57.4
     /// </summary>
-    [EnumVersionAttribute("", "eventLogTypes", "2.57.4", "mpm/include/rclogs.h", "3f2c168cd997bffad8e0fe3487e49f53a27ebbe6")]
+    [EnumVersion("", "eventLogTypes", "2.57.4", "mpm/include/rclogs.h", "3f2c168cd997bffad8e0fe3487e49f53a27ebbe6")]
     public enum eventLogTypes_v2_57_4
     {
         /* Types of log entries */

@@ -3,7 +3,7 @@ namespace OBDETO.RC5.Enums
     /// <summary>
     /// Possible Event Log types version 2.62.0
     /// </summary>
-    [EnumVersionAttribute("", "eventLogTypes", "2.62.0", "mpm/include/rclogs.h", "775f583e5de801b71f1d5128843f8d9ae2ac7541")]
+    [EnumVersion("", "eventLogTypes", "2.62.0", "mpm/include/rclogs.h", "775f583e5de801b71f1d5128843f8d9ae2ac7541")]
     public enum eventLogTypes_v2_62_0
     {
         /* Types of log entries */

@@ -1,4 +1,3 @@
-using OBDETO.RC5.Attributes;
 
 
 namespace OBDETO.RC5.Enums

@@ -1,4 +1,3 @@
-using OBDETO.RC5.Core.Attributes;
 
 namespace OBDETO.RC5.Enums
 {
@@ -7,7 +6,7 @@ namespace OBDETO.RC5.Enums
     /// Inserting, removing or reordering a line shifts every later code and makes values read for
     /// this release land on the wrong counter.
     /// </summary>
-    [EnumVersion(dimensions: "", name: "iec104IntegTotalTypes", version: "2.76.92", file: "mpm/include/commspnts.h", comment: "TELCOMMS (2.76.92)-(25.12.2020)")]
+    [EnumVersion("", "iec104IntegTotalTypes", "2.76.92", "mpm/include/commspnts.h", "TELCOMMS (2.76.92)-(25.12.2020)")]
     public enum iec104IntegTotalTypes_v2_76_92
     {
         /// <summary>
@@ -90,7 +89,7 @@ namespace OBDETO.RC5.Enums
     /// This release has no sag or swell counters. It appends iec104NSOCTrips at 53 and
     /// iec104ROCOFTrips at 54, so its sentinel is 55.
     /// </summary>
-    [EnumVersion(dimensions: "", name: "iec104IntegTotalTypes", version: "2.77.3", file: "mpm/include/commspnts.h", comment: "TELCOMMS (2.77.3)-(09.04.2021)")]
+    [EnumVersion("", "iec104IntegTotalTypes", "2.77.3", "mpm/include/commspnts.h", "TELCOMMS (2.77.3)-(09.04.2021)")]
     public enum iec104IntegTotalTypes_v2_77_3
     {
         iec104Wa,
@@ -162,7 +161,7 @@ namespace OBDETO.RC5.Enums
     /// This release keeps the sag and swell counters at 53 to 56 and places the two newer trip
     /// counters after them, at 57 and 58.
     /// </summary>
-    [EnumVersion(dimensions: "", name: "iec104IntegTotalTypes", version: "2.77.42", file: "mpm/include/commspnts.h", comment: "TELCOMMS (2.77.42)-(24.09.2021)")]
+    [EnumVersion("", "iec104IntegTotalTypes", "2.77.42", "mpm/include/commspnts.h", "TELCOMMS (2.77.42)-(24.09.2021)")]
     public enum iec104IntegTotalTypes_v2_77_42
     {
         iec104Wa,
@@ -240,7 +239,7 @@ namespace OBDETO.RC5.Enums
     /// The type name and the version string in the attribute are separate texts, so a lookup by one
     /// does not follow from the other. This list is 2.77.42 with iec104VVSTrips appended.
     /// </summary>
-    [EnumVersion(dimensions: "", name: "iec104IntegTotalTypes", version: "2.83.1", file: "mpm/include/commspnts.h", comment: "TELCOMMS (2.83.001)-(19.10.2023)")]
+    [EnumVersion("", "iec104IntegTotalTypes", "2.83.1", "mpm/include/commspnts.h", "TELCOMMS (2.83.001)-(19.10.2023)")]
     public enum iec104IntegTotalTypes_v2_84_1
     {
         iec104Wa,
@@ -482,7 +481,7 @@ namespace OBDETO.RC5.Enums
     /// This is the oldest measured-value list shown: codes 0 to 52, ending at the reserved block,
     /// with the sentinel at 53.
     /// </summary>
-    [EnumVersion(dimensions: "", name: "iec104MeasIndicationTypes", version: "2.51.0", file: "mpm/include/commspnts.h", comment: "RC02E_Release_2.51E")]
+    [EnumVersion("", "iec104MeasIndicationTypes", "2.51.0", "mpm/include/commspnts.h", "RC02E_Release_2.51E")]
     public enum iec104MeasIndicationTypes_v2_51_0
     {
         iec104Ia,
@@ -548,7 +547,7 @@ namespace OBDETO.RC5.Enums
     /// Only this release sets a code explicitly. Codes 53 to 109 belong to no member here, so code
     /// checks against this type must not treat that range as valid.
     /// </summary>
-    [EnumVersion(dimensions: "", name: "iec104MeasIndicationTypes", version: "2.67.0", file: "mpm/include/commspnts.h", comment: "2e1837675d613037b0691f35aaf109e53355e79d")]
+    [EnumVersion("", "iec104MeasIndicationTypes", "2.67.0", "mpm/include/commspnts.h", "2e1837675d613037b0691f35aaf109e53355e79d")]
     public enum iec104MeasIndicationTypes_v2_67_0
     {
         iec104Ia,
@@ -616,7 +615,7 @@ namespace OBDETO.RC5.Enums
     /// In this release the same member follows the reserved block with no gap. It has code 53 here
     /// but 110 in 2.67.0, so each release needs its own list.
     /// </summary>
-    [EnumVersion(dimensions: "", name: "iec104MeasIndicationTypes", version: "2.67.2", file: "mpm/include/commspnts.h", comment: "65592e778da6542d53521db0f0370f2555ea5c80")]
+    [EnumVersion("", "iec104MeasIndicationTypes", "2.67.2", "mpm/include/commspnts.h", "65592e778da6542d53521db0f0370f2555ea5c80")]
     public enum iec104MeasIndicationTypes_v2_67_2
     {
         iec104Ia,
@@ -682,7 +681,7 @@ namespace OBDETO.RC5.Enums
         iec104MeasIndicationLast,
     }
 
-    [EnumVersion(dimensions: "", name: "iec104MeasIndicationTypes", version: "2.68.0", file: "mpm/include/commspnts.h", comment: "c5c1b8298d3c4010a750d9510da346417e72f949")]
+    [EnumVersion("", "iec104MeasIndicationTypes", "2.68.0", "mpm/include/commspnts.h", "c5c1b8298d3c4010a750d9510da346417e72f949")]
     public enum iec104MeasIndicationTypes_v2_68_0
     {
         iec104Ia,
@@ -747,7 +746,7 @@ namespace OBDETO.RC5.Enums
         iec104MeasIndicationLast,
     }
 
-    [EnumVersion(dimensions: "", name: "iec104MeasIndicationTypes", version: "2.75.0", file: "mpm/include/commspnts.h", comment: "ae2702958ae41afdd5703d5fbfcd9d6946613361")]
+    [EnumVersion("", "iec104MeasIndicationTypes", "2.75.0", "mpm/include/commspnts.h", "ae2702958ae41afdd5703d5fbfcd9d6946613361")]
     public enum iec104MeasIndicationTypes_v2_75_0
     {
         iec104Ia,
@@ -840,7 +839,7 @@ namespace OBDETO.RC5.Enums
     /// <summary>
     /// This list is 2.75.0 with four members appended, codes 77 to 80. The sentinel is 81.
     /// </summary>
-    [EnumVersion(dimensions: "", name: "iec104MeasIndicationTypes", version: "2.76.40", file: "mpm/include/commspnts.h", comment: "TELCOMMS (2.76.40)-(01.03.2021)")]
+    [EnumVersion("", "iec104MeasIndicationTypes", "2.76.40", "mpm/include/commspnts.h", "TELCOMMS (2.76.40)-(01.03.2021)")]
     public enum iec104MeasIndicationTypes_v2_76_40
     {
         iec104Ia,

@@ -8,7 +8,7 @@ namespace OBDETO.RC5.Enums {
     /// order, so inserting, removing or reordering any line renumbers every later point and no
     /// longer matches what the controller reports.
     /// </summary>
-    [EnumVersion("", "commsPntAnlgInpTypes", version: "2.74.0", headerFile: "mpm/include/commspnts.h", commit: "4a6bbabb1dbdc93f31bdb50f6be3b9a1b8f58a44")]
+    [EnumVersion("", "commsPntAnlgInpTypes", "2.74.0", "mpm/include/commspnts.h", "4a6bbabb1dbdc93f31bdb50f6be3b9a1b8f58a44")]
     public enum commsPntAnlgInpTypes_v2_74_0 {
         /// <summary>
         /// Points 0 to 45 come in low/high pairs for the same quantity, serial numbers first, so
@@ -163,7 +163,7 @@ namespace OBDETO.RC5.Enums {
     /// Release 2.75.0 keeps every number from 2.74.0 unchanged and only appends new points after
     /// RCintrnlTmpr (113).
     /// </summary>
-    [EnumVersion("", "commsPntAnlgInpTypes", version: "2.75.0", headerFile: "mpm/include/commspnts.h", commit: "ae2702958ae41afdd5703d5fbfcd9d6946613361")]
+    [EnumVersion("", "commsPntAnlgInpTypes", "2.75.0", "mpm/include/commspnts.h", "ae2702958ae41afdd5703d5fbfcd9d6946613361")]
     public enum commsPntAnlgInpTypes_v2_75_0 {
         commsPntAnlgInpMPMserNlow,
         commsPntAnlgInpMPMserNhigh,
@@ -322,7 +322,7 @@ namespace OBDETO.RC5.Enums {
     /// <summary>
     /// Release 2.76.40 keeps all 2.75.0 numbers and appends four points after Fl_Xcg.
     /// </summary>
-    [EnumVersion("", "commsPntAnlgInpTypes", version: "2.76.40", headerFile: "mpm/include/commspnts.h", commit: "CYSAVIA (2.76.40)-(01.03.2021)")]
+    [EnumVersion("", "commsPntAnlgInpTypes", "2.76.40", "mpm/include/commspnts.h", "CYSAVIA (2.76.40)-(01.03.2021)")]
     public enum commsPntAnlgInpTypes_v2_76_40 {
         commsPntAnlgInpMPMserNlow,
         commsPntAnlgInpMPMserNhigh,
@@ -482,7 +482,7 @@ namespace OBDETO.RC5.Enums {
     /// Release 2.76.69 keeps the same numbers as 2.76.40 up to Longitude (137), but the point after
     /// it differs, so number 138 does not have the same meaning in both releases.
     /// </summary>
-    [EnumVersion("", "commsPntAnlgInpTypes", version: "2.76.69", headerFile: "mpm/include/commspnts.h", commit: "CYSAVIA (2.76.69)-(11.06.2020)")]
+    [EnumVersion("", "commsPntAnlgInpTypes", "2.76.69", "mpm/include/commspnts.h", "CYSAVIA (2.76.69)-(11.06.2020)")]
     public enum commsPntAnlgInpTypes_v2_76_69 {
         commsPntAnlgInpMPMserNlow,
         commsPntAnlgInpMPMserNhigh,

@@ -1,4 +1,3 @@
-using DlmsProtocol;
 using System.Xml.Serialization;
 
 namespace OBDETO.RC5.Enums.Fixup

@@ -31,6 +31,27 @@ namespace OBDETO.RC5.Enums.nonparsed
         /// Keep this member last and equal to the count when adding a parameter kind, so it stays
         /// one past the highest real kind.
         /// </summary>
-        valTypeLast = 21
+        valTypeLast = 21,
+        /// <summary>
+        /// Names used by 017 (RC5TccLib). The TELI curve runs through (Ip, Tmax), (I1, T1), (I2, T2), (Imax, Tmin),
+        /// i.e. points 0 to 3; Ias2/Ias3 are the two Ias values.
+        /// </summary>
+        A = valANSI_A,
+        B = valANSI_B,
+        D = valANSI_D,
+        N = valANSI_n,
+        A_IEC = valIEC_A,
+        N_IEC = valIEC_n,
+        Number_of_Section = valTELI_NumSections,
+        Ip = valTELI_I0,
+        Tmax = valTELI_T0,
+        I1 = valTELI_I1,
+        T1 = valTELI_T1,
+        I2 = valTELI_I2,
+        T2 = valTELI_T2,
+        Imax = valTELI_I3,
+        T_min_index = valTELI_T3,
+        Ias2 = valTELI_Ias0,
+        Ias3 = valTELI_Ias1
     }
 }
