@@ -1,0 +1,38 @@
+namespace CYDENOR.Common
+{
+    /// <summary>What a controller does in the network (recloser, sectionalizer, load-break switch ...).</summary>
+    public enum eCMFunctionality
+    {
+        Undefined = 0,
+        Unknown = Undefined,
+        Recloser = 1,
+        Sectionalizer = 2,
+        Disconnector = 3,
+        LBS = 4,
+        RecloserV2 = 5,
+        SectionalizerV2 = 6,
+        LBSV2 = 7,
+        RR = 8,
+        OF = 9,
+        MI = 10,
+        RI = 11,
+        ENC = 12,
+        CP = 13,
+        SCADA = 14,
+        AutoRecloser = 15,
+        Relay = 16,
+        RelayWithAvtApvUrov = 17,
+        Lab = 18,
+        LabFreq = 19,
+        LabDisturb = 20,
+        Distance = 21,
+        OneSource = 22,
+        TwoSources = 23,
+        SingleSide = 24,
+        RC210 = 25,
+        Automation = 26,
+        Any = 27,
+        NOT_SUPPORTED = 99,
+        NoFunctionality = NOT_SUPPORTED,
+    }
+}
