@@ -84,7 +84,7 @@ namespace OBDETO.Data.UDDG
             {
                 foreach (var item in items)
                 {
-                    if (item.Type == eContactTypes.Normal)
+                    if (item.Type == eContactTypes.Direct)
                     {
                         normCount++;
                     }

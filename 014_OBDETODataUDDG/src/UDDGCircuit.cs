@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.Data.UDDG
 {
@@ -220,7 +220,7 @@ namespace OBDETO.Data.UDDG
 						if (in_elems.Length == 2 && in_elems[0].SignalId == 0 && in_elems[1].SignalId == 0)
 						{
 							UDDGLogicGate or_elem = this.Elements.FirstOrDefault(o => o is UDDGLogicGate && ((UDDGLogicGate)o).Type == eUDDGGates.OR) as UDDGLogicGate;
-							if (or_elem != null && or_elem.InputCount == 2 && or_elem.Output == UDDGLogicGate.Contact.Direct && or_elem.Inputs[0].Type == eContactTypes.Direct && or_elem.Inputs[1].Type == eContactTypes.Direct)
+							if (or_elem != null && or_elem.InputCount == 2 && or_elem.Output == eContactTypes.Direct && or_elem.Inputs[0].Type == eContactTypes.Direct && or_elem.Inputs[1].Type == eContactTypes.Direct)
 							{
 								if (this.Links.Exists(o => o.BeginID == in_elems[0].ID && o.EndID == or_elem.ID))
 								{

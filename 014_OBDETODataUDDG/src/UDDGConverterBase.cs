@@ -574,8 +574,8 @@ namespace OBDETO.Data.UDDG
 					// Base element info
 					var oper = 0u;
 					if(elm.IsOperator) {
-						// Inverters and out signals are matched by no branch below, so only the
-						// header is written for them; the reader reads a count byte for inverters.
+						// Out signals are matched by no branch below, so only the header is
+						// written for them; an inverter (a NOT gate) gets its count byte alone.
 						oper = (uint)((UDDGOperator)elm).LegacyOperator;
 					} else {
 						oper = ((UDDGInSignal)elm).SignalId;
@@ -592,8 +592,8 @@ namespace OBDETO.Data.UDDG
 
 						// Inputs' count
 						WriteBYTE(writer, gate.InputCount);
-						// Inputs' flags
-						WriteWORD(writer, gate.PortFlags);
+						// Inputs' flags (none for an inverter, as the reader expects)
+						if(gate.Type != eUDDGGates.NOT) { WriteWORD(writer, gate.PortFlags); }
 					} else if(elm is UDDGDelay) {
 						var dly = (UDDGDelay)elm;
 

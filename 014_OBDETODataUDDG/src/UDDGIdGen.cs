@@ -23,6 +23,8 @@ namespace OBDETO.Data.UDDG
         C = 2,
         S = 3,
         R = 4,
+        // Other spellings: a gate's or a one-input element's inputs have no group; DC is the D input.
+        A1 = None, NONE_GROUP = None, Active = None, DC = D,
     }
 
     public enum ePortTypes
@@ -30,6 +32,7 @@ namespace OBDETO.Data.UDDG
         Unknown,
         Input,
         Output,
+        Undefined = Unknown,
     }
 
     /// <summary>
@@ -54,6 +57,7 @@ namespace OBDETO.Data.UDDG
         OR = 1,
         XOR = 2,
         NOT = 3,
+        And = AND, Or = OR, Xor = XOR, Eor = XOR, Not = NOT, Inverse = NOT, Inverter = NOT,
     }
 
     public enum eUDDGOperators
@@ -80,8 +84,8 @@ namespace OBDETO.Data.UDDG
         XOR7 = 19,
         XOR8 = 20,
         /// <summary>
-        /// Values 22 to 27 and 48 to 49 are unused; existing numbers must stay fixed, so new kinds
-        /// take free values.
+        /// Values 23 to 27 are the obsolete triggers (only read, never written); 22 and 48 to 49
+        /// are unused. Existing numbers must stay fixed, so new kinds take free values.
         /// </summary>
         Delay = 21,
         Out = 28,
@@ -106,6 +110,11 @@ namespace OBDETO.Data.UDDG
         TRG24 = 47,
         Comparator = 50,
         Inverter = 51,
+        // Legacy names used by the converters: gate ranges by input count, and the trigger ranges.
+        AND_2 = AND2, AND_8 = AND8, OR_2 = OR2, OR_8 = OR8, XOR_2 = XOR2,
+        LogicAND2Input = AND2, LogicAND4Input = AND4, LogicOR2Input = OR2, LogicOR4Input = OR4, LogicXOR = XOR2,
+        TriggerD = TRG2, TriggerT = TRG24,
+        TriggerD_obsolete = 23, TriggerT_obsolete = 27,
     }
 
     [Serializable]
@@ -113,5 +122,6 @@ namespace OBDETO.Data.UDDG
     {
         Direct = 0,
         Inverse = 1,
+        ctDirect = Direct, NoInverse = Direct, ctInverse = Inverse,
     }
 }

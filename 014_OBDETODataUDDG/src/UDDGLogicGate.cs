@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Xml.Serialization;
-using TEL;
 
 namespace OBDETO.Data.UDDG
 {
@@ -129,7 +128,7 @@ namespace OBDETO.Data.UDDG
             if ((int)legacyType >= (int)eUDDGOperators.OR_2 && (int)legacyType <= (int)eUDDGOperators.OR_8)
                 return eUDDGGates.OR;
 
-            if ((int)legacyType >= (int)eUDDGOperators.XOR_2 && (int)legacyType <= (int)eUDDGOperators.XOR_2)
+            if ((int)legacyType >= (int)eUDDGOperators.XOR_2 && (int)legacyType <= (int)eUDDGOperators.XOR8)
                 return eUDDGGates.XOR;
 
             if (legacyType == eUDDGOperators.Inverter)

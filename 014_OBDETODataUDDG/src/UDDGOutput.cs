@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Xml.Serialization;
-using TEL;
 using System.Collections.Generic;
 using System.Linq;
 

@@ -84,6 +84,7 @@ namespace OBDETO.Data.UDDG
                                                                p2.Y));
                     }
                 }
+                link.Points = linkPoints;
             }
         }
 

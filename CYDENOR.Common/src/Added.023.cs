@@ -67,19 +67,4 @@ namespace CYDENOR.Common
             }
         }
     }
-
-    public static partial class Helper
-    {
-        /// <summary>
-        /// The text of TDict for one language. strict: the text as stored for that language (null
-        /// when it has none); otherwise falls back to EN like TDict.Get(lang).
-        /// </summary>
-        public static string Get(this TDict dict, eLangs lang, bool strict)
-        {
-            if (!strict)
-                return dict.Get(lang);
-            string s;
-            return dict.TryGetValue(lang, out s) ? s : null;
-        }
-    }
 }

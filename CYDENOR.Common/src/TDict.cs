@@ -27,15 +27,13 @@ namespace CYDENOR.Common
             return Get(lang, false);
         }
 
-        /// <summary>The text for <paramref name="lang"/>. When the language has no text the EN text is
-        /// returned, unless <paramref name="throwIfMissing"/> is set.</summary>
-        public string Get(eLangs lang, bool throwIfMissing)
+        /// <summary>The text for <paramref name="lang"/>. <paramref name="strict"/>: only the text stored
+        /// for that language (null when it has none); otherwise falls back to EN.</summary>
+        public string Get(eLangs lang, bool strict)
         {
             string s = GetOwn(lang);
-            if (s != null)
+            if (s != null || strict)
                 return s;
-            if (throwIfMissing)
-                throw new KeyNotFoundException("No text for language " + lang);
             return GetOwn(eLangs.EN);
         }
 
