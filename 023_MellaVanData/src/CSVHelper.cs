@@ -157,7 +157,7 @@ namespace MellaVan.Data
                 var colnames = props.Select(o => o.Name).ToArray();
                 // The header holds unquoted property names; Load matches columns by these names,
                 // not by position.
-                sb.AppendLine(String.Join(fieldDelim.ToString(), colnames));
+                sb.Append(String.Join(fieldDelim.ToString(), colnames)).Append("\r\n");
 
                 foreach (var x in list)
                 {
@@ -221,7 +221,7 @@ namespace MellaVan.Data
                             line.Append(fieldDelim);
                         }
                     }
-                    sb.AppendLine(line.ToString());
+                    sb.Append(line.ToString()).Append("\r\n");
                 }
                 return sb.ToString();
             }

@@ -4,7 +4,7 @@ using System.Text;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
 using System.Runtime.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using System.Runtime.Serialization.Formatters.Binary;
 using Ionic.Zip;
 using MellaVan.Data.DAL;

@@ -6,7 +6,6 @@ using System.Xml.Serialization;
 using System.Xml;
 using System.ComponentModel;
 using System.Data.Linq;
-using MellaVan.Data.MetaStorage;
 using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;
 using CYDENOR.Common;
@@ -331,7 +330,7 @@ namespace MellaVan.Data
                 {
                     min = fwVerPerDevSeries.Select(o => o.Version).Min();
                     max = fwVerPerDevSeries.Select(o => o.Version).Max();
-                    minMax.Add(fwVerPerDevSeries.Key, new VerRangeBase(min, max, includingLast: true));
+                    minMax.Add(fwVerPerDevSeries.Key, new VerRangeBase(min, max, maxInclusive: true));
                 }
             }
 

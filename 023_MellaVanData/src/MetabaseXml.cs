@@ -128,7 +128,7 @@ namespace MellaVan.Data
 				throw new Exception(Helper.Fill("Root element \"{0}\" missing", XML_ROOT));
 			IDGen = new IDGenerator();
 			this.cachedFWVers = new Dictionary<eDevSeries, Dictionary<Version, FWver>>();
-			foreach (eDevSeries devSeries in System.Enum.GetValues(typeof(eDevSeries)))
+			foreach (eDevSeries devSeries in System.Enum.GetValues(typeof(eDevSeries)).Cast<eDevSeries>().Distinct())
 				cachedFWVers.Add(devSeries, new Dictionary<Version, FWver>());
 
 			FWVersions = new List<FWver>();
@@ -3099,7 +3099,7 @@ namespace MellaVan.Data
 				EnumsToXml(metabaseElem, meta.Enums.Where(o => o.DevSeriesId == null), null);
 
 			XmlElement devsElem = doc.CreateElement(EL_DeviceProfiles);
-			foreach (eDevSeries series in System.Enum.GetValues(typeof(eDevSeries)))
+			foreach (eDevSeries series in System.Enum.GetValues(typeof(eDevSeries)).Cast<eDevSeries>().Distinct())
 			{
 				if (include == null || include.Contains(series))
 				{

@@ -1,5 +1,5 @@
 using System.Text;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace MellaVan.Data {
 	/// <summary>

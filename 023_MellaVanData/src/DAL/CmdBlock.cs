@@ -2,7 +2,7 @@ using System.ComponentModel;
 using System.Data.Linq.Mapping;
 using System.IO;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace MellaVan.Data.DAL {
 	/// <summary>

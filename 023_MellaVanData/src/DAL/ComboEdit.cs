@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Xml.Serialization;
 using System.Data.Linq.Mapping;
-using TEL.Common;
+using CYDENOR.Common;
 using System.IO;
 using System.ComponentModel;
 

@@ -1,6 +1,6 @@
 using System;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 using System.ComponentModel;
 using System.Data.Linq.Mapping;
 using System.Collections.Generic;

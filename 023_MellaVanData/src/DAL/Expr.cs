@@ -4,7 +4,7 @@ using System.Data.Linq.Mapping;
 using System.Xml.Serialization;
 using System.ComponentModel;
 using System.IO;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace MellaVan.Data.DAL
 {

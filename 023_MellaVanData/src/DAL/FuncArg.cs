@@ -9,7 +9,7 @@ using System.Xml.Serialization;
 using System.Globalization;
 using System.ComponentModel;
 using System.IO;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace MellaVan.Data.DAL
 {

@@ -1,7 +1,7 @@
 using System;
 using System.Xml.Serialization;
 using System.Data.Linq.Mapping;
-using TEL.Common;
+using CYDENOR.Common;
 using System.IO;
 using System.ComponentModel;
 

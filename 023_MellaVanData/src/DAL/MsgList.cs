@@ -4,7 +4,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Data.Linq.Mapping;
 using System.Linq;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace MellaVan.Data.DAL
 {

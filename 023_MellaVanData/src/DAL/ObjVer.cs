@@ -1,7 +1,7 @@
 using System;
 using System.Data.Linq.Mapping;
 using System.IO;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace MellaVan.Data.DAL {
 	/// <summary>

@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
 using System.Globalization;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace MellaVan.Data.DAL
 {

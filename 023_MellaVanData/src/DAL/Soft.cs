@@ -5,7 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace MellaVan.Data.DAL {
 	/// <summary>

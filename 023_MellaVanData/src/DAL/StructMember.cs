@@ -313,7 +313,7 @@ namespace MellaVan.Data.DAL
             if (FWs != null)
                 return FWs.IsSupported(fwVer);
 
-            return VerRangeBase.IsSupported(fwVer, FWMin, FWMax);
+            return VerRangeBase.IsSupported(fwVer, FWMin, FWMax, false);
         }
 
         /// <summary>

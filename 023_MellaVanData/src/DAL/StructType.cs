@@ -6,8 +6,7 @@ using System.IO;
 using System.ComponentModel.DataAnnotations;
 using System.Data.Linq.Mapping;
 using System.ComponentModel;
-using TEL.Common;
-using MellaVan.BusinessRules;
+using CYDENOR.Common;
 using System.Data.Linq;
 using MellaVan.Data.Dto;
 

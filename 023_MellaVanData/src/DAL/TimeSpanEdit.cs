@@ -3,7 +3,7 @@ using System.ComponentModel.DataAnnotations;
 using System.Data.Linq.Mapping;
 using System.IO;
 using System.Xml.Serialization;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace MellaVan.Data.DAL {
 	/// <summary>

@@ -5,7 +5,7 @@ using System.ComponentModel.DataAnnotations;
 using System.ComponentModel.Design;
 using System.Data.Linq;
 using System.Data.Linq.Mapping;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace MellaVan.Data.DAL
 {

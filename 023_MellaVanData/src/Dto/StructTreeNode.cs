@@ -122,7 +122,8 @@ namespace MellaVan.Data.Dto
 
 			// A cache hit skips path matching and reuses override ids recorded earlier for the
 			// same NodeId.
-			var ovr = ovrCache != null && ovrCache.Find(nodeId, out var cache); // создание вариативных членов
+			NodeOvrCache cache = default;
+			var ovr = ovrCache != null && ovrCache.Find(nodeId, out cache); // создание вариативных членов
 
 			if (ovr) {
 				// The base call only stores the array; calling this class's SetOverrides here

@@ -2,8 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using MellaVan.Data.DAL;
-using TEL.Common;
-using TEL.Common.TypeUtils;
+using CYDENOR.Common;
 
 namespace MellaVan.Data.Dto
 {

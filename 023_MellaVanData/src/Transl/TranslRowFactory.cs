@@ -205,7 +205,7 @@ namespace MellaVan.Data.Transl
 									if(!Helper.IsEmpty (kv.Value))
 									tr.SetText (kv.Value, kv.Key);
 								}
-							var r = new TranslRow (eTranslType.UserInterface, fld.Name, tr);
+							var r = new TranslRow (eTranslType.UserInterface, fld.Name, tr, null);
 							res.Add (r);
 						}
 				}
