@@ -10,7 +10,6 @@ using OBDETO.Localization;
 using MellaVan.Data;
 using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;
-using MellaVan.Data.Utils;
 
 namespace OBDETO.Data
 {

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using System.Xml.Serialization;
 using CYDENOR.Common;
-using CYDENOR.Common.Serializaion;
 
 namespace OBDETO.Data
 {

@@ -2,7 +2,6 @@ using System;
 using System.Xml.Serialization;
 using System.Globalization;
 using CYDENOR.Common;
-using CYDENOR.Common.Serializaion;
 
 namespace OBDETO.Data
 {

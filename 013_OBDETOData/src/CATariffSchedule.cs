@@ -273,6 +273,9 @@ namespace OBDETO.Data
         [XmlAttribute("DailyScheduleId")]
         public int DailyScheduleId { get; set; }
         #endregion
+        /// <summary>A special day carries no name; callers fall back to its position.</summary>
+        [XmlIgnore]
+        public string Name { get { return null; } }
 
         /// <summary>
         /// True only when month, day and daily schedule id are all zero or negative. Id and

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Text;
-using TEL.Common;
+using CYDENOR.Common;
 using System.IO;
 
 namespace OBDETO.Data
@@ -241,7 +241,7 @@ namespace OBDETO.Data
                 {
                     // Entries are stored without compression.
                     z.CompressionLevel = Ionic.Zlib.CompressionLevel.None;
-                    var xml = Helper.SerializeToString(obj, includeDefaultPrivates: false, indent: false, removeTopNamespaces: true);
+                    var xml = Helper.SerializeToString(obj, false, false, true);
 
                     var entry = z.AddEntry(GetXmlZipEntryName(wko), xml, Encoding.UTF8);
 
@@ -274,7 +274,7 @@ namespace OBDETO.Data
                     z.RemoveEntry(name);
 
                     // сохраним
-                    var xml = Helper.SerializeToString(obj, includeDefaultPrivates: false, indent: false, removeTopNamespaces: true);
+                    var xml = Helper.SerializeToString(obj, false, false, true);
 
                     var entry = z.AddEntry(name, xml, Encoding.UTF8);
                     if (time != null)

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
-using TEL.Common;
+using CYDENOR.Common;
+using TEL = CYDENOR;
 
 namespace OBDETO.Data
 {

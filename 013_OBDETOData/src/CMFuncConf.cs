@@ -6,7 +6,6 @@ using System.Collections.Generic;
 using MellaVan.Data.Dto;
 using MellaVan.Data.DAL;
 using CYDENOR.Common;
-using CYDENOR.Common.Recloser;
 
 namespace OBDETO.Data 
 {

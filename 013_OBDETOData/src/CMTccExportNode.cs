@@ -5,7 +5,6 @@ using MellaVan.Data.Dto;
 using OBDETO.Data.TCC;
 using CYDENOR.Common;
 using MellaVan.Data.DAL;
-using CYDENOR.Common.Serializaion;
 
 namespace OBDETO.Data
 {

@@ -1,12 +1,13 @@
 using System;
 using System.Linq;
 using System.Xml;
-using TEL.Common;
+using CYDENOR.Common;
 using MellaVan.Data;
 using MellaVan.Data.DAL;
 using XmlSer = System.Xml.Serialization.XmlSerializer;
 using Xml = System.Xml.Serialization;
 using Dto = MellaVan.Data.Dto;
+using TEL = CYDENOR;
 namespace OBDETO.Data
 {
 	using OBDETO.Localization;

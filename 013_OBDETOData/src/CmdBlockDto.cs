@@ -1,6 +1,5 @@
 using System;
 using CYDENOR.Common;
-using CYDENOR.Common.Localization;
 using MellaVan.Data.DAL;
 
 namespace OBDETO.Data

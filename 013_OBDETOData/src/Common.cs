@@ -29,6 +29,9 @@ namespace OBDETO.Data
 		// Задел на будущее, возможно не понадобится
 		Other = 0b_00000000_00000000_00000000_00010000,
 		All = 0b_00000000_00000000_00000000_00011111,
+		// Names the legacy import uses for the same kinds
+		SETTINGS = Settings, UST = Settings, INI = Settings, RecloserSettings = Settings, ConfigurationStngs = Settings, STATE = History,
+		LOG = Journals, Logs = Journals, ProtLog = Journals, MonitorLog = Journals, NODE = Documents, FileNode = Documents,
 	}
 
 	[Serializable]
@@ -252,11 +255,18 @@ namespace OBDETO.Data
 		/// 3 года
 		/// </summary>
 		LastThreeYears,
+		/// <summary>
+		/// Полгода
+		/// </summary>
+		LastHalfYear,
 
 		/// <summary>
 		/// Custom is pinned at 20, leaving room for more preset ranges before it without changing
 		/// its stored value.
 		/// </summary>
-		Custom = 20
+		Custom = 20,
+		// Names the journal forms use for the same ranges
+		All = AllTime, DontUse = AllTime, Day = LastDay, Week = LastWeek, Month = LastMonth, Quarter = LastQuarter,
+		Last3months = LastQuarter, Last6months = LastHalfYear, Year = LastYear, Period = Custom, Interval = Custom
 	}
 }

@@ -1,6 +1,5 @@
 using System;
 using MellaVan.Data;
-using CYDENOR.Common.Serialization;
 using MellaVan.Data.Dto;
 using MellaVan.Data.DAL;
 using System.Xml.Serialization;

@@ -8,7 +8,6 @@ using System.Xml.Serialization;
 using CYDENOR.Common;
 using MellaVan.Data;
 using MellaVan.Data.DAL;
-using MellaVan.Data.DAL.ProjectManagerService;
 using MellaVan.Data.Dto;
 
 namespace OBDETO.Data

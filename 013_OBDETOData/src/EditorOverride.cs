@@ -5,7 +5,7 @@ using System.Linq;
 
 using MellaVan.Data.DAL;
 
-using TEL.Common;
+using CYDENOR.Common;
 
 using System.ComponentModel;
 using System.Xml.Serialization;
@@ -446,7 +446,7 @@ namespace OBDETO.Data
                 {
                     // With fallToDefault set, an id not found in the enum is expected to yield a
                     // fallback value instead of failing the conversion.
-                    var en = ed.ComboboxEditor.Enum.GetValue(val, fallToDefault: true, baseCombo: null);
+                    var en = ed.ComboboxEditor.Enum.GetValue(val, throwEcxp: false, combobox: null);
                     var x = new ComboEditItem
                     {
                         EnumValId = en.Id,

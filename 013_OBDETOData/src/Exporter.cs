@@ -110,7 +110,7 @@ namespace OBDETO.Data
         List<String> allDirPaths = allFilePaths
           .Select(o => Path.GetDirectoryName(o))
           .Distinct()
-          .Select(o => Helper.RemovePrefixI(o, DIR_ROOT + @"\"))
+          .Select(o => Helper.RemovePrefixI(o, DIR_ROOT + Path.DirectorySeparatorChar))
           .ToList();
 
 		//
@@ -140,9 +140,9 @@ namespace OBDETO.Data
         foreach (var item in allFilePaths)
         {
           var dir = Path.GetDirectoryName(item);
-          // Root prefix and leading backslash are removed, so files directly in DIR_ROOT go to the
+          // Root prefix and leading separator are removed, so files directly in DIR_ROOT go to the
           // archive root.
-          var dirRel = Helper.RemovePrefixI(Helper.RemovePrefixI(dir, DIR_ROOT), @"\");
+          var dirRel = Helper.RemovePrefixI(Helper.RemovePrefixI(dir, DIR_ROOT), Path.DirectorySeparatorChar.ToString());
           var ext = Path.GetExtension(item);
           ext = ext.ToLower();
           ZipEntry e = zip.AddFile(item, dirRel);

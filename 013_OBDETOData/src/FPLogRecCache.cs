@@ -3,9 +3,6 @@ using System.Linq;
 using System.Collections.Generic;
 using CYDENOR.Common;
 using MellaVan.Data.DAL;
-using OBDETO.UDDG;
-using CYDENOR.Common.Serializaion;
-using MellaVan.Data.UDDG.Dto;
 using MellaVan.Data.Dto;
 using System.Xml.Serialization;
 

@@ -81,7 +81,7 @@ namespace OBDETO.Data
             return dt;
         }
 
-        public static string RecordsToStorage(T[] records, string providerVer)
+        public static string RecordsToStorage(T[] records, string providerVer = null)
         {
             StringBuilder sb = new StringBuilder();
             for (int i = 0; i < records.Length; i++)
@@ -141,7 +141,7 @@ namespace OBDETO.Data
                     T obj = new T();
                     try
                     {
-                        if (obj.FromStorage(line, withSysColumns))
+                        if (obj.FromStorage(line, withSysColumns, null, null))
                         {
                             result.Add(obj);
                         }

@@ -34,7 +34,7 @@ namespace OBDETO.Data
         /// index lookups never miss a key.
         /// </summary>
         static StructTreeCache() {
-            foreach (eDevSeries ds in Enum.GetValues(typeof(eDevSeries))) {
+            foreach (eDevSeries ds in Enum.GetValues(typeof(eDevSeries)).Cast<eDevSeries>().Distinct()) { // aliases repeat values
                 UDDGSignalId_x_Node.Add(ds, new Dictionary<UInt32, StructTreeNode>());
                 Cache.Add(ds, new Dictionary<eSysStructs, StructTree>());
             }

@@ -10,7 +10,7 @@ namespace CYDENOR.Common
     public static partial class Helper
     {
         /// <summary>Marshals the start of <paramref name="bytes"/> into a (Pack=1) struct.</summary>
-        public static T ByteArrayToStructure<T>(byte[] bytes) where T : struct
+        public static T ByteArrayToStructure<T>(this byte[] bytes) where T : struct
         {
             return (T)ByteArrayToStructure(bytes, typeof(T));
         }
@@ -64,13 +64,13 @@ namespace CYDENOR.Common
         }
 
         /// <summary>MD5 of the UTF-8 text (of <paramref name="salt"/> + <paramref name="text"/> when a salt is given).</summary>
-        public static string MD5Hash(string text, string salt)
+        public static string MD5Hash(this string text, string salt = null)
         {
             return CalcMD5Hash(Encoding.UTF8.GetBytes((salt ?? string.Empty) + (text ?? string.Empty)));
         }
 
         /// <summary>Hex text without separators, lower case ("0aff").</summary>
-        public static string ByteArrayToCompactHex(byte[] data)
+        public static string ByteArrayToCompactHex(this byte[] data)
         {
             var sb = new StringBuilder(data.Length * 2);
             foreach (byte b in data) sb.Append(b.ToString("x2"));
@@ -78,7 +78,7 @@ namespace CYDENOR.Common
         }
 
         /// <summary>Hex text, upper case, without separators ("0AFF"); <see cref="ToByteArray"/> reads it back.</summary>
-        public static string ByteArrayToHex(byte[] data)
+        public static string ByteArrayToHex(this byte[] data)
         {
             var sb = new StringBuilder(data.Length * 2);
             foreach (byte b in data) sb.Append(b.ToString("X2"));
@@ -94,6 +94,12 @@ namespace CYDENOR.Common
             for (int i = 0; i < res.Length; i++)
                 res[i] = Convert.ToByte(s.Substring(i * 2, 2), 16);
             return res;
+        }
+
+        /// <summary>Bytes of a compact hex text as <see cref="ByteArrayToCompactHex"/> writes it ("0aff").</summary>
+        public static byte[] CompactHexToByteArray(this string hex)
+        {
+            return ToByteArray(hex);
         }
 
         /// <summary>ASCII text up to the first zero byte; non-printable characters become <paramref name="invalidChar"/>.</summary>

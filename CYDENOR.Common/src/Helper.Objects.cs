@@ -58,6 +58,20 @@ namespace CYDENOR.Common
             if (item != null) list.Add(item);
         }
 
+        /// <summary>Adds <paramref name="item"/> unless the collection already holds it.</summary>
+        public static bool AddIfNotExists<T>(this ICollection<T> list, T item)
+        {
+            if (list.Contains(item)) return false;
+            list.Add(item);
+            return true;
+        }
+
+        /// <summary>True when <paramref name="obj"/> is not null.</summary>
+        public static bool NotNull(this object obj)
+        {
+            return obj != null;
+        }
+
         /// <summary>A copy of <paramref name="len"/> items from <paramref name="start"/>; throws when out of range.</summary>
         public static T[] Slice<T>(this T[] arr, int start, int len)
         {
@@ -77,6 +91,13 @@ namespace CYDENOR.Common
         {
             if (wrk != null && wrk.WorkerReportsProgress)
                 wrk.ReportProgress(percent);
+        }
+
+        /// <summary>Upper-case hex text of an integral value without prefix or leading zeros ("FFFF").
+        /// Negative values give their two's-complement 64-bit form.</summary>
+        public static string ToHex(decimal val)
+        {
+            return ((long)decimal.Truncate(val)).ToString("X", CultureInfo.InvariantCulture);
         }
 
         /// <summary>A UTC time in the zone of the given offset; with no offset, in the machine's zone.</summary>

@@ -55,7 +55,7 @@ namespace CYDENOR.Common
                 return (T)ser.Deserialize(sr);
         }
 
-        public static T DeserializeFromFile<T>(string path)
+        public static T DeserializeFromFile<T>(this string path)
         {
             var ser = new XmlSerializer(typeof(T));
             using (var fs = File.OpenRead(path))

@@ -4,7 +4,8 @@ using System.Diagnostics;
 namespace CYDENOR.Common
 {
     /// <summary>Times a block of code: <c>using (StopwatchRegion.New("name")) { ... }</c> writes the
-    /// elapsed time to the trace when the block ends.</summary>
+    /// elapsed time to the trace when the block ends, and also to the console when
+    /// <see cref="LogToConsole"/> is set.</summary>
     public sealed class StopwatchRegion : IDisposable
     {
         private readonly string _name;
@@ -15,6 +16,9 @@ namespace CYDENOR.Common
             _name = name;
             _sw = Stopwatch.StartNew();
         }
+
+        /// <summary>Also write the timings to the console (developer mode).</summary>
+        public static bool LogToConsole { get; set; }
 
         public static StopwatchRegion New(string name)
         {
@@ -27,7 +31,10 @@ namespace CYDENOR.Common
         {
             if (!_sw.IsRunning) return;
             _sw.Stop();
-            Trace.WriteLine(string.Format("{0}: {1} ms", _name, _sw.ElapsedMilliseconds));
+            string msg = string.Format("{0}: {1} ms", _name, _sw.ElapsedMilliseconds);
+            Trace.WriteLine(msg);
+            if (LogToConsole)
+                Console.WriteLine(msg);
         }
     }
 }

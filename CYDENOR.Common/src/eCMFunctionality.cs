@@ -3,8 +3,8 @@ namespace CYDENOR.Common
     /// <summary>What a controller does in the network (recloser, sectionalizer, load-break switch ...).</summary>
     public enum eCMFunctionality
     {
-        Undefined = 0,
         Unknown = Undefined,
+        Undefined = 0,
         Recloser = 1,
         Sectionalizer = 2,
         Disconnector = 3,

@@ -1,13 +1,15 @@
 namespace CYDENOR.Common
 {
     /// <summary>Controller series. The parts spell the three series in many ways (RC5, Rc5,
-    /// Series7xx, ...); each spelling is an alias of its series. Members stand in ascending value
-    /// order with each series' own name where Enum.GetName's binary search looks, so ToString gives
-    /// "RC5", "CM15", "CM18".</summary>
+    /// Series7xx, ...); each spelling is an alias of its series, worked out from the code around it.
+    /// Members stand in ascending value order with each series' own name where Enum.GetName's
+    /// binary search looks, so ToString gives "RC5", "CM15", "CM18" (folder and metabase names).
+    /// Spellings with no known counterpart keep their own values (10 and up).</summary>
     public enum eDevSeries
     {
         None = Undefined,
         Undefined = 0,
+        SeriesUnspecifiedX = Undefined,
         RC7 = CM15,
         AC = CM15,
         ARMAvail = CM15,

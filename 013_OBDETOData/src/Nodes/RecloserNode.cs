@@ -832,21 +832,21 @@ namespace OBDETO.Data.Nodes
             // loop retries if another thread changed the field in between, so no add is lost.
             add
             {
-                CMDataReceiveEventHandler old;
+                CMDataReceiveEventHandler old, @new;
                 do
                 {
                     old = _dataReceive;
-                    var @new = (CMDataReceiveEventHandler)Delegate.Combine(old, value);
+                    @new = (CMDataReceiveEventHandler)Delegate.Combine(old, value);
 
                 } while (Interlocked.CompareExchange(ref _dataReceive, @new, old) != old);
             }
             remove
             {
-                CMDataReceiveEventHandler old;
+                CMDataReceiveEventHandler old, @new;
                 do
                 {
                     old = _dataReceive;
-                    var @new = (CMDataReceiveEventHandler)Delegate.Remove(old, value);
+                    @new = (CMDataReceiveEventHandler)Delegate.Remove(old, value);
 
                 } while (Interlocked.CompareExchange(ref _dataReceive, @new, old) != old);
             }
@@ -924,21 +924,21 @@ namespace OBDETO.Data.Nodes
         {
             add
             {
-                CMOnlineChangedEventHandler old;
+                CMOnlineChangedEventHandler old, @new;
                 do
                 {
                     old = _onlineChanged;
-                    var @new = (CMOnlineChangedEventHandler)Delegate.Combine(old, value);
+                    @new = (CMOnlineChangedEventHandler)Delegate.Combine(old, value);
 
                 } while (Interlocked.CompareExchange(ref _onlineChanged, @new, old) != old);
             }
             remove
             {
-                CMOnlineChangedEventHandler old;
+                CMOnlineChangedEventHandler old, @new;
                 do
                 {
                     old = _onlineChanged;
-                    var @new = (CMOnlineChangedEventHandler)Delegate.Remove(old, value);
+                    @new = (CMOnlineChangedEventHandler)Delegate.Remove(old, value);
 
                 } while (Interlocked.CompareExchange(ref _onlineChanged, @new, old) != old);
             }

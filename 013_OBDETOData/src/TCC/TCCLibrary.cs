@@ -2,7 +2,7 @@ using System;
 using System.Text;
 using System.Xml.Serialization;
 using MellaVan.Data;
-using TEL.Common;
+using CYDENOR.Common;
 using OBDETO.Data.TCC_Calc;
 using System.Data.Common;
 

@@ -33,5 +33,6 @@ namespace OBDETO.Data.TCC
 		NA,
 	}
 
-	public enum eTCCStorages { System, User, SettingsSlot }
+	public enum eTCCStorages { System, User, SettingsSlot,
+		Predefined = System, SystemLibrary = System, Preset = System, UserLibrary = User, Device = SettingsSlot, RecloserLibrary = SettingsSlot, DB = SettingsSlot }
 }

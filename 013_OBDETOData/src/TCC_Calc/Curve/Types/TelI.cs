@@ -11,7 +11,7 @@ namespace OBDETO.Data.TCC_Calc.Curve.Types
     /// form t = tM / (i / Ias - 1)^n + offset.
     /// </summary>
     [Types("TelI")]
-    public class TelI : ITCCCurve, IDerivative
+    public class CydenorI : ITCCCurve, IDerivative
     {
         /// <summary>
         ///     Перечень уставок тела кривой
@@ -70,7 +70,7 @@ namespace OBDETO.Data.TCC_Calc.Curve.Types
         /// </summary>
         private static Dictionary<string, byte> _coeffType;
 
-        static TelI()
+        static CydenorI()
         {
             _listDescription = new[]
 			{

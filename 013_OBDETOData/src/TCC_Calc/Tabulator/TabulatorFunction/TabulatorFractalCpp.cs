@@ -1,6 +1,6 @@
 using System;
 using OBDETO.Data.TCC_Calc.Struct;
-using ITCCCurve = OBDETO.Data.TCC_Calc.Curve.ITCCCurve;
+using ITCCCurve = OBDETO.Data.TCC_Calc.ITCCCurve;
 
 namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
 {

@@ -34,7 +34,7 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
       stopWatch.Start();
       // Bit 1 of the options turns on Trim and bit 4 turns on FastMath.
       Trim = ((byte)optionTabulator & (byte)1) == 1;
-      FastMath = ((byte)optionTabulator & (byte)4) == 4;
+      Option.FastMath = ((byte)optionTabulator & (byte)4) == 4;
       this._type = type;
       List<Point> result = TabulatorNoLimitPoints();
       stopWatch.Stop();
@@ -217,7 +217,7 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
     public List<Point> Tabulator_v2(TabulatorOption options, ITCCCurve type)
     {
       Trim = ((byte)options & (byte)1) == 1;
-      FastMath = ((byte)options & (byte)4) == 4;
+      Option.FastMath = ((byte)options & (byte)4) == 4;
       this._type = type;
       return TabulatorNoLimitPoints_v2();
     }

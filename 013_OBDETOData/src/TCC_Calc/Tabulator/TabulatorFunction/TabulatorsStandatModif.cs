@@ -96,11 +96,11 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
             Point[] res = null;
             // The option flags are kept in shared static state. Every later calculation in this
             // class reads them, so they must be set before CalcRestrictionsTCC runs.
-            Option.Trim = ((Byte)optionTabulator & (Byte)TabulatorOption.TRIM) == (Byte)TabulatorOption.TRIM;
-            Option.Halving = ((Byte)optionTabulator & (Byte)TabulatorOption.HALVING) == (Byte)TabulatorOption.HALVING;
-            Option.FastMath = ((Byte)optionTabulator & (Byte)TabulatorOption.FASTMATH) == (Byte)TabulatorOption.FASTMATH;
-            Option.ModifRestrictions = ((Byte)optionTabulator & (Byte)TabulatorOption.LIMITS) == (Byte)TabulatorOption.LIMITS;
-            Option.ModifError = ((Byte)optionTabulator & (Byte)TabulatorOption.ERROR) == (Byte)TabulatorOption.ERROR;
+            Option.Trim = ((Byte)optionTabulator & (Byte)TabulatorOption.Trim) == (Byte)TabulatorOption.Trim;
+            Option.Halving = ((Byte)optionTabulator & (Byte)TabulatorOption.Halving) == (Byte)TabulatorOption.Halving;
+            Option.FastMath = ((Byte)optionTabulator & (Byte)TabulatorOption.FastMath) == (Byte)TabulatorOption.FastMath;
+            Option.ModifRestrictions = ((Byte)optionTabulator & (Byte)TabulatorOption.ModifCalcRestrictions) == (Byte)TabulatorOption.ModifCalcRestrictions;
+            Option.ModifError = ((Byte)optionTabulator & (Byte)TabulatorOption.ModifErrorCalc) == (Byte)TabulatorOption.ModifErrorCalc;
             restriction = CalcRestrictionsTCC();        //Calculate points ranges tabulation.
             _tex = restriction.T;                        //Specify local variable of the value T.
             _iex = restriction.I;                        //Specify local variable of the value I.

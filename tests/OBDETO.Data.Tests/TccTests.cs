@@ -1,0 +1,104 @@
+using System;
+using System.IO;
+using System.Linq;
+using OBDETO.Data.TCC;
+using OBDETO.Data.TCC_Calc;
+using OBDETO.Data.TCC_Calc.Curve.Types;
+using Xunit;
+
+namespace OBDETO.Data.Tests
+{
+    [Collection("TCC library cache")]
+    public class TccTests : IDisposable
+    {
+        private readonly string _dir = Path.Combine(Path.GetTempPath(), "obdeto_tcc_" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
+        {
+            TCCLibraryManager.Clear();
+            if (Directory.Exists(_dir)) Directory.Delete(_dir, true);
+        }
+
+        private static ITCCCurve Curve(string type, string subType)
+        {
+            ITCCCurve curve;
+            switch (type)
+            {
+                case "Iec": curve = new Iec(); break;
+                case "Ansi": curve = new Ansi(); break;
+                default: curve = new CydenorI(); break;
+            }
+            curve.SubType = subType;
+            return curve;
+        }
+
+        [Theory]
+        [InlineData("Iec", "Iec_VI", eTabulators.Fractal_v1_StandardCurves)]
+        [InlineData("Ansi", "Ansi_EI", eTabulators.Fractal_v1_StandardCurves)]
+        [InlineData("TelI", "Tel_I_3s", eTabulators.Fractal_v1_CydenorI)]
+        public void TabulatedPointsLieOnTheCurve(string type, string subType, eTabulators tabulator)
+        {
+            ITCCCurve curve = Curve(type, subType);
+
+            TCCPoint[] points = TabulationFactory.Tabulate(curve, tabulator);
+
+            Assert.InRange(points.Length, 4, 64);
+            for (int i = 1; i < points.Length; i++)
+            {
+                Assert.True(points[i].I > points[i - 1].I, "currents rise");
+                Assert.True(points[i].T <= points[i - 1].T, "times fall");
+            }
+            Assert.Equal(curve.Ip, points.First().I, 6);
+            Assert.Equal(curve.Imax, points.Last().I, 6);
+            foreach (var p in points)
+            {
+                // The CydenorI tabulator takes the raw curve, the standard one clamps it into [Tmin, Tmax].
+                double t = curve is CydenorI ? curve.FunctionTcc_t(p.I) : Math.Max(Math.Min(curve.FunctionTcc_t(p.I), curve.Tmax), curve.Tmin);
+                Assert.Equal(t, p.T, 6);
+            }
+        }
+
+        [Fact]
+        public void StandardCurveTableFollowsTheCurveBetweenKnots()
+        {
+            ITCCCurve curve = Curve("Iec", "Iec_EI");
+            TCCPoint[] points = TabulationFactory.Tabulate(curve, eTabulators.Fractal_v1_StandardCurves);
+
+            // Midway between neighbouring knots (in log current) the straight line stays close to the curve.
+            for (int i = 1; i < points.Length; i++)
+            {
+                double iMid = Math.Sqrt(points[i - 1].I * points[i].I);
+                double tLine = points[i - 1].T + (iMid - points[i - 1].I) * (points[i].T - points[i - 1].T) / (points[i].I - points[i - 1].I);
+                double t = Math.Max(Math.Min(curve.FunctionTcc_t(iMid), curve.Tmax), curve.Tmin);
+                Assert.True(Math.Abs(tLine - t) <= 0.05 * t + 0.05, $"I={iMid}: line {tLine}, curve {t}");
+            }
+        }
+
+        [Fact]
+        public void ShippedSystemLibraryLoadsAndUserLibrarySavesAndReloads()
+        {
+            string system = Path.Combine(Path.GetDirectoryName(typeof(TccTests).Assembly.Location), "System.tcclib");
+            string user = Path.Combine(_dir, "User.tcclib");
+
+            TCCLibraryManager.Init(system, user);
+
+            var libs = TCCLibraryManager.GetLibraries();
+            Assert.Equal(7, libs.Length);
+            Assert.All(libs, o => Assert.Equal(eTCCStorages.System, o.StorageType));
+            Assert.Equal(3, libs.OfType<TCCLibraryIEC>().Count());
+            var teli = libs.OfType<TCCLibraryTELI>().Single();
+            Assert.Equal(3, teli.NumberOfSections);
+
+            var own = new TCCLibraryIEC("Mine", "user curve", null, 1.5, 0.5) { StorageType = eTCCStorages.User };
+            TCCLibraryManager.Save(libs.Concat(new[] { own }));
+            TCCLibraryManager.Init(system, user);
+
+            Assert.Equal(8, TCCLibraryManager.Cached.Count);
+            TCCLibrary reloaded = TCCLibraryManager.Cached[own.UniqueKey];
+            Assert.Equal("Mine", reloaded.Name);
+            Assert.Equal(eTCCStorages.User, reloaded.StorageType);
+            // Only user libraries go to the user file.
+            Assert.Single(TCCLibraryManager.Load(user));
+        }
+    }
+}
