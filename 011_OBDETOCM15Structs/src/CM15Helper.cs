@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Text;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Structs {
     public static class CM15Helper {
@@ -348,7 +348,7 @@ namespace OBDETO.CM15.Structs {
         /// </summary>
         /// <param name="type">Recloser type.</param>
         /// <returns>Functionality.</returns>
-        public static eCMFunctionality GetFunctionality(eCM15RecloserType type) {
+        public static eCMFunctionality GetFunctionality(this eCM15RecloserType type) {
             // Types without a case, such as OF4, FMI3, SRMU, MT and TF, give NOT_SUPPORTED.
             // GetCMtype still maps OF4, FMI3 and FMI5 to a CM type.
             switch (type) {

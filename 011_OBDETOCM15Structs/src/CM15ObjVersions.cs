@@ -4,7 +4,7 @@ using System.Dynamic;
 using System.Linq;
 using System.Runtime.InteropServices;
 using System.Text;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Structs
 {
@@ -363,39 +363,39 @@ namespace OBDETO.CM15.Structs
             switch (wko)
             {
                 case eWellknownObjects.FltProf:
-                    return objvers.FltProf_ObjVer;
+                    return (int)objvers.FltProf_ObjVer;
                 case eWellknownObjects.LdProf:
-                    return objvers.LdProf_ObjVer;
+                    return (int)objvers.LdProf_ObjVer;
                 case eWellknownObjects.ChangeLog:
-                    return objvers.ChangeLog_ObjVer;
+                    return (int)objvers.ChangeLog_ObjVer;
                 case eWellknownObjects.EventLog:
-                    return objvers.EventLog_ObjVer;
+                    return (int)objvers.EventLog_ObjVer;
                 case eWellknownObjects.MalfLog:
-                    return objvers.MalfLog_ObjVer;
+                    return (int)objvers.MalfLog_ObjVer;
                 case eWellknownObjects.CommsLog:
-                    return objvers.CommsLog_ObjVer;
+                    return (int)objvers.CommsLog_ObjVer;
                 case eWellknownObjects.Oscilloscope:
-                    return objvers.Oscilloscope_ObjVer;
+                    return (int)objvers.Oscilloscope_ObjVer;
                 case eWellknownObjects.EnergyMeterLog:
-                    return objvers.EnergyMeterLog_ObjVer;
+                    return (int)objvers.EnergyMeterLog_ObjVer;
                 case eWellknownObjects.EnergyMeterMonthlyLog:
-                    return objvers.EnergyMeterMonthlyLog_ObjVer;
+                    return (int)objvers.EnergyMeterMonthlyLog_ObjVer;
                 case eWellknownObjects.EnergyMeterEventLog:
-                    return objvers.EnergyMeterEventLog_ObjVer;
+                    return (int)objvers.EnergyMeterEventLog_ObjVer;
                 case eWellknownObjects.EnergyMeterChangeLog:
-                    return objvers.EnergyMeterChangeLog_ObjVer;
+                    return (int)objvers.EnergyMeterChangeLog_ObjVer;
                 case eWellknownObjects.SystemStatus:
-                    return objvers.SystemStatus_ObjVer;
+                    return (int)objvers.SystemStatus_ObjVer;
                 case eWellknownObjects.SysStngs:
-                    return objvers.SysStngs_ObjVer;
+                    return (int)objvers.SysStngs_ObjVer;
                 case eWellknownObjects.ProtStngs:
-                    return objvers.ProtStngs_ObjVer;
+                    return (int)objvers.ProtStngs_ObjVer;
                 case eWellknownObjects.CommsStngs:
-                    return objvers.CommsStngs_ObjVer;
+                    return (int)objvers.CommsStngs_ObjVer;
                 case eWellknownObjects.EnergyMeterStngs:
-                    return objvers.EnergyMeterStngs_ObjVer;
+                    return (int)objvers.EnergyMeterStngs_ObjVer;
                 case eWellknownObjects.UDDGStngs:
-                    return objvers.UDDGStngs_ObjVer;
+                    return (int)objvers.UDDGStngs_ObjVer;
             }
             // -1 for types with no version field in the Ident, such as Ident.
             return -1;
@@ -404,7 +404,7 @@ namespace OBDETO.CM15.Structs
         internal static string ObjVersToString(Ident.IIdent idnt)
         {
             StringBuilder sb = new StringBuilder();
-            var ver = CM15Helper.ComposeFwVer(idnt.Software_version, eWellknownObjects.CommsStngs, idnt.CommsStngs_ObjVer);
+            var ver = CM15Helper.ComposeFwVer(idnt.Software_version, eWellknownObjects.CommsStngs, (int)idnt.CommsStngs_ObjVer);
             sb.AppendFormat("FwVer={0}", ver);
             sb.AppendLine();
             if (!idnt.CM_serial_number.IsEmpty())

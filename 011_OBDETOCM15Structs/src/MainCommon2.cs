@@ -1,5 +1,9 @@
 using System.Runtime.CompilerServices;
-using TEL.Common;
+using CYDENOR.Common;
+
+[assembly: InternalsVisibleTo("OBDETO.CM15")]
+[assembly: InternalsVisibleTo("OBDETO.CM15.Adapter")]
+[assembly: InternalsVisibleTo("OBDETO.CM15.Structs.Tests")]
 
 namespace OBDETO.CM15.Structs
 {
@@ -18,6 +22,17 @@ namespace OBDETO.CM15.Structs
         Menu = 7,
         Comms = 8,
         AllMerged = 9,
+
+        // Names of the firmware upload task (007): the CM's own parts under their old names,
+        // the other components as new codes.
+        CmDspFw = DSP,
+        CmMainCode = Host,
+        CmBootCode = 10,
+        CmFirstDspFw = 11,
+        LocalUiFw = 12,
+        RecbaseMngFw = 13,
+        RecbaseRpcFw = 14,
+        RecbaseFpgaFw = 15,
     }
 
     /// <summary>
@@ -70,7 +85,42 @@ namespace OBDETO.CM15.Structs
         /// </summary>
         [XmlTag("OF3", eTagFlags.Secret)] OF3 = 100,
         [XmlTag("RI3", eTagFlags.Secret)] RI3,
-        [XmlTag("OF4", eTagFlags.Secret)] OF4
+        [XmlTag("OF4", eTagFlags.Secret)] OF4,
+
+        /// <summary>
+        /// No type. A connection made with it (or with ctr_001, the type the connect task uses)
+        /// takes the type the controller reports.
+        /// </summary>
+        Undefined = NA,
+        Unknown = NA,
+        CrNone = NA,
+        ctr_001 = Undefined,
+        /// <summary>
+        /// Skeleton used when merging settings changes; not a real recloser.
+        /// </summary>
+        _Template = -1,
+
+        // Names of the other code generations, each a type of its own (codes kept below 256,
+        // since the settings store the type in one byte).
+        RCL7 = 103, RCL7_1, RCL9, RCL9_1,
+        CM15_2 = 107, CM15_3, CM15_4, CM15_5, CM15_6, CM15_7, CM15_8, CM15_9,
+        // ThreePhase, ThreePhaseIN and SingleP are written to the device (codes below 100);
+        // TwoPhaseIN1/TwoPhaseDIN1 are their GUI forms with flavor Type1 (100 and up).
+        ThreePhase = 31, ThreePhaseIN = 32, SingleP = 33,
+        TwoPhaseIN1 = 115, TwoPhaseDIN1 = 116,
+        CASectionalizerV2 = 120, CALBSV2, CADisconnector,
+        RealRecloserV2 = 123, RealDisconnector, RealLBSV2, RealSectionalizerV2,
+        RealV2LBS = 127, RealV2Sectionalizer, RealV2Recloser, RealV2Disconnector, RealV2LBSV2,
+        RealV3LBS = 132, RealV3Sectionalizer, RealV3Recloser, RealV3Disconnector, RealV3RecloserV2, RealV3SectionalizerV2, RealV3LBSV2,
+        RealV4Sectionalizer = 139, RealV4Recloser, RealV4Disconnector,
+        RealV7RecloserV2 = 142, RealV7SectionalizerV2, RealV7LBSV2,
+        REC_MainIncomer = 145, REC_MainIncomer_IOI, REC_MainIncomer_55,
+        REC_ReserveIncomer, REC_ReserveIncomer_IOI, REC_ReserveIncomer_55,
+        REC_OutFeeder, REC_OutFeeder_IOI, REC_OutFeeder_55,
+        REC_Radial_re4, REC_Radial_55, REC_Radial_re5,
+        REC_FramDisconnector_re4, REC_FramDisconnector_re5, REC_FramDisconnector_re6,
+        REC_PowerCollProtect_re4, REC_PollCollProtecSm,
+        REC_CabinePrimariaSm2, REC_CabinePrimariaSm3, REC_CabinePrimariaSm4, REC_CabinePrimariaSm5, REC_CabinePrimariaSm6,
     }
 
     /// <summary>
@@ -89,6 +139,11 @@ namespace OBDETO.CM15.Structs
         _220_8 = 8,
         _220_9 = 9,
         _220_M1_R = 10,
+
+        /// <summary>Plain "220" in a pack's CM type list: the base revision.</summary>
+        _220 = _220_0,
+        /// <summary>No revision known.</summary>
+        None = -1,
     }
 
     public enum eCM15Stngs
@@ -103,6 +158,27 @@ namespace OBDETO.CM15.Structs
         UDDGSettings = 7,
         PassiveTariffSchedule = 8,
         ActiveTariffSchedule = 9,
+
+        // Names used when preparing settings files (009)
+        Sys = SystemSettings,
+        Prot = ProtectionSettings,
+        Comms = CommsSettings_General,
+        ModbusMappingTable = Points_Modbus,
+        DNP3MappingTable = Points_DNP3,
+        IEC104ExchangeTable = Points_IEC,
+        EnergyMeter_rs = EnergyMeterSettings,
+        EnergyMeter_schedule = PassiveTariffSchedule,
+        UDDG = UDDGSettings,
+
+        // IOI output/input settings read back by the write-settings task (007)
+        TripPO = 10,
+        ClosePO = 11,
+        PosPO = 12,
+        PosInp = 13,
+        PosRes = 14,
+        PosHL1 = 15,
+        ResetPO = 16,
+        Lamps = 17,
     }
 
     /// <summary>
@@ -118,13 +194,29 @@ namespace OBDETO.CM15.Structs
         [XmlTag("CM 15-7A", eTagFlags.Draft)] CM_15_7 = 5,
         [XmlTag("CM 15-2AI", eTagFlags.Draft)] CM_15_2I = 6,
         [XmlTag("CM 15-3AI", eTagFlags.Draft)] CM_15_3I = 7,
+
+        CM15_2 = CM_15_2,
+        CM15_3 = CM_15_3,
+        CM15_4 = CM_15_4,
+        CM15_5 = CM_15_5,
+        CM15_6 = CM_15_6,
+        /// <summary>Flavor value (system settings 901.5) of the two-phase variants.</summary>
+        Type1 = 8,
+        CA = 9,
+        Real = 10,
+        RealV2 = 11,
+        RealV3 = 12,
+        RealV4 = 13,
+        RealV7 = 14,
+        CM15_CYDENOR_Power_B1 = 15,
+        _Unknown = -1,
     }
 
     /// <summary>
     /// Value-type codes used by DataPoint attributes. The values have gaps, so they are explicit
     /// codes rather than a sequence.
     /// </summary>
-    enum eVT
+    public enum eVT
     {
         Undef = 0,
         enm = 1,    //enum
@@ -139,7 +231,26 @@ namespace OBDETO.CM15.Structs
         Password_BCD = 20,   //password, 4 bytes, BCD
         Date = 21,   //date , 3 bytes, day+month+year
         Seq = 22,   //phase sequence
-        TCC = 23    //TCC curve
+        TCC = 23,   //TCC curve
+
+        // Names used by the settings/log code (CM15Val, CM15ChangeLogRec, CM15ProtSettings):
+        // aliases of the codes above where one exists, the rest in their own range.
+        None = Undef,
+        Enum = enm,
+        Integer = u32,
+        SignedInteger = i32,
+        s32 = i32,
+        Float = f32,
+        TimeHHMM = timeHHMM,
+        BCDPassword = Password_BCD,
+        FloatArray = TCC,
+        Boolean = 100,
+        TimeSpan = 101,
+        DateTime = 102,
+        UnixDateTime = 103,
+        Reserved = 104,
+        AROCSeq = 105,
+        TimeOvrCurr = 106,
     }
 
     /// <summary>

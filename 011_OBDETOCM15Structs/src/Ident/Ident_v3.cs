@@ -1,6 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Structs.Ident
 {

@@ -1,6 +1,4 @@
 using System.Runtime.InteropServices;
-using OBDETO.CM15.Enums;
-using OBDETO.CM15.General;
 
 namespace OBDETO.CM15.Structs.State
 {

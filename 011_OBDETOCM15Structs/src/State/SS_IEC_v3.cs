@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using System.Runtime.InteropServices;
-using TEL.Common.Types;
 namespace OBDETO.CM15.Structs.State
 {
     /// <summary>

@@ -1,5 +1,4 @@
 using System.Runtime.InteropServices;
-using TEL.Common.Types;
 
 namespace OBDETO.CM15.Structs.State
 {

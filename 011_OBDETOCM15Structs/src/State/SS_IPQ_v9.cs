@@ -1,6 +1,5 @@
 using System;
 using System.Runtime.InteropServices;
-using TEL.Common.Types;
 
 namespace OBDETO.CM15.Structs.State
 {

@@ -1,4 +1,4 @@
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Structs.Logs.ChangeLog
 {
@@ -69,7 +69,15 @@ namespace OBDETO.CM15.Structs.Logs.ChangeLog
         RIOI_setting_changed = 35,
         UDS_Output = 36,
         Button_X_pressed = 37,
-        EM_settings = 38
+        EM_settings = 38,
+
+        // Names the change log decoder (009) tests for
+        Event_EMInternal = EM_settings,
+        Event_IOI_I = IOI_setting_changed_new,
+        Job_WriteFlash_new = Prot_setting_changed,
+        Event_IN_Settings = 39,
+        Event_USD111 = 40,
+        Event_USD222 = 41
     }
 
     /// <summary>

@@ -1,4 +1,4 @@
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Structs.Logs.CommsLog
 {
@@ -23,7 +23,14 @@ namespace OBDETO.CM15.Structs.Logs.CommsLog
         Reasons = 1,
         UserRights = 2,
         Frames = 3,
-        IP = 4
+        IP = 4,
+
+        // Names the comms log decoder (009) switches on
+        IpAddress = IP,
+        EndReason = Reasons,
+        DeviceClass = 5,
+        DoubleInt = 6,
+        IncorrectDataSet = 7
     }
     enum eCommsLogMsg
     {
@@ -43,7 +50,9 @@ namespace OBDETO.CM15.Structs.Logs.CommsLog
         TDI_refusal_of_command_execution = 13,
         IOI_refusal_of_command_execution = 14,
         MMI_refusal_of_command_execution = 15,
-        TCI_authentication_failed = 16
+        TCI_authentication_failed = 16,
+
+        SetDataSet = 17
     }
     enum eCommsLogParam
     {

@@ -1,5 +1,5 @@
 using System;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Structs.Logs.EnergyMeterEventLog
 {

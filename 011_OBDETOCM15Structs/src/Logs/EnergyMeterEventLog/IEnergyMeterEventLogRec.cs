@@ -1,5 +1,5 @@
 using System;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Structs.Logs.EnergyMeterEventLog
 {
@@ -33,6 +33,23 @@ namespace OBDETO.CM15.Structs.Logs.EnergyMeterEventLog
         FParam5 = 5,
         FParam6 = 6,
         FParam7 = 7,
-        FParam8 = 8
+        FParam8 = 8,
+
+        // What the parameter slots hold: v1 records store U1min and Fmin; v2 records the value of
+        // the event in FParam1 and, for timed events, T1, T2, dT and the dF bands after it.
+        prmU1min = FParam1,
+        prmFmin_v1 = FParam2,
+        prmFmin_v2 = FParam1,
+        prmPmax_v2 = FParam1,
+        prmtgFmax_v2 = FParam1,
+        prmdF_v2 = FParam1,
+        prmdU_v2 = FParam1,
+        prmT1_v2 = FParam2,
+        prmT2_v2 = FParam3,
+        prmdT_v2 = FParam4,
+        prmdF95u_v2 = FParam5,
+        prmdF95d_v2 = FParam6,
+        prmdF100u_v2 = FParam7,
+        prmdF100d_v2 = FParam8
     }
 }

@@ -1,4 +1,4 @@
-using TEL.Common;
+using CYDENOR.Common;
 
 
 namespace OBDETO.CM15.Structs.Logs.EnergyMeterLog
@@ -109,6 +109,26 @@ namespace OBDETO.CM15.Structs.Logs.EnergyMeterLog
         /// eEnergyMeterLogParam.
         /// </summary>
         CurTariff = 55,
+
+        // upper-case spellings of the phase columns
+        PA = Pa,
+        PAM = PaM,
+        PB = Pb,
+        PBM = PbM,
+        PC = Pc,
+        PCM = PcM,
+        QA = Qa,
+        QAM = QaM,
+        QB = Qb,
+        QBM = QbM,
+        QC = Qc,
+        QCM = QcM,
+        SA = Sa,
+        SAM = SaM,
+        SB = Sb,
+        SBM = SbM,
+        SC = Sc,
+        SCM = ScM
     }
 
     /// <summary>

@@ -1,4 +1,4 @@
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Structs.Logs.EnergyMeterMonthlyLog
 {

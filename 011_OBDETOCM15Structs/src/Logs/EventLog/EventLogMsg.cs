@@ -253,7 +253,16 @@ namespace OBDETO.CM15.Structs.Logs.EventLog
         /// Last is one past the highest message code, so it can serve as a count or upper bound
         /// when validating a code.
         /// </summary>
-        Last
+        Last,
+
+        /// <summary>
+        /// Range names of the zone-text check: Q1SC..Q24SC are the 24 short-circuit trips (OC1a
+        /// to EF3, to lockout then to reclose), RC1..RC4 the automatic reclosures.
+        /// </summary>
+        Q1SC = OC1a_open_to_lockout,
+        Q24SC = EF3_open_to_reclose,
+        RC1 = First_AR_OC_reclosure,
+        RC4 = Third_AR_OC_reclosure
     };
 
     /// <summary>
@@ -262,6 +271,8 @@ namespace OBDETO.CM15.Structs.Logs.EventLog
     enum eEventLogParam : int
     {
         StSD = 1,
+        /// <summary>StSD with the oscillogram flag in bit 7.</summary>
+        StSD_HasOscillogram = StSD,
         NArc,
         NumbF,
         NZon,

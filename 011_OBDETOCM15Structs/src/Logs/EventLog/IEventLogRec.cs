@@ -1,4 +1,4 @@
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Structs.Logs.EventLog
 {
@@ -87,6 +87,49 @@ namespace OBDETO.CM15.Structs.Logs.EventLog
         dUpudT = 0x21,
         PhaseSequence = 0x22,
         BF_FeedNumb = 0x23,
+
+        // Names of the energy meter event log (009): existing codes where one fits, new codes after
+        GT_U_min = MinU1,
+        GT_Fmin = MinF,
+        GT_Pmax = Pmax,
+        GT_Fmax_TG = tgFmax,
+        GT_dF = dF,
+        GT_PhaseSequence = PhaseSequence,
+        GT_Un21to40 = 0x24,
+        GT_Un6to10 = 0x25,
+        GT_U1to20 = 0x26,
+        GT_U0to20 = 0x27,
+        GT_PortInUse = 0x28,
+        GT_SelfDiagError = 0x29,
+        GT_U2 = 0x2a,
+        GT_4TimeSlot = 0x2b,
+
+        // Names of the event log text formats (009), by the values each format shows
+        MTZ_Lv1 = MaxIaIbIc,
+        ZPN_1 = MaxIUMinUP,
+        F_Imin = Max3I0,
+        U_Min1 = MinU1,
+        U_Max1 = MaxU1,
+        U_Min2 = MaxU2MinU1,
+        MainProt = ZoneN,
+        Freq_Lv1 = MinF,
+        Freq_Max = MaxP,
+        U_Razn_1 = MaxU0,
+        U_Razn_2 = MaxI2MinI1,
+        U0_U1_3 = MaxU0MinU1,
+        MainInput = Interface,
+        SD1 = StSD_RLEonly,
+        Freq_Max1 = MaxF,
+        U_Max1_Max2_F = MaxU1U2F,
+        I0_U0_3 = Max3I0U0An,
+        MainProt2_ExtInfo = MaxIaIbIc3I0StSD_RLEonly,
+        ZPN_4 = MaxIaIbIc3I0,
+        Power_Max = Pmax,
+        APV_Step = 0x2c,
+        MTZ_Lv2 = 0x2d,
+        MTZ_Lv3 = 0x2e,
+        MainProt2 = 0x2f,
+        F2 = 0x30
     }
 
     /// <summary>

@@ -34,6 +34,11 @@ namespace OBDETO.CM15.Structs.Logs.LoadProfile
         Cos3ph_,
         Tpp,
         Tr,
-        Tpn
+        Tpn,
+
+        // phase currents under their side names
+        I1 = Ia,
+        I2 = Ib,
+        I3 = Ic
     }
 }

@@ -62,6 +62,19 @@ namespace OBDETO.CM15.Structs.Logs.MalfunctionLog
         SBM_reconnected,
         Phases_state_mismatch,
         Phases_state_restoration,
-        Disabled_communication_with_feeder
+        Disabled_communication_with_feeder,
+
+        // Names the malfunction log decoder (009) switches on
+        ManSet = SM_manually_locked,
+        ManUnset = SM_manually_unlocked,
+        ModbusWrongAddr = 100,
+        ModbusWrongParamVal = 101,
+        ModbusSizeExceeds = 102,
+        Watchdog = 103,
+        IntTemperature = 104,
+        S2000DetMissing = 105,
+        S2000DetNotSupported = 106,
+        S2000BadEventsOnProto = 107,
+        S2000BadEventsOnProtoRs485 = 108
     }
 }

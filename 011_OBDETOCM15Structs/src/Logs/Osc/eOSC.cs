@@ -14,6 +14,14 @@ namespace OBDETO.CM15.Structs.Logs.Osc
         SerialNum,
         SerialNum2,
         EndRec = 255,
+
+        // names used by the oscillogram reader (009)
+        HEADER = Preamble,
+        STRUCTURE_OF_MEASUREMENTS = MEdata,
+        AUXILIARY_DATA = AuxData,
+        IDENTIFICATION_MEASUREMENT_BOARD_PART1 = SerialNum,
+        IDENTIFICATION_MEASUREMENT_BOARD_PART2 = SerialNum2,
+        END_CODES = EndRec
     }
 
     /// <summary>

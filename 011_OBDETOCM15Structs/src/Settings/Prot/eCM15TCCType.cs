@@ -14,6 +14,17 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         IEC_EI = 5,
         TD = 6,
         TELI = 7,
-        TELA = 8
+        TELA = 8,
+
+        // Curve codes of the firmware curve table (009 CM15ProtGroupSettings), each its own code
+        ABB_CO_8 = 9,
+        ABB_CO_9 = 10,
+        ABB_CO_11 = 11,
+        GE_I_2T = 12,
+        GE_I_4T = 13,
+        GE_T_6 = 14,
+        IEC_NI = 15,
+        USER_DEF = 16,
+        S_OC = 17
     }
 }

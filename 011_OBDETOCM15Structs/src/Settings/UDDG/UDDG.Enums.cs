@@ -14,7 +14,7 @@ namespace OBDETO.CM15.Structs.Settings.UDDG
 	/// Says how a logic input is resolved. The numbering has gaps at 1 and 5, and the values are
 	/// persisted, so a new kind needs an unused number rather than a shift of the existing ones.
 	/// </summary>
-	enum eLinkType : int
+	public enum eLinkType : int
 	{
 		IntConst = 0,
 		IntIncomingSignalIndex = 2,
@@ -27,6 +27,14 @@ namespace OBDETO.CM15.Structs.Settings.UDDG
 		/// Terminator value, not a real link kind.
 		/// </summary>
 		Endmark = 9,
+
+        // Names of the converters (009)
+        eltConst = IntConst,
+        eltInputSignal = IntIncomingSignalIndex,
+        /// <summary>The float (measured, VT f32) incoming signals.</summary>
+        eltInputSignalValid = FloatIncomingSignalIndex,
+        eltElement = ElementPin,
+        UDDG_LINKTYPE_INCOMING_SIGNAL = FloatIncomingSignalIndex
 	}
 	/// <summary>
 	/// Signal numbers are implicit, counting up from 0 in declaration order, and they are stored in

@@ -1,0 +1,470 @@
+using System;
+using System.Runtime.InteropServices;
+
+namespace OBDETO.CM15.Structs.Settings.Prot
+{
+    /// <summary>
+    /// One protection group, object version 1 (group 107). AROCSeq holds the reclose sequence
+    /// packed into a dword; UserTCC the user time-current curve, 64 times then 64 currents.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtGroup_v1 : IInitializable
+    {
+        [DataPoint(107, 1, eVT.u16, 1)]
+        public UInt16 ProtOn;
+        [DataPoint(107, 8, eVT.AROCSeq, 1)]
+        public UInt32 AROCSeq;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+        [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
+        public float[] UserTCC;
+        /// <summary>
+        /// Bytes of the layout this code does not interpret; they travel unchanged.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
+        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 16)]
+        public byte[] Reserved;
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            if (UserTCC == null)
+                UserTCC = new float[128];
+            if (Reserved == null)
+                Reserved = new byte[16];
+        }
+    }
+
+    /// <summary>
+    /// Protection settings, object version 1: the version word and the four groups.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtSettings_v1 : IBinaryProtSettings
+    {
+        public const int GROUP_COUNT = 4;
+
+        UInt16 fObjVersion;
+        UInt16 fReserved;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = GROUP_COUNT)]
+        ProtGroup_v1[] fGroups;
+
+        public UInt16 ObjVersion { get { return fObjVersion; } set { fObjVersion = value; } }
+
+        /// <summary>
+        /// groupNo is 1-based.
+        /// </summary>
+        public object GetGroup(int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v1[GROUP_COUNT];
+            return fGroups[groupNo - 1];
+        }
+
+        public void SetGroup(object value, int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v1[GROUP_COUNT];
+            fGroups[groupNo - 1] = (ProtGroup_v1)value;
+        }
+
+        public Type GetGroupStructType()
+        {
+            return typeof(ProtGroup_v1);
+        }
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            fObjVersion = 1;
+            if (fGroups == null)
+                fGroups = new ProtGroup_v1[GROUP_COUNT];
+            for (int i = 0; i < GROUP_COUNT; i++)
+                fGroups[i].Init(rcType);
+        }
+    }
+
+    /// <summary>
+    /// One protection group, object version 2 (group 107). AROCSeq holds the reclose sequence
+    /// packed into a dword; UserTCC the user time-current curve, 64 times then 64 currents.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtGroup_v2 : IInitializable
+    {
+        [DataPoint(107, 1, eVT.u16, 1)]
+        public UInt16 ProtOn;
+        [DataPoint(107, 8, eVT.AROCSeq, 1)]
+        public UInt32 AROCSeq;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+        [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
+        public float[] UserTCC;
+        /// <summary>
+        /// Bytes of the layout this code does not interpret; they travel unchanged.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
+        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 32)]
+        public byte[] Reserved;
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            if (UserTCC == null)
+                UserTCC = new float[128];
+            if (Reserved == null)
+                Reserved = new byte[32];
+        }
+    }
+
+    /// <summary>
+    /// Protection settings, object version 2: the version word and the four groups.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtSettings_v2 : IBinaryProtSettings
+    {
+        public const int GROUP_COUNT = 4;
+
+        UInt16 fObjVersion;
+        UInt16 fReserved;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = GROUP_COUNT)]
+        ProtGroup_v2[] fGroups;
+
+        public UInt16 ObjVersion { get { return fObjVersion; } set { fObjVersion = value; } }
+
+        /// <summary>
+        /// groupNo is 1-based.
+        /// </summary>
+        public object GetGroup(int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v2[GROUP_COUNT];
+            return fGroups[groupNo - 1];
+        }
+
+        public void SetGroup(object value, int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v2[GROUP_COUNT];
+            fGroups[groupNo - 1] = (ProtGroup_v2)value;
+        }
+
+        public Type GetGroupStructType()
+        {
+            return typeof(ProtGroup_v2);
+        }
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            fObjVersion = 2;
+            if (fGroups == null)
+                fGroups = new ProtGroup_v2[GROUP_COUNT];
+            for (int i = 0; i < GROUP_COUNT; i++)
+                fGroups[i].Init(rcType);
+        }
+    }
+
+    /// <summary>
+    /// One protection group, object version 3 (group 107). AROCSeq holds the reclose sequence
+    /// packed into a dword; UserTCC the user time-current curve, 64 times then 64 currents.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtGroup_v3 : IInitializable
+    {
+        [DataPoint(107, 1, eVT.u16, 1)]
+        public UInt16 ProtOn;
+        [DataPoint(107, 8, eVT.AROCSeq, 1)]
+        public UInt32 AROCSeq;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+        [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
+        public float[] UserTCC;
+        /// <summary>
+        /// Bytes of the layout this code does not interpret; they travel unchanged.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 48)]
+        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 48)]
+        public byte[] Reserved;
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            if (UserTCC == null)
+                UserTCC = new float[128];
+            if (Reserved == null)
+                Reserved = new byte[48];
+        }
+    }
+
+    /// <summary>
+    /// Protection settings, object version 3: the version word and the four groups.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtSettings_v3 : IBinaryProtSettings
+    {
+        public const int GROUP_COUNT = 4;
+
+        UInt16 fObjVersion;
+        UInt16 fReserved;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = GROUP_COUNT)]
+        ProtGroup_v3[] fGroups;
+
+        public UInt16 ObjVersion { get { return fObjVersion; } set { fObjVersion = value; } }
+
+        /// <summary>
+        /// groupNo is 1-based.
+        /// </summary>
+        public object GetGroup(int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v3[GROUP_COUNT];
+            return fGroups[groupNo - 1];
+        }
+
+        public void SetGroup(object value, int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v3[GROUP_COUNT];
+            fGroups[groupNo - 1] = (ProtGroup_v3)value;
+        }
+
+        public Type GetGroupStructType()
+        {
+            return typeof(ProtGroup_v3);
+        }
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            fObjVersion = 3;
+            if (fGroups == null)
+                fGroups = new ProtGroup_v3[GROUP_COUNT];
+            for (int i = 0; i < GROUP_COUNT; i++)
+                fGroups[i].Init(rcType);
+        }
+    }
+
+    /// <summary>
+    /// One protection group, object version 4 (group 107). AROCSeq holds the reclose sequence
+    /// packed into a dword; UserTCC the user time-current curve, 64 times then 64 currents.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtGroup_v4 : IInitializable
+    {
+        [DataPoint(107, 1, eVT.u16, 1)]
+        public UInt16 ProtOn;
+        [DataPoint(107, 8, eVT.AROCSeq, 1)]
+        public UInt32 AROCSeq;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+        [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
+        public float[] UserTCC;
+        /// <summary>
+        /// Bytes of the layout this code does not interpret; they travel unchanged.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
+        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 64)]
+        public byte[] Reserved;
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            if (UserTCC == null)
+                UserTCC = new float[128];
+            if (Reserved == null)
+                Reserved = new byte[64];
+        }
+    }
+
+    /// <summary>
+    /// Protection settings, object version 4: the version word and the four groups.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtSettings_v4 : IBinaryProtSettings
+    {
+        public const int GROUP_COUNT = 4;
+
+        UInt16 fObjVersion;
+        UInt16 fReserved;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = GROUP_COUNT)]
+        ProtGroup_v4[] fGroups;
+
+        public UInt16 ObjVersion { get { return fObjVersion; } set { fObjVersion = value; } }
+
+        /// <summary>
+        /// groupNo is 1-based.
+        /// </summary>
+        public object GetGroup(int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v4[GROUP_COUNT];
+            return fGroups[groupNo - 1];
+        }
+
+        public void SetGroup(object value, int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v4[GROUP_COUNT];
+            fGroups[groupNo - 1] = (ProtGroup_v4)value;
+        }
+
+        public Type GetGroupStructType()
+        {
+            return typeof(ProtGroup_v4);
+        }
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            fObjVersion = 4;
+            if (fGroups == null)
+                fGroups = new ProtGroup_v4[GROUP_COUNT];
+            for (int i = 0; i < GROUP_COUNT; i++)
+                fGroups[i].Init(rcType);
+        }
+    }
+
+    /// <summary>
+    /// One protection group, object version 5 (group 107). AROCSeq holds the reclose sequence
+    /// packed into a dword; UserTCC the user time-current curve, 64 times then 64 currents.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtGroup_v5 : IInitializable
+    {
+        [DataPoint(107, 1, eVT.u16, 1)]
+        public UInt16 ProtOn;
+        [DataPoint(107, 8, eVT.AROCSeq, 1)]
+        public UInt32 AROCSeq;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+        [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
+        public float[] UserTCC;
+        /// <summary>
+        /// Bytes of the layout this code does not interpret; they travel unchanged.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
+        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 80)]
+        public byte[] Reserved;
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            if (UserTCC == null)
+                UserTCC = new float[128];
+            if (Reserved == null)
+                Reserved = new byte[80];
+        }
+    }
+
+    /// <summary>
+    /// Protection settings, object version 5: the version word and the four groups.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtSettings_v5 : IBinaryProtSettings
+    {
+        public const int GROUP_COUNT = 4;
+
+        UInt16 fObjVersion;
+        UInt16 fReserved;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = GROUP_COUNT)]
+        ProtGroup_v5[] fGroups;
+
+        public UInt16 ObjVersion { get { return fObjVersion; } set { fObjVersion = value; } }
+
+        /// <summary>
+        /// groupNo is 1-based.
+        /// </summary>
+        public object GetGroup(int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v5[GROUP_COUNT];
+            return fGroups[groupNo - 1];
+        }
+
+        public void SetGroup(object value, int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v5[GROUP_COUNT];
+            fGroups[groupNo - 1] = (ProtGroup_v5)value;
+        }
+
+        public Type GetGroupStructType()
+        {
+            return typeof(ProtGroup_v5);
+        }
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            fObjVersion = 5;
+            if (fGroups == null)
+                fGroups = new ProtGroup_v5[GROUP_COUNT];
+            for (int i = 0; i < GROUP_COUNT; i++)
+                fGroups[i].Init(rcType);
+        }
+    }
+
+    /// <summary>
+    /// One protection group, object version 6 (group 107). AROCSeq holds the reclose sequence
+    /// packed into a dword; UserTCC the user time-current curve, 64 times then 64 currents.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtGroup_v6 : IInitializable
+    {
+        [DataPoint(107, 1, eVT.u16, 1)]
+        public UInt16 ProtOn;
+        [DataPoint(107, 8, eVT.AROCSeq, 1)]
+        public UInt32 AROCSeq;
+        [DataPoint(107, 136, eVT.AROCSeq, 6)]
+        public UInt32 AROCSeq_Side2;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
+        [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
+        public float[] UserTCC;
+        /// <summary>
+        /// Bytes of the layout this code does not interpret; they travel unchanged.
+        /// </summary>
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 96)]
+        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 96)]
+        public byte[] Reserved;
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            if (UserTCC == null)
+                UserTCC = new float[128];
+            if (Reserved == null)
+                Reserved = new byte[96];
+        }
+    }
+
+    /// <summary>
+    /// Protection settings, object version 6: the version word and the four groups.
+    /// </summary>
+    [StructLayout(LayoutKind.Sequential, Pack = 1)]
+    internal struct ProtSettings_v6 : IBinaryProtSettings
+    {
+        public const int GROUP_COUNT = 4;
+
+        UInt16 fObjVersion;
+        UInt16 fReserved;
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = GROUP_COUNT)]
+        ProtGroup_v6[] fGroups;
+
+        public UInt16 ObjVersion { get { return fObjVersion; } set { fObjVersion = value; } }
+
+        /// <summary>
+        /// groupNo is 1-based.
+        /// </summary>
+        public object GetGroup(int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v6[GROUP_COUNT];
+            return fGroups[groupNo - 1];
+        }
+
+        public void SetGroup(object value, int groupNo)
+        {
+            if (fGroups == null)
+                fGroups = new ProtGroup_v6[GROUP_COUNT];
+            fGroups[groupNo - 1] = (ProtGroup_v6)value;
+        }
+
+        public Type GetGroupStructType()
+        {
+            return typeof(ProtGroup_v6);
+        }
+
+        public void Init(eCM15RecloserType rcType)
+        {
+            fObjVersion = 6;
+            if (fGroups == null)
+                fGroups = new ProtGroup_v6[GROUP_COUNT];
+            for (int i = 0; i < GROUP_COUNT; i++)
+                fGroups[i].Init(rcType);
+        }
+    }
+
+}
