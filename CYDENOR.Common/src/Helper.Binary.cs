@@ -9,8 +9,8 @@ namespace CYDENOR.Common
 {
     public static partial class Helper
     {
-        /// <summary>Marshals the start of <paramref name="bytes"/> into a (Pack=1) struct.</summary>
-        public static T ByteArrayToStructure<T>(this byte[] bytes) where T : struct
+        /// <summary>Marshals the start of <paramref name="bytes"/> into a (Pack=1) struct or formatted class.</summary>
+        public static T ByteArrayToStructure<T>(this byte[] bytes)
         {
             return (T)ByteArrayToStructure(bytes, typeof(T));
         }
@@ -113,12 +113,6 @@ namespace CYDENOR.Common
                 sb.Append(b >= 0x20 && b < 0x7F ? (char)b : invalidChar);
             }
             return sb.ToString();
-        }
-
-        public static string ToZeroTerminatedAsciiString(this char[] chars, char invalidChar = ' ')
-        {
-            if (chars == null) return null;
-            return ToZeroTerminatedAsciiString(chars.Select(c => c > 0xFF ? (byte)0x3F : (byte)c).ToArray(), invalidChar);
         }
 
         /// <summary>Text up to the first zero byte, in the controllers' 8-bit code page (Windows-1251, so

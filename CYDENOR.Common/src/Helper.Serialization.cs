@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Serialization;
 
@@ -22,8 +23,9 @@ namespace CYDENOR.Common
         /// <param name="omitEmptyNamespace">drop empty xmlns="" declarations from the text</param>
         /// <param name="omitEncodingXmlAttribute">write the XML declaration without its encoding
         /// (the text is often stored as UTF-8 bytes, where "utf-16" would be wrong)</param>
+        /// <param name="forceEmptyNode">write empty elements with an end tag (&lt;a&gt;&lt;/a&gt;, not &lt;a /&gt;)</param>
         public static string SerializeToString<T>(this T obj, bool addDefaultNamespaces = true,
-            bool omitEmptyNamespace = false, bool omitEncodingXmlAttribute = false)
+            bool omitEmptyNamespace = false, bool omitEncodingXmlAttribute = false, bool forceEmptyNode = false)
         {
             var ser = new XmlSerializer(obj == null ? typeof(T) : obj.GetType());
             XmlSerializerNamespaces ns = null;
@@ -34,17 +36,19 @@ namespace CYDENOR.Common
             }
             var sb = new StringBuilder();
             var settings = new XmlWriterSettings { Indent = true, OmitXmlDeclaration = omitEncodingXmlAttribute };
+            if (omitEncodingXmlAttribute)
+                sb.Append("<?xml version=\"1.0\"?>").Append(Environment.NewLine);
             using (var sw = new StringWriter(sb))
             using (var xw = XmlWriter.Create(sw, settings))
             {
-                if (omitEncodingXmlAttribute)
-                    xw.WriteProcessingInstruction("xml", "version=\"1.0\"");
                 if (ns == null) ser.Serialize(xw, obj);
                 else ser.Serialize(xw, obj, ns);
             }
             string res = sb.ToString();
             if (omitEmptyNamespace)
                 res = res.Replace(" xmlns=\"\"", string.Empty);
+            if (forceEmptyNode)
+                res = Regex.Replace(res, @"<([\w:.\-]+)((?:\s+[^<>]*?)?)\s*/>", "<$1$2></$1>");
             return res;
         }
 

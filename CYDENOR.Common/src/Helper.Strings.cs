@@ -49,16 +49,6 @@ namespace CYDENOR.Common
             return date == DateTime.MinValue;
         }
 
-        public static bool IsEmpty(this DateTime? date)
-        {
-            return date == null || date.Value == DateTime.MinValue;
-        }
-
-        public static bool IsNotEmpty(this DateTime? date)
-        {
-            return !IsEmpty(date);
-        }
-
         /// <summary>Case-insensitive (invariant) string equality; two nulls are equal.</summary>
         public static bool StrCmpI(this string a, string b)
         {
@@ -142,26 +132,6 @@ namespace CYDENOR.Common
         public static string ToString2(this decimal val)
         {
             return val.ToString("0.############################", CultureInfo.InvariantCulture);
-        }
-
-        public static string ToString2(this double val)
-        {
-            return val.ToString("0.###############", CultureInfo.InvariantCulture);
-        }
-
-        public static string ToString2(this float val)
-        {
-            return ((double)(decimal)val).ToString("0.#######", CultureInfo.InvariantCulture);
-        }
-
-        public static string ToString2(this decimal? val)
-        {
-            return val == null ? string.Empty : ToString2(val.Value);
-        }
-
-        public static string ToString2(this double? val)
-        {
-            return val == null ? string.Empty : ToString2(val.Value);
         }
     }
 }

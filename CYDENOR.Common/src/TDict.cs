@@ -37,11 +37,6 @@ namespace CYDENOR.Common
             return GetOwn(eLangs.EN);
         }
 
-        public override string ToString()
-        {
-            return EN ?? RU ?? string.Empty;
-        }
-
         private string GetOwn(eLangs lang)
         {
             string s;

@@ -1,14 +1,17 @@
+using System.Xml.Serialization;
+
 namespace CYDENOR.Common
 {
-    /// <summary>Build flavour of a program (aliases as for eLangs: own names first for ToString).</summary>
+    /// <summary>Build flavour of a program (aliases as for eLangs: own names first for ToString).
+    /// Aliases carry [XmlIgnore], so XmlSerializer writes (and reads) the own names only.</summary>
     public enum eBuildTypes
     {
-        None = Unknown,
+        [XmlIgnore] None = Unknown,
         Unknown = 0,
-        Normal = Release,
-        FullVersion = Release,
+        [XmlIgnore] Normal = Release,
+        [XmlIgnore] FullVersion = Release,
         Release = 1,
-        defUserRelease = Release,
+        [XmlIgnore] defUserRelease = Release,
         Debug = 2,
         CYDENOR = 3,
         Transformer = 4,

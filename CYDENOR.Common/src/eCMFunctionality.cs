@@ -1,9 +1,12 @@
+using System.Xml.Serialization;
+
 namespace CYDENOR.Common
 {
-    /// <summary>What a controller does in the network (recloser, sectionalizer, load-break switch ...).</summary>
+    /// <summary>What a controller does in the network (recloser, sectionalizer, load-break switch ...).
+    /// Aliases carry [XmlIgnore], so XmlSerializer writes (and reads) the own names only.</summary>
     public enum eCMFunctionality
     {
-        Unknown = Undefined,
+        [XmlIgnore] Unknown = Undefined,
         Undefined = 0,
         Recloser = 1,
         Sectionalizer = 2,
@@ -33,6 +36,6 @@ namespace CYDENOR.Common
         Automation = 26,
         Any = 27,
         NOT_SUPPORTED = 99,
-        NoFunctionality = NOT_SUPPORTED,
+        [XmlIgnore] NoFunctionality = NOT_SUPPORTED,
     }
 }

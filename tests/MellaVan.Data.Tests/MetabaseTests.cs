@@ -53,7 +53,7 @@ namespace MellaVan.Data.Tests
 
             Assert.Equal(new Version(2, 0, 0, 1), meta.Version);
             Assert.NotNull(meta.OvrCache);
-            Assert.Contains(meta.GetSysStruct(eSysStructs.Commands, eDevSeries.RC5).Members, o => o.Alias == "Log_S_EVENTS");
+            Assert.Contains(meta.GetSysStruct(eSysStructs.Commands, eDevSeries.RC5).Members, o => o.Alias == "FaultProfile");
             Assert.Equal("EVENTS log", meta.GetLogTypeName(eWellknownObjects.Log_S_EVENTS, eDevSeries.CM18, eLangs.EN));
             // A series without its own enum of that alias gets the global one.
             Assert.Equal("Включен", meta.GetSysEnumValName(eDevSeries.CM15, eSysEnums.State, 1, eLangs.RU));

@@ -6,6 +6,8 @@ namespace Localization
   public enum LanguageId
   {
     Default,
+    Undefined = Default,
+    NoLanguage = Default,
     Russian,
     English,
     Polish,

@@ -13,5 +13,5 @@ namespace NetConn
   /// <summary>
   /// Connected is set to 1, so the values after it count up from 2.
   /// </summary>
-  public enum NetConnMsgType { Connected = 1, DataRcvd, WrData, ConnError, RdDataErr, WrDataErr };
+  public enum NetConnMsgType { Connected = 1, DataRcvd, WrData, ConnError, RdDataErr, WrDataErr, End, RdData = DataRcvd, ConnectError = ConnError };
 }

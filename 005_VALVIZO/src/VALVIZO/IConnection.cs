@@ -1,4 +1,3 @@
-using miscclr;
 
 namespace VALVIZO
 {

@@ -2,7 +2,6 @@ using System;
 using System.Windows;
 using Microsoft.SqlServer.Types;
 using System.Data.SqlClient;
-using System.Data.SQLite;
 
 using System.Windows.Threading;
 

@@ -14,7 +14,6 @@ using System.Windows.Media.Animation;
 using System.Windows.Threading;
 
 using App.Logging;
-using Localization = App.Localization;
 
 using C1.WPF;
 using C1.WPF.Docking;
@@ -501,7 +500,7 @@ namespace VALVIZO
         public void TugView()
         {
             // Makes WPF re-query CanExecute for all commands.
-            CommandManager.InvalidateRequerySuggested();
+            System.Windows.Input.CommandManager.InvalidateRequerySuggested();
         }
 
 

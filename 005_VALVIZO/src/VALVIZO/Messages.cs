@@ -46,6 +46,14 @@ namespace VALVIZO
     }
 
 
+    /// <summary>
+    /// A warning with an OK button; a_Cbk runs when the user closes it.
+    /// </summary>
+    public static bool? ShowWarningMsg(string a_MessageId, ExecContinueCbk a_Cbk)
+    {
+      return ShowWarningMsg(a_MessageId, C1.WPF.C1MessageBoxButton.OK, a_Cbk);
+    }
+
     //----------------------------------------------
     public static void ShowErrorMsg(string a_MessageId, ExecContinueCbk a_Cbk = null)
     {

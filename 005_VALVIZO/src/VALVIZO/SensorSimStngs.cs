@@ -117,7 +117,7 @@ namespace VALVIZO {
 				test._Freq = (ushort)( td.Freq * 1000 );
 				// Time is sent in hundredths and only when end condition is 3, for example 1.5
 				// becomes 150; otherwise zero.
-				test._Time = td._EndCond == 3 ? (ushort)(td[ TestData.Val.Time ] * 100) : (ushort)0;
+				test._Time = td._EndCond == 3 ? (ushort)((double)td[ TestData.Val.Time ] * 100) : (ushort)0;
 				test._Ctrl1.Size = 10;
 				test._Ctrl1.UseTimeWithEvent = 1;
 				// Each test points to the next by index, so test 0 links to 1 and the last links

@@ -198,7 +198,7 @@ namespace VALVIZO
       {
         _ITSChartUC.ShowAxisY("A", _ChartEns["An"]._bEn || _ChartEns["AU1"]._bEn);
       }
-      if ( a_Type >= TestData.Val.PFa || a_Type <= TestData.Val.PF3Ph )
+      if ( a_Type >= TestData.Val.PFa && a_Type <= TestData.Val.PF3Ph )
       {
         _ITSChartUC.ShowAxisY("PF", _ChartEns["PFa"]._bEn || _ChartEns["PFb"]._bEn 
           || _ChartEns["PFc"]._bEn || _ChartEns["PF3Ph"]._bEn);

@@ -2,7 +2,6 @@ using C1.WPF.C1Chart;
 using C1.WPF.FlexGrid;
 using Cinch;
 using System;
-using System.Data.SQLite;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Input;

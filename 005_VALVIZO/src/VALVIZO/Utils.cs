@@ -12,7 +12,6 @@ using System.Windows;
 using VALVIZO.Properties;
 using Infralution.Localization.Wpf;
 using System.Reflection;
-using System.Data.SQLite;
 
 namespace VALVIZO
 {

@@ -8,7 +8,6 @@ using MvvmFoundation.Wpf;
 using WpfSharedUI;
 using Microsoft.SqlServer.Types;
 using System.Data.Common;
-using System.Data.SQLite;
 using System.Linq;
 using System.Windows.Controls;
 using System.ComponentModel;

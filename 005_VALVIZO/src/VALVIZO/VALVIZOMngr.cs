@@ -6,10 +6,8 @@ using System.Threading;
 using System.Windows;
 using System.IO;
 using System.Xml.Linq;
-using System.Data.SQLite;
 
 using VALVIZO.BL;
-using VALVIZO.UI;
 
 namespace VALVIZO
 {
@@ -332,8 +330,8 @@ namespace VALVIZO
     {
       // Only Yes sends a cleared sensor settings message that stops the remote simulation; No and
       // Cancel leave it running.
-      Messages.ShowWarningMsg( "Msg_TermSimReq", _MsgBoxBtn: C1MessageBoxButton.YesNoCancel,
-        _ExecCbk: r => 
+      Messages.ShowWarningMsg( "Msg_TermSimReq", a_Btns: C1MessageBoxButton.YesNoCancel,
+        a_Cbk: r => 
       {
           if ( r == MessageBoxResult.Yes )
           {
