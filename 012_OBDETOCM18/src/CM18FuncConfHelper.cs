@@ -155,7 +155,7 @@ namespace OBDETO.CM18
 
 			// Visibility is evaluated against default settings built from fixed arguments, not
 			// against a real device configuration.
-			CM18Settings dummyStngs = new CM18Settings(60, 18.0, fwVer ==null ? null :fwVer.ToString(), meta, funcConf, eCMSettingsKinds.Unknown); //configurable
+			CM18Settings dummyStngs = new CM18Settings(60, 18.0, fwVer ==null ? null :fwVer.ToString(), meta, funcConf, eCMSettingsKinds.Undefined); //configurable
 			List<StructTreeNode> excludedNodes = new  List<StructTreeNode>();  //IN/OUT
 			List<StructTreeNode> excludedSide2Nodes = new List<StructTreeNode>();  //IN/OUT
 			foreach (var item in tree.GetChilds(group1Node, true)) //level 1
@@ -265,7 +265,7 @@ namespace OBDETO.CM18
 		static CM18FwFuncConf.Pnt[] CreateGenericFwPnts(StructTree tree, IEnumerable<StructTreeNode> nodes, 
 			System.Version fwVer, CMFuncConf funcConf, Metabase meta, Dictionary<EnumType, UsedEnumInfo> usedEnums)
 		{ //generate points
-			CM18Settings dummyStngs = new CM18Settings(60, 18.0, fwVer ==null ? null :fwVer.ToString(), meta, funcConf, eCMSettingsKinds.Unknown); //configurable
+			CM18Settings dummyStngs = new CM18Settings(60, 18.0, fwVer ==null ? null :fwVer.ToString(), meta, funcConf, eCMSettingsKinds.Undefined); //configurable
 			List<CM18FwFuncConf.Pnt> result = new List<CM18FwFuncConf.Pnt>(nodes.Count());
 			foreach (var node in nodes)
 				if (node.Path != null && node.LastDS != null && node.LastDP != null)
@@ -396,7 +396,7 @@ namespace OBDETO.CM18
 			var result = new CM18FwFuncConf.Log();
 			result.type = logType;
 
-			CM18Settings dummyStngs = new CM18Settings(60, 18.0, fwVer ==null ? null :fwVer.ToString(), meta, funcConf, eCMSettingsKinds.Unknown); //configurable
+			CM18Settings dummyStngs = new CM18Settings(60, 18.0, fwVer ==null ? null :fwVer.ToString(), meta, funcConf, eCMSettingsKinds.Undefined); //configurable
 			var strcAlias = Metabase.GetAlias(logRec);
 			// Only the first node of the log struct is used; if none is found, records stays
 			// unset.
@@ -805,7 +805,7 @@ namespace OBDETO.CM18
 				usedEnums.Add(enumMmiCheckbox, new UsedEnumInfo(enumMmiCheckbox));
 			}
 
-			CM18ProtConfWrapper protConfWrapper = new CM18ProtConfWrapper(funcConf, fwVer ==null ? null :fwVer.ToString(), eCMSettingsKinds.ProtConf);
+			CM18ProtConfWrapper protConfWrapper = new CM18ProtConfWrapper(funcConf, fwVer ==null ? null :fwVer.ToString(), eCMSettingsKinds.Undefined);
 
 			//generate indication points
 			{

@@ -46,7 +46,7 @@ namespace OBDETO.CM18
         /// <param name="fwVer">
         /// Версия прошивки
         /// </param>
-        public CM18ProtConfWrapper(string fwVer, eCMSettingsKinds kind = eCMSettingsKinds.unknown)
+        public CM18ProtConfWrapper(string fwVer, eCMSettingsKinds kind = eCMSettingsKinds.Undefined)
             : this()
         {
             this.Kind = kind;
@@ -600,7 +600,7 @@ namespace OBDETO.CM18
                     if (settings == null)
                     {
                         settings = new CM18ProtConfWrapper();
-                        settings.Kind = eCMSettingsKinds.history;
+                        settings.Kind = eCMSettingsKinds.History;
                     }
 
                     if (wko == loadFor)
@@ -615,9 +615,9 @@ namespace OBDETO.CM18
 
         public void SaveChanges(IWellknownObjectStorage storage, IEnumerable<ICMValChange> changesToSave = null)
         {
-            // Only aux settings are persisted through this method. Any other kind returns without
+            // Only Current (editing) settings are persisted through this method. Any other kind returns without
             // doing anything.
-            if (this.Kind != eCMSettingsKinds.aux)
+            if (this.Kind != eCMSettingsKinds.Current)
             {
                 return;
             }
@@ -666,12 +666,12 @@ namespace OBDETO.CM18
         }
 
         /// <summary>
-        /// For aux settings all changes are merged first. Other kinds save the stored values as
+        /// For Current (editing) settings all changes are merged first. Other kinds save the stored values as
         /// they are.
         /// </summary>
         public void Save(IWellknownObjectStorage storage, string fwVer)
         {
-            if (this.Kind == eCMSettingsKinds.aux)
+            if (this.Kind == eCMSettingsKinds.Current)
             {
                 this.MergeChanges(fwVer);
             }

@@ -18,7 +18,7 @@ namespace OBDETO.CM18
     /// ProtConf), plus pending edits in Changes and a per-node read cache in ValCache. Pending
     /// edits only reach the subsets through MergeChanges.
     /// </summary>
-    public class CM18Settings
+    public partial class CM18Settings
         :ICMSettings
     {
         public CM18Settings()
@@ -34,10 +34,10 @@ namespace OBDETO.CM18
             string fwVer,
             Metabase meta,
             CMFuncConf funcConf,
-            eCMSettingsKinds kind = eCMSettingsKinds.Regular)
+            eCMSettingsKinds kind = eCMSettingsKinds.Undefined)
             : this()
         {
-            // Kind selects which storage slot Save and SaveChanges use. Only MergeChanges settings
+            // Kind selects which storage slot Save and SaveChanges use. Only Current settings
             // ever persist pending changes.
             this.Kind = kind;
 
@@ -537,7 +537,7 @@ namespace OBDETO.CM18
                 if (c.Path.Contains(marker4Select) && c.Path.Contains(".Points_"))
                 {
                     var protocol = CM18CommsSettings.GetPointProtocolType(c.Path);
-                    if (protocol != eCM18ScadaProtocol.None)
+                    if (protocol != eCM18ScadaProtocol.Unknown)
                     {
                         if (!protocol2Changes.ContainsKey(protocol))
                         {
@@ -1106,7 +1106,7 @@ namespace OBDETO.CM18
 
         ICMSettings ICMSettings.CloneForMergeChanges()
         {
-            return this.Clone(false, eCMSettingsKinds.MergeChanges);
+            return this.Clone(false, eCMSettingsKinds.Current);
         }
 
         private void SetFwVer(string value)
@@ -1282,7 +1282,7 @@ namespace OBDETO.CM18
                 result.ProtConf = new CM18ProtConfSettings(funcConf, null);
             }
 
-            if (kind == eCMSettingsKinds.MergeChanges)
+            if (kind == eCMSettingsKinds.Current)
             {
                 var chngsPath = storage.GetSettingsChangesPath(false);
                 if (File.Exists(chngsPath))
@@ -1334,12 +1334,12 @@ namespace OBDETO.CM18
         }
 
         /// <summary>
-        /// Only MergeChanges settings persist edits. The UDDG scheme name cache is refreshed first
+        /// Only Current settings persist edits. The UDDG scheme name cache is refreshed first
         /// so it reflects the pending name edits.
         /// </summary>
         public void SaveChanges(IWellknownObjectStorage storage, IEnumerable<ICMValChange> changesToSave = null)
         {
-            if (this.Kind != eCMSettingsKinds.MergeChanges)
+            if (this.Kind != eCMSettingsKinds.Current)
             {
                 return;
             }
@@ -1381,7 +1381,7 @@ namespace OBDETO.CM18
                 }
             }
 
-            if (this.Kind == eCMSettingsKinds.MergeChanges)
+            if (this.Kind == eCMSettingsKinds.Current)
             {
                 this.SaveChanges(storage, null);
             }
@@ -1582,7 +1582,7 @@ namespace OBDETO.CM18
         }
 
         /// <summary>
-        /// Folds into the stored MergeChanges settings those edits the device already reports,
+        /// Folds into the stored Current settings those edits the device already reports,
         /// under the last read firmware version. It then writes that object back.
         /// </summary>
         public void MergeWithLastRead(
@@ -1645,7 +1645,7 @@ namespace OBDETO.CM18
             {
                 CM18Settings.MergeChanges(this, addChngs, rcType, fwVer);
 
-                var path = storage.GetSettingPath(wko, eCMSettingsKinds.MergeChanges, true);
+                var path = storage.GetSettingPath(wko, eCMSettingsKinds.Current, true);
                 this.Save(wko, path, fwVer, null);
             }
         }
@@ -1674,19 +1674,19 @@ namespace OBDETO.CM18
         /// <summary>
         /// Pending Name edits take precedence. The other slots, up to UDDG_SCHEMA_NUM, fall back to
         /// the stored scheme names. The stored UDDG file is loaded when it is not in memory.
-        /// Returns null for any kind other than MergeChanges.
+        /// Returns null for any kind other than Current.
         /// </summary>
         public Dictionary<int, string> GetUDNames(
             IWellknownObjectStorage storage)
         {
-            if (this.Kind != eCMSettingsKinds.MergeChanges)
+            if (this.Kind != eCMSettingsKinds.Current)
             {
                 return null;
             }
 
             if (this.UDDG == null)
             {
-                var uddgPath = storage.GetSettingPath(eWellknownObjects.UDDGData, eCMSettingsKinds.MergeChanges, false);
+                var uddgPath = storage.GetSettingPath(eWellknownObjects.UDDGData, eCMSettingsKinds.Current, false);
                 if (!Helper.IsEmpty(uddgPath) && File.Exists(uddgPath))
                 {
                     this.LoadUDDG(uddgPath);
@@ -1783,7 +1783,7 @@ namespace OBDETO.CM18
             }
 
             var chngsSetts = new CM18Settings();
-            chngsSetts.Kind = eCMSettingsKinds.MergeChanges;
+            chngsSetts.Kind = eCMSettingsKinds.Current;
             var chngsPath = storage.GetSettingsChangesPath(false);
 
             if (File.Exists(chngsPath))

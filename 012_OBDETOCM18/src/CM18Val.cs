@@ -102,6 +102,7 @@ namespace OBDETO.CM18
                     // it. XmlSerializer follows property order, and iVT comes before Val.
                     switch (this.VT)
                     {
+                        case eAtomTypes.Enum: // enum values are stored as their integer value
                         case eAtomTypes.atLong:
                             // preserve '0001'
                             int dw = 0;

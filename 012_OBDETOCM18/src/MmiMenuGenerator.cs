@@ -1127,7 +1127,7 @@ ca-verification-mode	CA. Verification mode	/21	4	ca-vermod-indication
             var tree = StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM18);
             // Default settings used only to evaluate visibility when screens are skipped.
             var dummyStngs = new CM18Settings(60, 18, FwVer == null ? null : FwVer.ToString(), Meta, FuncConf,
-                eCMSettingsKinds.Stngs);
+                eCMSettingsKinds.Undefined);
 
             var resList = new List<mmi_screen>();
 
@@ -1176,7 +1176,7 @@ ca-verification-mode	CA. Verification mode	/21	4	ca-vermod-indication
         private mmi_screen[] CreateIndicationScreens()
         {
             var tree = StructTreeCache.GetPreloded(eSysStructs.Struct_Ind, eDevSeries.CM18);
-            var dummyStngs = new CM18SysStateWrapper(new CM18SysState(), FuncConf, eCMSettingsKinds.SyS);
+            var dummyStngs = new CM18SysStateWrapper(new CM18SysState(), FuncConf, eCMSettingsKinds.Undefined);
 
             var resList = new List<mmi_screen>();
 

@@ -5,7 +5,6 @@ namespace OBDETO.CM18.Mellerio
     using System.Xml.Serialization;
 
     using CYDENOR.Common;
-    using CYDENOR.Common.DAL;
     
     using MellaVan.Data;
     using MellaVan.Data.DAL;

@@ -5,7 +5,6 @@ namespace OBDETO.CM18.Settings
     using System.Linq;
     using System.Xml.Serialization;
 
-    using CYDENOR.Common.DAL;
     using CYDENOR.Common;
     using MellaVan.Data.DAL;
     using MellaVan.Data;

@@ -2,7 +2,6 @@ namespace OBDETO.CM18.Settings
 {
     using System.Xml.Serialization;
 
-    using CYDENOR.Common.DAL;
     using CYDENOR.Common;
     using MellaVan.Data.DAL;
     using MellaVan.Data;

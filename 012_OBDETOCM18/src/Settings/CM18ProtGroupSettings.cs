@@ -6,7 +6,6 @@ namespace OBDETO.CM18.Settings
     using System.Xml.Serialization;
 
     using CYDENOR.Common;
-    using CYDENOR.Common.DAL;
     using MellaVan.Data.DAL;
     using MellaVan.Data;
     using MellaVan.Data.Dto;
@@ -187,26 +186,26 @@ namespace OBDETO.CM18.Settings
         public static eTCCTypes ConvertTCCTypeFromFw(int fwTCCType, string ds)
         {
             // Several firmware curves collapse into one family here, so ANSI_MI, ANSI_VI and
-            // ANSI_EI all become TCC_Tabulated_ANSI. Going back the other way needs the library
+            // ANSI_EI all become ANSI. Going back the other way needs the library
             // key to recover which curve it was. The ds argument is not read.
             switch ((eCM18TCCType)fwTCCType)
             {
                 case eCM18TCCType.ANSI_MI:
                 case eCM18TCCType.ANSI_VI:
                 case eCM18TCCType.ANSI_EI:
-                    return eTCCTypes.TCC_Tabulated_ANSI;
+                    return eTCCTypes.ANSI;
                 case eCM18TCCType.IEC_I:
                 case eCM18TCCType.IEC_VI:
                 case eCM18TCCType.IEC_EI:
-                    return eTCCTypes.TCC_Tabulated_IEC;
+                    return eTCCTypes.IEC;
                 case eCM18TCCType.TD:
-                    return eTCCTypes.TCC_Current_TimeDependent;
+                    return eTCCTypes.NA;
                 case eCM18TCCType.CYDENOR_I:
-                    return eTCCTypes.TCC_Tabulated_CYDENOR;
+                    return eTCCTypes.TELI;
                 case eCM18TCCType.UD:
-                    return eTCCTypes.TCC_Tabulated_UserDefined;
+                    return eTCCTypes.Tabular;
                 default:
-                    return eTCCTypes.Unused;
+                    return eTCCTypes.Undefined;
             }
         }
 
@@ -217,21 +216,21 @@ namespace OBDETO.CM18.Settings
         {
             switch (type)
             {
-                case eTCCTypes.TCC_Current_TimeDependent:
+                case eTCCTypes.NA:
                     return (int)eCM18TCCType.TD;
-                case eTCCTypes.TCC_Tabulated_CYDENOR:
+                case eTCCTypes.TELI:
                     return (int)eCM18TCCType.CYDENOR_I;
-                case eTCCTypes.TCC_Tabulated_UserDefined:
+                case eTCCTypes.Tabular:
                     return (int)eCM18TCCType.UD;
-                case eTCCTypes.TCC_Tabulated_ANSI:
-                case eTCCTypes.TCC_Tabulated_IEC:
+                case eTCCTypes.ANSI:
+                case eTCCTypes.IEC:
                     if (Helper.IsEmpty(libKey))
                     {
                         return 0;
                     }
                     // The library key picks the concrete firmware curve, and these strings must
                     // match those returned by GetTCCLibraryKey. An empty or unknown key gives 0,
-                    // the same code used for Def_Time and Unused.
+                    // the same code used for TELTD and Undefined.
                     switch (libKey)
                     {
                         case "b8ffbd4edacf30e081705058b5861593":
@@ -249,9 +248,9 @@ namespace OBDETO.CM18.Settings
                         default:
                             return 0;
                     }
-                case eTCCTypes.Def_Time:
+                case eTCCTypes.TELTD:
                     return 0;
-                case eTCCTypes.Unused:
+                case eTCCTypes.Undefined:
                 default:
                     return 0;
             }

@@ -38,6 +38,8 @@ namespace OBDETO.CM18.Settings
 		}
 		public override eWellknownObjects Wko { get { return eWellknownObjects.vstFile_Scada_cfg; } }
 
+		public override string NodeFilter { get { return ".Prot."; } }
+
 
 		[XmlArrayItem( "Group" )]
 		[XmlArray( "Groups" )]
@@ -89,6 +91,11 @@ namespace OBDETO.CM18.Settings
 			}
 
 			return newProtSettings;
+		}
+
+		protected override CM18BaseSettings CloneInternal()
+		{
+			return Clone();
 		}
 
 		#endregion

@@ -50,6 +50,11 @@ namespace OBDETO.CM18.Settings.UDDG
             }
         }
 
+        public override string NodeFilter
+        {
+            get { return PATHMARKER; }
+        }
+
         #endregion
 
         #region Методы
@@ -153,6 +158,11 @@ namespace OBDETO.CM18.Settings.UDDG
             }
 
             return res;
+        }
+
+        protected override CM18BaseSettings CloneInternal()
+        {
+            return Clone();
         }
 
         #endregion

@@ -1,5 +1,4 @@
 using System;
-using OBDETO.CM18.Settings.UDDG.Config;
 using OBDETO.Data.UDDG;
 
 namespace OBDETO.CM18.Settings.UDDG

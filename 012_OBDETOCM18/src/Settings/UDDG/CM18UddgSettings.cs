@@ -5,7 +5,7 @@ using OBDETO.Data.UDDG;
 namespace OBDETO.CM18.Settings.UDDG
 {
     [Serializable]
-    public class CM18UddgSettings : CM18ResponseBase
+    public partial class CM18UddgSettings : CM18ResponseBase
     {
         public const int MAX_SCHEMA_COUNT = 64;
 

@@ -2,7 +2,7 @@ using OBDETO.Data.UDDG;
 
 namespace OBDETO.CM18.Settings.UDDG
 {
-    sealed class CM18UddgSettingsConverter : UDDGConverterBase
+    sealed partial class CM18UddgSettingsConverter : UDDGConverterBase
     {
         private readonly CM18UddgSettings _stngs;
 
