@@ -11,6 +11,7 @@ using OBDETO.CM15.Structs;
 using OBDETO.CM15.Structs.Tar;
 using OBDETO.Data;
 using MellaVan.Data.DAL;
+using DSDP = OBDETO.CM15.Structs.DSDP;
 
 namespace OBDETO.CM15
 {
@@ -61,7 +62,7 @@ namespace OBDETO.CM15
         {
           // Every key that is not flash, Linux or MPM info is parsed as a module record, even if
           // it matches none of the module keys below.
-          var info = Helper.ByteArrayToStructure<CM15ModuleVerInfo>(kv.Value);
+          var info = (CM15ModuleVerInfo)Helper.ByteArrayToStructure(kv.Value, typeof(CM15ModuleVerInfo));
           if (dsdp == DSDP.Host_verInfo)
             result.Host = info;
           else if (dsdp == DSDP.CPM_verInfo)

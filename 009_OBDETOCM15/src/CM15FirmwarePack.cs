@@ -313,7 +313,7 @@ namespace OBDETO.CM15
                 _MPM = new Item(eSoftTypes.DSP, file, modifyDate);
                 // The DSP header supplies both the DSP version and the assembly version string.
                 // When the header is absent, both stay unset.
-                DspHdr = DspbinHdr.Read(tar);
+                DspHdr = DspbinHdr.Read(tar, System.IO.Path.GetFileName(Path));
                 if (DspHdr != null)
                 {
                     _MPM.FileVersion = DspHdr.DspVer.ToString();
@@ -379,7 +379,7 @@ namespace OBDETO.CM15
         /// </summary>
         private static SoftPackDto FindMetabaseInfo(Metabase meta, string tarPath)
         {
-            string filename = Path.GetFileName(tarPath);
+            string filename = System.IO.Path.GetFileName(tarPath);
 
             SoftPackDto info = null;
             if (meta != null && meta.SoftPacks != null)

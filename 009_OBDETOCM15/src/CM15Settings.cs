@@ -1611,7 +1611,7 @@ namespace OBDETO.CM15
                                             var ptsNode = tree.GetParent(ptNode);
                                             if (ptsNode.HasVisibleExpr)
                                             {
-                                                if (!tree.CalcNodeVisible(ptsNode, this, fwVer))
+                                                if (!tree.CalcNodeVisible(ptsNode, this, fwVer, null))
                                                 {
                                                     pt.Enable = false;
                                                     rv++;
@@ -1670,7 +1670,7 @@ namespace OBDETO.CM15
                 //Logic:if node of of wko selected generate prepared file for this wko
                 if (selectedPaths.Any(o => o.StartsWith(prefix)))
                 {
-                    string fileName = recloser.GetSettingPath(wko, eCMSettingsKinds.Prepared, create: true);
+                    string fileName = recloser.GetSettingPath(wko, eCMSettingsKinds.Prepared, createDir: true);
 
                     //For each wko check file saved in UploadProfile and add
                     if (wko == eWellknownObjects.Sys)
@@ -1946,7 +1946,7 @@ namespace OBDETO.CM15
                 MergeChanges(this, synchonizedChngs, fwVer);
 
                 //Save
-                string path = storage.GetSettingPath(wko, eCMSettingsKinds.Current, create: true);
+                string path = storage.GetSettingPath(wko, eCMSettingsKinds.Current, createDir: true);
                 Save(wko, path, fwVer, null);
             }
         }
@@ -2076,7 +2076,7 @@ namespace OBDETO.CM15
             //read from last read file
             if (UDDG == null)
             {
-                string path = storage.GetSettingPath(eWellknownObjects.UDDG, eCMSettingsKinds.Current, create: false);
+                string path = storage.GetSettingPath(eWellknownObjects.UDDG, eCMSettingsKinds.Current, createDir: false);
                 if (!Helper.IsEmpty(path) && File.Exists(path))
                 {
                     LoadUDDG(path);
@@ -2179,6 +2179,30 @@ namespace OBDETO.CM15
         public TCCLibrary[] GetTCCLibs()
         {
             return new TCCLibrary[0];
+        }
+
+        /// <summary>
+        /// CM15 keeps no TCC libraries in its settings: the library of a key comes from the
+        /// library manager cache (null when the key is unknown).
+        /// </summary>
+        public TCCLibrary GetTCCLib(string uniqueKey)
+        {
+            TCCLibrary lib;
+            if (!Helper.IsEmpty(uniqueKey) && TCCLibraryManager.Cached.TryGetValue(uniqueKey, out lib))
+                return lib;
+            return null;
+        }
+
+        public string GetTCCLibName(string uniqueKey)
+        {
+            var lib = GetTCCLib(uniqueKey);
+            return lib == null ? null : lib.Name;
+        }
+
+        void ICMSettings.SetFuncConf(CMFuncConf funcConf)
+        {
+            // Function configuration does not apply to CM15 settings.
+            throw new NotSupportedException();
         }
 
         public string[] GetReferencedTCCLibKeys(int rcType)

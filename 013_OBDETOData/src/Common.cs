@@ -171,7 +171,8 @@ namespace OBDETO.Data
 		Undefined,
 		Upgrade,
 		Downgrade,
-		Equal
+		Equal,
+		Normal = Upgrade
 	}
 
 	public enum eCmdBlockState { Normal, Loading, Error, Canceled }
@@ -194,7 +195,8 @@ namespace OBDETO.Data
 		DailySchedule,
 		WeeklySchedule,
 		SeasonalSchedule,
-		SpecialDay
+		SpecialDay,
+		Active = DailySchedule, Passive = WeeklySchedule, DiscrInput = SeasonalSchedule, NonStandardSlipOnSync = SpecialDay
 	}
 
 	public enum eCATariffScheduleKind
@@ -232,7 +234,8 @@ namespace OBDETO.Data
 		/// <summary>
 		/// История настроек, read from device
 		/// </summary>
-		History
+		History,
+		Native = LastRead, TCR = Undefined, SiteSettings = Undefined
 	}
 
 	public enum eDateRange

@@ -112,8 +112,8 @@ namespace OBDETO.UDDGShapes
 			if (Inputs == null)
 			{
 				Inputs = new UDDGInput[]{ 
-					new UDDGInput(0, eContactTypes.Simple, eInputGroups.NONE_GROUP), 
-					new UDDGInput(1, eContactTypes.Simple, eInputGroups.NONE_GROUP) };
+					new UDDGInput(0, eContactTypes.Direct, eInputGroups.NONE_GROUP), 
+					new UDDGInput(1, eContactTypes.Direct, eInputGroups.NONE_GROUP) };
 			}
 		}
 
@@ -126,7 +126,7 @@ namespace OBDETO.UDDGShapes
 			if (Outputs == null)
 			{
 				Outputs = new UDDGOutput[] { 
-					new UDDGOutput(0, eContactTypes.Simple) };
+					new UDDGOutput(0, eContactTypes.Direct) };
 			}
 		}
 
@@ -945,11 +945,11 @@ namespace OBDETO.UDDGShapes
                         UDDGInput inp = Inputs[inpIdx];
                         Int32 y = GetInputY(inpIdx, top);
 
-                        if (inp.Type == eContactTypes.Simple)
+                        if (inp.Type == eContactTypes.Direct)
                         {
                             Path.AddLine(left, y, left + CONT_LEN, y);
                         }
-                        else if (inp.Type == eContactTypes.Inverted)
+                        else if (inp.Type == eContactTypes.Inverse)
                         {
                             Path.AddLine(left, y, left + CONT_LEN - CONT_INV_R, y);
                             // The circle of radius CONT_INV_R is centred on the body edge, and the
@@ -958,16 +958,16 @@ namespace OBDETO.UDDGShapes
                             Path.AddEllipse(left + CONT_LEN - CONT_INV_R, y - CONT_INV_R, 
                                 CONT_INV_R * 2, CONT_INV_R * 2);
                         }
-                        else if (inp.Type == eContactTypes.Connect)
+                        else if (inp.Type == eContactTypes.Rising)
                         {
                             Path.AddLine(left, y, left + CONT_LEN, y);
                             Path.StartFigure();
-                            // Connect and NonConnect draw the same 8×8 diagonal across the body
-                            // edge. It rises for Connect and falls for NonConnect.
+                            // Rising and Falling draw the same 8×8 diagonal across the body
+                            // edge. It rises for Rising and falls for Falling.
                             Path.AddLine(left + CONT_LEN - 4, y + 4, 
                                 left + CONT_LEN + 4, y - 4);
                         }
-                        else if (inp.Type == eContactTypes.NonConnect)
+                        else if (inp.Type == eContactTypes.Falling)
                         {
                             Path.AddLine(left, y, left + CONT_LEN, y);
                             Path.StartFigure();
@@ -1018,11 +1018,11 @@ namespace OBDETO.UDDGShapes
                         UDDGOutput outp = Outputs[outIdx];
                         Int32 y = GetOutputY(outIdx, top);
 
-                        if (outp.Type == eContactTypes.Simple)
+                        if (outp.Type == eContactTypes.Direct)
                         {
                             Path.AddLine(right, y, right - CONT_LEN, y);
                         }
-                        else if (outp.Type == eContactTypes.Inverted)
+                        else if (outp.Type == eContactTypes.Inverse)
                         {
                             Path.AddLine(right, y, right - CONT_LEN + CONT_INV_R, y);
                             // This mirrors the input case: the circle is centred on the right body
@@ -1294,23 +1294,23 @@ namespace OBDETO.UDDGShapes
                         UDDGInput inp = Inputs[inpIdx];
                         int inpY = this.Center.Y + GetInputY(inpIdx, top);
 
-                        if (inp.Type == eContactTypes.Simple)
+                        if (inp.Type == eContactTypes.Direct)
                         {
                             graphics.DrawLine(Pens.Red, inpX, inpY, inpX + CONT_LEN, inpY);
                         }
-                        else if (inp.Type == eContactTypes.Inverted)
+                        else if (inp.Type == eContactTypes.Inverse)
                         {
                             graphics.DrawLine(Pens.Red, inpX, inpY, inpX + CONT_LEN - CONT_INV_R, inpY);
                             graphics.DrawEllipse(Pens.Red, inpX + CONT_LEN - CONT_INV_R, inpY - CONT_INV_R,
                                 CONT_INV_R * 2, CONT_INV_R * 2);
                         }
-                        else if (inp.Type == eContactTypes.Connect)
+                        else if (inp.Type == eContactTypes.Rising)
                         {
                             graphics.DrawLine(Pens.Red, inpX, inpY, inpX + CONT_LEN, inpY);
                             graphics.DrawLine(Pens.Red,
                                 inpX + CONT_LEN - 4, inpY + 4, inpX + CONT_LEN + 4, inpY - 4);
                         }
-                        else if (inp.Type == eContactTypes.NonConnect)
+                        else if (inp.Type == eContactTypes.Falling)
                         {
                             graphics.DrawLine(Pens.Red, inpX, inpY, inpX + CONT_LEN, inpY);
                             graphics.DrawLine(Pens.Red,
@@ -1338,11 +1338,11 @@ namespace OBDETO.UDDGShapes
                         UDDGOutput outp = Outputs[outIdx];
                         int outY = this.Center.Y + GetOutputY(outIdx, top);
 
-                        if (outp.Type == eContactTypes.Simple)
+                        if (outp.Type == eContactTypes.Direct)
                         {
                             graphics.DrawLine(Pens.Red, outX, outY, outX - CONT_LEN, outY);
                         }
-                        else if (outp.Type == eContactTypes.Inverted)
+                        else if (outp.Type == eContactTypes.Inverse)
                         {
                             graphics.DrawLine(Pens.Red, outX, outY, outX - CONT_LEN + CONT_INV_R,
                                 outY);

@@ -76,7 +76,7 @@ namespace OBDETO.UDDGShapes
 		{
 			if (Inputs == null)
 			{
-				Inputs = new UDDGInput[] { new UDDGInput(0, eContactTypes.NO, eInputGroups.Active) };
+				Inputs = new UDDGInput[] { new UDDGInput(0, eContactTypes.Direct, eInputGroups.Active) };
 			}
 		}
 

@@ -50,7 +50,7 @@ namespace OBDETO.UDDGShapes
 			if (Inputs == null)
 			{
 				// Defaults to a single active NO input; inputs already set are kept.
-				Inputs = new UDDGInput[] { new UDDGInput(0, eContactTypes.NO, eInputGroups.Active) };
+				Inputs = new UDDGInput[] { new UDDGInput(0, eContactTypes.Direct, eInputGroups.Active) };
 			}
 		}
 
@@ -59,7 +59,7 @@ namespace OBDETO.UDDGShapes
 			if (Outputs == null)
 			{
 				// The output defaults to normally closed; outputs already set are kept.
-				Outputs = new UDDGOutput[] { new UDDGOutput(0, eContactTypes.NC) };
+				Outputs = new UDDGOutput[] { new UDDGOutput(0, eContactTypes.Inverse) };
 			}
 		}
 

@@ -117,7 +117,7 @@ namespace OBDETO.UDDGShapes
 			if (Inputs == null)
 			{
 				// Only fills in a default single active NO input; inputs already set are kept.
-				Inputs = new UDDGInput[] { new UDDGInput(0, eContactTypes.NO, eInputGroups.Active) };
+				Inputs = new UDDGInput[] { new UDDGInput(0, eContactTypes.Direct, eInputGroups.Active) };
 			}
 		}
 
@@ -185,13 +185,13 @@ namespace OBDETO.UDDGShapes
 			{ 
 				UDDGOutput[] outputs = this.Outputs;
 
-				return (outputs != null	&& outputs.Length == 1 && outputs[0].Type == eContactTypes.NC);
+				return (outputs != null	&& outputs.Length == 1 && outputs[0].Type == eContactTypes.Inverse);
 			}
 			set
 			{
 				// The setter writes Outputs[0], so at least one output must exist. It redraws only
 				// when the type actually changes.
-				eContactTypes newVal = (value) ? eContactTypes.NC : eContactTypes.NO;
+				eContactTypes newVal = (value) ? eContactTypes.Inverse : eContactTypes.Direct;
 
 				if (Outputs[0].Type != newVal)
 				{

@@ -44,8 +44,8 @@ namespace OBDETO.UDDGShapes
 			{
 				Inputs = new UDDGInput[] 
 				{ 
-					new UDDGInput(0, eContactTypes.NO, eInputGroups.R),
-					new UDDGInput(1, eContactTypes.NO, eInputGroups.S),
+					new UDDGInput(0, eContactTypes.Direct, eInputGroups.R),
+					new UDDGInput(1, eContactTypes.Direct, eInputGroups.S),
 				};
 			}
 		}
@@ -54,7 +54,7 @@ namespace OBDETO.UDDGShapes
 		{
 			if (Outputs == null)
 			{
-				Outputs = new UDDGOutput[] { new UDDGOutput(0, eContactTypes.NO) };
+				Outputs = new UDDGOutput[] { new UDDGOutput(0, eContactTypes.Direct) };
 			}
 		}
 
@@ -162,14 +162,14 @@ namespace OBDETO.UDDGShapes
 
 			// At most one NO and one NC output are kept, however many the element holds. NO comes
 			// first when present.
-			if (Array.Exists(elem.Outputs, o => o.Type == eContactTypes.NO))
+			if (Array.Exists(elem.Outputs, o => o.Type == eContactTypes.Direct))
 			{
-				outputs.Add(new UDDGOutput(outputs.Count, eContactTypes.NO));
+				outputs.Add(new UDDGOutput(outputs.Count, eContactTypes.Direct));
 			}
 
-			if (Array.Exists(elem.Outputs, o => o.Type == eContactTypes.NC))
+			if (Array.Exists(elem.Outputs, o => o.Type == eContactTypes.Inverse))
 			{
-				outputs.Add(new UDDGOutput(outputs.Count, eContactTypes.NC));
+				outputs.Add(new UDDGOutput(outputs.Count, eContactTypes.Inverse));
 			}
 
 			this.Outputs = outputs.ToArray();

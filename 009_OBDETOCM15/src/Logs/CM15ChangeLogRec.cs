@@ -275,7 +275,7 @@ namespace OBDETO.CM15.Logs
                     // it has no place in the tree path.
                     var fakeId = 1000000;
                     //Emulate tree node
-                    return new StructTreeNode(m, fakeId, 0, 0, "", eDevSeries.CM15);
+                    return new StructTreeNode(m, fakeId, 0, 0, "", eDevSeries.CM15, null);
                 }
             }
 

@@ -393,7 +393,7 @@ namespace OBDETO.CM15.Logs
                 case eInfo.MainProt2:
                     // MainProt2 details are formatted only for distance-protection reclosers.
                     // Other types fall through and get no extra info.
-                    if (recloserType.GetFunctionality() == eCMFunctionality.Distance)
+                    if (CM15Helper.GetFunctionality(recloserType) == eCMFunctionality.Distance)
                     {
                         var nmMP2 = meta.GetSysEnumValName(eDevSeries.AC, eSysEnums.State, StSD, lang);
                         if (nmMP2 != null)
@@ -402,7 +402,7 @@ namespace OBDETO.CM15.Logs
                     }
                     break;
                 case eInfo.MainProt2_ExtInfo:
-                    if (recloserType.GetFunctionality() == eCMFunctionality.Distance)
+                    if (CM15Helper.GetFunctionality(recloserType) == eCMFunctionality.Distance)
                     {
                         var nmMP2_ExtInfo = meta.GetSysEnumValName(eDevSeries.AC, eSysEnums.State, StSD, lang);
                         if (nmMP2_ExtInfo != null)

@@ -179,6 +179,16 @@ namespace OBDETO.CM15.Logs
         }
 
         /// <summary>
+        /// Writes every record of the last read to the file, replacing its content.
+        /// </summary>
+        public int SaveRecordsToStorageFull(string path)
+        {
+            if (Records.IsEmpty())
+                return 0;
+            return ToStorageAll(path);
+        }
+
+        /// <summary>
         /// Само-добалвение в журнал тех записей, которые не дублируют записи в уже имеющемся на складе (по максимальной дате времени)
         /// </summary>
         public virtual int SaveRecordsToStorage(string path, bool checkDubs = true)
@@ -208,7 +218,7 @@ namespace OBDETO.CM15.Logs
                 LogRecAtom lastStorageRec = null;
                 try
                 {
-                    lastStorageRec = LogRecAtom.Parse(lastLine, eDevSeries._15Series);
+                    lastStorageRec = LogRecAtom.Parse(lastLine, eDevSeries.ObdeTo);
                     // If the last stored line cannot be parsed, nothing is written, because
                     // duplicates cannot be ruled out.
                     if (lastStorageRec == null)

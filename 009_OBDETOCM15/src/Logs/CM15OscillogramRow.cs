@@ -377,5 +377,32 @@ namespace OBDETO.CM15.Logs
       return list;
     }
     #endregion
+
+    #region Text storage
+    /// <summary>
+    /// Text line of the row: OscId, Number, SampleTime, measures (compact hex of floats) and alerts
+    /// (compact hex).
+    /// </summary>
+    public override string ToStorage()
+    {
+      return ToStorage(OscId.ToString(), Number.ToString(), SampleTime.ToString(), Meas ?? new float[0],
+        Alerts == null ? "" : Alerts.ByteArrayToCompactHex());
+    }
+
+    protected override bool FromStorage(string[] parts, int startIdx)
+    {
+      if (parts.Length < startIdx + 5)
+        return false;
+      OscId = uint.Parse(parts[startIdx]);
+      Number = int.Parse(parts[startIdx + 1]);
+      SampleTime = uint.Parse(parts[startIdx + 2]);
+      TimeMs = SampleTime / 1000d;
+      var measBuf = parts[startIdx + 3].IsEmpty() ? new byte[0] : parts[startIdx + 3].CompactHexToByteArray();
+      Meas = new float[measBuf.Length / 4];
+      Buffer.BlockCopy(measBuf, 0, Meas, 0, Meas.Length * 4);
+      Alerts = parts[startIdx + 4].IsEmpty() ? null : parts[startIdx + 4].CompactHexToByteArray();
+      return true;
+    }
+    #endregion
   }
 }

@@ -1,4 +1,3 @@
-using Str = OBDETO.CM15.Localization.strsCM15;
 
 
 namespace OBDETO.CM15.Logs

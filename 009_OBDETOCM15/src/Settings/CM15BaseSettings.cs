@@ -8,13 +8,7 @@ using OBDETO.CM15.Structs.Settings;
 using MellaVan.Data;
 using MellaVan.Data.Dto;
 using MellaVan.Data.DAL;
-using OBDETO.CM15.Structs.TCI;
 using OBDETO.Data;
-using OBDETO.CM15.Settings.Latest;
-using OBDETO.CM15.Settings.Latest.TCI;
-using OBDETO.Data.XMLConverter;
-using OBDETO.CM15.Settings.Latest.IOI;
-using OBDETO.CM15.Structs.IOI;
 using System.IO;
 
 namespace OBDETO.CM15.Settings
@@ -379,7 +373,7 @@ namespace OBDETO.CM15.Settings
             // arguments are passed as they stand.
             var settings = new CM15Settings(60, 18d, rcType, fwVer.ToString(), subFunc, meta, eCMSettingsKinds.SiteSettings);
             settings.SetValues(this);
-            var tree = OBDETO.Data.StructTreeCache.GetPreloded(eSysStructs.CM15Settings, eDevSeries.CM15);
+            var tree = OBDETO.Data.StructTreeCache.GetPreloded(eSysStructs.AnalogInputsSettings, eDevSeries.CM15);
             var allPaths = GetEnumNodesToFixup(meta, tree, fwVer, rcType, subFunc, this.NodeFilter);
 
             //3. for each collect expressions

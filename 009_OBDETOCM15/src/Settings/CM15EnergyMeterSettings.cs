@@ -8,12 +8,8 @@ using OBDETO.CM15.Structs.Settings;
 using MellaVan.Data;
 using MellaVan.Data.Dto;
 using MellaVan.Data.DAL;
-using OBDETO.CM15.Structs.IOI;
-using OBDETO.CM15.Structs.VIOM;
 using OBDETO.Data;
 using System.Xml;
-using OBDETO.CM15.Structs.EnergyMeter;
-using OBDETO.Data.XMLConverter;
 
 namespace OBDETO.CM15.Settings
 {

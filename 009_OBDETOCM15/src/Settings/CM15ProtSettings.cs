@@ -62,6 +62,14 @@ namespace OBDETO.CM15.Settings
 		}
 
 		/// <summary>
+		/// Paths of all protection groups
+		/// </summary>
+		public override string NodeFilter
+		{
+			get { return ".Prot."; }
+		}
+
+		/// <summary>
 		/// Группы, с 1-цы
 		/// </summary>
 		[XmlArray("Groups")]
@@ -183,7 +191,7 @@ namespace OBDETO.CM15.Settings
 				#endregion Убрать перепутанную полярность
 				
 				// Runs after the rate conversion, so the values it sees already carry enum codes.
-				g.ConvertProblemEnumValuesFromFw(meta, rcType);
+				g.ConvertProblemEnumValuesFromFw(meta, rcType, subFunc);
 				prot.Groups[count] = g;
 				count++;
 				grpInx++;
@@ -292,5 +300,7 @@ namespace OBDETO.CM15.Settings
 			}
 			return prot;
 		}
+
+		protected override CM15BaseSettings CloneInternal() { return Clone(); }
 	}
 }

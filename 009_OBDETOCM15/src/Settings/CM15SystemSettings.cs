@@ -5,9 +5,6 @@ using System.Xml.Serialization;
 using CYDENOR.Common;
 using OBDETO.CM15.Structs;
 using OBDETO.CM15.Structs.Settings;
-using OBDETO.CM15.Structs.Settings.System;
-using OBDETO.CM15.Structs.Settings.TCI;
-using OBDETO.CM15.Structs.Settings.TCI.Ack;
 using OBDETO.Data.UDDG;
 using MellaVan.Data;
 

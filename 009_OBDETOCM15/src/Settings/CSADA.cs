@@ -1,6 +1,5 @@
 using System;
 
-using Str = OBDETO.CM15.Localization.strsCM15;
 
 
 namespace OBDETO.CM15.Settings
@@ -62,5 +61,19 @@ namespace OBDETO.CM15.Settings
         /// declaration order.
         /// </summary>
         IEC101 = 10,
+        /// <summary>
+        /// Not a TCI point path.
+        /// </summary>
+        Invalid = -1,
+
+        // Other spellings of the callers
+        ProTocol1 = Modbus,
+        ProTocol2 = DNP3,
+        ProTocol3 = IEC104,
+        iec101 = IEC101,
+        /// <summary>
+        /// The IEC point table of comms object version 8 and later.
+        /// </summary>
+        IEC104_V7 = IEC104,
     }
 }

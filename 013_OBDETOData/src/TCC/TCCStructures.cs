@@ -25,12 +25,19 @@ namespace OBDETO.Data.TCC
 		TELF = Offset + 5,
 		/// <summary>Быстрый нормальный фидера ABB, мелкие фидеры гражданского секора</summary>
 		TELFR = Offset + 6,
+		EMM = Offset + 7,
+		ASEF = Offset + 8,
+		CBEMM = Offset + 9,
+		CM15 = Offset + 10,
+		User1 = Offset + 11,
+		User2 = Offset + 12,
 		/// <summary>
-		/// Values 1007 to 1012 are unused; NA follows TELI_Custom and so equals 1015.
+		/// NA follows TELI_Custom and so equals 1015.
 		/// </summary>
 		Tabular = Offset + 13,
 		TELI_Custom = Offset + 14,
 		NA,
+		None = Undefined, Library_MIN = ANSI, Library_MAX = IEC,
 	}
 
 	public enum eTCCStorages { System, User, SettingsSlot,

@@ -8,7 +8,6 @@ namespace OBDETO.Diagram.Commands
 {
 	public interface ICommand
 	{
-		string Description { get; }
 		void Execute();
 		void Revert();
 	}
@@ -23,7 +22,6 @@ namespace OBDETO.Diagram.Commands
 	{
 		protected Command(IRepository repository) { Repository = repository; }
 		public IRepository Repository { get; private set; }
-		public virtual string Description { get { return GetType().Name; } }
 		public abstract void Execute();
 		public abstract void Revert();
 	}

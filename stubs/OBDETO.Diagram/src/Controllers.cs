@@ -6,7 +6,7 @@ using System.ComponentModel;
 using System.Linq;
 using OBDETO.Diagram.Advanced;
 
-namespace OBDETO.Diagram
+namespace OBDETO.Diagram.Controllers
 {
 	/// <summary>A tool of the tool box.</summary>
 	public abstract class Tool
@@ -29,10 +29,7 @@ namespace OBDETO.Diagram
 
 		public Template Template { get; private set; }
 	}
-}
 
-namespace OBDETO.Diagram.Controllers
-{
 	public enum ControlPointShape { Circle, Square, Diamond, Triangle, Hexagon, RoundedRectangle }
 
 	public enum NonEditableDisplayMode { Default, ReadOnly, Hidden }
@@ -122,11 +119,6 @@ namespace OBDETO.Diagram.Controllers
 		}
 
 		public IEnumerable<Tool> Tools { get { return tools; } }
-
-		public Tool SelectedTool
-		{
-			get { return diagramSetController != null ? diagramSetController.ActiveTool : null; }
-		}
 
 		public void SelectTool(Tool tool)
 		{

@@ -43,27 +43,9 @@ namespace OBDETO.Diagram
 		All = Resize | Rotate | Reference | Connect | Glue,
 	}
 
-	/// <summary>What a role may do with the diagram.</summary>
-	[Flags]
-	public enum Permission
-	{
-		None = 0,
-		/// <summary>Change how shapes look.</summary>
-		Present = 1,
-		/// <summary>Move and size shapes.</summary>
-		Layout = 2,
-		/// <summary>Connect and disconnect shapes.</summary>
-		Connect = 4,
-		Insert = 8,
-		Delete = 16,
-		/// <summary>Change the data a shape carries.</summary>
-		Manage = 32,
-		All = Present | Layout | Connect | Insert | Delete | Manage,
-	}
-
 	public enum ImageFileFormat
 	{
-		Bmp, Emf, EnhancedMetafile, Gif, Jpg, Png, Svg, Tiff, Wmf,
+		Bmp, Emf, EnhancedMetafile, Jpg, Png, Svg, Tiff, Wmf,
 		PNG = Png,
 	}
 
@@ -84,6 +66,28 @@ namespace OBDETO.Diagram
 		public ControlPointId OtherPointId { get; }
 		public bool IsEmpty { get { return OtherShape == null; } }
 	}
+}
+
+namespace OBDETO.Diagram.Advanced
+{
+	/// <summary>What a role may do with the diagram.</summary>
+	[Flags]
+	public enum Permission
+	{
+		None = 0,
+		/// <summary>Change how shapes look.</summary>
+		Present = 1,
+		/// <summary>Move and size shapes.</summary>
+		Layout = 2,
+		/// <summary>Connect and disconnect shapes.</summary>
+		Connect = 4,
+		Insert = 8,
+		Delete = 16,
+		/// <summary>Change the data a shape carries.</summary>
+		Manage = 32,
+		All = Present | Layout | Connect | Insert | Delete | Manage,
+	}
+
 
 	/// <summary>A shape made of vertices (a wire), as opposed to a closed shape.</summary>
 	public interface ILinearShape

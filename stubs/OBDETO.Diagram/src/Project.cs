@@ -92,12 +92,6 @@ namespace OBDETO.Diagram
 		void DeleteConnection(Shape activeShape, ControlPointId gluePointId, Shape passiveShape, ControlPointId connectionPointId);
 	}
 
-	/// <summary>Base of the stores a repository can be given.</summary>
-	public abstract class Store : Component
-	{
-		public string ProjectName { get; set; }
-	}
-
 	/// <summary>Settings of the XML file store. The stand-in keeps the project in memory only.</summary>
 	public class XmlStore : Store
 	{
@@ -147,45 +141,6 @@ namespace OBDETO.Diagram
 
 	#endregion
 
-	/// <summary>Executed commands, newest last, that can be undone.</summary>
-	public class History
-	{
-		private readonly List<ICommand> done = new List<ICommand>();
-
-		public event EventHandler<CommandEventArgs> CommandAdded;
-
-		public int UndoCommandCount { get { return done.Count; } }
-
-		public void ExecuteAndAddCommand(ICommand command)
-		{
-			command.Execute();
-			AddCommand(command);
-		}
-
-		public void AddCommand(ICommand command)
-		{
-			done.Add(command);
-			var h = CommandAdded;
-			if (h != null) h(this, new CommandEventArgs(command));
-		}
-
-		public void Undo()
-		{
-			Undo(1);
-		}
-
-		/// <summary>Reverts the last count commands, newest first.</summary>
-		public void Undo(int count)
-		{
-			for (int i = 0; i < count && done.Count > 0; i++)
-			{
-				ICommand c = done[done.Count - 1];
-				done.RemoveAt(done.Count - 1);
-				c.Revert();
-			}
-		}
-	}
-
 	/// <summary>
 	/// Holds the shape type library (registered by the libraries' initializers), the repository
 	/// and the history.
@@ -212,9 +167,6 @@ namespace OBDETO.Diagram
 		public IReadOnlyShapeTypeCollection ShapeTypes { get { return shapeTypes; } }
 		public IStyleSet Design { get { return StyleSet.Default; } }
 		public bool IsOpen { get; private set; }
-
-		/// <summary>Names and preferred repository versions of the registered libraries.</summary>
-		public IEnumerable<KeyValuePair<string, int>> Libraries { get { return libraries; } }
 
 		public event EventHandler Opened;
 
@@ -248,11 +200,6 @@ namespace OBDETO.Diagram
 			if (h != null) h(this, EventArgs.Empty);
 		}
 
-		public void Close()
-		{
-			IsOpen = false;
-		}
-
 		void IRegistrar.RegisterLibrary(string name, int preferredRepositoryVersion)
 		{
 			libraries[name] = preferredRepositoryVersion;
@@ -269,8 +216,54 @@ namespace OBDETO.Diagram
 	}
 }
 
+namespace OBDETO.Diagram.Commands
+{
+	/// <summary>Executed commands, newest last, that can be undone.</summary>
+	public class History
+	{
+		private readonly List<ICommand> done = new List<ICommand>();
+
+		public event EventHandler<CommandEventArgs> CommandAdded;
+
+		public void ExecuteAndAddCommand(ICommand command)
+		{
+			command.Execute();
+			AddCommand(command);
+		}
+
+		public void AddCommand(ICommand command)
+		{
+			done.Add(command);
+			var h = CommandAdded;
+			if (h != null) h(this, new CommandEventArgs(command));
+		}
+
+		public void Undo()
+		{
+			Undo(1);
+		}
+
+		/// <summary>Reverts the last count commands, newest first.</summary>
+		public void Undo(int count)
+		{
+			for (int i = 0; i < count && done.Count > 0; i++)
+			{
+				ICommand c = done[done.Count - 1];
+				done.RemoveAt(done.Count - 1);
+				c.Revert();
+			}
+		}
+	}
+}
+
 namespace OBDETO.Diagram.Advanced
 {
+	/// <summary>Base of the stores a repository can be given.</summary>
+	public abstract class Store : Component
+	{
+		public string ProjectName { get; set; }
+	}
+
 	/// <summary>A repository that keeps diagrams and shapes in memory and reports changes by events.</summary>
 	public class CachedRepository : Component, IRepository
 	{
@@ -302,7 +295,7 @@ namespace OBDETO.Diagram.Advanced
 		public void Delete(Shape shape)
 		{
 			if (shape == null) throw new ArgumentNullException("shape");
-			Diagram diagram = shape.Diagram;
+			Diagram diagram = shape.OwnerDiagram;
 			foreach (var c in shape.GetConnectionInfos())
 				shape.DeleteConnection(c, null);
 			if (diagram != null)

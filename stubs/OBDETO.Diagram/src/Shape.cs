@@ -34,8 +34,11 @@ namespace OBDETO.Diagram
 
 		public Template Template { get; private set; }
 
-		/// <summary>The diagram the shape lies on; set by the diagram's shape collection.</summary>
-		public Diagram Diagram { get; internal set; }
+		/// <summary>
+		/// The diagram the shape lies on; set by the diagram's shape collection. (Not named Diagram:
+		/// inside shape classes that name would hide the OBDETO.Diagram namespace.)
+		/// </summary>
+		internal Diagram OwnerDiagram { get; set; }
 
 		public virtual int X
 		{
@@ -68,7 +71,7 @@ namespace OBDETO.Diagram
 		/// <summary>Error marks are drawn when the diagram asks for them or for a thumbnail.</summary>
 		public bool ShowErrors
 		{
-			get { return ShowErrorsForThumbnail || (Diagram != null && Diagram.ShowErrors); }
+			get { return ShowErrorsForThumbnail || (OwnerDiagram != null && OwnerDiagram.ShowErrors); }
 		}
 
 		public virtual int CaptionCount { get { return 0; } }
@@ -84,8 +87,8 @@ namespace OBDETO.Diagram
 
 		public void Invalidate()
 		{
-			if (Diagram != null)
-				Diagram.NotifyChanged();
+			if (OwnerDiagram != null)
+				OwnerDiagram.NotifyChanged();
 		}
 
 		public void InvalidateDrawCache()
@@ -197,6 +200,19 @@ namespace OBDETO.Diagram
 		public virtual bool HasControlPointCapability(ControlPointId controlPointId, ControlPointCapabilities controlPointCapability)
 		{
 			return false;
+		}
+
+		/// <summary>Ids of the control points that have any of the given capabilities.</summary>
+		public IEnumerable<ControlPointId> GetControlPointIds(ControlPointCapabilities controlPointCapability)
+		{
+			var result = new List<ControlPointId>();
+			for (int i = 0; i < ControlPointCount; i++)
+			{
+				ControlPointId id = GetControlPointId(i);
+				if (HasControlPointCapability(id, controlPointCapability))
+					result.Add(id);
+			}
+			return result;
 		}
 
 		protected virtual bool IsConnectionPointEnabled(ControlPointId pointId)
@@ -318,6 +334,10 @@ namespace OBDETO.Diagram
 		}
 	}
 
+}
+
+namespace OBDETO.Diagram.Advanced
+{
 	/// <summary>Shapes with a z-order; BottomUp lists them from the lowest to the highest.</summary>
 	public class ShapeCollection : ICollection<Shape>
 	{
@@ -364,7 +384,7 @@ namespace OBDETO.Diagram
 			zOrders.Add(shape, zOrder);
 			if (owner != null)
 			{
-				shape.Diagram = owner;
+				shape.OwnerDiagram = owner;
 				owner.NotifyChanged();
 			}
 		}
@@ -375,7 +395,7 @@ namespace OBDETO.Diagram
 			shapes.Remove(shape);
 			if (owner != null)
 			{
-				if (shape.Diagram == owner) shape.Diagram = null;
+				if (shape.OwnerDiagram == owner) shape.OwnerDiagram = null;
 				owner.NotifyChanged();
 			}
 			return true;

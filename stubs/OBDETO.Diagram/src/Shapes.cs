@@ -53,7 +53,7 @@ namespace OBDETO.Diagram.Advanced
 		public Shape CreateInstance()
 		{
 			Shape shape = createShapeDelegate(this, null);
-			shape.InitializeToDefault(StyleSet ?? OBDETO.Diagram.StyleSet.Default);
+			shape.InitializeToDefault(StyleSet ?? OBDETO.Diagram.Advanced.StyleSet.Default);
 			return shape;
 		}
 
@@ -79,7 +79,6 @@ namespace OBDETO.Diagram.Advanced
 		int Count { get; }
 		/// <summary>The type of that name (plain or library-qualified); KeyNotFoundException when absent.</summary>
 		ShapeType this[string shapeTypeName] { get; }
-		bool Contains(string shapeTypeName);
 	}
 
 	public class ShapeTypeCollection : IReadOnlyShapeTypeCollection
@@ -97,8 +96,6 @@ namespace OBDETO.Diagram.Advanced
 				return t;
 			}
 		}
-
-		public bool Contains(string shapeTypeName) { return Find(shapeTypeName) != null; }
 
 		internal void Add(ShapeType shapeType)
 		{
@@ -285,8 +282,6 @@ namespace OBDETO.Diagram.Advanced
 			Invalidate();
 		}
 
-		public int VertexCount { get { return vertices.Count; } }
-
 		protected override int ControlPointCount { get { return vertices.Count; } }
 
 		public override ControlPointId GetControlPointId(int index)
@@ -362,7 +357,7 @@ namespace OBDETO.Diagram.Advanced
 		{
 			if (graphics == null) throw new ArgumentNullException("graphics");
 			FollowGluedShapes();
-			ILineStyle style = HasErrors && ShowErrors ? OBDETO.Diagram.StyleSet.Default.LineStyles.Red : LineStyle;
+			ILineStyle style = HasErrors && ShowErrors ? OBDETO.Diagram.Advanced.StyleSet.Default.LineStyles.Red : LineStyle;
 			graphics.DrawLines(ToolCache.GetPen(style, StartCapStyleInternal, EndCapStyleInternal), vertices.ToArray());
 		}
 

@@ -28,11 +28,22 @@ namespace OBDETO.Diagram
 	public interface IParagraphStyle : IStyle
 	{
 		ContentAlignment Alignment { get; }
-		TextPadding Padding { get; }
+		OBDETO.Diagram.Advanced.TextPadding Padding { get; }
 		StringTrimming Trimming { get; }
 		bool WordWrap { get; }
 	}
 
+	/// <summary>The styles a new shape takes its defaults from.</summary>
+	public interface IStyleSet
+	{
+		OBDETO.Diagram.Advanced.ColorStyleCollection ColorStyles { get; }
+		OBDETO.Diagram.Advanced.FillStyleCollection FillStyles { get; }
+		OBDETO.Diagram.Advanced.LineStyleCollection LineStyles { get; }
+	}
+}
+
+namespace OBDETO.Diagram.Advanced
+{
 	/// <summary>Space kept free inside a caption's box, in pixels.</summary>
 	public struct TextPadding
 	{
@@ -125,14 +136,6 @@ namespace OBDETO.Diagram
 		public ILineStyle Red { get; }
 	}
 
-	/// <summary>The styles a new shape takes its defaults from.</summary>
-	public interface IStyleSet
-	{
-		ColorStyleCollection ColorStyles { get; }
-		FillStyleCollection FillStyles { get; }
-		LineStyleCollection LineStyles { get; }
-	}
-
 	public class StyleSet : IStyleSet
 	{
 		/// <summary>The one style set of the stand-in, shared by all projects.</summary>
@@ -148,10 +151,7 @@ namespace OBDETO.Diagram
 		public FillStyleCollection FillStyles { get; }
 		public LineStyleCollection LineStyles { get; }
 	}
-}
 
-namespace OBDETO.Diagram.Advanced
-{
 	/// <summary>A character style and a paragraph style used together for one kind of caption.</summary>
 	public class StyleInfo
 	{

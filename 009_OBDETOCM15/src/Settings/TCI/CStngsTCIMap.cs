@@ -105,20 +105,20 @@ namespace OBDETO.CM15.Settings.TCI
         /// </summary>
         static Dictionary<eCM15ScadaProtocol, Dictionary<eCM15ScadaPointSet, ePntStructType>> Protocol_x_PointStructType = new Dictionary<eCM15ScadaProtocol, Dictionary<eCM15ScadaPointSet, ePntStructType>>
         {   // List defined protocols, with their pointsets structs types
-            { eCM15ScadaProtocol.iec101, new Dictionary<eCM15ScadaPointSet, ePntStructType> {
+            { eCM15ScadaProtocol.DNP3, new Dictionary<eCM15ScadaPointSet, ePntStructType> {
                 { eCM15ScadaPointSet.BinInput, ePntStructType.Single },
                 { eCM15ScadaPointSet.BinOutput, ePntStructType.Single },
                 { eCM15ScadaPointSet.BinCounter, ePntStructType.Param },
                 { eCM15ScadaPointSet.AnalogInput, ePntStructType.Param },
                 { eCM15ScadaPointSet.String, ePntStructType.Single }
             } },
-            { eCM15ScadaProtocol.iec104, new Dictionary<eCM15ScadaPointSet, ePntStructType> {
+            { eCM15ScadaProtocol.Modbus, new Dictionary<eCM15ScadaPointSet, ePntStructType> {
                 { eCM15ScadaPointSet.BinInput, ePntStructType.Single },
                 { eCM15ScadaPointSet.BinOutput, ePntStructType.Single },
                 { eCM15ScadaPointSet.AnalogInput, ePntStructType.Single },
                 { eCM15ScadaPointSet.HoldingReg, ePntStructType.Single },
             } },
-            { eCM15ScadaProtocol.iec2030, new Dictionary<eCM15ScadaPointSet, ePntStructType> {
+            { eCM15ScadaProtocol.IEC104, new Dictionary<eCM15ScadaPointSet, ePntStructType> {
                 { eCM15ScadaPointSet.BinInput, ePntStructType.Single },
                 { eCM15ScadaPointSet.BinOutput, ePntStructType.Single },
                 { eCM15ScadaPointSet.BinCounter, ePntStructType.Param2 },
@@ -126,7 +126,7 @@ namespace OBDETO.CM15.Settings.TCI
                 { eCM15ScadaPointSet.String, ePntStructType.Single },
                 { eCM15ScadaPointSet.DoubleBinCmd, ePntStructType.Single }
             } },
-            { eCM15ScadaProtocol.TFP_IEC101, new Dictionary<eCM15ScadaPointSet, ePntStructType> {
+            { eCM15ScadaProtocol.IEC101, new Dictionary<eCM15ScadaPointSet, ePntStructType> {
                 { eCM15ScadaPointSet.BinInput, ePntStructType.Single },
                 { eCM15ScadaPointSet.String, ePntStructType.Param }, 
                 { eCM15ScadaPointSet.BinOutput, ePntStructType.Single },

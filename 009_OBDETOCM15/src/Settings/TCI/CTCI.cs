@@ -1,6 +1,3 @@
-using OBDETO.CM15.T103;
-using T = OBDETO.CM15.T103.ASDUs;
-using Str = OBDETO.CM15.Localization.strsCM15;
 
 
 namespace OBDETO.CM15.Settings.TCI

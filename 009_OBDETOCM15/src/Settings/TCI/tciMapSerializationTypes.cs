@@ -8,5 +8,10 @@ namespace OBDETO.CM15.Settings.TCI
         Static,
 
         Dynamic,
+
+        /// <summary>
+        /// The name the map writer uses for Static: every slot written.
+        /// </summary>
+        Hub = Static,
     }
 }

@@ -147,7 +147,7 @@ namespace OBDETO.CM15.Settings.UDDG
 
                     default:
                     // Any trigger type other than RS falls through to the D/F branch.
-                    case eTriggerTypes.DF:
+                    case eTriggerTypes.DCRS:
 
                         section = this.AddElemSection(trigger, eElemType.RS_direct_inverse);
                         var portPos = (byte)0x00;
@@ -156,7 +156,7 @@ namespace OBDETO.CM15.Settings.UDDG
                         var _inp = CreateInputLink(schema, trigger.ID, portPos);
                         if (trigger.D != null && trigger.D.Count == 1)
                         {
-                            if (trigger.D.Inputs[0].Type == eContactTypes.INVERS)
+                            if (trigger.D.Inputs[0].Type == eContactTypes.Inverse)
                             {
                                 // инверсный D-вход имитируем через OR с инверсным выходом
                                 var elem_NO = this.Result.AddElement(eElemType.Logic_or2, _inp).CreateOutputLink(0x01);
@@ -197,13 +197,13 @@ namespace OBDETO.CM15.Settings.UDDG
                         //without discrete part
                         if (signal.VT == 17)
                         {
-                            eet = (relay as UDDGRelay).Type == eUDDGRelays.ACP ?
+                            eet = (relay as UDDGRelay).Type == eUDDGRelays.Direct ?
                                 eElemType.Relay_direct_extended_ :
                                 eElemType.Relay_rising_extended_;
                         }
                         else
                         {
-                            eet = (relay as UDDGRelay).Type == eUDDGRelays.ACP ?
+                            eet = (relay as UDDGRelay).Type == eUDDGRelays.Direct ?
                                 eElemType.Relay_direct_signed_ :
                                 eElemType.Relay_rising_signed_;
                         }
@@ -293,7 +293,7 @@ namespace OBDETO.CM15.Settings.UDDG
                         var section = this.Result.AddElement(elementType1);
                         for (byte idx = 0; idx < grp.Count; idx++)
                         {
-                            if (grp.Inputs[idx].Type == eContactTypes.INVERS)
+                            if (grp.Inputs[idx].Type == eContactTypes.Inverse)
                             {
                                 var link = CreateInputLink(schema, trigger.ID, (byte)(portNo + idx));
                                 this.Result.LinkElementInputs(section.Id, link);
@@ -311,7 +311,7 @@ namespace OBDETO.CM15.Settings.UDDG
                         var section = this.Result.AddElement(elementType2);
                         for (byte idx = 0; idx < grp.Count; idx++)
                         {
-                            if (grp.Inputs[idx].Type == eContactTypes.FALLING)
+                            if (grp.Inputs[idx].Type == eContactTypes.Falling)
                             {
                                 var link = CreateInputLink(schema, trigger.ID, (byte)(portNo + idx));
                                 this.Result.LinkElementInputs(section.Id, link);
@@ -325,7 +325,7 @@ namespace OBDETO.CM15.Settings.UDDG
                         var section = this.Result.AddElement(elementType3);
                         for (byte idx = 0; idx < grp.Count; idx++)
                         {
-                            if (grp.Inputs[idx].Type == eContactTypes.RISING)
+                            if (grp.Inputs[idx].Type == eContactTypes.Rising)
                             {
                                 var link = CreateInputLink(schema, trigger.ID, (byte)(portNo + idx));
                                 this.Result.LinkElementInputs(section.Id, link);
@@ -350,14 +350,14 @@ namespace OBDETO.CM15.Settings.UDDG
                         // всё остальное сводим очень странно:
                         // количество входов 1 в случае единственного инверсного контакта и 2-9 при любом другом тригере (или ни одного без нормального контакта)
 
-                        var elementType4 = (eElemType)(byte)(eElemType.Logic_or2 + inants.Count + cc.Direct - 1);
+                        var elementType4 = (eElemType)(byte)((byte)eElemType.Logic_or2 + inants.Count + cc.Direct - 1);
                         var section = this.Result.AddElement(elementType4);
 
                         if (cc.Direct > 0)
                         {
                             for (byte idx = 0; idx < grp.Count; idx++)
                             {
-                                if (grp.Inputs[idx].Type == eContactTypes.DIRECT)
+                                if (grp.Inputs[idx].Type == eContactTypes.Direct)
                                 {
                                     var inLink = CreateInputLink(schema, trigger.ID, (byte)(portNo + idx));
                                     this.Result.LinkElementInputs(section.Id, inLink);
@@ -430,7 +430,7 @@ namespace OBDETO.CM15.Settings.UDDG
                     // A non-direct delay output is rebuilt as an extra OR element fed by pin 0 of
                     // the delay, and its pin 1 is returned. Each consumer of that delay adds its
                     // own OR element.
-                    if (elem is UDDGDelay && (elem as UDDGDelay).Output != eContactTypes.DIRECT)
+                    if (elem is UDDGDelay && (elem as UDDGDelay).Output != eContactTypes.Direct)
                     {
                         //producing inverse as OR with same input
                         var inverseOutPort = this.Result.AddElement(eElemType.Logic_or2, section.CreateOutputLink(0)).CreateOutputLink(0x01);
@@ -441,7 +441,7 @@ namespace OBDETO.CM15.Settings.UDDG
                     // for a trigger with OutFlags 2. With OutFlags 1, pin 1 is chosen only when
                     // the far-end port number is at least InputCount + 1.
                     var _outPinNo = section.CreateOutputLink((byte)(((elem is UDDGLogicGate && (((UDDGLogicGate)elem).PortFlags & 0x80) == 0x80)
-                                || (elem is UDDGDelay && ((UDDGDelay)elem).Output != eContactTypes.DIRECT)
+                                || (elem is UDDGDelay && ((UDDGDelay)elem).Output != eContactTypes.Direct)
                                 || (elem is UDDGTrigger && (((UDDGTrigger)elem).OutFlags == 2 || (((UDDGTrigger)elem).OutFlags == 1 && toElemPort >= ((UDDGTrigger)elem).InputCount + 1))))
                                 ? 0x01 : 0x00));
 

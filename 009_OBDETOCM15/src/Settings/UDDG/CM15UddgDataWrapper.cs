@@ -44,6 +44,8 @@ namespace OBDETO.CM15.Settings.UDDG
 
 		public override eWellknownObjects Wko { get { return eWellknownObjects.wkoUDDG; } }
 
+		public override string NodeFilter { get { return PATHMARKER; } }
+
 		#region Public Methods
 
 		public static CM15UddgDataWrapper Create(CM15UddgSettings stngs)
@@ -155,6 +157,8 @@ namespace OBDETO.CM15.Settings.UDDG
 				result.Data = Data.Clone();
 			return result;
 		}
+
+		protected override CM15BaseSettings CloneInternal() { return Clone(); }
 
 		#endregion Public Methods
 

@@ -117,7 +117,7 @@ namespace OBDETO.CM15.Settings.UDDG
                         {
                             UDDGTrigger trigger = srcLnkElem as UDDGTrigger;
 
-                            if (inp.Pin.OutputNo == 1 && trigger.Outputs.Length == 1 && trigger.Outputs[0].Type == eContactTypes.Signal)
+                            if (inp.Pin.OutputNo == 1 && trigger.Outputs.Length == 1 && trigger.Outputs[0].Type == eContactTypes.Direct)
                             {
                                 trigger.OutFlags = 1;
                             }
@@ -150,7 +150,7 @@ namespace OBDETO.CM15.Settings.UDDG
                         {
                             lastElemInputPortNo = (byte)
                                 (srcLnkElem as UDDGOperator).GetOutputPortNo(inp.Pin.OutputNo == 0 ?
-                                eContactTypes.Signal : eContactTypes.Inverse);
+                                eContactTypes.Direct : eContactTypes.Inverse);
                         }
                         else if (srcLnkElem is UDDGInSignal)
                         {
@@ -203,14 +203,14 @@ namespace OBDETO.CM15.Settings.UDDG
 
         private void LogicGate(eUDDGGates type, bool inverseOutput, ElemSection fwElem, UDDGElement lastElem, byte lastElemInputIdx)
         {
-            LogicGate(type, inverseOutput ? eContactTypes.Inverse : eContactTypes.Signal,
+            LogicGate(type, inverseOutput ? eContactTypes.Inverse : eContactTypes.Direct,
                 fwElem, lastElem, lastElemInputIdx);
         }
 
         private void Delay(ElemSection fwElem, byte fwElemOutputIdx, UDDGElement lastElem, byte lastFwElemInputIdx)
         {
             UDDGDelay delay = new UDDGDelay();
-            delay.Output = fwElemOutputIdx == 1 ? eContactTypes.Inverse : eContactTypes.Signal;
+            delay.Output = fwElemOutputIdx == 1 ? eContactTypes.Inverse : eContactTypes.Direct;
             delay.ID = NewElementId(fwElem);
             delay.X = lastElem.X - 100;
             // Device delay inputs are laid out as [0] = signal, [1] = delay time and [2] = reset
@@ -222,7 +222,7 @@ namespace OBDETO.CM15.Settings.UDDG
             // See CM15UddgDataConverter.UddgDelay:
             // The inversed output (case 1) of the delay element is represented by inverting logic after the delay element
             if (lastElem is UDDGLogicGate && (lastElem as UDDGLogicGate).Type == eUDDGGates.Inverse &&
-                delay.Output == eContactTypes.Signal)
+                delay.Output == eContactTypes.Direct)
             {
                 delay.Output = eContactTypes.Inverse;
                 _circuit.Elements.Remove(lastElem);  // remove inversion after delay element
@@ -320,10 +320,10 @@ namespace OBDETO.CM15.Settings.UDDG
                 byte inputIdx = 0;
                 eContactTypes inputType;
                 if (grpType == eInputGroups.C)
-                    inputType = eContactTypes.RisingEdge;
+                    inputType = eContactTypes.Rising;
                 else if (defaultInputType.HasValue)
                     inputType = defaultInputType.Value;
-                else inputType = eContactTypes.Signal;
+                else inputType = eContactTypes.Direct;
 
                 if (grpLink.Type == eLinkType.eltElement)
                 {
@@ -343,9 +343,9 @@ namespace OBDETO.CM15.Settings.UDDG
                                     orInput.Pin.OutputNo == 1)
                                     orInputType = eContactTypes.Inverse;
                                 else if (orInputElem.Type >= eElemType.etRising_1 && orInputElem.Type <= eElemType.etRising_8)
-                                    orInputType = eContactTypes.RisingEdge;
+                                    orInputType = eContactTypes.Rising;
                                 else if (orInputElem.Type >= eElemType.etFalling_1 && orInputElem.Type <= eElemType.etFalling_8)
-                                    orInputType = eContactTypes.FallingEdge;
+                                    orInputType = eContactTypes.Falling;
 
                                 if (orInputType.HasValue)
                                 {
@@ -369,7 +369,7 @@ namespace OBDETO.CM15.Settings.UDDG
                             // falls through and is attached as a single input.
                             if (grpType != eInputGroups.C)
                             {
-                                AddTriggerInput(trigger, group, eContactTypes.Signal);
+                                AddTriggerInput(trigger, group, eContactTypes.Direct);
                                 InputLink(orInput, trigger, (byte)trigger.GetInputPortNo(grpType, inputIdx));
                                 inputIdx++;
                                 added = true;
@@ -382,7 +382,7 @@ namespace OBDETO.CM15.Settings.UDDG
                     {
                         for (byte j = 0; j < srcElem.InputLinks.Length; j++)
                         {
-                            AddTriggerInput(trigger, group, eContactTypes.RisingEdge);
+                            AddTriggerInput(trigger, group, eContactTypes.Rising);
                             InputLink(srcElem.InputLinks[j], trigger, (byte)trigger.GetInputPortNo(grpType, inputIdx));
                             inputIdx++;
                         }
@@ -392,7 +392,7 @@ namespace OBDETO.CM15.Settings.UDDG
                     {
                         for (byte j = 0; j < srcElem.InputLinks.Length; j++)
                         {
-                            AddTriggerInput(trigger, group, eContactTypes.FallingEdge);
+                            AddTriggerInput(trigger, group, eContactTypes.Falling);
                             InputLink(srcElem.InputLinks[j], trigger, (byte)trigger.GetInputPortNo(grpType, inputIdx));
                             inputIdx++;
                         }
@@ -410,12 +410,12 @@ namespace OBDETO.CM15.Settings.UDDG
                     }
                     else if (srcElem.Type == eElemType.etRising_1)
                     {
-                        inputType = eContactTypes.RisingEdge;
+                        inputType = eContactTypes.Rising;
                         inputLink = srcElem.InputLinks[0];
                     }
                     else if (srcElem.Type == eElemType.etFalling_1)
                     {
-                        inputType = eContactTypes.FallingEdge;
+                        inputType = eContactTypes.Falling;
                         inputLink = srcElem.InputLinks[0];
                     }
                 }
@@ -429,8 +429,8 @@ namespace OBDETO.CM15.Settings.UDDG
         // входов.
         private static void FixupRSInpGroup(TrigInpGrp grp)
         {
-            if (grp != null && grp.Count == 1 && grp.Inputs[0].Type == eContactTypes.Signal)
-                grp.Inputs[0].Type = eContactTypes.RisingEdge;
+            if (grp != null && grp.Count == 1 && grp.Inputs[0].Type == eContactTypes.Direct)
+                grp.Inputs[0].Type = eContactTypes.Rising;
         }
 
         private void FixupRSTrigger(UDDGTrigger trigger, CM15UddgDataConverter.eRStriggerEquivalentKind kind)
@@ -457,13 +457,13 @@ namespace OBDETO.CM15.Settings.UDDG
             {
                 UDDGTrigger src = new UDDGTrigger();
                 src.Type = eTriggerTypes.RS;
-                src.Outputs[0].Type = fwElemOutputIdx == 1 ? eContactTypes.Inverse : eContactTypes.Signal;
+                src.Outputs[0].Type = fwElemOutputIdx == 1 ? eContactTypes.Inverse : eContactTypes.Direct;
                 src.ID = NewElementId(fwElem);
                 src.X = lastElem.X - 100;
                 _circuit.Elements.Add(src);
 
                 ParseEquivalentCircuit(src, S_link: fwElem.InputLinks[0], R_link: fwElem.InputLinks[1],
-                    defaultInputType: eContactTypes.RisingEdge);
+                    defaultInputType: eContactTypes.Rising);
                 FixupRSTrigger(src, CM15UddgDataConverter.eRStriggerEquivalentKind.R_direct0inverse0_Sdirect0inverse0);
 
                 // The trigger output is linked from port InputCount, the first port after all its
@@ -522,18 +522,18 @@ namespace OBDETO.CM15.Settings.UDDG
                 _circuit.Elements.Add(src);
                 src.ID = NewElementId(fwElem);
                 src.X = lastElem.X - 100;
-                src.Outputs[0].Type = fwElemOutputIdx == 1 ? eContactTypes.Inverse : eContactTypes.Signal;
+                src.Outputs[0].Type = fwElemOutputIdx == 1 ? eContactTypes.Inverse : eContactTypes.Direct;
 
                 if (D_link == null && C_link == null && S_link != null && R_link != null)
                     src.Type = eTriggerTypes.RS;
                 else if (D_link != null && C_link != null && S_link == null && R_link == null)
-                    src.Type = eTriggerTypes.RisingEdge;
+                    src.Type = eTriggerTypes.DC;
                 else if (D_link != null && C_link != null && S_link != null && R_link == null)
-                    src.Type = eTriggerTypes.S_Rising0Falling0_R_Direct0Inverse0;
+                    src.Type = eTriggerTypes.DCS;
                 else if (D_link != null && C_link != null && S_link == null && R_link != null)
-                    src.Type = eTriggerTypes.MS_Rising0Falling0;
+                    src.Type = eTriggerTypes.DCR;
                 else if (D_link != null && C_link != null && S_link != null && R_link != null)
-                    src.Type = eTriggerTypes.MSR;
+                    src.Type = eTriggerTypes.DCRS;
                 else throw new Exception(Helper.Fill("Unknown trigger type [{0}{1}{2}{3}]",
                     D_link != null ? "D" : "", C_link != null ? "C" : "",
                     S_link != null ? "S" : "", R_link != null ? "R" : ""));
