@@ -146,13 +146,13 @@ namespace OBDETO.Data
         {
             // wko проверять
             if (!Helper.In(wko
-              , eWellknownObjects.TimeCurve
-              , eWellknownObjects.TripContact
-              , eWellknownObjects.ManCnl
-              , eWellknownObjects.ControlGroup
-              , eWellknownObjects.BSUC
-              , eWellknownObjects.KSC
-              , eWellknownObjects.ATS))
+              , eWellknownObjects.SysStngs
+              , eWellknownObjects.ProtStngs
+              , eWellknownObjects.CommsStngs
+              , eWellknownObjects.UDDGStngs
+              , eWellknownObjects.EnergyMeterStngs
+              , eWellknownObjects.ProtConf
+              , eWellknownObjects.FuncConf))
             {
                 // Any other wko value is rejected before the kind is examined, even when the kind
                 // is valid.

@@ -60,6 +60,10 @@ namespace OBDETO.Data
                             eSysStructs.GlobalProtectionSettings, 
                             eSysStructs.ProtectionGroupSettings,
                             eSysStructs.SetpointGroupList,
+                            // roots of the settings tables (DT RootStructType) and of the state view
+                            eSysStructs.RcConfiguration,
+                            eSysStructs.CommsStngs,
+                            eSysStructs.SysState,
                     }},
                     {eDevSeries.CM15, new eSysStructs[]{
                             eSysStructs.AnalogInputsSettings,
@@ -69,6 +73,10 @@ namespace OBDETO.Data
                             eSysStructs.ProtectionGroupSettings,
                             eSysStructs.IncomingSignalList,
                             eSysStructs.UDDGSignalList,
+                            eSysStructs.SysStngs,
+                            eSysStructs.CommsStngs,
+                            eSysStructs.CM15_EnergyMeterStngs,
+                            eSysStructs.SysState_CM15,
                     }},
                     {eDevSeries.DynamicRC, new eSysStructs[]{
                             eSysStructs.CommonDeviceSettings,
@@ -78,7 +86,12 @@ namespace OBDETO.Data
                             eSysStructs.ProtectionGroupSettings,
                             eSysStructs.IncomingSignalList,
                             eSysStructs.UDDGSignalList,
-                            eSysStructs.ProtTranslationTableWithTypes
+                            eSysStructs.ProtTranslationTableWithTypes,
+                            eSysStructs.CM18_SysStngsStruct,
+                            eSysStructs.CommsStngs,
+                            eSysStructs.ddg_cm18,
+                            eSysStructs.SysState,
+                            eSysStructs.Struct_Ind, // the MMI indication screens and the function config (DevStatus)
                     }}
                 };
 
@@ -88,8 +101,8 @@ namespace OBDETO.Data
                 int structCount = roots.Sum(o => { return o.Value.Length; });
                 int preProgress = 50;
                 // Progress starts at 50 and each listed root adds an equal integer share of the
-                // remaining 50. With 22 roots the share is 50 / 22 = 2, so the last report is 50 +
-                // 21 * 2 = 92, not 100.
+                // remaining 50. With 34 roots the share is 50 / 34 = 1, so the last report is 50 +
+                // 33 * 1 = 83, not 100.
                 int treeProgress = (100 - preProgress) / structCount;
 
                 foreach (KeyValuePair<eDevSeries, eSysStructs[]> devSeriesRoot in roots) {

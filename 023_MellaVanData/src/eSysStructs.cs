@@ -1,7 +1,7 @@
 namespace MellaVan.Data
 {
     /// <summary>
-    /// Системные структуры метабазы. Имя члена - алиас структуры (Metabase.GetAlias), поэтому у каждого члена своё значение и нет синонимов.
+    /// Системные структуры метабазы. Имя члена - алиас структуры (Metabase.GetAlias), синонимы (члены с тем же значением) стоят так, что ToString даёт имя из метабазы.
     /// </summary>
     public enum eSysStructs
     {
@@ -26,7 +26,6 @@ namespace MellaVan.Data
         CommonDeviceSettings,
         CommsStngs,
         DevControl,
-        DevStatus,
         DeviceSettings,
         DiagnosticsSettings,
         Dual,
@@ -60,8 +59,6 @@ namespace MellaVan.Data
         PhSettings,
         Primary,
         ProtConf,
-        ProtGroup,
-        ProtGroupSide,
         ProtSample,
         ProtSvod,
         ProtTranslationTable,
@@ -95,9 +92,15 @@ namespace MellaVan.Data
         StructOscillRCU,
         StructTree,
         Struct_Ind,
+        // Other spellings of one struct (012 exports the function config and builds the MMI on one
+        // metabase) are aliases: one value, so one StructTreeCache key. ToString (GetAlias) must give
+        // the metabase name (Struct_*); Mono's Enum.GetName binary search picks it in this order.
+        DevStatus = Struct_Ind,
         Struct_Prot,
-        Struct_Prot_sett_gen,
-        Struct_Prot_sett_side,
+        ProtGroup,
+        Struct_Prot_sett_gen = ProtGroup,
+        ProtGroupSide,
+        Struct_Prot_sett_side = ProtGroupSide,
         SysState,
         SysState_CM15,
         SysStngs,

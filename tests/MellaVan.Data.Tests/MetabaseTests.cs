@@ -59,8 +59,9 @@ namespace MellaVan.Data.Tests
             Assert.Equal("Включен", meta.GetSysEnumValName(eDevSeries.CM15, eSysEnums.State, 1, eLangs.RU));
 
             var tree = meta.CreateStructTree(eSysStructs.AnalogInputsSettings, eDevSeries.CM15, null);
-            // root + 5 members + 2 group members with 5 members each
-            Assert.Equal(18, tree.Count);
+            // root + 5 members + 2 group members with 5 members each + the Sys, Comms and EnergyMeter
+            // table roots with their blocks (7 + 7 + 4 nodes)
+            Assert.Equal(36, tree.Count);
             var group2 = tree.Single(o => o.Alias == "Group2");
             Assert.Equal(5, tree.Count(o => o.ParentNodeId == group2.NodeId));
 

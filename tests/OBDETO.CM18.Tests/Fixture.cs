@@ -35,7 +35,6 @@ namespace OBDETO.CM18.Tests
             Meta = Metabase.LoadFromXml(path);
 
             StructTreeCache.Clear();
-            StructTreeCache.Get(eSysStructs.Struct_Ind, eDevSeries.CM18, Meta);
             StructTreeCache.Init(Meta, eLangs.EN, null, null);
             Tree = StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM18);
         }

@@ -90,5 +90,24 @@ namespace OBDETO.Data.Tests
             Assert.True(FeederDatabase.CanImportInto(null));
             Assert.False(FeederDatabase.CanCut(root));
         }
+
+        [Fact]
+        public void EverySettingsObjectHasItsFileInTheSettingsFolder()
+        {
+            FeederDatabase.CreateEmptyAndSave(_dir);
+            FeederDatabase db = FeederDatabase.Load(_dir);
+            FeederNode feeder = db.NewFeeder(new FeederNode { Name = "Feeder" }, db.GetRootNode());
+            RecloserNode recloser = db.NewRecloser(new RecloserNode("RC-1", eDevSeries.CM18, 1), feeder);
+            var wkos = new[] { eWellknownObjects.SysStngs, eWellknownObjects.ProtStngs, eWellknownObjects.CommsStngs, eWellknownObjects.UDDGStngs,
+                eWellknownObjects.EnergyMeterStngs, eWellknownObjects.ProtConf, eWellknownObjects.FuncConf };
+
+            foreach (eWellknownObjects wko in wkos)
+            {
+                string path = recloser.GetSettingPath(wko, eCMSettingsKinds.Current, true);
+                Assert.Equal(wko + ".current.xml", Path.GetFileName(path));
+                Assert.Equal("Settings", Path.GetFileName(Path.GetDirectoryName(path)));
+            }
+            Assert.Throws<Exception>(() => recloser.GetSettingPath(eWellknownObjects.EventLog, eCMSettingsKinds.Current));
+        }
     }
 }

@@ -75,6 +75,13 @@ namespace OBDETO.Data.Tests
         }
 
         [Fact]
+        public void StandardCurveHasItsFixedKeyOnEveryPlatform()
+        {
+            // The standard curves are picked out of a library by these keys (hashes of CRLF text).
+            Assert.Equal(TCCLibrary.KEY_IEC_VI, new TCCLibraryIEC("VI", null, null, 13.5, 1).UniqueKey);
+        }
+
+        [Fact]
         public void ShippedSystemLibraryLoadsAndUserLibrarySavesAndReloads()
         {
             string system = Path.Combine(Path.GetDirectoryName(typeof(TccTests).Assembly.Location), "System.tcclib");

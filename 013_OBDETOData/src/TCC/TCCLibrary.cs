@@ -26,7 +26,7 @@ namespace OBDETO.Data.TCC
         public const int MMINameMaxLen = 19;
         /// <summary>
         /// Fixed keys for the standard curves. They are compared with UniqueKey values, which are
-        /// hashes of ParamsToString(true), so changing ToStr precision or the parameter format
+        /// hashes of ParamsToString(true) with CRLF line ends, so changing ToStr precision or the parameter format
         /// breaks these matches.
         /// </summary>
         public const string KEY_ANSI_MI = "b8ffbd4edacf30e081705058b5861593";
@@ -200,7 +200,7 @@ namespace OBDETO.Data.TCC
         #endregion
         #region UniqueKey
         /// <summary>Хэш от параметров для быстрого поиска одинаковой кривой из библиотеки при добавлении из редактора</summary>
-        public string UniqueKey { get { return Helper.MD5Hash(ParamsToString(true), null); } }
+        public string UniqueKey { get { return Helper.MD5Hash(ParamsToString(true).Replace(Environment.NewLine, "\r\n"), null); } } // KEY_* are hashes of CRLF text; AppendLine writes "\n" under Mono
         #endregion
         #region Names
         /// <summary>
