@@ -7,7 +7,7 @@ namespace OpenSSL.X509
     /// <summary>
     /// Stack of certificates read from PEM text. Entries without a certificate are skipped.
     /// </summary>
-    public class X509Chain : Stack<X509Certificate>
+    public class X509Chain : Core.Stack<X509Certificate>
     {
         public X509Chain()
         {
@@ -16,7 +16,7 @@ namespace OpenSSL.X509
         public X509Chain(BIO bio)
         {
             IntPtr infoStack = Native.ExpectNonNull(Native.PEM_X509_INFO_read_bio(bio.Handle, IntPtr.Zero, null, IntPtr.Zero));
-            using (var infos = new Stack<X509CertificateInfo>(infoStack, true))
+            using (var infos = new Core.Stack<X509CertificateInfo>(infoStack, true))
             {
                 while (infos.Count > 0)
                 {

@@ -16,7 +16,7 @@ namespace OpenSSL.X509
         public X509List(BIO bio)
         {
             IntPtr infoStack = Native.ExpectNonNull(Native.PEM_X509_INFO_read_bio(bio.Handle, IntPtr.Zero, null, IntPtr.Zero));
-            using (var infos = new Stack<X509CertificateInfo>(infoStack, true))
+            using (var infos = new Core.Stack<X509CertificateInfo>(infoStack, true))
             {
                 while (infos.Count > 0)
                 {

@@ -9,6 +9,10 @@ namespace OBDETO.CM15.Adapter
     /// </summary>
     internal class BytesStream
     {
+        public BytesStream()
+            : this(0)
+        {
+        }
         public BytesStream(byte[] body)
         {
             // The array is used as is, not copied, so writes through this stream are visible to

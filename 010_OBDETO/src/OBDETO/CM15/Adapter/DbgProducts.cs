@@ -2,7 +2,7 @@ using System;
 using System.IO;
 using System.Text;
 using System.Diagnostics;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Adapter
 {

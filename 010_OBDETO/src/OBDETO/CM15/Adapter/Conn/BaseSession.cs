@@ -9,12 +9,7 @@ using CYDENOR.Common;
 
 using OBDETO.CM15.Structs;
 using OBDETO.CM15.Structs.Logs;
-using OBDETO.CM15.Structs.Protocols;
-using OBDETO.CM15.Structs.Protocols.Settings;
-using OBDETO.CM15.Structs.Measurements;
-using OBDETO.CM15.Structs.Upgrade;
 
-using OBDETO.CM15.Adapter.Conn.Wdm;
 using OBDETO.CM15.Adapter.Protocol;
 
 namespace OBDETO.CM15.Adapter.Conn

@@ -64,7 +64,7 @@ namespace OBDETO.CM15.Adapter.Conn
 
         public eCM15RequestError Error { get; private set; }
 
-        public enum eOperation  { Read, Write, }
+        public enum eOperation  { Read, Write, None }
         #endregion
 
         #region Construction

@@ -7,8 +7,6 @@ using OBDETO.CM15.Adapter.Protocol;
 using OBDETO.CM15.Structs;
 using OBDETO.CM15.Structs.Ident;
 using OBDETO.CM15.Structs.Logs;
-using OBDETO.CM15.Structs.Logs.Event;
-using OBDETO.CM15.Structs.Logs.History;
 using OBDETO.CM15.Structs.Logs.Osc;
 using CYDENOR.Common;
 using W = CYDENOR.Common.eWellknownObjects;
@@ -40,8 +38,7 @@ namespace OBDETO.CM15.Adapter.Conn
 		internal readonly RequestDupsChecker DuplicateChecker = new RequestDupsChecker();
 		internal readonly OscAutoRequestHelper OscARQ = new OscAutoRequestHelper();
 		/// <summary>
-		/// Preset with a fixed set of logs, so reading the last id of any other log throws
-		/// KeyNotFoundException until a value has been saved for it.
+		/// Last record id read from each log; a log with no entry reads as LogRecId.EMPTY.
 		/// </summary>
 		readonly Dictionary<W, LogRecId> _logLastRec;
 
@@ -300,7 +297,8 @@ namespace OBDETO.CM15.Adapter.Conn
 
 		internal LogRecId GetLogLastRecId(W logType)
 		{
-			return _logLastRec[logType];
+			LogRecId id;
+			return _logLastRec.TryGetValue(logType, out id) ? id : LogRecId.EMPTY;
 		}
 
 		internal LogRecId GetLogLastRecId(eCmd cmd)

@@ -2,9 +2,7 @@ using System;
 using System.Net.Sockets;
 using Protocol = OBDETO.CM15.Adapter.Protocol;
 using OBDETO.CM15.Structs;
-using Cydenor.Logging;
 using OBDETO.CM15.Adapter.Properties;
-using Cydenor.Common;
 
 using OpenSSL.Crypto;
 using OpenSSL.SSL;

@@ -231,7 +231,7 @@ namespace OBDETO.CM15.Adapter.Conn
 
 		private void SendClearFragment()
 		{
-			Fragment fragment = Fragment.GetBytes(0, 0, 0, 0xFF, null);
+			BytesStream fragment = Fragment.GetBytes(0, 0, 0, 0xFF, null);
 			this.WriteCmdToOutStream(eCommandType.Request, fragment);
 		}
 
@@ -483,7 +483,7 @@ namespace OBDETO.CM15.Adapter.Conn
 				_timeSectionStructure = null;
 				_sectionStructureСoincidenceСount = 0;
 				_kruSection = null;
-				_kruSection = null;
+				_curSection = null;
 			}
 
 			bool mismatchRecloserId = false;

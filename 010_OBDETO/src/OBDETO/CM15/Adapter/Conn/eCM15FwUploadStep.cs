@@ -37,5 +37,14 @@ namespace OBDETO.CM15.Adapter.Conn
 
         ResetDSP,
         UnapplySoftware,
+
+        // Steps the upload progress forms (006, 008) show after the controller restarts; the
+        // adapter itself reports none of them.
+        RebootControllerFinished,
+        RebootControllerFowardToTurnOnFinished,
+        RebootControllerFowardToTurnOffFinished,
+        RestoredAfterErase,
+        ControllerFwStartAfterUpdate,
+        ControllerOldFwStart,
     }
 }

@@ -14,6 +14,18 @@ namespace OBDETO.CM15.Adapter.Conn
         ObjVers,
         SectionStructure,
         SubFunctionality,
-        HwVerInfos
+        HwVerInfos,
+
+        // Names the callers (007) use for the same kinds of information, then kinds of their own.
+        Ident = ObjVers,
+        Nfo = SubFunctionality,
+        HwInfos = HwVerInfos,
+        Password = MeterPassword,
+        CustSets = HwVerInfos + 1,
+        FunctionalityRights,
+        RcInfo,
+        RcSectionDescrs,
+        RcSuboxes,
+        USpyPwd,
     }
 }

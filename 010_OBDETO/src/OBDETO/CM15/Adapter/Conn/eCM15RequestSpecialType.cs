@@ -16,5 +16,14 @@ namespace OBDETO.CM15.Adapter.Conn
         Connect,
 
         ReadMeterPswd, 
+
+        // Names the callers (007) use: the first four are the reads above, the others have no
+        // request of their own in this adapter.
+        IdentParts = ReadObjVers,
+        Nfo = ReadSubFunc,
+        HwInfos = ReadHwVerInfos,
+        Password = ReadMeterPswd,
+        CustSets = ReadMeterPswd + 1,
+        SysStats,
     }
 }

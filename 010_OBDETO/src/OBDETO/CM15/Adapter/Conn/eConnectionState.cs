@@ -6,6 +6,7 @@ namespace OBDETO.CM15.Adapter.Conn
     internal enum eConnectionState
     {
         Unknown, 
+        Disconnected = Unknown,
         Connecting,
         Connected
     }

@@ -9,6 +9,7 @@ namespace OBDETO.CM15.Adapter.Protocol
     public enum eCM15status
     {
         OK,                         // No err (recloser response)
+        Success = OK,
         InvalidControlMode,         // Recloser is in Remote mode
         ProtActive,                 // Protection control is active
         ProtOn,                     // Protection is on
@@ -18,6 +19,7 @@ namespace OBDETO.CM15.Adapter.Protocol
         ErrInterface,               // Error in data interface
         ErrStngsOrder,              // Settings write/read order corrupted or data not sent
         ErrStngsTimeout,            // Settings write/read command message or response timeout
+        Error_Timed_Out = ErrStngsTimeout,
         ErrCommand,                 // Control button command failed
         ErrUpoladSoftware,          // Uploading software failed
         ErrApplySoftware,           // Applying software failed
@@ -72,6 +74,7 @@ namespace OBDETO.CM15.Adapter.Protocol
         ErrFragmentTimeout = 252,       // Fragment sending timeout during transfer
         ErrPktProcessIsLong = 253,      // Packet is long to be processed, prepare for segmentation
         ErrUnknown = 254,               // Unknown error. NOTE: unlike other codes, this code is synthesized by this module, not CM15.
+        Fail = ErrUnknown,              // request not sent (no such device on the link); synthesized by this module
         ErrExternal = 255
     }
  }

@@ -1,5 +1,4 @@
 using System;
-using OBDETO.CM15.Adapter.Conn.Commands;
 
 namespace OBDETO.CM15.Adapter.Conn.Args
 {

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using OBDETO.CM15.Structs;
 
 namespace OBDETO.CM15.Adapter.Conn.Result
 {

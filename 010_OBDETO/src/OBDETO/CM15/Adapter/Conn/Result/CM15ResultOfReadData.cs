@@ -4,7 +4,7 @@ using System.Linq;
 using System.Text;
 using OBDETO.CM15.Adapter.Protocol;
 using OBDETO.CM15.Structs;
-using TEL.Common;
+using CYDENOR.Common;
 
 namespace OBDETO.CM15.Adapter.Conn.Result
 {

@@ -13,13 +13,13 @@ namespace OBDETO.CM15.Adapter.Conn.Result
         internal CM15ResultOfReadMeterStngs(eCmd cmd, Connection conn, int requestId, eCM15status status, object data)
             : base(cmd, conn, requestId, status, data, null) { }
         // Общие настройки
-        public byte[] General { get { return base.GetData(DSDP.Read_Meter_Stngs); } }
+        public byte[] General { get { return base.GetData(Structs.DSDP.Read_Meter_Stngs); } }
 
         // Настройки пассивных тарифов
-        public byte[] PassiveTariffSchedule { get { return base.GetData(DSDP.Read_PassiveTariffSchedule_Stngs); } }
+        public byte[] PassiveTariffSchedule { get { return base.GetData(Structs.DSDP.Read_PassiveTariffSchedule_Stngs); } }
 
         // Настройки активных тарифов
-        public byte[] ActiveTariffSchedule { get { return base.GetData(DSDP.Read_ActiveTariffSchedule_Stngs); } }
+        public byte[] ActiveTariffSchedule { get { return base.GetData(Structs.DSDP.Read_ActiveTariffSchedule_Stngs); } }
 
     }
 }
