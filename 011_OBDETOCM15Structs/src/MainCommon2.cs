@@ -4,6 +4,7 @@ using CYDENOR.Common;
 [assembly: InternalsVisibleTo("OBDETO.CM15")]
 [assembly: InternalsVisibleTo("OBDETO.CM15.Adapter")]
 [assembly: InternalsVisibleTo("OBDETO.CM15.Structs.Tests")]
+[assembly: InternalsVisibleTo("CM15Controller")]
 
 namespace OBDETO.CM15.Structs
 {

@@ -4,7 +4,7 @@ using System.Xml.Serialization;
 
 namespace OBDETO.Data
 {
-	public enum eCommsProtocols { IOI, PCI, TCI, TDI }
+	public enum eCommsProtocols { IOI, PCI, TCI, TDI, DNP3, Modbus, IEC104, IEC61850 }
 
 	public enum eConnErrReason { Unknown, IncorrectDeviceId, RecloserTypeMismatch, AuthFailed }
 
@@ -163,7 +163,8 @@ namespace OBDETO.Data
 		/// <summary>
 		/// Выполнена с ошибкой
 		/// </summary>
-		Error
+		Error,
+		Failed = Error
 	}
 
 	public enum eUpdateTypes
@@ -235,7 +236,7 @@ namespace OBDETO.Data
 		/// История настроек, read from device
 		/// </summary>
 		History,
-		Native = LastRead, TCR = Undefined, SiteSettings = Undefined
+		Native = LastRead, TCR = Undefined, SiteSettings = Undefined, Last = LastRead, CurrentSettings = Current, HistorySettings = History
 	}
 
 	public enum eDateRange

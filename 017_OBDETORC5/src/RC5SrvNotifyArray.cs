@@ -6,6 +6,7 @@ using System.Xml.Serialization;
 
 using CYDENOR.Common;
 using OBDETO.RC5.Enums;
+using CNotifySrv = OBDETO.RC5.Enums.CNotifySrv;
 
 namespace OBDETO.RC5
 {

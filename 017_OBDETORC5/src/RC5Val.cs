@@ -3,7 +3,6 @@ using System.Globalization;
 using System.Xml.Serialization;
 using CYDENOR.Common;
 using OBDETO.Data;
-using OBDETO.Data.UDDG.Parse;
 using OBDETO.RC5;
 using OBDETO.RC5.Enums;
 using MellaVan.Data.DAL;
@@ -20,6 +19,13 @@ namespace OBDETO.RC5
         /// The combined type used to mark a value whose text holds a date and time.
         /// </summary>
         public const eVARENUM VAR_DATETIME = (eVARENUM)(eVARENUM.VT_UI1 | eVARENUM.VT_ARRAY);
+
+        /// <summary>
+        /// Aliases of the TCC library slot members: the library key, its parameters and its MMI name.
+        /// </summary>
+        public const string UNIQUEKEY = "UniqueKey";
+        public const string PARAMETERS = "Parameters";
+        public const string MMINAME = "MMIName";
 
         public RC5Val()
         {

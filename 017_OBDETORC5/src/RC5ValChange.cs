@@ -4,7 +4,6 @@ using System.Xml.Serialization;
 using CYDENOR.Common;
 using OBDETO.Data;
 using MellaVan.Data;
-using CYDENOR.Common.Extensions;
 using MellaVan.Data.Dto;
 using System.ComponentModel;
 

@@ -75,5 +75,17 @@ namespace OBDETO.RC5.Enums
         /// This is one past elemVVS, which is 43. It serves as the element count.
         /// </summary>
         elemTypeLast   = 44,   //enum end
+
+        /// <summary>
+        /// Names used by 017 (RC5ChangeLogRec.ReducedElemTypes). OvercurrentL1 and UndervoltL12 are the
+        /// phase overcurrent and undervoltage elements; the per-phase variants have no entry in this
+        /// table and take values outside the device range.
+        /// </summary>
+        OvercurrentL1 = elemOC1,
+        UndervoltL12 = elemUV,
+        OvercurrentL12N = 0x100,
+        OvercurrentL2N,
+        InstOvercurrentL12N,
+        UnderfreqL12U,
     }
 }

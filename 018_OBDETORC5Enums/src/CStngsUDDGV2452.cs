@@ -21,7 +21,12 @@ namespace OBDETO.RC5.Enums
         LogicGate = elemLogElem,
         Trigger = elemTrigger,
         Delay = elemDelay,
-        Relay = elemRelay
+        Relay = elemRelay,
+        /// <summary>Spelling used by 017 (RC5UddgDataConverter).</summary>
+        TRIGGER = elemTrigger,
+        DELAY = elemDelay,
+        RELAY = elemRelay,
+        LOGIC_GATE = elemLogElem
     }
 
     [EnumVersion("CStngsUDDG", "fnTypes", "2.45.0",
@@ -67,7 +72,10 @@ namespace OBDETO.RC5.Enums
         /// <summary>
         /// Name used by 017 (RC5UddgSettingsConverter).
         /// </summary>
-        Inverse = inpInverse
+        Inverse = inpInverse,
+        /// <summary>Spelling used by 017 (RC5UddgDataConverter).</summary>
+        InvertingInput = inpInverse,
+        NonInvertingInput = inpDirect
     }
 
     [EnumVersion("CStngsUDDG", "logInpTypes", "2.45.0",
@@ -89,7 +97,15 @@ namespace OBDETO.RC5.Enums
         D = logInpD,
         C = logInpC,
         C0 = logInpR,
-        C1 = logInpS
+        C1 = logInpS,
+        /// <summary>
+        /// Spelling used by 017 (RC5UddgDataConverter): the plain (data) input, the OR-ed clock inputs,
+        /// and the set and reset inputs of a trigger.
+        /// </summary>
+        None = logInpD,
+        OR = logInpC,
+        Set = logInpS,
+        Reset = logInpR
     }
 
     [EnumVersion("CStngsUDDG", "oprdTypes", "2.45.0",
@@ -116,7 +132,26 @@ namespace OBDETO.RC5.Enums
         oprdStngComms,
         oprdUint16,
         oprdUint32,
-        oprdTypeLast
+        oprdTypeLast,
+        /// <summary>
+        /// Spelling used by 017 (RC5UddgDataConverter, RC5UddgOprd): the operand is the output of
+        /// another element, or a contact (S, an incoming signal), or a protection setting (P, a parameter).
+        /// </summary>
+        Contact = oprdCt,
+        LogicGate = oprdLogElem,
+        Trigger = oprdTrigger,
+        Delay = oprdDelay,
+        Relay = oprdRelay,
+        S = oprdCt,
+        P = oprdStngProt
+    }
+
+    /// <summary>
+    /// Logic gate function as 017 (RC5UddgDataConverter) names it: ANY_ONE is the OR of the inputs.
+    /// </summary>
+    public enum CStngsUDDG_logTypes
+    {
+        ANY_ONE = CStngsUDDG_fnTypes.fnOr
     }
 
     [EnumVersion("CStngsUDDG", "outTypes", "2.45.0",

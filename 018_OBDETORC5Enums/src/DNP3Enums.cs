@@ -675,7 +675,14 @@ namespace OBDETO.RC5.Enums
             /// <summary>
             /// Spelling used by 007 (RecloserHelper).
             /// </summary>
-            Undefined = Unknown
+            Undefined = Unknown,
+            /// <summary>
+            /// Recloser types named by 007 (RecloserHelper: sectionalizer / recloser) and 017 (RC5Settings: the
+            /// structure tree of the built-in UDDG); this firmware table has no entries for them.
+            /// </summary>
+            Sectional = 0x100,
+            Nonsectional,
+            InternalUDDG
         }
 
         // — eventGrpTypes 2.45.0 —

@@ -267,7 +267,51 @@ namespace OBDETO.RC5.Enums
         /// </summary>
         cmdVVS,
 
-        cmdTypeLast
+        cmdTypeLast,
+
+        /// <summary>
+        /// Names used by 017 (RC5ChangeLogRec, operative control records) for the same commands.
+        /// </summary>
+        RstFltFlags = cmdResetFltFlags,
+        RstScadaFltVals = cmdRstSCADAFltVals,
+        ProtActive = cmdProt,
+        AutoReclOn = cmdAR,
+        ABROn = cmdABR,
+        LLOn = cmdLL,
+        EarthFaultDetOn = cmdEF,
+        InpCCVOnOff = cmdCCV,
+        InpUVOnOff = cmdUV,
+        InpOVOnOff = cmdOV,
+        InpUFOnOff = cmdUF,
+        InpOFOnOff = cmdOF,
+        InpLSOnOff = cmdLS,
+        InpNVSOnOff = cmdNVS,
+        InpNAPOnOff = cmdNAP,
+        InpNSOCOnOff = cmdNSOC,
+        InpROCOFOnOff = cmdROCOF,
+        ClockSync = cmdSysTime,
+        ProtSetGroup = cmdGrpN,
+        /// <summary>
+        /// Commands 017 names that this firmware table has no entry for: values outside the device
+        /// range, so no record matches them.
+        /// </summary>
+        BrknConnStatus = 0x100,
+        ArnoOn,
+        AutoModeOn,
+        AutoSetOn,
+        ARSel,
+        ARFirst,
+        ARLast,
+        SELProcessOn,
+        PolarizationOn,
+        U0BlockOn,
+        OutCCVOnOff,
+        InpBCUOnOff,
+        RstElemCntrsAll,
+        RstGenCntrAll,
+        RstGenCntrOvl,
+        RstGenCntrDmg,
+        NtpSettingsChanged
     };
 
     /// <summary>

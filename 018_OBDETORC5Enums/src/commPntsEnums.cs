@@ -456,7 +456,21 @@ namespace OBDETO.RC5.Enums
         /// <summary>
         /// Evaluates to 6 and equals the number of IEC point kinds.
         /// </summary>
-        commsPntsLast
+        commsPntsLast,
+        /// <summary>
+        /// Names used by 017 (RC5PointCfg): single-point status is the binary input, measured values the
+        /// analog input, integrated totals the metering point.
+        /// </summary>
+        eBinaryIn = commsPntsSingleBinStatus,
+        eAnalogIn = commsPntsMeasurementIndication,
+        eMetering = commsPntsIntegratedTotals,
+        /// <summary>
+        /// Point types 017 names that this table has no entry for (select-execute and direct-execute
+        /// binary outputs, set points): values outside the device range, so no device point matches them.
+        /// </summary>
+        eBinaryOutSelExe = 0x100,
+        eBinaryOutDirExe,
+        eSetPoint,
     }
 	#endregion
 
@@ -838,7 +852,12 @@ namespace OBDETO.RC5.Enums
         IEC104 = commsProtocolIEC,
         Modbus = commsProtocolModbus,
         Undefined = -1,
-        Unknown = Undefined
+        Unknown = Undefined,
+        /// <summary>
+        /// RS485 "fast" channel that 017 (RC5PointCfg) handles like IEC; this table has no entry for it,
+        /// so it takes a value outside the device range.
+        /// </summary>
+        eRS485Fast = 0x100,
     }
     #endregion
 

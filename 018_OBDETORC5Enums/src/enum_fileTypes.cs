@@ -68,7 +68,24 @@ public enum fileTypes_LastVer
     /// </summary>
     SystemSettings_V = fileCmbStngsSys,
     ProtSettings_V = fileCmbStngsGrps,
-    CommsSettings_V = fileCmbStngsComms
+    CommsSettings_V = fileCmbStngsComms,
+    /// <summary>
+    /// Names used by 017 (RC5ChangeLogRec, RC5UddgSettings) and 007 for the same file types.
+    /// </summary>
+    UNDEFINED = fileTypeNone,
+    UDDG = fileStngsUDDG,
+    Settings_system = fileStngsSys,
+    Settings_prot_Group1 = fileStngsProt1,
+    Settings_prot_Group2 = fileStngsProt2,
+    Settings_prot_Group3 = fileStngsProt3,
+    Settings_prot_Group4 = fileStngsProt4,
+    Settings_PCI = fileStngsPCI,
+    Settings_TCI = fileStngsTCI,
+    Settings_TDI = fileStngsTDI,
+    Settings_operative = fileOpCtrl,
+    Sys_boot = fileCmbStngsSys,
+    Setpoints_prot = fileCmbStngsGrps,
+    Settings_comms = fileCmbStngsComms
     } // public enum fileTypes_LastVer
 
     /// <summary>

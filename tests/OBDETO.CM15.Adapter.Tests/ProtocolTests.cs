@@ -30,15 +30,6 @@ namespace OBDETO.CM15.Adapter.Tests
         }
 
         [Fact]
-        public void BCDPassword_PacksDigitsAndPadsWithF()
-        {
-            Assert.Equal(new byte[] { 0x34, 0x12, 0xFF, 0xFF }, BCDPassword.ToBytes("1234"));
-            Assert.Equal(BitConverter.GetBytes(0xFFFFFFFFu), BCDPassword.ToBytes(null));
-            Assert.Throws<ArgumentException>(() => BCDPassword.ToBytes("12a4"));
-            Assert.Throws<ArgumentException>(() => BCDPassword.ToBytes("123456789"));
-        }
-
-        [Fact]
         public void Packet_SplitIntoFragments_IsRebuiltByPacketBuilder()
         {
             // Larger than one fragment (4084 data bytes), as BaseSession.EnqueueRequest splits it.

@@ -10,6 +10,19 @@ namespace OBDETO.CM15.Structs.Tests
 {
     public class StructsTests
     {
+        [Fact]
+        public void BCDPassword_PadsWithF_AndReadsBack()
+        {
+            // The v1 login (010) and the eVT.BCDPassword settings fields (009) share this packing.
+            Assert.Equal(new byte[] { 0x34, 0x12, 0xFF, 0xFF }, BCDPassword.ToBytes("1234"));
+            Assert.Equal(0xFFFFFFFFu, BCDPassword.ToDword(null));
+            Assert.Equal("0012", BCDPassword.FromDword(BCDPassword.ToDword("0012")));
+            Assert.Equal("", BCDPassword.FromDword(0xFFFFFFFF));
+            Assert.Throws<ArgumentException>(() => BCDPassword.ToDword("12a4"));
+            Assert.Throws<ArgumentException>(() => BCDPassword.ToDword("123456789"));
+            Assert.Throws<ArgumentException>(() => BCDPassword.FromDword(0xFFFF12A4));
+        }
+
         static byte[] Ident_v3Bytes()
         {
             // 16 + 16 + 8 x 4 + 28 + 5 x 4 = 112 bytes

@@ -11,7 +11,7 @@ namespace OBDETO.CM15.Structs.Tests
         static CM15UddgSettings BuildSchema()
         {
             var s = new CM15UddgSettings(3);
-            var and = s.AddElement(eElemType.Logic_and2,
+            var and = s.AddElement(eElemType.etAND,
                 ElemInputLink.LinkIncomingSignal(12, 6, eCM15RecloserType.RRE4), ElemInputLink.LinkIntConst(1));
             var delay = s.AddElement(eElemType.Delay, and.CreateOutputLink(0));
             s.LinkElementInputs(delay.Id, ElemInputLink.LinkTimeAsU32(1.5), ElemInputLink.LinkTimeAsU32(0.25));

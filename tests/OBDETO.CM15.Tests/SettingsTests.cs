@@ -24,7 +24,10 @@ namespace OBDETO.CM15.Tests
             int dev = xml.IndexOf("<Dev Alias=\"CM15\">");
             xml = xml.Substring(0, dev) + xml.Substring(dev)
                 .ReplaceFirst("</FWVersions>", "</FWVersions>" + File.ReadAllText(Path.Combine(dir, "CM15.TestEnums.xml")))
-                .ReplaceFirst("<i Alias=\"AnalogInputsSettings\">", File.ReadAllText(Path.Combine(dir, "CM15.TestStructs.xml")) + "<i Alias=\"AnalogInputsSettings\">");
+                .ReplaceFirst("<i Alias=\"AnalogInputsSettings\">", File.ReadAllText(Path.Combine(dir, "CM15.TestStructs.xml")) + "<i Alias=\"AnalogInputsSettings\">")
+                // the constant incoming signals of UDDG schemes
+                .ReplaceFirst("<i Alias=\"Item1\" AtomType=\"int\" DS=\"7\"", "<i Alias=\"False\" UDDGSignalId=\"1\" AtomType=\"int\" DS=\"7\"")
+                .ReplaceFirst("<i Alias=\"Item2\" AtomType=\"int\" DS=\"7\"", "<i Alias=\"True\" UDDGSignalId=\"2\" AtomType=\"int\" DS=\"7\"");
             _tmp = Path.Combine(Path.GetTempPath(), "cm15meta-" + Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(_tmp, xml);
             Meta = Metabase.LoadFromXml(_tmp);
@@ -64,7 +67,7 @@ namespace OBDETO.CM15.Tests
         {
             var b = new byte[20];
             b[0] = 1;
-            BitConverter.GetBytes(0x00001234u).CopyTo(b, 4);
+            BitConverter.GetBytes(0xFFFF1234u).CopyTo(b, 4); // BCD, unused nibbles 0xF
             b[8] = 2;
             b[9] = (byte)rcType;
             b[11] = cmType;

@@ -13,7 +13,7 @@ namespace OBDETO.Data.TCC
     public class TCCLibraryTELI : TCCLibrary
     {
         public TCCLibraryTELI() { }
-        public TCCLibraryTELI(string name, string description)
+        public TCCLibraryTELI(string name, string description = null)
             : base(name, description, null)
         {
         }

@@ -19,7 +19,7 @@ namespace OBDETO.Data.TCC
             : base()
         { }
 
-        public TCCLibraryTabular(string name, string description, double[,] points)
+        public TCCLibraryTabular(string name, string description = null, double[,] points = null)
             : base(name, description, null)
         {
             var list = new List<TCCPoint>();

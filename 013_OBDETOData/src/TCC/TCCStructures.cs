@@ -38,6 +38,8 @@ namespace OBDETO.Data.TCC
 		TELI_Custom = Offset + 14,
 		NA,
 		None = Undefined, Library_MIN = ANSI, Library_MAX = IEC,
+		eDfltANSI = ANSI, eDfltIEC = IEC, eCYDENORIntermountainTCC = TELI, eCYDENORIntermountainTCCCustom = TELI_Custom, eUserDefinedAB = Tabular,
+		TimerBased = TELTD, SinglePointDef = TELF, TabulatedTELA = TELA, TabulatedTELI = TELI,
 	}
 
 	public enum eTCCStorages { System, User, SettingsSlot,

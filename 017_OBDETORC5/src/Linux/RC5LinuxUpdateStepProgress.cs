@@ -59,9 +59,13 @@ namespace OBDETO.RC5.Linux
 
         #region ShouldSerializeXXX
 
+        /// <summary>
+        /// An empty message (a command with no output) is still written, so that every record has
+        /// the end tag LoadLog splits on.
+        /// </summary>
         public bool ShouldSerializeMessage()
         {
-            return Message.IsNotEmpty();
+            return Message != null;
         }
 
         /// <summary>
@@ -86,6 +90,7 @@ namespace OBDETO.RC5.Linux
 
         public RC5LinuxUpdateStepProgress()
         {
+            Attempt = 1;
         }
 
         /// <summary>

@@ -8,13 +8,12 @@ using System.Text;
 using Ionic.Zip;
 using CYDENOR.Common;
 using OBDETO.Localization;
-using OBDETO.Ssh2;
-using OBDETO.Ssh2.Common;
+using Renci.SshNet;
+using Renci.SshNet.Common;
 using MellaVan.Data;
 using System.Threading;
 using System.Security.Cryptography;
 using System.Text.RegularExpressions;
-using OBDETO.Ssh2.Common.Exceptions;
 using TEL = CYDENOR;
 
 namespace OBDETO.RC5.Linux
@@ -258,7 +257,7 @@ namespace OBDETO.RC5.Linux
             }
         }
 
-        void scp_ErrorOccurred(object sender, OBDETO.Ssh2.Common.ExceptionEventArgs e)
+        void scp_ErrorOccurred(object sender, Renci.SshNet.Common.ExceptionEventArgs e)
         {
             
         }

@@ -5,7 +5,6 @@ using System.Linq;
 using System.Xml.Serialization;
 using CYDENOR.Common;
 using OBDETO.Data;
-using OBDETO.RC5.Entities;
 using OBDETO.RC5.Enums;
 using MellaVan.Data;
 using MellaVan.Data.DAL;

@@ -7,7 +7,6 @@ using OBDETO.Data;
 using MellaVan.Data.DAL;
 using OBDETO.RC5.Enums;
 using MellaVan.Data.Dto;
-using CYDENOR.Common.Extensions;
 using System.Xml.Serialization;
 
 namespace OBDETO.RC5.Logs

@@ -340,6 +340,12 @@ namespace OBDETO.RC5.Logs
             FromStorage(str, null);
 
         /// <summary>
+        /// The fields from startIdx on are one stored row line.
+        /// </summary>
+        protected override bool FromStorage(string[] parts, int startIdx) =>
+            FromStorage(string.Join("\t", parts, startIdx, parts.Length - startIdx), null);
+
+        /// <summary>
         /// Columns whose node has iLastDS 1 get a scaled measurement, and iLastDS 2 gets a flag.
         /// Any other value is left unset. An unknown DP gives DBNull. Any failure goes to
         /// HandleRowError rather than propagating.

@@ -6,12 +6,9 @@ using System.Xml.Serialization;
 
 using CYDENOR.Common;
 
-using uRC5ConnectionDlg2;
 
 using OBDETO.RC5.Enums;
-using OBDETO.RC5.Settings.Objects;
 using OBDETO.Data.TCC;
-using OBDETO.Data.Compare;
 
 namespace OBDETO.RC5.Settings
 {

@@ -6,7 +6,6 @@ using OBDETO.Data;
 using MellaVan.Data;
 using System.Linq;
 using CYDENOR.Common;
-using CYDENOR.Common.Extensions;
 using MellaVan.Data.Dto;
 using OBDETO.RC5.Enums;
 using System.Xml.Serialization;

@@ -7,15 +7,11 @@ using System.Xml.Serialization;
 
 using CYDENOR.Common;
 
-using uRC5ConnectionDlg2;
 
 using OBDETO.RC5.Enums;
 using MellaVan.Data.DAL;
 
 using OBDETO.Data.TCC;
-using OBDETO.Data.Compare;
-using UDDG;
-using uRC5ConnectionDlg2.Models;
 
 namespace OBDETO.RC5.Settings
 {

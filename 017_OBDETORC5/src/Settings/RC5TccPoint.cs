@@ -1,8 +1,6 @@
 using System;
 using System.Xml.Serialization;
 using CYDENOR.Common;
-using CYDENOR.Common.LangSupport;
-using TEL.Converter;
 using OBDETO.Data;
 using OBDETO.Data.TCC;
 

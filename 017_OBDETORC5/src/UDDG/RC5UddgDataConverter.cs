@@ -215,7 +215,7 @@ namespace OBDETO.RC5.UDDG
             //  D-Вход
             if (type.Contains('D'))
             {
-                RC5UddgOprd dOprnd = CreateOperand(oprndIdx, elem.D.Inputs[0].Type == eContactTypes.NC ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput, CStngsUDDG_logInpTypes.None, elem, circuit);
+                RC5UddgOprd dOprnd = CreateOperand(oprndIdx, elem.D.Inputs[0].Type == eContactTypes.Inverse ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput, CStngsUDDG_logInpTypes.None, elem, circuit);
                 oprnds.Add(dOprnd);
                 oprndIdx++;
             }
@@ -223,7 +223,7 @@ namespace OBDETO.RC5.UDDG
             {
                 for (ushort i = 0; i < elem.C.Count; i++)
                 {
-                    var cTyp = elem.C.Inputs[i].Type == eContactTypes.NC ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput;
+                    var cTyp = elem.C.Inputs[i].Type == eContactTypes.Inverse ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput;
                     RC5UddgOprd cOprnd = CreateOperand(oprndIdx, cTyp, CStngsUDDG_logInpTypes.OR, elem, circuit);
                     oprnds.Add(cOprnd);
                     oprndIdx++;
@@ -233,7 +233,7 @@ namespace OBDETO.RC5.UDDG
             {
                 for (ushort i = 0; i < elem.S.Count; i++)
                 {
-                    var sTyp = elem.S.Inputs[i].Type == eContactTypes.NC ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput;
+                    var sTyp = elem.S.Inputs[i].Type == eContactTypes.Inverse ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput;
                     RC5UddgOprd sOprnd = CreateOperand(oprndIdx, sTyp, CStngsUDDG_logInpTypes.Set, elem, circuit);
                     oprnds.Add(sOprnd);
                     oprndIdx++;
@@ -243,7 +243,7 @@ namespace OBDETO.RC5.UDDG
             {
                 for (ushort i = 0; i < elem.R.Count; i++)
                 {
-                    var rTyp = elem.R.Inputs[i].Type == eContactTypes.NC ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput;
+                    var rTyp = elem.R.Inputs[i].Type == eContactTypes.Inverse ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput;
                     RC5UddgOprd rOprnd = CreateOperand(oprndIdx, rTyp, CStngsUDDG_logInpTypes.Reset, elem, circuit);
                     oprnds.Add(rOprnd);
                     oprndIdx++;
@@ -313,7 +313,7 @@ namespace OBDETO.RC5.UDDG
 
         private void Add_Delay(UDDGDelay elem, UDDGCircuit circuit)
         {
-            RC5UddgOprd opnd = CreateOperand(0, elem.Input == eContactTypes.NC ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput, CStngsUDDG_logInpTypes.None, elem, circuit);
+            RC5UddgOprd opnd = CreateOperand(0, elem.Input == eContactTypes.Inverse ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput, CStngsUDDG_logInpTypes.None, elem, circuit);
             var oprnds = new RC5UddgOprd[] { opnd };
 
             var vals = new List<RC5Val>();
@@ -329,7 +329,7 @@ namespace OBDETO.RC5.UDDG
 
         private void Add_Relay(UDDGRelay elem, UDDGCircuit circuit, Version fwVer)
         {
-            RC5UddgOprd opnd = CreateOperand(0, elem.Type, CStngsUDDG_logInpTypes.None, elem, circuit);
+            RC5UddgOprd opnd = CreateOperand(0, (CStngsUDDG_inpTypes)elem.Type, CStngsUDDG_logInpTypes.None, elem, circuit);
             var oprnds = new RC5UddgOprd[] { opnd };
 
             var vals = new List<RC5Val>();
@@ -352,13 +352,13 @@ namespace OBDETO.RC5.UDDG
             byte oprndIdx;
             for (oprndIdx = 0; oprndIdx < elem.InputCount; oprndIdx++)
             {
-                CStngsUDDG_inpTypes oprndType = elem.Inputs[oprndIdx].Type == eContactTypes.NC ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput;
+                CStngsUDDG_inpTypes oprndType = elem.Inputs[oprndIdx].Type == eContactTypes.Inverse ? CStngsUDDG_inpTypes.InvertingInput : CStngsUDDG_inpTypes.NonInvertingInput;
                 oprnds[oprndIdx] = CreateOperand(oprndIdx, oprndType, CStngsUDDG_logInpTypes.None, elem, circuit);
             }
 
             var vals = new List<RC5Val>();
             AddData(vals, 0, (int)elem.Type);
-            AddData(vals, 2, elem.Output == eContactTypes.NC ? 1 : 0);
+            AddData(vals, 2, elem.Output == eContactTypes.Inverse ? 1 : 0);
             AddData(vals, 1, 0);
             AddElementBasicUserData(vals, elem);
 

@@ -130,7 +130,7 @@ namespace OBDETO.RC5.UDDG
                     if (!inpTypes.Contains('D')) { inpTypes += "D"; }
                     // For D only Inverse maps to inverse and every other input type becomes
                     // direct, while C, S and R cast the raw input type to a contact type.
-                    trigger.D.AddInput(oprnd.InpType == CStngsUDDG_inpTypes.Inverse ? eContactTypes.ctInverse : eContactTypes.ctDirect);
+                    trigger.D.AddInput(oprnd.InpType == CStngsUDDG_inpTypes.Inverse ? eContactTypes.Inverse : eContactTypes.Direct);
                 }
                 else if (oprnd.InpAssign == CStngsUDDG_logInpTypes.C)
                 {
@@ -179,7 +179,7 @@ namespace OBDETO.RC5.UDDG
             RC5UddgOprd oprnd = rc5elem.Operands[0];
             
             // The stored times are in hundredths, so a raw value of 150 becomes 1.5.
-            delay.Input = oprnd.InpType == CStngsUDDG_inpTypes.Inverse ? eContactTypes.ctInverse : eContactTypes.ctDirect;
+            delay.Input = oprnd.InpType == CStngsUDDG_inpTypes.Inverse ? eContactTypes.Inverse : eContactTypes.Direct;
             foreach (RC5Val val in rc5elem.Values)
             {
                 if (val.DS == 2) { delay.Output = (eContactTypes)((Byte)val.AsDword); }//Logic
@@ -237,7 +237,7 @@ namespace OBDETO.RC5.UDDG
             for (byte i = 0; i < lg.InputCount; i++)
             {
                 RC5UddgOprd oprnd = rc5elem.Operands[i];
-                lg.Inputs[i].Type = oprnd.InpType == CStngsUDDG_inpTypes.Inverse ? eContactTypes.ctInverse : eContactTypes.ctDirect;
+                lg.Inputs[i].Type = oprnd.InpType == CStngsUDDG_inpTypes.Inverse ? eContactTypes.Inverse : eContactTypes.Direct;
                 //Создание линии подключения (связи)
                 Create_Link(oprnd,stngs,circuit);
             }
@@ -246,7 +246,7 @@ namespace OBDETO.RC5.UDDG
             {
                 // The gate type is the raw byte cast to eUDDGGates, with no range check.
                 if (val.DS == 0) { lg.Type = (eUDDGGates)((Byte)(val.AsDword)); }//Тип логического вентиля
-                else if (val.DS == 2) {lg.Output = val.AsBool ? eContactTypes.ctInverse : eContactTypes.ctDirect;}//Операция отрицания операнда (если отрицание есть, инвертируем результат)
+                else if (val.DS == 2) {lg.Output = val.AsBool ? eContactTypes.Inverse : eContactTypes.Direct;}//Операция отрицания операнда (если отрицание есть, инвертируем результат)
             }
             
             return lg;

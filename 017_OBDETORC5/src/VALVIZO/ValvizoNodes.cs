@@ -27,14 +27,14 @@ namespace OBDETO.RC5.VALVIZO
         readonly Dictionary<string, bool> _chart_x_visible;
 
         /// <summary>
-        /// Seeds a visibility flag for every eVal from Ia through CBPos, so each series starts
+        /// Seeds a visibility flag for every eVal from Ia through PF3Ph, so each series starts
         /// hidden and lookups by those names never miss.
         /// </summary>
         internal ValvizoTestSeqNode(SimTestSeq data, ValvizoNode parent = null) : base(parent)
         {
             Data = data;
             _chart_x_visible = new Dictionary<string, bool>();
-            for (var val = SimTest.eVal.Ia; val <= SimTest.eVal.CBPos; val++)
+            for (var val = SimTest.eVal.Ia; val <= SimTest.eVal.PF3Ph; val++)
             {
                 _chart_x_visible[val.ToString()] = false;
             }

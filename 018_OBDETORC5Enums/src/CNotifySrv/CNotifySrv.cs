@@ -81,7 +81,11 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 	/// <summary>
 	/// Sentinel kept after every real notification so that it equals their count.
 	/// </summary>
-	notifyStateChangedTypeLast
+	notifyStateChangedTypeLast,
+	/// <summary>Spelling used by 017 (RC5SrvNotifyArray).</summary>
+	notifyConnectionFailed = notifyStateChangedConnectionFailed,
+	/// <summary>Spelling used by 008 (RC5FwUploadProgress): the programmer (firmware upgrade) state.</summary>
+	UpgradeFwSingleModState = notifyProgrammerStateChanged
 	}
 
 	/// <summary>
@@ -156,6 +160,13 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 
 	paramExceptReason,
 	paramRecloserTypePswdMode,
+
+	// Spellings used by 008 (RC5FwUploadProgress) for the programmer task parameters.
+	SoftwareInstaller = paramRCPrgCurrentOperation,
+	ExecutionState = paramRCPrgTaskCurrentState,
+	ProgressPercentagePartial = paramRCPrgCurrOperationState,
+	State = paramRCPrgTaskState,
+	FailReason = paramRCPrgTaskFailedReason,
 	}
 
 
@@ -220,6 +231,9 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 	rcPrgOperationPrgPSE,
 	rcPrgOperationCmdPrgDRVE,
 	rcPrgOperationPrgDRVE,
+
+	/// <summary>Spelling used by 008 (RC5FwUploadProgress): writing the firmware blocks.</summary>
+	UploadFirmware = rcPrgOperationWriteBlock,
 	}
 
 	/// <summary>
@@ -233,6 +247,13 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 	rcprgStateTaskFailed,
 	rcprgTaskStateProcessing,
 	rcprgStateTaskCompletedWithErrs,
+
+	// Spellings used by 008 (RC5FwUploadProgress).
+	Inactive = rcprgStateTaskStart,
+	NotifyDetect = rcprgTaskStateProcessing,
+	NotifyOK = rcprgStateTaskCompleted,
+	NotifyFail = rcprgStateTaskFailed,
+	NotifyFailWillRetry = rcprgStateTaskCompletedWithErrs,
 	}
 
 	/// <summary>

@@ -34,7 +34,8 @@ namespace OBDETO.CM15.Structs.Settings.UDDG
         /// <summary>The float (measured, VT f32) incoming signals.</summary>
         eltInputSignalValid = FloatIncomingSignalIndex,
         eltElement = ElementPin,
-        UDDG_LINKTYPE_INCOMING_SIGNAL = FloatIncomingSignalIndex
+        /// <summary>The word (integer) incoming signals, on which the old converter's TRS relays work.</summary>
+        UDDG_LINKTYPE_INCOMING_SIGNAL = IntIncomingSignalIndex
 	}
 	/// <summary>
 	/// Signal numbers are implicit, counting up from 0 in declaration order, and they are stored in

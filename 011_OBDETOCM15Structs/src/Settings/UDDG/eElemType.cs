@@ -68,9 +68,10 @@ namespace OBDETO.CM15.Structs.Settings.UDDG
         PulseFalling7,
         PulseFalling8,
 
-        // Names of the converters (009). In every family the plain name is the 2 variant:
-        // etAND = AND2, etAND_1 = AND1, etAND_3 = AND3, ...; Logic_and2 = AND2 and the variant
-        // is counted from it.
+        // Names of the converters (009). In every family the plain et name is the 2 variant:
+        // etAND = AND2, etAND_1 = AND1, etAND_3 = AND3, ...; Logic_and2 (and the other Logic_
+        // and old UDDG_ET_ gate names) is the one-input code, from which the converters count
+        // n inputs as Logic_and2 + n - 1.
         etAND = AND2,
         etAND_1 = AND1,
         etAND_3 = AND3,
@@ -119,33 +120,34 @@ namespace OBDETO.CM15.Structs.Settings.UDDG
         etRelay_Direct0Inverse0 = RelayFloatInverse,
         etRelay_Rising0Falling0 = RelayU16Direct,
         etRXD = RelayU16Inverse,
-        Logic_and2 = AND2,
-        Logic_or2 = OR2,
-        Logic_xor2 = XOR2,
-        Logic_rise_trigger2 = PulseRising2,
-        Logic_fall_trigger2 = PulseFalling2,
+        Logic_and2 = AND1,
+        Logic_or2 = OR1,
+        Logic_xor2 = XOR1,
+        Logic_rise_trigger2 = PulseRising1,
+        Logic_fall_trigger2 = PulseFalling1,
         Delay = _Delay,
-        Get_signal_value = _Ref,
+        Get_signal_value = Comparator,
         RS_direct_direct = RStrigger,
-        RS_direct_inverse = RStrigger,
+        RS_direct_inverse = Dtrigger,
         Relay_direct_extended_ = RelayFloatDirect,
         Relay_rising_extended_ = RelayFloatInverse,
         Relay_direct_signed_ = RelayU16Direct,
         Relay_rising_signed_ = RelayU16Inverse,
-        // names of the old (Syrafen) converter: its rising/falling counts start at NAND2/NOR2,
-        // TRS relays work on incoming (float) signals
-        UDDG_ET_AND2 = AND2,
-        UDDG_ET_OR2 = OR2,
-        UDDG_ET_XOR2 = XOR2,
-        UDDG_ET_NAND2 = PulseRising2,
-        UDDG_ET_NOR2 = PulseFalling2,
+        // names of the old (Syrafen) converter: TRIGGER is the four-input (S, D, C, R) trigger,
+        // IRTRIG the two-input RS one; RELAY takes float settings, TRSRELAY (on word incoming
+        // signals) u16 settings
+        UDDG_ET_AND2 = AND1,
+        UDDG_ET_OR2 = OR1,
+        UDDG_ET_XOR2 = XOR1,
+        UDDG_ET_NAND2 = PulseRising1,
+        UDDG_ET_NOR2 = PulseFalling1,
         UDDG_ET_DELAY = _Delay,
         UDDG_ET_U16COMP = Comparator,
-        UDDG_ET_TRIGGER = RStrigger,
-        UDDG_ET_IRTRIG = Dtrigger,
-        UDDG_ET_RELAY = RelayU16Direct,
-        UDDG_ET_RELAY_INV = RelayU16Inverse,
-        UDDG_ET_TRSRELAY = RelayFloatDirect,
-        UDDG_ET_TRSRELAY_INV = RelayFloatInverse
+        UDDG_ET_TRIGGER = Dtrigger,
+        UDDG_ET_IRTRIG = RStrigger,
+        UDDG_ET_RELAY = RelayFloatDirect,
+        UDDG_ET_RELAY_INV = RelayFloatInverse,
+        UDDG_ET_TRSRELAY = RelayU16Direct,
+        UDDG_ET_TRSRELAY_INV = RelayU16Inverse
     }
 }

@@ -1,0 +1,309 @@
+// Stand-in for the state a CM15 controller keeps and hands out over the live link: identity and
+// object versions (Ident), sub-functionality, system state, settings as last written, logs and
+// firmware upload steps. Record and struct layouts are 011's (OBDETO.CM15.Structs) at the object
+// versions the Ident reports.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Runtime.InteropServices;
+using System.Text;
+using CYDENOR.Common;
+using OBDETO.CM15.Structs;
+using OBDETO.CM15.Structs.Ident;
+using OBDETO.CM15.Structs.Settings;
+
+namespace CM15Controller
+{
+    internal sealed class Controller
+    {
+        const ushort DS_UploadSoftware = 0x0306;
+        const ushort DS_ApplySoftware = 0x0307;
+        const ushort DS_SetPassword = 0x0304;
+        const int PASSWORD_SIZE = 16;
+        const int LOG_RECORDS = 3;
+
+        readonly object _sync = new object();
+
+        public readonly string Serial;
+        public readonly eCM15RecloserType Type;
+        public readonly string SoftwareVersion;
+        public readonly byte SubFunctionality;
+        public string Password;
+
+        /// <summary>Object versions reported in the Ident (the newest 011 has layouts for).</summary>
+        readonly Dictionary<eWellknownObjects, int> _objVers = new Dictionary<eWellknownObjects, int>
+        {
+            {eWellknownObjects.SysStngs, 11}, {eWellknownObjects.ProtStngs, 6}, {eWellknownObjects.CommsStngs, 13},
+            {eWellknownObjects.UDDGStngs, 3}, {eWellknownObjects.EnergyMeterStngs, 5}, {eWellknownObjects.SystemStatus, 10},
+            {eWellknownObjects.EventLog, 3}, {eWellknownObjects.FltProf, 5}, {eWellknownObjects.MalfLog, 1},
+            {eWellknownObjects.LdProf, 1}, {eWellknownObjects.ChangeLog, 2}, {eWellknownObjects.CommsLog, 1},
+            {eWellknownObjects.Oscilloscope, 1}, {eWellknownObjects.EnergyMeterLog, 2},
+            {eWellknownObjects.EnergyMeterMonthlyLog, 2}, {eWellknownObjects.EnergyMeterEventLog, 3},
+            {eWellknownObjects.EnergyMeterChangeLog, 2},
+        };
+
+        /// <summary>Log address -> log kind.</summary>
+        static readonly Dictionary<DSDP, eWellknownObjects> Log_x_Wko = new Dictionary<DSDP, eWellknownObjects>
+        {
+            {DSDP.EventLog, eWellknownObjects.EventLog}, {DSDP.FaultProfile, eWellknownObjects.FltProf},
+            {DSDP.MalfunctionLog, eWellknownObjects.MalfLog}, {DSDP.LoadProfile, eWellknownObjects.LdProf},
+            {DSDP.ChangeLog, eWellknownObjects.ChangeLog}, {DSDP.CommsLog, eWellknownObjects.CommsLog},
+            {DSDP.OscLog, eWellknownObjects.Oscilloscope}, {DSDP.EnergyMeterLog, eWellknownObjects.EnergyMeterLog},
+            {DSDP.MonthEnergyMeterLog, eWellknownObjects.EnergyMeterMonthlyLog},
+            {DSDP.EnergyMeterEventLog, eWellknownObjects.EnergyMeterEventLog},
+            {DSDP.EnergyMeterChangeLog, eWellknownObjects.EnergyMeterChangeLog},
+        };
+
+        /// <summary>Write address -> the address the written data is read back from.</summary>
+        static readonly Dictionary<DSDP, DSDP> Write_x_Read = new Dictionary<DSDP, DSDP>
+        {
+            {DSDP.Write_Sys_Stngs, DSDP.Read_Sys_Stngs}, {DSDP.Write_Prot_Stngs, DSDP.Read_Prot_Stngs},
+            {DSDP.Write_Comms_Stngs, DSDP.Read_Comms_Stngs}, {DSDP.Modbus_Points, DSDP.Modbus_Points},
+            {DSDP.DNP3_Points, DSDP.DNP3_Points}, {DSDP.IEC_Points, DSDP.IEC_Points},
+            {DSDP.Write_Meter_Stngs, DSDP.Read_Meter_Stngs},
+            {DSDP.Write_PassiveTariffSchedule_Stngs, DSDP.Read_PassiveTariffSchedule_Stngs},
+            {DSDP.Write_UDDG_Stngs, DSDP.Read_UDDG_Stngs}, {DSDP.EnergyMeterPassword, DSDP.EnergyMeterPassword},
+        };
+
+        /// <summary>Settings objects by read address, as last written.</summary>
+        readonly Dictionary<DSDP, byte[]> _settings = new Dictionary<DSDP, byte[]>();
+
+        /// <summary>Firmware upload steps in the order they came (also printed).</summary>
+        public readonly List<string> FwSteps = new List<string>();
+
+        DateTime _clockOffsetBase = DateTime.Now;
+        TimeSpan _clockOffset = TimeSpan.Zero;
+
+        public Controller(string serial, eCM15RecloserType type, string password, string softwareVersion, byte subFunctionality)
+        {
+            Serial = serial;
+            Type = type;
+            Password = password ?? string.Empty;
+            SoftwareVersion = softwareVersion;
+            SubFunctionality = subFunctionality;
+
+            _settings[DSDP.Read_Sys_Stngs] = DefaultStruct(eWellknownObjects.SysStngs);
+            _settings[DSDP.Read_Prot_Stngs] = DefaultStruct(eWellknownObjects.ProtStngs);
+            _settings[DSDP.Read_Comms_Stngs] = DefaultStruct(eWellknownObjects.CommsStngs);
+            _settings[DSDP.Read_Meter_Stngs] = DefaultStruct(eWellknownObjects.EnergyMeterStngs);
+            foreach (var empty in new[] { DSDP.Modbus_Points, DSDP.DNP3_Points, DSDP.IEC_Points, DSDP.Read_UDDG_Stngs,
+                DSDP.Read_PassiveTariffSchedule_Stngs, DSDP.Read_ActiveTariffSchedule_Stngs })
+                _settings[empty] = new byte[0];
+            _settings[DSDP.EnergyMeterPassword] = Pad(Encoding.ASCII.GetBytes("0000"), PASSWORD_SIZE);
+        }
+
+        /// <summary>
+        /// Answer to one request packet: the Do of the answer and its body. Reads give the data,
+        /// writes give one eCM15status byte (0 = OK, 5 = error in data set).
+        /// </summary>
+        public byte[] Handle(ushort ds, ushort dp, Do @do, byte[] body, out Do answerDo)
+        {
+            var dsdp = new DSDP(ds, dp);
+            lock (_sync)
+            {
+                if (@do == Do.Read)
+                {
+                    answerDo = Do.Value;
+                    var data = Read(dsdp, body);
+                    if (data != null)
+                        return data;
+                    answerDo = Do.Status;
+                    return new byte[] { 5 };
+                }
+
+                answerDo = Do.Status;
+                return new[] { Write(dsdp, body) };
+            }
+        }
+
+        byte[] Read(DSDP dsdp, byte[] body)
+        {
+            byte[] stored;
+            if (dsdp == DSDP.ObjVersions)
+                return Ident();
+            if (dsdp == DSDP.SubFunctionality)
+                return new[] { SubFunctionality };
+            if (dsdp == DSDP.SysStatus)
+                return DefaultStruct(eWellknownObjects.SystemStatus);
+            if (dsdp == DSDP.Apply_All_Uploaded_FWs)
+                return new byte[] { 1 }; // firmware can be applied
+            if (_settings.TryGetValue(dsdp, out stored))
+                return stored;
+            eWellknownObjects log;
+            if (Log_x_Wko.TryGetValue(dsdp, out log))
+                return LogRecords(log, body);
+            return null;
+        }
+
+        byte Write(DSDP dsdp, byte[] body)
+        {
+            DSDP readDsdp;
+            if (Write_x_Read.TryGetValue(dsdp, out readDsdp))
+            {
+                _settings[readDsdp] = body ?? new byte[0];
+                return 0;
+            }
+            if (dsdp == DSDP.Activate_TariffSchedule_Stngs)
+                _settings[DSDP.Read_ActiveTariffSchedule_Stngs] = _settings[DSDP.Read_PassiveTariffSchedule_Stngs];
+            else if (dsdp.DS == DS_SetPassword && dsdp.DP == 3)
+                Password = Encoding.ASCII.GetString(body ?? new byte[0]).TrimEnd('\0');
+            else if (dsdp == DSDP.SetDateTime && body != null && body.Length >= 6)
+            {
+                _clockOffsetBase = DateTime.Now;
+                _clockOffset = new DateTime(2000 + body[0], body[1], body[2], body[3], body[4], body[5]) - _clockOffsetBase;
+            }
+            else if (dsdp.DS == DS_UploadSoftware)
+                Step(string.Format("upload {0} ({1} bytes)", (eCM15FwType)dsdp.DP, body != null ? body.Length : 0));
+            else if (dsdp.DS == DS_ApplySoftware)
+                Step(string.Format("apply {0}", dsdp == DSDP.Unapply_Software ? "unapply" : ((eCM15FwType)dsdp.DP).ToString()));
+            else if (dsdp == DSDP.ResetDSP)
+                Step("reset DSP");
+            // Save commands, erases and operator controls are taken as done.
+            return 0;
+        }
+
+        void Step(string step)
+        {
+            FwSteps.Add(step);
+            Console.WriteLine("fw step: " + step);
+        }
+
+        byte[] Ident()
+        {
+            var ident = new Ident_v4
+            {
+                Software_version = SoftwareVersion,
+                CM_serial_number = Serial,
+                HW_code = new byte[28],
+                SysStngs_ObjVer = Ver(eWellknownObjects.SysStngs),
+                ProtStngs_ObjVer = Ver(eWellknownObjects.ProtStngs),
+                CommsStngs_ObjVer = Ver(eWellknownObjects.CommsStngs),
+                UDDGStngs_ObjVer = Ver(eWellknownObjects.UDDGStngs),
+                EnergyMeterStngs_ObjVer = Ver(eWellknownObjects.EnergyMeterStngs),
+                SystemStatus_ObjVer = Ver(eWellknownObjects.SystemStatus),
+                EventLog_ObjVer = Ver(eWellknownObjects.EventLog),
+                FltProf_ObjVer = Ver(eWellknownObjects.FltProf),
+                MalfLog_ObjVer = Ver(eWellknownObjects.MalfLog),
+                LdProf_ObjVer = Ver(eWellknownObjects.LdProf),
+                ChangeLog_ObjVer = Ver(eWellknownObjects.ChangeLog),
+                CommsLog_ObjVer = Ver(eWellknownObjects.CommsLog),
+                Oscilloscope_ObjVer = Ver(eWellknownObjects.Oscilloscope),
+                EnergyMeterLog_ObjVer = Ver(eWellknownObjects.EnergyMeterLog),
+                EnergyMeterMonthlyLog_ObjVer = Ver(eWellknownObjects.EnergyMeterMonthlyLog),
+                EnergyMeterEventLog_ObjVer = Ver(eWellknownObjects.EnergyMeterEventLog),
+                EnergyMeterChangeLog_ObjVer = Ver(eWellknownObjects.EnergyMeterChangeLog),
+            };
+            return ToBytes(ident, Ident_v4.SIZE);
+        }
+
+        uint Ver(eWellknownObjects wko)
+        {
+            return (uint)_objVers[wko];
+        }
+
+        /// <summary>
+        /// A few records of the log, each starting with its id (generation 1, records 1..3, one
+        /// minute apart); only those after the asked id (Gn, Ni) are given.
+        /// </summary>
+        byte[] LogRecords(eWellknownObjects log, byte[] body)
+        {
+            int size = log == eWellknownObjects.Oscilloscope
+                ? OBDETO.CM15.Structs.Logs.Osc.OscRec.SIZE
+                : CM15ObjVersions.GetLogRecSize(log, _objVers[log]);
+            uint afterGn = 0, afterNi = 0;
+            if (body != null && body.Length >= 8 && BitConverter.ToUInt32(body, 0) != 0xFFFFFFFF)
+            {
+                afterGn = BitConverter.ToUInt32(body, 0);
+                afterNi = BitConverter.ToUInt32(body, 4);
+            }
+
+            var now = DateTime.Now + _clockOffset;
+            var records = new List<byte>();
+            for (uint ni = 1; ni <= LOG_RECORDS; ni++)
+            {
+                if (afterGn == 1 && ni <= afterNi || afterGn > 1)
+                    continue;
+                var rec = new byte[size];
+                BitConverter.GetBytes(1u).CopyTo(rec, 0);
+                BitConverter.GetBytes(ni).CopyTo(rec, 4);
+                var t = now.AddMinutes((int)ni - LOG_RECORDS);
+                new byte[] { (byte)(t.Year - 2000), (byte)t.Month, (byte)t.Day, (byte)t.Hour, (byte)t.Minute, (byte)t.Second,
+                    (byte)(t.Millisecond >> 8), (byte)(t.Millisecond & 0xFF) }.CopyTo(rec, 8);
+                records.AddRange(rec);
+            }
+            return records.ToArray();
+        }
+
+        /// <summary>The 011 struct of the reported version, initialised for the recloser type where it can be.</summary>
+        byte[] DefaultStruct(eWellknownObjects wko)
+        {
+            var info = CM15ObjVersions.GetStructInfo(wko, _objVers[wko]);
+            try
+            {
+                var obj = Activator.CreateInstance(info.Type);
+                var init = obj as IInitializable;
+                if (init != null)
+                    init.Init(Type);
+                return ToBytes(obj, info.Size);
+            }
+            catch (Exception)
+            {
+                return new byte[info.Size];
+            }
+        }
+
+        static byte[] ToBytes(object obj, int size)
+        {
+            var ptr = Marshal.AllocHGlobal(size);
+            try
+            {
+                for (int i = 0; i < size; i++)
+                    Marshal.WriteByte(ptr, i, 0);
+                Marshal.StructureToPtr(obj, ptr, false);
+                var bytes = new byte[size];
+                Marshal.Copy(ptr, bytes, 0, size);
+                return bytes;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(ptr);
+            }
+        }
+
+        static byte[] Pad(byte[] data, int size)
+        {
+            var buf = new byte[size];
+            Array.Copy(data, buf, Math.Min(data.Length, size));
+            return buf;
+        }
+
+        /// <summary>
+        /// Login check. Protocol 2: 16 ASCII bytes, zero padded (all zero: no password). Protocol 1:
+        /// a dword of BCD digits, unused nibbles 0xF (0xFFFFFFFF: no password).
+        /// </summary>
+        public bool CheckLogin(byte[] login, int protocol)
+        {
+            lock (_sync)
+            {
+                string given;
+                if (protocol <= 1)
+                {
+                    if (login == null || login.Length < 4)
+                        return false;
+                    uint dword = BitConverter.ToUInt32(login, 0);
+                    var sb = new StringBuilder();
+                    for (int shift = 28; shift >= 0; shift -= 4)
+                    {
+                        uint nibble = (dword >> shift) & 0xF;
+                        if (nibble <= 9)
+                            sb.Append((char)('0' + nibble));
+                    }
+                    given = sb.ToString();
+                }
+                else
+                    given = Encoding.ASCII.GetString(login ?? new byte[0]).TrimEnd('\0');
+                return given == Password;
+            }
+        }
+    }
+}
