@@ -9,7 +9,7 @@ namespace OBDETO.Data
 	public enum eConnErrReason { Unknown, IncorrectDeviceId, RecloserTypeMismatch, AuthFailed }
 
 	[Serializable]
-	public enum eCMConnectionTypes { USB, Bluetooth, RS232, Ethernet, WiFi, InternetServer }
+	public enum eCMConnectionTypes { USB, Bluetooth, RS232, Ethernet, WiFi, InternetServer, TcpIp, UsbIp, Usb = USB, Port = RS232 }
 
 	[Serializable]
 	[Flags]
@@ -236,7 +236,9 @@ namespace OBDETO.Data
 		/// История настроек, read from device
 		/// </summary>
 		History,
-		Native = LastRead, TCR = Undefined, SiteSettings = Undefined, Last = LastRead, CurrentSettings = Current, HistorySettings = History
+		Native = LastRead, TCR = Undefined, SiteSettings = Undefined, Last = LastRead, CurrentSettings = Current, HistorySettings = History,
+		// Names the legacy import (015), 007, 022 and 006 use: a recloser's own and imported (offline, basic) settings are its current ones; Default is default(eCMSettingsKinds)
+		Recloser = Current, Offline = Current, Basic = Current, Default = Undefined
 	}
 
 	public enum eDateRange

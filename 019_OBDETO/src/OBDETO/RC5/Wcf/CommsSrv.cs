@@ -96,8 +96,8 @@ namespace OBDETO.RC5.Wcf
         }
 
         /// <summary>
-        /// True while the comms server holds its named mutex. Any failure to open it, not only "not
-        /// found", counts as absent.
+        /// True while the comms server holds its named mutex (or, where that mutex is not found,
+        /// answers on its link). Any other failure to open it counts as absent.
         /// </summary>
         public static bool Exists()
         {
@@ -111,7 +111,8 @@ namespace OBDETO.RC5.Wcf
             }
             catch (WaitHandleCannotBeOpenedException)
             {
-                return false;
+                // Mono keeps named mutexes inside one process: there the server is found by its link
+                return RC5DAL.CommSrvAnswers();
             }
             catch (Exception)
             {

@@ -49,6 +49,9 @@ namespace OBDETO.RC5.Wcf.Common
         /// An alias sharing value 16 with StngsTCI, so both names parse to the same value.
         /// </summary>
         StngsTCI1 = StngsTCI,
+
+        /// <summary>Name used by TestDAL for the settings request (the settings groups file).</summary>
+        Settings = CmbStngsGrps,
     };
 
     [Serializable]
@@ -84,6 +87,29 @@ namespace OBDETO.RC5.Wcf.Common
         ResponceReceiveTimeout = 18,
 
         DisconnectedDueSettingsUpload = 19,
+
+        // Names used by 007 (RC5Session, CMSessionManager, RC5ConnLogHelper) for the same codes;
+        // RC5ConnLogHelper's examples ('5.20', '3.46') fix which code each one shares.
+        CouldNotOpenTheSock = NamedPipeConnFailed,
+        CommSrvNA = CommsSrvConnFailed,
+        Socket = CommsSrvConnFailed,
+        RC_PARSE_CRCERR = CommsSrvConnFailed,
+        PortNotOpen = SockCmdFailed,
+        RC_CMD_CODE_FAILED = SockCmdFailed,
+        RC_CHECK_RESP_FAILED = ConnectionFailed,
+        RC5ConnectionClosed = ConnectionFailed,
+        DeviceDisconnected = ConnectionFailed,
+        ResponseTimeout = TimeoutExceeded,
+        ConnectionAttemptTimeout = TimeoutExceeded,
+        RC_WCF_OPERATION_TIMEOUT = TimeoutExceeded,
+        RC_SIMPLE_TASK_FAILED = CmdRequestFailed,
+        RC_COMPLEX_TASK_FAILED = FirmwareUpdateFailed,
+        RCTypeMismatch = RecloserTypeMismatch,
+        RC_TYPE_NOT_MATCHED = RecloserTypeMismatch,
+        ResponseReceiveTimeout = ResponceReceiveTimeout,
+        RC_SOCKETSTATE_ERR = ResponceReceiveTimeout,
+        ConnectionRequest = DisconnectedDueSettingsUpload,
+        RC_SETTINGS_UPLOAD = DisconnectedDueSettingsUpload,
     };
 
     [Serializable]
@@ -96,7 +122,14 @@ namespace OBDETO.RC5.Wcf.Common
         FaultProfile = 5,
         Malfuntion = 6,
         System = 7,
-        SystemCounters = 8
+        SystemCounters = 8,
+
+        // Names used by 019 (TestDAL) and 015 (RC5HistoryReader) for the same logs.
+        ChangeLog = ChangeMessage,
+        CommsLog = Comms,
+        EventLog = Event,
+        TrendProfile = LoadProfile,
+        MalfunctionLog = Malfuntion,
     };
 
     /// <summary>
@@ -116,6 +149,9 @@ namespace OBDETO.RC5.Wcf.Common
         CmbComms = 25,
         LibTCC = 27,
         SensorSim = 19,
+
+        /// <summary>Name used by 019 (ServiceImpl) for the communication settings.</summary>
+        CommunicationSettings = CmbComms,
     };
 
     [Serializable]
@@ -125,5 +161,8 @@ namespace OBDETO.RC5.Wcf.Common
         Bluetooth = 1,
         USB = 2,
         Ethernet = 3,
+
+        /// <summary>Name used by 019 (TestDAL) for the network link.</summary>
+        TCPIP = Ethernet,
     };
 }

@@ -1,0 +1,379 @@
+// Stand-in for the command handling of the RC5 comms server CommSrv\telcomms.exe (outside Windows
+// program) and the answers of the controllers behind it. Every command gets an immediate answer
+// (Success with the caller's RID, or Error); what the controller sends later (notifications, state,
+// settings, logs, firmware update steps) is queued and handed out one item per ReadResponse.
+// Notification and parameter numbers are those of OBDETO.RC5.Enums.CNotifySrv (018).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
+using System.Xml.Linq;
+using OBDETO.RC5.Enums;
+using OBDETO.RC5.Enums.CNotifySrv;
+
+namespace RC5CommsServer
+{
+    class CommServer
+    {
+        // eRC5ErrorCodes (020) numbers carried by the Error answers.
+        const int ERR_SOCK_CMD_FAILED = 4, ERR_UNSUPPORTED_FILETYPE = 7, ERR_WRONG_INPUT_XML = 10, ERR_FW_UPDATE_FAILED = 13;
+        const int FILE_FIRMWARE = 22; // file type that request notifications of a firmware update carry
+        const int VT_I4 = 3, VT_BSTR = 8;
+
+        readonly object lockObj = new object();
+        readonly List<Unit> units;
+        readonly Queue<string> queue = new Queue<string>();
+
+        public bool ShutdownRequested { get; private set; }
+
+        public CommServer(List<Unit> units)
+        {
+            this.units = units;
+        }
+
+        public string Handle(XElement cmd)
+        {
+            lock (lockObj)
+            {
+                string name = (string)cmd.Attribute("Name");
+                uint serial = (uint?)cmd.Attribute("DevSerialNo") ?? 0;
+                int rid = (int?)cmd.Attribute("RID") ?? 0;
+                int type = (int?)cmd.Attribute("Type") ?? 0;
+                var unit = units.FirstOrDefault(o => o.Serial == serial);
+                switch (name)
+                {
+                    case "Version": return Units.Provider;
+                    case "ReadResponse": return Next();
+                    case "IsConnected": return unit != null && unit.Connected ? "1" : "0";
+                    case "Shutdown": ShutdownRequested = true; return "";
+                    case "Connect": return Connect(serial, unit, (string)cmd.Attribute("Pswd"));
+                    case "Disconnect":
+                        if (unit != null) { unit.Connected = false; unit.FwPending = null; }
+                        return Success(0, serial);
+                    case "SysStateFromBytes":
+                    case "LogFromLegacyXml":
+                        // the stand-in carries no object converters
+                        return Error(ERR_UNSUPPORTED_FILETYPE);
+                }
+
+                if (unit == null || !unit.Connected)
+                {
+                    return Error(ERR_SOCK_CMD_FAILED, (int)sockCmdRsltTypes.sockCmdRsltNotConnectedToRC);
+                }
+                switch (name)
+                {
+                    case "RequestData":
+                    case "RequestLog":
+                        return Request(unit, rid, type);
+                    case "WriteSettings":
+                        return WriteSettings(unit, rid, type, cmd.Value);
+                    case "OpCommand":
+                        unit.OpCommands.Add(string.Format("{0}:{1}:{2}", type, (int)cmd.Attribute("Arg1"), (int)cmd.Attribute("Arg2")));
+                        QueueReq(unit, rid, (int)fileTypes_LastVer.fileOpCtrl, requestStateTypes.requestStateExecOk);
+                        return Success(rid, serial);
+                    case "SetPassword":
+                        if (unit.Password != "" && (string)cmd.Attribute("Cur") != unit.Password)
+                        {
+                            QueueReq(unit, rid, (int)fileTypes_LastVer.fileOpCtrl, requestStateTypes.requestStateExecError, reqErrReasons.rsltAuthFailed);
+                        }
+                        else
+                        {
+                            unit.Password = (string)cmd.Attribute("New") ?? "";
+                            QueueReq(unit, rid, (int)fileTypes_LastVer.fileOpCtrl, requestStateTypes.requestStateExecOk);
+                        }
+                        return Success(rid, serial);
+                    case "UpdateFirmware":
+                        if (!System.IO.File.Exists((string)cmd.Attribute("Pack") ?? ""))
+                        {
+                            return Error(ERR_FW_UPDATE_FAILED);
+                        }
+                        unit.FwPending = new Queue<int>(unit.FwSteps);
+                        unit.FwRID = rid;
+                        QueueReq(unit, rid, FILE_FIRMWARE, requestStateTypes.requestStateExecStarted);
+                        return Success(rid, serial);
+                    case "CancelFirmwareUpdate":
+                        if (unit.FwPending != null)
+                        {
+                            unit.FwPending = null;
+                            Queue(Notify(unit, notifyStateChangeTypes.notifyProgrammerStateChanged, "Firmware update cancelled",
+                                P(paramTypes.paramRCPrgTaskState, (int)rcprgTaskStates.rcprgStateTaskFailed),
+                                P(paramTypes.paramRCPrgTaskFailedReason, (int)rcPrgTaskFailedReasons.failedBreakByUser)));
+                        }
+                        return Success(rid, serial);
+                }
+                return Error(ERR_SOCK_CMD_FAILED, (int)sockCmdRsltTypes.sockCmdRsltWrongCmd);
+            }
+        }
+
+        string Connect(uint serial, Unit unit, string pswd)
+        {
+            if (serial == uint.MaxValue)
+            {
+                // search: the programmer reports the serials it found and drops the link
+                var ps = new List<XElement>();
+                if (units.Count > 0)
+                {
+                    ps.Add(P(paramTypes.paramConnFailedReason, (int)failedReasonTypes.failedReasonTypeNone));
+                    ps.Add(P(paramTypes.paramSlaveAdr, units[0].Serial));
+                    for (int i = 0; i < units.Count && i < 16; i++)
+                    {
+                        ps.Add(P(paramTypes.paramFoundSerNum1 + i, units[i].Serial));
+                    }
+                }
+                else
+                {
+                    ps.Add(P(paramTypes.paramConnFailedReason, (int)failedReasonTypes.failedReasonTypeCommChannelNotFound));
+                }
+                Queue(Notify(null, notifyStateChangeTypes.notifyStateChangedConnectionFailed, "Search complete", ps.ToArray()));
+                return Success(0, 0);
+            }
+            if (unit == null)
+            {
+                Queue(Notify(null, notifyStateChangeTypes.notifyStateChangedConnectionFailed, "Serial number mismatch",
+                    P(paramTypes.paramConnFailedReason, (int)failedReasonTypes.failedReasonTypeSerialNumMissMatch)));
+                return Success(0, serial);
+            }
+            if (unit.Password != "" && pswd != unit.Password)
+            {
+                Queue(Notify(unit, notifyStateChangeTypes.notifyStateChangedConnectionFailed, "Authentication failed",
+                    P(paramTypes.paramConnFailedReason, (int)failedReasonTypes.failedReasonAuthFailed)));
+                return Success(0, serial);
+            }
+            unit.Connected = true;
+            Queue(Notify(unit, notifyStateChangeTypes.notifyStateChangedConnectedRC, "Connected",
+                P(paramTypes.paramRecloserType, unit.RCType),
+                PS(paramTypes.paramMPMVersion, unit.MPM),
+                P(paramTypes.paramRecloserTypePswdMode, unit.PswdMode),
+                P(paramTypes.paramSockClientEvents, (int)eventsSockClient.eventConnect)));
+            return Success(0, serial);
+        }
+
+        string Request(Unit unit, int rid, int type)
+        {
+            string data = GetData(unit, type);
+            if (data == null)
+            {
+                QueueReq(unit, rid, type, requestStateTypes.requestStateExecError, reqErrReasons.rsltErrReq);
+                return Success(rid, unit.Serial);
+            }
+            QueueReq(unit, rid, type, requestStateTypes.requestStateExecStarted);
+            Queue(data);
+            QueueReq(unit, rid, type, requestStateTypes.requestStateExecOk);
+            return Success(rid, unit.Serial);
+        }
+
+        string WriteSettings(Unit unit, int rid, int type, string xml)
+        {
+            XElement e;
+            try
+            {
+                e = XElement.Parse(xml);
+            }
+            catch (XmlException)
+            {
+                return Error(ERR_WRONG_INPUT_XML);
+            }
+            unit.Data[type] = e.ToString();
+            QueueReq(unit, rid, type, requestStateTypes.requestStateExecStarted);
+            QueueReq(unit, rid, type, requestStateTypes.requestStateExecOk);
+            return Success(rid, unit.Serial);
+        }
+
+        /// <summary>The data file of a type with ObjType and DevSerialNo set; null for a type the unit does not answer.</summary>
+        string GetData(Unit unit, int type)
+        {
+            string xml;
+            if (!unit.Data.TryGetValue(type, out xml) && !unit.Logs.TryGetValue(type, out xml))
+            {
+                string root = DefaultRoot(type);
+                if (root == null)
+                {
+                    return null;
+                }
+                xml = type == (int)fileTypes_LastVer.fileStateSys ? DefaultSysState(unit) : new XElement(root).ToString();
+            }
+            var e = XElement.Parse(xml);
+            e.SetAttributeValue("ObjType", type);
+            e.SetAttributeValue("DevSerialNo", (int)unit.Serial);
+            e.SetAttributeValue("FwVerMPM", unit.MPM);
+            e.SetAttributeValue("Time", XmlConvert.ToString(DateTime.Now, XmlDateTimeSerializationMode.RoundtripKind));
+            e.SetAttributeValue("Provider", Units.Provider);
+            e.SetAttributeValue("DAL", "telcomms");
+            return e.ToString(SaveOptions.DisableFormatting);
+        }
+
+        static string DefaultRoot(int type)
+        {
+            switch ((fileTypes_LastVer)type)
+            {
+                case fileTypes_LastVer.fileLogChMsg: return "ChangeLog";
+                case fileTypes_LastVer.fileLogComms: return "CommsLog";
+                case fileTypes_LastVer.fileLogEvent: return "EventLog";
+                case fileTypes_LastVer.fileLogLdProf: return "LoadProfile";
+                case fileTypes_LastVer.fileLogFltProf: return "FaultProfile";
+                case fileTypes_LastVer.fileLogMalf: return "MalfunctionLog";
+                case fileTypes_LastVer.fileLogSys: return "SysLog";
+                case fileTypes_LastVer.fileLogSysCts: return "SysCounters";
+                case fileTypes_LastVer.fileOsc: return "OscLog";
+                case fileTypes_LastVer.fileStateSys: return "SysState";
+                case fileTypes_LastVer.fileCmbStngsSys:
+                case fileTypes_LastVer.fileCmbStngsGrps:
+                case fileTypes_LastVer.fileCmbStngsComms: return "CombinedSettings";
+                case fileTypes_LastVer.fileStngsUDDG: return "UDDGSettings";
+                case fileTypes_LastVer.fileStngsSensorSim: return "SensorSimSettings";
+                case fileTypes_LastVer.fileStngsLibTCC: return "TCCLibSettings";
+                default: return null;
+            }
+        }
+
+        /// <summary>System state with the module versions (hardware info) in state section 13.</summary>
+        static string DefaultSysState(Unit unit)
+        {
+            var vals = new XElement("Values");
+            AddVer(vals, unit.MPM, "Mpm", CStateIdent_valTypes_LastVer.valMPM_ver, CStateIdent_valTypes_LastVer.valMPM_major, CStateIdent_valTypes_LastVer.valMPM_minor);
+            AddVer(vals, unit.PSM, "Psm", CStateIdent_valTypes_LastVer.valPSM_ver, CStateIdent_valTypes_LastVer.valPSM_major, CStateIdent_valTypes_LastVer.valPSM_minor);
+            AddVer(vals, unit.DRVM, "Drvm", CStateIdent_valTypes_LastVer.valDRVM_ver, CStateIdent_valTypes_LastVer.valDRVM_major, CStateIdent_valTypes_LastVer.valDRVM_minor);
+            return new XElement("SysState", vals).ToString();
+        }
+
+        /// <summary>Adds the version string, major and minor of one module; the item numbers are
+        /// taken by the names OBDETO.RC5 reads (MpmVerStr, MpmMainVer, MpmAssyVer) where 018 has them.</summary>
+        static void AddVer(XElement vals, string ver, string module, CStateIdent_valTypes_LastVer str, CStateIdent_valTypes_LastVer major, CStateIdent_valTypes_LastVer minor)
+        {
+            var v = new Version(ver);
+            vals.Add(Val(13, Item(module + "VerStr", str), VT_BSTR, ver));
+            vals.Add(Val(13, Item(module + "MainVer", major), VT_I4, v.Major.ToString()));
+            vals.Add(Val(13, Item(module + "AssyVer", minor), VT_I4, v.Minor.ToString()));
+        }
+
+        static int Item(string name, CStateIdent_valTypes_LastVer fallback)
+        {
+            CStateIdent_valTypes_LastVer r;
+            return Enum.TryParse(name, out r) ? (int)r : (int)fallback;
+        }
+
+        #region Queue
+
+        string Next()
+        {
+            if (queue.Count > 0)
+            {
+                return queue.Dequeue();
+            }
+            // the next step of a running firmware update
+            var unit = units.FirstOrDefault(o => o.FwPending != null);
+            if (unit == null)
+            {
+                return "";
+            }
+            if (unit.FwPending.Count == 0)
+            {
+                // done: the controller restarts and drops the link
+                unit.FwPending = null;
+                unit.Connected = false;
+                Queue(Notify(unit, notifyStateChangeTypes.notifyStateChangedConnectionFailed, "Controller restarts",
+                    P(paramTypes.paramConnFailedReason, (int)failedReasonTypes.failedReasonTypeCommSessionClosed)));
+                return Notify(unit, notifyStateChangeTypes.notifyProgrammerStateChanged, "Firmware update complete",
+                    P(paramTypes.paramClientReqID, unit.FwRID),
+                    P(paramTypes.paramRCPrgTaskState, (int)rcprgTaskStates.rcprgStateTaskCompleted),
+                    P(paramTypes.paramRCPrgCurrOperationState, 100));
+            }
+            int pct = unit.FwPending.Dequeue();
+            if (unit.FwFailAt != null && pct >= unit.FwFailAt.Value)
+            {
+                unit.FwPending = null;
+                return Notify(unit, notifyStateChangeTypes.notifyProgrammerStateChanged, "Firmware update failed",
+                    P(paramTypes.paramClientReqID, unit.FwRID),
+                    P(paramTypes.paramRCPrgTaskState, (int)rcprgTaskStates.rcprgStateTaskFailed),
+                    P(paramTypes.paramRCPrgTaskFailedReason, unit.FwFailReason));
+            }
+            return Notify(unit, notifyStateChangeTypes.notifyProgrammerStateChanged, "Firmware update",
+                P(paramTypes.paramClientReqID, unit.FwRID),
+                P(paramTypes.paramRCPrgTaskState, (int)rcprgTaskStates.rcprgTaskStateProcessing),
+                P(paramTypes.paramRCPrgCurrOperationState, pct));
+        }
+
+        void Queue(string xml)
+        {
+            queue.Enqueue(xml);
+        }
+
+        void QueueReq(Unit unit, int rid, int fileType, requestStateTypes state, reqErrReasons? reason = null)
+        {
+            var ps = new List<XElement>
+            {
+                P(paramTypes.paramClientReqID, rid),
+                P(paramTypes.paramRequestState, (int)state),
+                P(paramTypes.paramFileType, fileType),
+            };
+            if (reason != null)
+            {
+                ps.Add(P(paramTypes.paramErrReqReasons, (int)reason.Value));
+            }
+            Queue(Notify(unit, notifyStateChangeTypes.notifyStateChangedReq, state.ToString(), ps.ToArray()));
+        }
+
+        #endregion
+
+        #region XML
+
+        static string Notify(Unit unit, notifyStateChangeTypes type, string text, params XElement[] ps)
+        {
+            var prms = new XElement("Params");
+            if (unit != null)
+            {
+                prms.Add(P(paramTypes.paramSlaveAdr, unit.Serial));
+            }
+            prms.Add(ps);
+            var n = new XElement("Notify",
+                new XAttribute("Time", XmlConvert.ToString(DateTime.Now, XmlDateTimeSerializationMode.RoundtripKind)),
+                new XAttribute("Type", (int)type),
+                new XElement("Text", text),
+                prms);
+            var arr = new XElement("NotifyArray", new XAttribute("Provider", Units.Provider), new XAttribute("DAL", "telcomms"),
+                new XElement("Items", n));
+            if (unit != null)
+            {
+                arr.SetAttributeValue("DevSerialNo", (int)unit.Serial);
+            }
+            return arr.ToString(SaveOptions.DisableFormatting);
+        }
+
+        static XElement P(paramTypes p, long val)
+        {
+            return Val(0, (int)p, VT_I4, ((int)val).ToString());
+        }
+
+        static XElement PS(paramTypes p, string val)
+        {
+            return Val(0, (int)p, VT_BSTR, val);
+        }
+
+        static XElement Val(int ds, int dp, int vt, string val)
+        {
+            return new XElement("i", new XAttribute("Ds", ds), new XAttribute("Dp", dp), new XAttribute("VT", vt), new XAttribute("Val", val));
+        }
+
+        static string Success(int rid, uint serial)
+        {
+            var e = new XElement("Success", new XAttribute("RID", rid));
+            if (serial != 0 && serial != uint.MaxValue)
+            {
+                e.SetAttributeValue("DevSerialNo", (int)serial);
+            }
+            return e.ToString(SaveOptions.DisableFormatting);
+        }
+
+        static string Error(int code, int sockCmdRes = 0)
+        {
+            var e = new XElement("Error", new XAttribute("Code", code));
+            if (sockCmdRes != 0)
+            {
+                e.SetAttributeValue("SockCmdRes", sockCmdRes);
+            }
+            return e.ToString(SaveOptions.DisableFormatting);
+        }
+
+        #endregion
+    }
+}

@@ -1,0 +1,87 @@
+// Stand-in for the RC5 controllers behind the comms server CommSrv\telcomms.exe (outside
+// hardware): each unit has its serial, recloser type, module versions (hardware info), password,
+// the data files it answers with (state, settings as last written, logs) and the steps of a
+// firmware update. Read from RC5Units.xml:
+//   <Units Provider="2.9.0.0">
+//     <Unit Serial="6336" RCType="1" MPM="2.76.0" PSM="1.5.0" DRVM="1.3.0" Password="" PswdMode="0">
+//       <Data Type="9"> <SysState …/> </Data>        state, settings (file type number, inline XML)
+//       <Log Type="1"> <ChangeLog …/> </Log>           logs (log type number, inline XML)
+//       <FwSteps FailAt="" Reason="">0 50 100</FwSteps> progress % of a firmware update, one per poll
+//     </Unit>
+//   </Units>
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Xml.Linq;
+
+namespace RC5CommsServer
+{
+    class Unit
+    {
+        public uint Serial;
+        public int RCType;
+        public string MPM = "2.76.0", PSM = "1.5.0", DRVM = "1.3.0";
+        public string Password = "";
+        public int PswdMode;
+        /// <summary>File type (fileTypes numbers) to data XML: state, settings as last written.</summary>
+        public Dictionary<int, string> Data = new Dictionary<int, string>();
+        /// <summary>Log type (1..8, same numbers as the log file types) to log XML.</summary>
+        public Dictionary<int, string> Logs = new Dictionary<int, string>();
+        public List<int> FwSteps = new List<int> { 0, 25, 50, 75, 100 };
+        public int? FwFailAt;
+        public int FwFailReason;
+
+        public bool Connected;
+        /// <summary>Steps of the running firmware update not yet reported; null when none runs.</summary>
+        public Queue<int> FwPending;
+        public int FwRID;
+        public List<string> OpCommands = new List<string>();
+    }
+
+    static class Units
+    {
+        public static string Provider = "2.9.0.0";
+
+        public static List<Unit> Load(string path)
+        {
+            var res = new List<Unit>();
+            if (!File.Exists(path))
+            {
+                return res;
+            }
+            var root = XElement.Load(path);
+            Provider = (string)root.Attribute("Provider") ?? Provider;
+            foreach (var e in root.Elements("Unit"))
+            {
+                var u = new Unit
+                {
+                    Serial = (uint)e.Attribute("Serial"),
+                    RCType = (int?)e.Attribute("RCType") ?? 0,
+                    MPM = (string)e.Attribute("MPM") ?? "2.76.0",
+                    PSM = (string)e.Attribute("PSM") ?? "1.5.0",
+                    DRVM = (string)e.Attribute("DRVM") ?? "1.3.0",
+                    Password = (string)e.Attribute("Password") ?? "",
+                    PswdMode = (int?)e.Attribute("PswdMode") ?? 0,
+                };
+                foreach (var d in e.Elements("Data").Where(o => o.Elements().Any()))
+                {
+                    u.Data[(int)d.Attribute("Type")] = d.Elements().First().ToString();
+                }
+                foreach (var d in e.Elements("Log").Where(o => o.Elements().Any()))
+                {
+                    u.Logs[(int)d.Attribute("Type")] = d.Elements().First().ToString();
+                }
+                var fw = e.Element("FwSteps");
+                if (fw != null)
+                {
+                    u.FwSteps = fw.Value.Split(new[] { ' ', ',', '\t', '\r', '\n' }, StringSplitOptions.RemoveEmptyEntries).Select(int.Parse).ToList();
+                    u.FwFailAt = (int?)fw.Attribute("FailAt");
+                    u.FwFailReason = (int?)fw.Attribute("Reason") ?? 0;
+                }
+                res.Add(u);
+            }
+            return res;
+        }
+    }
+}
