@@ -219,6 +219,8 @@ namespace OBDETO.Legacy
         n11330_Radial_recloser_Earthed_neutral_CM_15_4 = 11330,
         n11340_Recloser_for_TorneRa_4 = 11340,
         n11350_Recloser_for_TorneRa_5 = 11350,
+        n11340_Recloser_for_EnergyNet_4 = n11340_Recloser_for_TorneRa_4,
+        n11350_Recloser_for_EnergyNet_5 = n11350_Recloser_for_TorneRa_5,
         n11360_Cabine_Primaria_2 = 11360,
         n11361_Cabine_Primaria_3 = 11361,
         n11362_Cabine_Primaria_4 = 11362,

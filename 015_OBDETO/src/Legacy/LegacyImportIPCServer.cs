@@ -206,31 +206,28 @@ namespace OBDETO.Legacy
 					}
 				}
 			}
-			catch( IOException ex ) { throw ex; }
+			catch( IOException ) { throw; }
 		}
 		//-------------------------------------------------------------------------
 		public void Run( BackgroundWorker wrk = null )
 		{
-			// The helper gets the two client pipe handles as its command-line arguments, out first
+			// The helper gets the names of the two pipes as its command-line arguments, out first
 			// then in.
 			Process proc = new Process();
 			proc.StartInfo.FileName = PathService.LegacyImporterExePath;
 			proc.StartInfo.CreateNoWindow = true;
-			using( var outPipe = new AnonymousPipeServerStream( PipeDirection.Out, HandleInheritability.Inheritable ) )
-			using( var inPipe = new AnonymousPipeServerStream( PipeDirection.In, HandleInheritability.Inheritable ) )
+			string outPipeHandle = NewPipeName();
+			string inPipeHandle = NewPipeName();
+			using( var outPipe = new NamedPipeServerStream( outPipeHandle, PipeDirection.Out ) )
+			using( var inPipe = new NamedPipeServerStream( inPipeHandle, PipeDirection.In ) )
 			{
-				string outPipeHandle = outPipe.GetClientHandleAsString();
-				string inPipeHandle = inPipe.GetClientHandleAsString();
-
 				proc.StartInfo.Arguments = Helper.Fill( "{0} {1}", outPipeHandle, inPipeHandle );
-				// Must be false for the child to inherit the pipe handles.
 				proc.StartInfo.UseShellExecute = false;
 				proc.Start();
 
-				// The server's copies of the client handles are released after start, so the read
-				// loop sees end of stream when the child exits.
-				outPipe.DisposeLocalCopyOfClientHandle();
-				inPipe.DisposeLocalCopyOfClientHandle();
+				// The child connects both pipes; the read loop sees end of stream when it exits.
+				WaitForConnection( outPipe, proc );
+				WaitForConnection( inPipe, proc );
 				this.Dispatch( outPipe, inPipe, wrk );
 			}
 			// Waits for the child to finish writing the temp database before it is loaded.
@@ -246,12 +243,11 @@ namespace OBDETO.Legacy
 		/// <param name="wrk"></param>
 		public void RunLoopback( BackgroundWorker wrk = null )
 		{
-			using( var outPipe = new AnonymousPipeServerStream( PipeDirection.Out, HandleInheritability.Inheritable ) )
-			using( var inPipe = new AnonymousPipeServerStream( PipeDirection.In, HandleInheritability.Inheritable ) )
+			string outPipeHandle = NewPipeName();
+			string inPipeHandle = NewPipeName();
+			using( var outPipe = new NamedPipeServerStream( outPipeHandle, PipeDirection.Out ) )
+			using( var inPipe = new NamedPipeServerStream( inPipeHandle, PipeDirection.In ) )
 			{
-				string outPipeHandle = outPipe.GetClientHandleAsString();
-				string inPipeHandle = inPipe.GetClientHandleAsString();
-
 				// Runs the client on a thread in this process instead of a child process; the
 				// thread is not joined, and the pipes' end signals the end of work.
 				var t = new Thread( () =>
@@ -262,6 +258,8 @@ namespace OBDETO.Legacy
 				} );
 				t.Start();
 
+				WaitForConnection( outPipe, null );
+				WaitForConnection( inPipe, null );
 				this.Dispatch( outPipe, inPipe, wrk );
 			}
 			FinalizeImport( wrk );

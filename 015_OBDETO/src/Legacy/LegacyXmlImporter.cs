@@ -366,7 +366,7 @@ namespace OBDETO.Legacy
             return fn;
         }
         //
-        internal RecloserNode CreateNode_Recloser(XmlReader reader, string indent, FeederNode feeder, eDevSeries series, Enum rcType, int? subFunctionality)
+        internal RecloserNode CreateNode_Recloser(XmlReader reader, string indent, FeederNode feeder, eDevSeries series, Enum rcType, int? subFunctionality = null)
         {
             var name = reader["Name"];
             var key = reader["Key"];

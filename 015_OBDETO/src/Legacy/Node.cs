@@ -109,7 +109,7 @@ namespace OBDETO.Legacy
     /// Only fills the node when the reader is on a Node start element; otherwise every field keeps
     /// its default.
     /// </summary>
-    public Node(XmlReader reader, eDevSeries? series)
+    public Node(XmlReader reader, eDevSeries? series = null)
     {
       if (IsNodeElement(reader))
       {
@@ -129,6 +129,7 @@ namespace OBDETO.Legacy
         if (!reader.IsEmptyElement)
           using (XmlReader r = reader.ReadSubtree())
           {
+            r.MoveToContent(); // onto this node's start element, where ReadChilds expects to start
             ReadChilds(r);
           }
         fToString = TypeName;

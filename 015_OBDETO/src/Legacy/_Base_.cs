@@ -10,7 +10,7 @@ namespace OBDETO.Legacy
   /// Per-recloser lookup tables start empty and are filled by derived readers; the fields are
   /// readonly, so the dictionaries themselves are never replaced.
   /// </summary>
-  internal class LegacyXmlReader
+  internal partial class LegacyXmlReader
   {
     protected readonly LegacyXmlImporter Caller;
     protected readonly System.Collections.Generic.Dictionary<

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Xml;
 using OBDETO.CM15.Structs;
 using OBDETO.Data;
-using OBDETO.Data.Structs;
 using MellaVan.Data;
 using MellaVan.Data.Dto;
 using MellaVan.Data.DAL;

@@ -155,7 +155,7 @@ namespace OBDETO.Legacy.RC5
             if (time != null)
                 state.Time = time.Value.ToUniversalTime();
 
-            var info = RC5HwInfos.Create(state);
+            var info = RC5HwInfos.Create(state, eBuildTypes.Release);
             if (info.MPM != null)
                 state.FwVerMPM = info.MPM.VerStr;
 
