@@ -14,23 +14,16 @@ using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.RC5;
 using OBDETO.Data.Nodes;
-using ObdeTo;
 using System.Globalization;
 using OBDETO.CM15;
 using OBDETO.CM15.Structs;
-using OBDETO.Diagram;
-using OBDETO.Diagram.WinFormsCharts;
-using OBDETO.CM15.Task.Cmds;
 using OBDETO.AllDevices;
 using OBDETO.UI;
 using OBDETO.AllDevices.CM15;
 using OBDETO.AllDevices.CM15.Task;
-using OBDETO.AllDevices.CM15.Device;
 using OBDETO.UI.CMBoard;
 using OBDETO.Localization;
-using OBDETO.AllDevices.Perform;
 using DevExpress.XtraGrid.Views.BandedGrid;
-using OBDETO.Data.Legacy;
 using DevExpress.XtraLayout.Utils;
 using VeltaRio.Forms;
 using DevExpress.XtraBars;
@@ -663,7 +656,7 @@ namespace VeltaRio.Controls
             {
                 session.EnqueueTask_Disconnect();
             }
-            else if (e.Mode == eConnButtonMode.Cancel && session != null && session.State == eSessionState.Connecting)
+            else if (e.Mode == eConnButtonMode.CancelConnect && session != null && session.State == eSessionState.Connecting)
             {
                 session.EnqueueTask_Disconnect();
             }

@@ -54,7 +54,7 @@ namespace VeltaRio.Controls
 							// With no files of this kind, the picker range collapses to today.
 							DateTime minDate = DateTime.Now;
 							if (files.Count > 0) {
-								minDate = files.Select(o => o.CreationTime).Min();
+								minDate = files.Select(o => o.Time).Min();
 							}
 							// Setting the date fires EditValueChanged and so RefreshSizes while
 							// the collector is already assigned.

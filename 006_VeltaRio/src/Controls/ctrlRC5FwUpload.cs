@@ -6,7 +6,7 @@ using System.Data;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
-
+using CNotifySrv = OBDETO.RC5.Enums.CNotifySrv;
 using OBDETO.AllDevices;
 using OBDETO.Data;
 using OBDETO.Data.ConnectionLog;

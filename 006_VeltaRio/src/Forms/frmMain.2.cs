@@ -17,27 +17,16 @@ using CYDENOR.Common;
 using OBDETO.AllDevices;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
-using OBDETO.Info.VersionHistory;
 using OBDETO.Localization;
-using OBDETO.Logging;
 using OBDETO.UI;
 using OBDETO.UI.Base;
 
 using VeltaRio.Loaders;
 using VeltaRio.Properties;
-using VeltaRio.Tasks;
 using MellaVan.Data;
-using U = VeltaRio.Helpers.Util;
 using S = OBDETO.UI.Style;
-using IniFiles;
-using OBDETO.Compare;
 using VeltaRio.UIS;
-using VeltaRio.Utility;
-using MellaVan.Conversion;
-using OBDETO.Analis;
-using OBDETO.Analis.Base;
 using DevExpress.Skins;
-using OBDETO.Analis.UI;
 using PS = OBDETO.Data.PathService;
 
 

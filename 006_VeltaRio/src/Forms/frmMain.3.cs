@@ -13,7 +13,6 @@ using System.Security.Cryptography;
 using System.Windows.Forms;
 using CYDENOR.Common;
 using OBDETO.Data;
-using OBDETO.Data.Legacy;
 using OBDETO.Data.Nodes;
 using OBDETO.UI;
 using VeltaRio.Controls;
@@ -421,7 +420,7 @@ namespace VeltaRio.Forms
             if (node is RecloserNode)
             {
                 if (tlNodes.SortedColumnCount > 1 ||
-                    (tlNodes.SortedColumnCount == 1 && colPosition.SortOrder == ColumnSortOrder.None))
+                    (tlNodes.SortedColumnCount == 1 && colPosition.SortOrder == System.Windows.Forms.SortOrder.None))
                 {
                     if (XtraMessageBox.Show(T.ChangeRecloserPositionMsg.Get(Lang),
                             T.MenuColumnClearSorting.Get(Lang) + "?", MessageBoxButtons.YesNo,

@@ -20,37 +20,23 @@ using System.IO;
 using System.Linq;
 using System.Windows.Forms;
 using CYDENOR.Common;
-using CYDENOR.Common.Calculations;
-using CYDENOR.Common.CM15;
-using CYDENOR.Common.Calculations.TCC;
-using CYDENOR.Common.Calculations.TCC.Common;
-using CYDENOR.Common.Geo;
-using CYDENOR.Common.Geo.Files.ESRIShape;
-using CYDENOR.Common.Struct;
 using OBDETO;
 using OBDETO.AllDevices;
 using OBDETO.AllDevices.CM15;
 using OBDETO.AllDevices.RC5;
 using OBDETO.Data;
-using OBDETO.Data.CM15;
 using OBDETO.Data.Nodes;
-using OBDETO.Data.RC5;
 using OBDETO.Data.TCC;
-using OBDETO.Data.TCC.Nodes;
-using OBDETO.Diagram;
 using OBDETO.Legacy;
 using OBDETO.Localization;
-using OBDETO.Localization.DevEx;
-using OBDETO.Outage;
 using OBDETO.RC5;
 using OBDETO.UI;
 using OBDETO.UI.CMBoard;
-using OBDETO.UI.Common.DevExBinding;
-using OBDETO.UI.FakeRecloserInfo;
 using OBDETO.UI.TCC;
 using VeltaRio.Controls;
 using VeltaRio.Properties;
 using USBClassLibrary;
+using DevConnClasses = CYDENOR.Common.eDevSeries;
 
 namespace VeltaRio.Forms
 {

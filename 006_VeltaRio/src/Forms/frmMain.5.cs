@@ -20,7 +20,6 @@ using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using OBDETO.Localization;
 using OBDETO.UI;
-using OBDETO.UI.Settings;
 using OBDETO.UI.SysState;
 using OBDETO.UI.UDDG;
 using OBDETO.UI.UIS;
@@ -506,7 +505,7 @@ namespace VeltaRio.Forms
       return null;
     }
 
-    private static void SetLinkUserCaption(LinksInfo infos, BarItem item, string caption)
+    private void SetLinkUserCaption(LinksInfo infos, BarItem item, string caption)
     {
       // The caption is set both on the persisted link info and on the live link, if one exists.
       var info = FindLinkInfo(infos, item);
@@ -586,7 +585,7 @@ namespace VeltaRio.Forms
       //
       // wnd
       //
-      ui.Wnd = UIS.UisForm.Create(this);
+      ui.Wnd = UisForm.Create(this);
 
       ui.NavPanelDock = dpanelLeftNav.Dock;
       ui.NavPanelWidth = dpanelLeftNav.Width;
@@ -676,7 +675,7 @@ namespace VeltaRio.Forms
     #endregion
 
 
-    static string GetFormHeader(eLangs lang)
+    string GetFormHeader(eLangs lang)
     {
       var ver = new System.Version(Application.ProductVersion);
       var strVer = ver.Build > 0 ? ver.ToString(3) : ver.ToString(2);

@@ -8,40 +8,30 @@ using OBDETO.UI;
 using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
-using OBDETO.Wcf.USBControl;
 using OBDETO.UI.DevExLocalizers;
 using DevExpress.XtraGrid.Localization;
 using System.Net.NetworkInformation;
 using OBDETO.AllDevices;
-using OBDETO.RC5.Structs;
 using MellaVan.Data;
-using OBDETO.AllDevices.USB;
-using OBDETO.AllDevices.TCPIP;
 using VeltaRio.Loaders;
-using OBDETO.UI.WorkSpace.Events;
 using OBDETO.Localization;
 using DevExpress.XtraTreeList.Nodes;
 using VeltaRio.Properties;
 using VeltaRio.Forms;
-using OBDETO.Data.Remote;
 using DevExpress.XtraTab;
 using DevExpress.XtraTreeList;
 using DevExpress.XtraTreeList.Nodes.Operations;
 using DevExpress.XtraTreeList.Localization;
 using DevExpress.XtraWizard.Localization;
 using DevExpress.XtraCharts.Localization;
-using OBDETO.AllDevices.COM;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraBars.Localization;
 using DevExpress.Accessibility;
 using DevExpress.XtraLayout.Localization;
-using CYDENOR.Common.Interfaces;
 using System.Resources;
-using OBDETO.AllDevices.GPRS;
 using OBDETO.RC5.Enums;
 using VeltaRio.Controls;
 using DevExpress.XtraCharts;
-using MellaVan.Structs;
 
 namespace VeltaRio.Forms
 {
@@ -73,7 +63,7 @@ namespace VeltaRio.Forms
 			SessMgr = new CMSessionManager();
 			ctrlRC5Board1.SessManager = SessMgr;
 			ctrlCM15Board1.SessManager = SessMgr;
-			UiHelper.InitLangSelector(repo_icb_Langs);
+			UiHelper.InitLangSelector(repo_icb_Langs, null, true);
 			System.Globalization.CultureInfo ci = Thread.CurrentThread.CurrentUICulture;
 			// A specific culture such as "en-US" is shown in the selector as its neutral parent
 			// "en", because the selector lists neutral languages.

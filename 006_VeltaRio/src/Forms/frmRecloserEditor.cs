@@ -543,7 +543,7 @@ namespace VeltaRio.Forms
                 // The drop-down button is shown only while the combo is editable.
                 imageCombo.Properties.Buttons[0].Visible = canEdit;
             }
-            else if (edit is CheckEdit)
+            else if (edit is DevExpress.XtraEditors.CheckEdit)
             {
                 // Check edits are also disabled when they are not editable.
                 edit.Enabled = canEdit;

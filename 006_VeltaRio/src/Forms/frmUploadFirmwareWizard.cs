@@ -16,7 +16,6 @@ using OBDETO.Localization;
 using OBDETO.Data.Nodes;
 using OBDETO.CM15.Structs;
 using OBDETO.RC5;
-using OBDETO.Diagram;
 using DevExpress.XtraCharts;
 using OBDETO.UI;
 using DevExpress.XtraTreeList;
@@ -716,7 +715,7 @@ namespace VeltaRio.Forms
             if (node != null)
             {
                 // The state object is read through ICMSettings to look up the tree node.
-                var val = (sysState as ICMSettings).GetVal(node);
+                var val = (sysState as ICMSettings).GetVal(node, null);
                 if (val != null)
                 {
                     var currentVal = node.EnumType.GetValue(val.AsInt);

@@ -29,15 +29,15 @@ namespace VeltaRio.Loaders
 		{
 			try
 			{
-				Result = PathService.LoadMetabase(lang: Lang, subscribe: true, worker: worker);
+				Result = PathService.LoadMetabase(null, lang: Lang, loadCache: true, wrk: worker);
 				if (File.Exists(PathService.TranslChangesPath))
 				{
 					TranslChanges changes = TranslChanges.Load(PathService.TranslChangesPath);
 					// A null result leaves the loaded metabase and interface texts unchanged.
 					if (changes != null)
 					{
-						changes.Merge(Result);
-						changes.MergeUserInterface(typeof(T));
+						changes.Merge(Result, Lang);
+						changes.MergeUserInterface(typeof(T), Lang);
 					}
 				}
 			}

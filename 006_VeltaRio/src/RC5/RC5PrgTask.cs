@@ -4,8 +4,8 @@ using System.Linq;
 using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.RC5.Enums;
-using VeltaRio.CM15;
-using VeltaRio.Localization;
+using CNotifySrv = OBDETO.RC5.Enums.CNotifySrv;
+using ConnectionLog = OBDETO.Data.ConnectionLog;
 
 namespace VeltaRio.RC5
 {

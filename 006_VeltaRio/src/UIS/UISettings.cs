@@ -1,6 +1,5 @@
 using System.Xml.Serialization;
 using System.Configuration;
-using OBDETO.Diagram.MetaObjects;
 using OBDETO.UI.UIS;
 using OBDETO.Data;
 

@@ -3,11 +3,6 @@ using DevExpress.XtraLayout;
 using System;
 using System.Collections.Generic;
 using OBDETO.Localization;
-using TEL.OBDETO.Diagram;
-using MellaVan.Data.DBModel;
-using OBDETO.Main;
-using OBDETO.ControlUtills;
-using OBDETO.Lib;
 using OBDETO.UI.UIS;
 namespace VeltaRio.UIS
 {
