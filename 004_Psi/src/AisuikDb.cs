@@ -107,6 +107,8 @@ namespace Psi
                     var pUX6 = cmd.Parameters.Add(new SqlParameter("@SensorTR_VT", SqlDbType.Float) { Direction = ParameterDirection.Output });
                     var pIXn = cmd.Parameters.Add(new SqlParameter("@SensorCR_RC", SqlDbType.Float) { Direction = ParameterDirection.Output });
                     cmd.ExecuteNonQuery();
+                    // Convert.ToInt32/ToDecimal throw on DBNull, so a NULL numeric output is made 0 here.
+                    foreach (SqlParameter p in cmd.Parameters) if (p.Direction == ParameterDirection.Output && p.SqlDbType != SqlDbType.VarChar && p.Value == DBNull.Value) p.Value = 0;
 
                     // Result types 1-3 are the read calls from GetProductInfo; write calls pass
                     // 11-13 and get null, so callers of SetPsiResult receive nothing back.
@@ -117,7 +119,7 @@ namespace Psi
                         // The "as string" casts turn DBNull into null, so string fields may be
                         // null when the procedure leaves them unset.
                         result.OrdNum = pOrdNum.Value as string;
-                        // Convert.ToInt32 on DBNull gives 0, so an unset part number reads as 0,
+                        // A NULL (made 0 above) gives 0, so an unset part number reads as 0,
                         // not as missing.
                         result.Part = Convert.ToInt32(pPart.Value);
                         result.NPart = Convert.ToInt32(pNPart.Value);
@@ -135,7 +137,7 @@ namespace Psi
                         result.LogsDir = pLogsDir.Value as string;
                         result.UmbL = Convert.ToInt32(pUmbL.Value);
                         // The float values pass through decimal before becoming double. A NULL
-                        // gives 0, and a value outside the decimal range throws OverflowException.
+                        // (made 0 above) gives 0, and a value outside the decimal range throws OverflowException.
                         result.IX1 = Convert.ToDouble(Convert.ToDecimal(pIX1.Value));
                         result.IX2 = Convert.ToDouble(Convert.ToDecimal(pIX2.Value));
                         result.IX3 = Convert.ToDouble(Convert.ToDecimal(pIX3.Value));

@@ -9,6 +9,7 @@ using OBDETO.Localization;
 using System.IO;
 using System.ComponentModel;
 using MellaVan.Data;
+using MellaVan.Data.DAL;
 using TEL = CYDENOR;
 
 namespace Psi
@@ -202,7 +203,7 @@ namespace Psi
                 if (step.Uploaded.Contains(type)) continue;
                 conn.UploadSettings(type, 40);
                 step.Uploaded.Add(type);
-                ReportProgress(step, T.settings_0_uploaded.Get(Lang).Fill(T.GetWkoName(type, Lang)), 
+                ReportProgress(step, T.settings_0_uploaded.Get(Lang).Fill(T.GetWkoName((eWellknownObjects)type, Lang)), 
                     null, true, false, Retom21Current_A * step.Uploaded.Count / types.Length);
                 if (Cancelled) return false;
             }

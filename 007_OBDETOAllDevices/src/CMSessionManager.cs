@@ -10,10 +10,10 @@ using OBDETO.AllDevices.RC5WcfSvc;
 using OBDETO.Data;
 using OBDETO.Data.ConnectionLog;
 using OBDETO.Data.Nodes;
-using ObdeTo.CM18.Data;
 using OBDETO.Localization;
 using OBDETO.RC5;
 using OBDETO.RC5.Enums;
+using CNotifySrv = OBDETO.RC5.Enums.CNotifySrv;
 using OBDETO.RC5.Wcf.Common;
 using MellaVan.Data;
 

@@ -39,7 +39,7 @@ namespace OBDETO.AllDevices
                     else if (t == typeof(LifetimeCmdBlock))
                         o = new LifetimeCmdBlock(b, lang);
                     else if (t == typeof(LogCmdBlock))
-                        o = new LogCmdBlock(b, lang);
+                        o = new LogCmdBlock(b, lang, null);
                     else if (t == typeof(SettingsCmdBlock))
                         o = new SettingsCmdBlock(b, lang);
                     else

@@ -91,7 +91,7 @@ namespace OBDETO.AllDevices
         /// ExportSettings and ImportSettings call Create on the result directly, so a null there
         /// throws NullReferenceException.
         /// </summary>
-        public static OBDETO.AllDevices.Base.IDT Create(CYDENOR.Common.eDevSeries series, CYDENOR.Common.eWellknownObjects wko, List<vCMInfo> cms, MellaVan.Data.Metabase meta, bool devMode, CYDENOR.Common.eBuildTypes buildType, OBDETO.AllDevices.Base.eStngsEditMode editMode, OBDETO.Diagram.Advanced.IReadOnlyShapeTypeCollection? shapeTypes = null)
+        public static OBDETO.AllDevices.Base.IDT Create(CYDENOR.Common.eDevSeries series, CYDENOR.Common.eWellknownObjects wko, List<vCMInfo> cms, MellaVan.Data.Metabase meta, bool devMode = false, CYDENOR.Common.eBuildTypes buildType = CYDENOR.Common.eBuildTypes.Release, OBDETO.AllDevices.Base.eStngsEditMode editMode = OBDETO.AllDevices.Base.eStngsEditMode.None, OBDETO.Diagram.Advanced.IReadOnlyShapeTypeCollection? shapeTypes = null)
         {
             if (series == eDevSeries.RC5)
             {

@@ -478,13 +478,13 @@ namespace OBDETO.AllDevices
 
         public OnCommandEventArgs CreateReadArgs(bool ignoreDeltaRead = false)
         {
-            return new OnCommandEventArgs(this, Wko, this, ignoreDeltaRead);
+            return new OnCommandEventArgs(this, Wko, this, ignoreDeltaRead, null);
         }
 
         public OnCommandEventArgs CreateEraseArgs()
         {
             // The erase request passes 0 where the read request passes Wko.
-            var ret = new OnCommandEventArgs(this, 0, CmdErase);
+            var ret = new OnCommandEventArgs(this, 0, CmdErase, null, null);
             return ret;
         }
 

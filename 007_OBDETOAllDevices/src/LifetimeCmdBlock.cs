@@ -26,7 +26,7 @@ namespace OBDETO.AllDevices
         public LifetimeCmdBlock(CmdBlock block, eLangs lang) :
                     base(block, eCMTaskTypes.OpControlCmd, lang)
         {
-            NumericEditor numPropCfg = block.MainCmd.CmdMember.EditorConfig.NumericEditor;
+            NumericEdit numPropCfg = block.MainCmd.CmdMember.EditorConfig.NumericEditor;
 
             // Limits are cast from the editor configuration to int, so any fractional part is
             // dropped.

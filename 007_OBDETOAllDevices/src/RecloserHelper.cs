@@ -21,7 +21,7 @@ namespace OBDETO.AllDevices
         /// add, so the first entry gets 1; the same list comes back so calls can be chained.
         /// </summary>
         public static List<AllDevices.Base.vCMInfo> AddInfo(
-            this List<AllDevices.Base.vCMInfo> list, RecloserNode recloser, ICMSettings data, CMFuncConf funcConf)
+            this List<AllDevices.Base.vCMInfo> list, RecloserNode recloser, ICMSettings data, CMFuncConf funcConf = null)
         {
             var info = new AllDevices.Base.vCMInfo(list.Count + 1, recloser,
                 data, recloser.GetFwVer(), funcConf);
@@ -32,9 +32,9 @@ namespace OBDETO.AllDevices
         public static Version GetFwVer(string fwVerStr, eDevSeries series)
         {
             if (series == eDevSeries.RC5)
-                return RC5.RC5HardwareInfo.GetMPMVer(fwVerStr);
+                return OBDETO.RC5.RC5HardwareInfo.GetMPMVer(fwVerStr);
             else if (series == eDevSeries.CM15)
-                return CM15.Structs.CM15Helper.GetFwVer(fwVerStr);
+                return OBDETO.CM15.Structs.CM15Helper.GetFwVer(fwVerStr);
             else if (series == eDevSeries.CM18)
                 return fwVerStr == null ? null : new Version(fwVerStr);
             else
@@ -50,10 +50,10 @@ namespace OBDETO.AllDevices
         {
             // The int is cast to the RC5 type enum, so a value outside the enum reaches the
             // default branch and throws.
-            switch ((RC5.Enums.eRC5RecloserType)rcType)
+            switch ((OBDETO.RC5.Enums.eRC5RecloserType)rcType)
             {
-                case RC5.Enums.eRC5RecloserType.Sectional: return eSysStructs.RC5_Snmp;
-                case RC5.Enums.eRC5RecloserType.Nonsectional: return eSysStructs.RC5_Csv;
+                case OBDETO.RC5.Enums.eRC5RecloserType.Sectional: return eSysStructs.RC5_Snmp;
+                case OBDETO.RC5.Enums.eRC5RecloserType.Nonsectional: return eSysStructs.RC5_Csv;
                 default:
                     throw new Exception(Helper.Fill(Localization.T.Unsupported_RC5_recloser_type__0_.Get(), rcType));
             }
@@ -133,9 +133,9 @@ namespace OBDETO.AllDevices
             if (recloser == null)
                 return null;
             if (recloser.Series == eDevSeries.RC5)
-                return RC5.RC5Settings.Load(recloser, kind, loadFor);
+                return OBDETO.RC5.RC5Settings.Load(recloser, kind, loadFor);
             else if (recloser.Series == eDevSeries.CM15)
-                return CM15.CM15Settings.Load(recloser, kind, loadFor);
+                return OBDETO.CM15.CM15Settings.Load(recloser, kind, loadFor);
             else if (recloser.Series == eDevSeries.CM18)
             {
                 // For CM18, a load for the Telarmata options object goes through the protection
@@ -152,9 +152,9 @@ namespace OBDETO.AllDevices
             if (recloser == null)
                 return null;
             if (recloser.Series == eDevSeries.RC5)
-                return RC5.RC5SysStateWrapper.LoadLast(recloser);
+                return OBDETO.RC5.RC5SysStateWrapper.LoadLast(recloser);
             else if (recloser.Series == eDevSeries.CM15)
-                return CM15.CM15SysStateWrapper.LoadLast(recloser);
+                return OBDETO.CM15.CM15SysStateWrapper.LoadLast(recloser);
             else if (recloser.Series == eDevSeries.CM18)
                 return CM18.CM18SysStateWrapper.LoadLast(recloser);
             else
@@ -167,9 +167,9 @@ namespace OBDETO.AllDevices
             if (recloser == null)
                 return false;
             if (recloser.Series == eDevSeries.RC5)
-                return RC5.RC5Settings.SettingsExists(recloser, settingsKind, settingsType);
+                return OBDETO.RC5.RC5Settings.SettingsExists(recloser, settingsKind, settingsType);
             else if (recloser.Series == eDevSeries.CM15)
-                return CM15.CM15Settings.SettingsExists(recloser, settingsKind, settingsType);
+                return OBDETO.CM15.CM15Settings.SettingsExists(recloser, settingsKind, settingsType);
             else if (recloser.Series == eDevSeries.CM18)
                 return CM18.CM18Settings.SettingsExists(recloser, settingsKind, settingsType);
             else
@@ -180,9 +180,9 @@ namespace OBDETO.AllDevices
             if (recloser == null)
                 return false;
             if (recloser.Series == eDevSeries.RC5)
-                return RC5.RC5SysStateWrapper.LastSysStateExists(recloser);
+                return OBDETO.RC5.RC5SysStateWrapper.LastSysStateExists(recloser);
             else if (recloser.Series == eDevSeries.CM15)
-                return CM15.CM15SysStateWrapper.LastSysStateExists(recloser);
+                return OBDETO.CM15.CM15SysStateWrapper.LastSysStateExists(recloser);
             else if (recloser.Series == eDevSeries.CM18)
                 return CM18.CM18SysStateWrapper.LastSysStateExists(recloser);
             else
@@ -336,13 +336,13 @@ namespace OBDETO.AllDevices
                             var dummyRec = new RecloserNode("dummy", series, rcType, null);
                             if (series == eDevSeries.RC5)
                             {
-                                var settings = new RC5.RC5Settings();
+                                var settings = new OBDETO.RC5.RC5Settings();
                                 settings.SetUDDG(uddgData);
                                 AddInfo(list, dummyRec, settings, null);
                             }
                             else if (series == eDevSeries.CM15)
                             {
-                                var settings = new CM15.CM15Settings();
+                                var settings = new OBDETO.CM15.CM15Settings();
                                 settings.SetUDDG(uddgData);
                                 AddInfo(list, dummyRec, settings, null);
                             }
@@ -366,15 +366,15 @@ namespace OBDETO.AllDevices
             // Null means the file held nothing for the requested series and type.
             return null;
         }
-        public static string FwVerToString(eDevSeries series, Version ver, bool withRev)
+        public static string FwVerToString(this eDevSeries series, Version ver, bool withRev = false)
         {
             if (series == eDevSeries.RC5)
             {
-                return RC5.RC5Helper.VerToUIString(eSoftTypes.MPMSoft, ver, withRev);                
+                return OBDETO.RC5.RC5Helper.VerToUIString(eSoftTypes.MPMSoft, ver, withRev);                
             }
             else if (series == eDevSeries.CM15)
             {
-                return CM15.Structs.CM15Helper.FwVerToString(ver);
+                return OBDETO.CM15.Structs.CM15Helper.FwVerToString(ver);
             }
             else if (series == eDevSeries.CM18)
             {
@@ -388,7 +388,7 @@ namespace OBDETO.AllDevices
         {
             if (series == eDevSeries.RC5)
             {
-                return RC5.RC5Helper.ToMPMVerString(fwVer);
+                return OBDETO.RC5.RC5Helper.ToMPMVerString(fwVer);
             }
             else if (series == eDevSeries.CM15)
             {
@@ -411,9 +411,9 @@ namespace OBDETO.AllDevices
         public static Type GetJournalType(eDevSeries series, eWellknownObjects logType)
         {
             if (series == eDevSeries.RC5)
-                return RC5.Logs.RC5LogHelper.GetJournalClass(logType);
+                return OBDETO.RC5.Logs.RC5LogHelper.GetJournalClass(logType);
             else if (series == eDevSeries.CM15)
-                return CM15.Logs.CM15LogHelper.GetJournalClass(logType);
+                return OBDETO.CM15.Logs.CM15LogHelper.GetJournalClass(logType);
             else
                 throw new UnsupportedDevSeriesException(series);
         }
@@ -431,9 +431,9 @@ namespace OBDETO.AllDevices
         public static IJournal CreateJournal(this RecloserNode recloser, eWellknownObjects logType)
         {
             if (recloser.Series == eDevSeries.RC5)
-                return RC5.Logs.RC5LogHelper.CreateJournal(logType, recloser);
+                return OBDETO.RC5.Logs.RC5LogHelper.CreateJournal(logType, recloser);
             else if (recloser.Series == eDevSeries.CM15)
-                return CM15.Logs.CM15LogHelper.CreateJournal(logType, recloser);
+                return OBDETO.CM15.Logs.CM15LogHelper.CreateJournal(logType, recloser);
             else
                 throw new UnsupportedDevSeriesException(recloser.Series);
         }
@@ -445,9 +445,9 @@ namespace OBDETO.AllDevices
                 case eDevSeries.RC5:
                 switch (functionality)
                 {
-                    case eCMFunctionality.Undefined: return RC5.Enums.eRC5RecloserType.Undefined;
-                    case eCMFunctionality.Sectionalizer: return RC5.Enums.eRC5RecloserType.Sectional;
-                    case eCMFunctionality.Recloser: return RC5.Enums.eRC5RecloserType.Nonsectional;
+                    case eCMFunctionality.Undefined: return OBDETO.RC5.Enums.eRC5RecloserType.Undefined;
+                    case eCMFunctionality.Sectionalizer: return OBDETO.RC5.Enums.eRC5RecloserType.Sectional;
+                    case eCMFunctionality.Recloser: return OBDETO.RC5.Enums.eRC5RecloserType.Nonsectional;
                     default:
                         throw new Exception(Helper.Fill(
                             "Unknown RCType: functionality={0}, DevSeries={1}", functionality, series));
@@ -455,68 +455,68 @@ namespace OBDETO.AllDevices
 
                 case eDevSeries.CM15:
                 if (functionality == eCMFunctionality.Undefined)
-                    return CM15.Structs.eCM15RecloserType.Undefined;
+                    return OBDETO.CM15.Structs.eCM15RecloserType.Undefined;
                 // Every CM15 functionality except Undefined depends on the hardware model, so the
                 // model is required from here on.
                 if (model == null)
                     throw new ArgumentNullException("model");
-                switch ((CM15.Structs.eCM15Type)model)
+                switch ((OBDETO.CM15.Structs.eCM15Type)model)
                 {
-                    case CM15.Structs.eCM15Type.CA:
+                    case OBDETO.CM15.Structs.eCM15Type.CA:
                     switch (functionality)
                     {
-                        case eCMFunctionality.SectionalizerV2: return CM15.Structs.eCM15RecloserType.CASectionalizerV2;
-                        case eCMFunctionality.LBSV2: return CM15.Structs.eCM15RecloserType.CALBSV2;
-                        case eCMFunctionality.Disconnector: return CM15.Structs.eCM15RecloserType.CADisconnector;
+                        case eCMFunctionality.SectionalizerV2: return OBDETO.CM15.Structs.eCM15RecloserType.CASectionalizerV2;
+                        case eCMFunctionality.LBSV2: return OBDETO.CM15.Structs.eCM15RecloserType.CALBSV2;
+                        case eCMFunctionality.Disconnector: return OBDETO.CM15.Structs.eCM15RecloserType.CADisconnector;
                     }
                     // An unlisted functionality for a known model breaks out of the inner switch
                     // and reaches the throw below, as does an unknown model.
                     break;
-                    case CM15.Structs.eCM15Type.Real:
+                    case OBDETO.CM15.Structs.eCM15Type.Real:
                     switch (functionality)
                     {
-                        case eCMFunctionality.RecloserV2: return CM15.Structs.eCM15RecloserType.RealRecloserV2;
-                        case eCMFunctionality.Disconnector: return CM15.Structs.eCM15RecloserType.RealDisconnector;
-                        case eCMFunctionality.LBSV2: return CM15.Structs.eCM15RecloserType.RealLBSV2;
-                        case eCMFunctionality.SectionalizerV2: return CM15.Structs.eCM15RecloserType.RealSectionalizerV2;
+                        case eCMFunctionality.RecloserV2: return OBDETO.CM15.Structs.eCM15RecloserType.RealRecloserV2;
+                        case eCMFunctionality.Disconnector: return OBDETO.CM15.Structs.eCM15RecloserType.RealDisconnector;
+                        case eCMFunctionality.LBSV2: return OBDETO.CM15.Structs.eCM15RecloserType.RealLBSV2;
+                        case eCMFunctionality.SectionalizerV2: return OBDETO.CM15.Structs.eCM15RecloserType.RealSectionalizerV2;
                     }
                     break;
-                    case CM15.Structs.eCM15Type.RealV2:
+                    case OBDETO.CM15.Structs.eCM15Type.RealV2:
                     switch (functionality)
                     {
-                        case eCMFunctionality.LBS: return CM15.Structs.eCM15RecloserType.RealV2LBS;
-                        case eCMFunctionality.Sectionalizer: return CM15.Structs.eCM15RecloserType.RealV2Sectionalizer;
-                        case eCMFunctionality.Recloser: return CM15.Structs.eCM15RecloserType.RealV2Recloser;
-                        case eCMFunctionality.Disconnector: return CM15.Structs.eCM15RecloserType.RealV2Disconnector;
-                        case eCMFunctionality.LBSV2: return CM15.Structs.eCM15RecloserType.RealV2LBSV2;
+                        case eCMFunctionality.LBS: return OBDETO.CM15.Structs.eCM15RecloserType.RealV2LBS;
+                        case eCMFunctionality.Sectionalizer: return OBDETO.CM15.Structs.eCM15RecloserType.RealV2Sectionalizer;
+                        case eCMFunctionality.Recloser: return OBDETO.CM15.Structs.eCM15RecloserType.RealV2Recloser;
+                        case eCMFunctionality.Disconnector: return OBDETO.CM15.Structs.eCM15RecloserType.RealV2Disconnector;
+                        case eCMFunctionality.LBSV2: return OBDETO.CM15.Structs.eCM15RecloserType.RealV2LBSV2;
                     }
                     break;
-                    case CM15.Structs.eCM15Type.RealV3:
+                    case OBDETO.CM15.Structs.eCM15Type.RealV3:
                     switch (functionality)
                     {
-                        case eCMFunctionality.LBS: return CM15.Structs.eCM15RecloserType.RealV3LBS;
-                        case eCMFunctionality.Sectionalizer: return CM15.Structs.eCM15RecloserType.RealV3Sectionalizer;
-                        case eCMFunctionality.Recloser: return CM15.Structs.eCM15RecloserType.RealV3Recloser;
-                        case eCMFunctionality.Disconnector: return CM15.Structs.eCM15RecloserType.RealV3Disconnector;
-                        case eCMFunctionality.RecloserV2: return CM15.Structs.eCM15RecloserType.RealV3RecloserV2;
-                        case eCMFunctionality.SectionalizerV2: return CM15.Structs.eCM15RecloserType.RealV3SectionalizerV2;
-                        case eCMFunctionality.LBSV2: return CM15.Structs.eCM15RecloserType.RealV3LBSV2;
+                        case eCMFunctionality.LBS: return OBDETO.CM15.Structs.eCM15RecloserType.RealV3LBS;
+                        case eCMFunctionality.Sectionalizer: return OBDETO.CM15.Structs.eCM15RecloserType.RealV3Sectionalizer;
+                        case eCMFunctionality.Recloser: return OBDETO.CM15.Structs.eCM15RecloserType.RealV3Recloser;
+                        case eCMFunctionality.Disconnector: return OBDETO.CM15.Structs.eCM15RecloserType.RealV3Disconnector;
+                        case eCMFunctionality.RecloserV2: return OBDETO.CM15.Structs.eCM15RecloserType.RealV3RecloserV2;
+                        case eCMFunctionality.SectionalizerV2: return OBDETO.CM15.Structs.eCM15RecloserType.RealV3SectionalizerV2;
+                        case eCMFunctionality.LBSV2: return OBDETO.CM15.Structs.eCM15RecloserType.RealV3LBSV2;
                     }
                     break;
-                    case CM15.Structs.eCM15Type.RealV4:
+                    case OBDETO.CM15.Structs.eCM15Type.RealV4:
                     switch (functionality)
                     {
-                        case eCMFunctionality.Sectionalizer: return CM15.Structs.eCM15RecloserType.RealV4Sectionalizer;
-                        case eCMFunctionality.Recloser: return CM15.Structs.eCM15RecloserType.RealV4Recloser;
-                        case eCMFunctionality.Disconnector: return CM15.Structs.eCM15RecloserType.RealV4Disconnector;
+                        case eCMFunctionality.Sectionalizer: return OBDETO.CM15.Structs.eCM15RecloserType.RealV4Sectionalizer;
+                        case eCMFunctionality.Recloser: return OBDETO.CM15.Structs.eCM15RecloserType.RealV4Recloser;
+                        case eCMFunctionality.Disconnector: return OBDETO.CM15.Structs.eCM15RecloserType.RealV4Disconnector;
                     }
                     break;
-                    case CM15.Structs.eCM15Type.RealV7:
+                    case OBDETO.CM15.Structs.eCM15Type.RealV7:
                     switch (functionality)
                     {
-                        case eCMFunctionality.RecloserV2: return CM15.Structs.eCM15RecloserType.RealV7RecloserV2;
-                        case eCMFunctionality.SectionalizerV2: return CM15.Structs.eCM15RecloserType.RealV7SectionalizerV2;
-                        case eCMFunctionality.LBSV2: return CM15.Structs.eCM15RecloserType.RealV7LBSV2;
+                        case eCMFunctionality.RecloserV2: return OBDETO.CM15.Structs.eCM15RecloserType.RealV7RecloserV2;
+                        case eCMFunctionality.SectionalizerV2: return OBDETO.CM15.Structs.eCM15RecloserType.RealV7SectionalizerV2;
+                        case eCMFunctionality.LBSV2: return OBDETO.CM15.Structs.eCM15RecloserType.RealV7LBSV2;
                     }
                     break;
                 }
@@ -530,15 +530,15 @@ namespace OBDETO.AllDevices
         {
             if (series == eDevSeries.RC5)
             {
-                switch ((RC5.Enums.eRC5RecloserType)rcType)
+                switch ((OBDETO.RC5.Enums.eRC5RecloserType)rcType)
                 {
-                    case RC5.Enums.eRC5RecloserType.Sectional: return eCMFunctionality.Sectionalizer;
-                    case RC5.Enums.eRC5RecloserType.Nonsectional: return eCMFunctionality.Recloser;
+                    case OBDETO.RC5.Enums.eRC5RecloserType.Sectional: return eCMFunctionality.Sectionalizer;
+                    case OBDETO.RC5.Enums.eRC5RecloserType.Nonsectional: return eCMFunctionality.Recloser;
                 }
             }
             else if (series == eDevSeries.CM15)
             {
-                return CM15.Structs.CM15Helper.GetFunctionality((CM15.Structs.eCM15RecloserType)rcType);
+                return OBDETO.CM15.Structs.CM15Helper.GetFunctionality((OBDETO.CM15.Structs.eCM15RecloserType)rcType);
             }
             else if (series == eDevSeries.CM18)
             {
@@ -557,7 +557,7 @@ namespace OBDETO.AllDevices
 
         public static bool IsCASupported(eDevSeries series, int rcType)
         {
-            return series == eDevSeries.CM15 && CM15.Structs.CM15Helper.IsCASupported((CM15.Structs.eCM15RecloserType)rcType);
+            return series == eDevSeries.CM15 && OBDETO.CM15.Structs.CM15Helper.IsCASupported((OBDETO.CM15.Structs.eCM15RecloserType)rcType);
         }
         public static bool IsCASupported(this RecloserNode recloser)
         {
@@ -580,7 +580,7 @@ namespace OBDETO.AllDevices
 
         public static bool HasSubfunctionality(eDevSeries series, eCMFunctionality functionality)
         {
-            return series == eDevSeries.CM15 && CM15.Structs.CM15Helper.HasSubfunctionality(functionality);
+            return series == eDevSeries.CM15 && OBDETO.CM15.Structs.CM15Helper.HasSubfunctionality(functionality);
         }
 
         public static bool HasSide2(eDevSeries series, eCMFunctionality functionality, Version fwVer)
@@ -588,7 +588,7 @@ namespace OBDETO.AllDevices
             if (series == eDevSeries.RC5)
                 return functionality == eCMFunctionality.Sectionalizer;
             else if (series == eDevSeries.CM15)
-                return CM15.Structs.CM15Helper.HasSide2(functionality, fwVer);
+                return OBDETO.CM15.Structs.CM15Helper.HasSide2(functionality, fwVer);
             else
                 throw new UnsupportedDevSeriesException(series);
         }
@@ -604,7 +604,7 @@ namespace OBDETO.AllDevices
             }
             else if (series == eDevSeries.CM15)
             {
-                var mdl = CM15.Structs.CM15Helper.GetCMtype((CM15.Structs.eCM15RecloserType)rcType, false);
+                var mdl = OBDETO.CM15.Structs.CM15Helper.GetCMtype((OBDETO.CM15.Structs.eCM15RecloserType)rcType, false);
                 // The model lookup reports "no model" as -1, which is turned into null here.
                 if (Convert.ToInt32(mdl) == -1)
                     return null;
@@ -639,9 +639,9 @@ namespace OBDETO.AllDevices
             // The 60 and 18.0 arguments are the same for every series; these dummy objects carry
             // only type, version, subfunction and configuration context, with no settings kind.
             if (series == eDevSeries.RC5)
-                return new RC5.RC5Settings(60, 18.0, (RC5.Enums.eRC5RecloserType)rcType, meta, eCMSettingsKinds.None);
+                return new OBDETO.RC5.RC5Settings(60, 18.0, (OBDETO.RC5.Enums.eRC5RecloserType)rcType, meta, eCMSettingsKinds.None);
             else if (series == eDevSeries.CM15)
-                return new CM15.CM15Settings(60, 18.0, (CM15.Structs.eCM15RecloserType)rcType,
+                return new OBDETO.CM15.CM15Settings(60, 18.0, (OBDETO.CM15.Structs.eCM15RecloserType)rcType,
                     (fwVer == null ? (string)null : fwVer.ToString()), subFunc, meta, eCMSettingsKinds.None);
             else if (series == eDevSeries.CM18)
                 return new CM18.CM18Settings(60, 18.0, (fwVer == null ? (string)null : fwVer.ToString()), meta, funcConf, eCMSettingsKinds.None);
@@ -682,7 +682,7 @@ namespace OBDETO.AllDevices
             }
             else if (mpm.DevSeriesId == eDevSeries.CM15)
             {
-                return CM15.CM15FirmwarePack.ComposeFwVer(mpm.ObjVers, packVerStr);
+                return OBDETO.CM15.CM15FirmwarePack.ComposeFwVer(mpm.ObjVers, packVerStr);
             }
             else
                 throw new UnsupportedDevSeriesException(mpm.DevSeriesId);
@@ -774,7 +774,7 @@ namespace OBDETO.AllDevices
                                 {
                                     System.Net.IPAddress.TryParse(lastDataVal.AsString, out gprsPrimIP);
                                 }
-                                var defVal = CM15.Structs.DspFwPatcher.GetDefaultValue(key);
+                                var defVal = OBDETO.CM15.Structs.DspFwPatcher.GetDefaultValue(key);
                                 // Only values that differ from the patcher default after trimming
                                 // are returned, so a device still on defaults yields an empty
                                 // dictionary; the untrimmed text is what gets stored.
@@ -810,9 +810,9 @@ namespace OBDETO.AllDevices
         public static string GetFirmwarePackFileExtension(eDevSeries series)
         {
             if (series == eDevSeries.RC5)
-                return RC5.RC5FirmwarePack.EXT;
+                return OBDETO.RC5.RC5FirmwarePack.EXT;
             else if (series == eDevSeries.CM15)
-                return CM15.CM15FirmwarePack.EXT;
+                return OBDETO.CM15.CM15FirmwarePack.EXT;
             else
                 throw new UnsupportedDevSeriesException(series);
         }
@@ -852,7 +852,7 @@ namespace OBDETO.AllDevices
                 {
                     if(recloser.Series == eDevSeries.RC5)
                     {
-                        var fileRow = RC5.Logs.RC5OscLog.GetOscRowStoragePath(path);
+                        var fileRow = OBDETO.RC5.Logs.RC5OscLog.GetOscRowStoragePath(path);
                         if (File.Exists(fileRow))
                         {
                             File.Delete(fileRow);
@@ -861,7 +861,7 @@ namespace OBDETO.AllDevices
                     }
                     else if(recloser.Series == eDevSeries.CM15)
                     {
-                        var fileRow = CM15.Logs.CM15OscLog.GetOscRowStoragePath(path);
+                        var fileRow = OBDETO.CM15.Logs.CM15OscLog.GetOscRowStoragePath(path);
                         if (File.Exists(fileRow))
                         {
                             File.Delete(fileRow);

@@ -4,8 +4,6 @@ using CYDENOR.Common;
 using OBDETO.AllDevices;
 using OBDETO.AllDevices.CM15;
 using OBDETO.CM15.Adapter.Conn;
-using OBDETO.CM15.Adapter.Conn.Base;
-using OBDETO.CM15.Specific.Base;
 using OBDETO.Data;
 using OBDETO.Data.ConnectionLog;
 using MellaVan.Data;

@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Text;
 using System.Threading;
 using MellaVan.Data;
+using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;
 using CYDENOR.Common;
 using OBDETO.AllDevices;
@@ -17,8 +18,6 @@ using OBDETO.AllDevices.CM15.Task;
 using OBDETO.AllDevices.RC5;
 using OBDETO.AllDevices.RC5.Task;
 using OBDETO.AllDevices.Prot;
-using OBDETO.AllDevices.RC5.Task.ReadSettings;
-using OBDETO.AllDevices.RC5.Task.WriteSettings;
 using OBDETO.Automation.DB;
 using OBDETO.Automation.Exceptions;
 using OBDETO.Automation.Testing;
@@ -33,7 +32,6 @@ using T = OBDETO.Localization.T;
 using OBDETO.RC5;
 using OBDETO.RC5.VALVIZO;
 using OBDETO.RC5.Settings;
-using OBDETO.RC5.Structs;
 using OBDETO.RC5.Wcf.Common;
 
 namespace OBDETO.Automation
@@ -82,7 +80,7 @@ namespace OBDETO.Automation
             foreach (var series in structs)
             {
                 _cmdTrees[series] = StructTreeCache.Get(eSysStructs.HST, series, db.Meta);
-                _dummySettings[series] = RecloserHelper.CreateDummySettings(series, -1, null, null, db.Meta);
+                _dummySettings[series] = RecloserHelper.CreateDummySettings(series, -1, null, null, db.Meta, null);
             }
         }
 
@@ -434,9 +432,10 @@ namespace OBDETO.Automation
 
             if (devSeries == eDevSeries.RC5)
             {
-                throw new ArgumentException("IP:port is required", "ip_port");
+                if (Helper.IsEmpty(ip_port))
+                    throw new ArgumentException("IP:port is required", "ip_port");
             }
-            if (devSeries == eDevSeries.CM15)
+            else if (devSeries == eDevSeries.CM15)
             {
                 if (Helper.IsEmpty(ip_port))
                 {
@@ -1014,7 +1013,7 @@ namespace OBDETO.Automation
         private void CreateTaskAndWaitForCompletion(CMSession sess, OnCommandEventArgs taskArgs, RecloserNode recloser,
                                                      int timeoutSec, IDataCmdBlock block)
         {
-            var taskId = sess.EnqueueTaskOnCommand(taskArgs, recloser, Lang);
+            var taskId = sess.EnqueueTaskOnCommand(taskArgs, recloser, Lang, false);
             // Guid.Empty means an identical task is already queued, and that is treated as an
             // error here.
             if (taskId == Guid.Empty)
@@ -1370,7 +1369,7 @@ namespace OBDETO.Automation
             var progress = CreateProgressHandler(sess, recloser.Series, fws, reportProgress);
 
             // Создаём задачу установки прошивки
-            var taskId = sess.EnqueueTaskOnCommand(taskArgs, recloser, Lang);
+            var taskId = sess.EnqueueTaskOnCommand(taskArgs, recloser, Lang, false);
             if (taskId == Guid.Empty)
                 throw new Exception("Can't enqueue task, same task already in queue");
             // Подождём
@@ -1413,7 +1412,7 @@ namespace OBDETO.Automation
                 return 0;
             }
 
-            var taskId = sess.EnqueueTaskOnCommand(logCmd.CreateReadArgs(full), recloser, Lang);
+            var taskId = sess.EnqueueTaskOnCommand(logCmd.CreateReadArgs(full), recloser, Lang, false);
 
             if (taskId == Guid.Empty)
             {

@@ -223,7 +223,7 @@ namespace OBDETO.Automation
 			var ext = System.IO.Path.GetExtension(path);
 			if (Helper.StrCmpI(ext, ".zip"))
 				{
-				_meta = Metabase.LoadFromFileStorage(path, Lang);
+				_meta = Metabase.LoadFromFileStorage(path, Lang, null, null);
 				}
 			else if (Helper.StrCmpI(ext, ".xml"))
 				{
@@ -234,7 +234,7 @@ namespace OBDETO.Automation
 
 			if (preload)
 				{
-				StructTreeCache.Init(_meta, Lang);
+				StructTreeCache.Init(_meta, Lang, null, null);
 				TCCLibraryManager.Init(PathService.SystemTCCStoragePath, PathService.UserTCCStoragePath);
 				}
 

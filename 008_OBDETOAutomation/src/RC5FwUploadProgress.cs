@@ -6,7 +6,7 @@ using OBDETO.Data.ConnectionLog;
 using OBDETO.RC5;
 using OBDETO.RC5.Enums;
 using MellaVan.Data;
-using static OBDETO.RC5.Enums.CNotifySrv;
+using OBDETO.RC5.Enums.CNotifySrv;
 
 namespace OBDETO.Automation
 {

@@ -6,10 +6,26 @@ namespace OBDETO.Data
 {
 	public enum eCommsProtocols { IOI, PCI, TCI, TDI, DNP3, Modbus, IEC104, IEC61850 }
 
-	public enum eConnErrReason { Unknown, IncorrectDeviceId, RecloserTypeMismatch, AuthFailed }
+	public enum eConnErrReason { Unknown, IncorrectDeviceId, RecloserTypeMismatch, AuthFailed,
+		// Spelling used by 008 (OBDETO.Automation): no particular reason
+		None = Unknown,
+		// Spellings used by 007 (OBDETO.AllDevices): no reason, device id and recloser type mismatch, a refused PCI password
+		NORMAL = Unknown, DEVICE_ID_MISMATCH = IncorrectDeviceId, DeviceIDMismatch = IncorrectDeviceId, RC_TYPE_MISMATCH = RecloserTypeMismatch, RCTypeMismatch = RecloserTypeMismatch,
+		IncorrectPciPassword = AuthFailed,
+		// 007's reason for a failure the RC5 reports because an earlier link was not dropped
+		NO_DISCONNECT }
 
 	[Serializable]
-	public enum eCMConnectionTypes { USB, Bluetooth, RS232, Ethernet, WiFi, InternetServer, TcpIp, UsbIp, Usb = USB, Port = RS232 }
+	public enum eCMConnectionTypes { USB, Bluetooth, RS232, Ethernet, WiFi, InternetServer, TcpIp, UsbIp, Usb = USB, Port = RS232,
+		// Spellings used by 001 (CMFwUpdater) and 008 (OBDETO.Automation): PC as client of the CM's server, PC as server for the CM as client
+		ViaUsb = USB, IPAsClient_CMasServer = Ethernet, IPAsServer_CMasClient = InternetServer,
+		// Kinds no PC-side link above stands for: not set, a GSM modem channel, a satellite channel (007, 006)
+		Undefined = 8, GSM, Satellite,
+		// Spellings used by 007 (OBDETO.AllDevices), 006 (VeltaRio) and 022 (OBDETO.UI): a local link over USB, a COM port, a remote TCP link,
+		// the tool as Modbus TCP master (client) or slave (server), a TCP link over the USB network, the RC5 comms server's proxy gate, modems
+		NotDefined = Undefined, UsbRC5 = USB, LocalPort = USB, LocalMode = USB, COM = RS232, Rs232 = RS232, IP = Ethernet, Tcp = Ethernet,
+		TCPModbusMaster = Ethernet, TCPModbusSlave = InternetServer, DevServer = InternetServer, Wifi = WiFi, LocalTcp = UsbIp, DirectTcp = TcpIp,
+		Modem = GSM, GR47 = GSM, ModemModule = GSM }
 
 	[Serializable]
 	[Flags]
@@ -132,7 +148,15 @@ namespace OBDETO.Data
 		Connected,
 		DisconnectPending,
 		Disconnecting,
-		Disconnected
+		Disconnected,
+		// Spelling used by 001 (CMFwUpdater)
+		Online = Connected,
+		// Spellings used by 007 (OBDETO.AllDevices), 006 (VeltaRio) and 022 (OBDETO.UI): a new session free to connect, an attempt to connect,
+		// a working session (also one whose last read failed), a stopped session
+		Free = Created, Offline = Created, OrdinaryConnecting = Connecting, WorkAttempt = Connecting, Ordinary = Connected, ErrorReading = Connected,
+		Stopped = Disconnected, NotConnected = Disconnected,
+		// A session waiting to connect again after its link dropped (007)
+		Reconnecting = 6, WaitReconnect = Reconnecting
 	}
 
 	/// <summary>
@@ -164,7 +188,19 @@ namespace OBDETO.Data
 		/// Выполнена с ошибкой
 		/// </summary>
 		Error,
-		Failed = Error
+		Failed = Error,
+		// Spellings used by 001 (CMFwUpdater) and 008 (OBDETO.Automation)
+		Undefined = Assigned, None = Assigned, Queued = Sent, Done = Success, Fail = Error, Failure = Error,
+		// Spellings used by 007 (OBDETO.AllDevices), 006 (VeltaRio) and 004 (Psi)
+		Pending = Assigned, Uninitialized = Assigned, Waiting = Assigned, Sending = Sent, Resending = Sent,
+		Starting = Sheduled, WillStart = Sheduled, CM_TASK_STATE_SUSPENDED = Sheduled,
+		Running = InProgress, Progress = InProgress, OperInProgress = InProgress, PartialReceived = InProgress, CM_TASK_STATE_RUNNING = InProgress,
+		Succeeded = Success, Completed = Success, Finished = Success, ReceivedCompleted = Success, FIN_OK = Success, CM_TASK_STATE_SUCCESS = Success,
+		Aborted = Error, FIN_ERROR = Error, CM_TASK_STATE_ERROR = Error,
+		/// <summary>Прервана (отменена) до завершения</summary>
+		FIN_INTERRUPTED = 6, CM_TASK_STATE_CANCELLED = FIN_INTERRUPTED,
+		/// <summary>Отправлена, ответ не пришёл за отведённое время</summary>
+		SentTO = 7
 	}
 
 	public enum eUpdateTypes
@@ -173,10 +209,14 @@ namespace OBDETO.Data
 		Upgrade,
 		Downgrade,
 		Equal,
-		Normal = Upgrade
+		Normal = Upgrade,
+		// Spelling used by 006 (VeltaRio): no update type chosen
+		None = Undefined
 	}
 
-	public enum eCmdBlockState { Normal, Loading, Error, Canceled }
+	public enum eCmdBlockState { Normal, Loading, Error, Canceled,
+		// Spellings used by 007 (OBDETO.AllDevices)
+		Execution = Loading, WaitResponse = Loading, Fail = Error, Pending = Canceled }
 
 	public enum eCMTaskTypes
 	{
@@ -188,7 +228,18 @@ namespace OBDETO.Data
 		ReadData,
 		OpCtrlCommand,
 		UpgradeFirmware,
-		CancelUpdateFirmware
+		CancelUpdateFirmware,
+		// Spellings used by 001 (CMFwUpdater) and 008 (OBDETO.Automation): a control command block, the firmware update task
+		Write = OpCtrlCommand, FwUpdater = UpgradeFirmware, CommonInfo = UpgradeFirmware, UploadFw = UpgradeFirmware,
+		// Task types 008 tells apart that no session here produces
+		ClearEvents = 100, ClearJournal, RangeRead, ReadFirmwareVersion, ReadMechFirmwareVersion, ReadSoftwareVersion, UpgradeSoftware,
+		// Spellings used by 007 (OBDETO.AllDevices) and 006 (VeltaRio): connect and disconnect tasks, a settings write, a log read,
+		// a state read, an operative control command (also a password set), the firmware update and its cancelling (user abort)
+		WaitConnect = Connect, TcpDisconnect = Disconnect, SettingsWrite = WriteSettings, CMASTER_READ = ReadLog,
+		GetSysState = ReadData, OpControlCmd = OpCtrlCommand, OpCtrl = OpCtrlCommand, SetPassword = OpCtrlCommand, PerformCMSysFunction = OpCtrlCommand, ProtectionControl = OpCtrlCommand,
+		UpdateFirmware = UpgradeFirmware, RC5UploadFirmware = UpgradeFirmware, CM15_FwUpload_Task = UpgradeFirmware, Unknown = CancelUpdateFirmware, EraseLog = ClearJournal,
+		// Firmware update steps 006 shows from the connection log that no session here produces
+		DeviceOpeningTask = 200, CM15BeginConfigTask, CM15FwUploadFinishTask, PrgWriteAndStartHex, GetOperTimeAndResetFlashing, InitClientPw, InitTeam, InitDevTime
 	}
 
 	public enum eCATariffScheduleItem
@@ -197,7 +248,11 @@ namespace OBDETO.Data
 		WeeklySchedule,
 		SeasonalSchedule,
 		SpecialDay,
-		Active = DailySchedule, Passive = WeeklySchedule, DiscrInput = SeasonalSchedule, NonStandardSlipOnSync = SpecialDay
+		Active = DailySchedule, Passive = WeeklySchedule, DiscrInput = SeasonalSchedule, NonStandardSlipOnSync = SpecialDay,
+		// Names 022 (the energy meter slot editor) uses
+		Daily = DailySchedule, Weekly = WeeklySchedule, Seasonal = SeasonalSchedule,
+		// Names 007 (OBDETO.AllDevices) uses
+		DayType = DailySchedule, WeekType = WeeklySchedule, YearType = SeasonalSchedule, SpecType = SpecialDay
 	}
 
 	public enum eCATariffScheduleKind
@@ -206,10 +261,17 @@ namespace OBDETO.Data
 		/// Values start at 1, so a default (zero) value matches neither kind.
 		/// </summary>
 		Passive = 1,
-		Active = 2
+		Active = 2,
+		/// <summary>
+		/// The kind 007 gives a dummy (placeholder) slot cell of the seasonal schedules; it is
+		/// neither schedule.
+		/// </summary>
+		SeasonalSchedules = 3
 	}
 
-	public enum eDataSizeUnits { Bit, Byte, KiloByte, MegaByte, GigaByte, TerraByte }
+	public enum eDataSizeUnits { Bit, Byte, KiloByte, MegaByte, GigaByte, TerraByte,
+		// Spellings used by 007 (OBDETO.AllDevices)
+		Bytes = Byte, KBytes = KiloByte, Mbytes = MegaByte }
 
 	public delegate void OnBeforeCommandHandler(OnBeforeCommandEventArgs e);
 	public delegate void OnCommandHandler(OnCommandEventArgs e);
@@ -238,7 +300,17 @@ namespace OBDETO.Data
 		History,
 		Native = LastRead, TCR = Undefined, SiteSettings = Undefined, Last = LastRead, CurrentSettings = Current, HistorySettings = History,
 		// Names the legacy import (015), 007, 022 and 006 use: a recloser's own and imported (offline, basic) settings are its current ones; Default is default(eCMSettingsKinds)
-		Recloser = Current, Offline = Current, Basic = Current, Default = Undefined
+		Recloser = Current, Offline = Current, Basic = Current, Default = Undefined,
+		// Names 001 (CMFwUpdater) and 008 (OBDETO.Automation) use: the settings kept for the device (imported, made or edited), the last read ones, the prepared draft, and the kind new factory settings are made with
+		Device = Current, FILE = Current, OnComputer = Current, Both = Current, Read = LastRead, DRAFT = Prepared, Factory = Undefined,
+		// Names 022 (OBDETO.UI) uses: the recloser's stored settings, the draft being prepared for upload, the copy read from the device, the stored history
+		Settings = Current, Saved = Current, CM = Current, cmCurrent = Current, Preparing = Prepared, cmEDR = LastRead, cmDataBase = History,
+		// Names 007 (OBDETO.AllDevices) and 006 (VeltaRio) use: the copy read from the controller (downloaded, cached); the copy kept on disk,
+		// modified, edited or loaded for the recloser; the copy prepared for upload; factory defaults made from no source (Factory)
+		Controller = LastRead, ReadFromRecloser = LastRead, From_CM = LastRead, CachedRcSettings = LastRead, Download = LastRead,
+		Disk = Current, Modified = Current, RC5Edit = Current, System = Current, All = Current, Export = Current, File = Current,
+		CydenorSettings = Current, ReclRecloser = Current, Base = Current, ThreePhase = Current,
+		Upload = Prepared, None = Undefined, SrcFile = Undefined
 	}
 
 	public enum eDateRange

@@ -64,6 +64,7 @@ namespace OBDETO.Data
                             eSysStructs.RcConfiguration,
                             eSysStructs.CommsStngs,
                             eSysStructs.SysState,
+                            eSysStructs.UDDGShapesGroup, // the root of 007's UDDG table
                     }},
                     {eDevSeries.CM15, new eSysStructs[]{
                             eSysStructs.AnalogInputsSettings,
@@ -77,6 +78,7 @@ namespace OBDETO.Data
                             eSysStructs.CommsStngs,
                             eSysStructs.CM15_EnergyMeterStngs,
                             eSysStructs.SysState_CM15,
+                            eSysStructs.UDDGShapesGroup, // the root of 007's UDDG table
                     }},
                     {eDevSeries.DynamicRC, new eSysStructs[]{
                             eSysStructs.CommonDeviceSettings,
@@ -92,6 +94,7 @@ namespace OBDETO.Data
                             eSysStructs.ddg_cm18,
                             eSysStructs.SysState,
                             eSysStructs.Struct_Ind, // the MMI indication screens and the function config (DevStatus)
+                            eSysStructs.UDDGShapesGroup, // the root of 007's UDDG table
                     }}
                 };
 
@@ -101,8 +104,8 @@ namespace OBDETO.Data
                 int structCount = roots.Sum(o => { return o.Value.Length; });
                 int preProgress = 50;
                 // Progress starts at 50 and each listed root adds an equal integer share of the
-                // remaining 50. With 34 roots the share is 50 / 34 = 1, so the last report is 50 +
-                // 33 * 1 = 83, not 100.
+                // remaining 50. With 37 roots the share is 50 / 37 = 1, so the last report is 50 +
+                // 36 * 1 = 86, not 100.
                 int treeProgress = (100 - preProgress) / structCount;
 
                 foreach (KeyValuePair<eDevSeries, eSysStructs[]> devSeriesRoot in roots) {

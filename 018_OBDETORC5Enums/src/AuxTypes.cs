@@ -975,6 +975,13 @@ namespace OBDETO.RC5.Enums
         /// </summary>
         sockCmdRsltTypeLast,
         #endregion
+
+        // Spellings used by 007 (RC5Session, RC5ConnLogHelper): the link to the comms server or to the
+        // RC5 is down.
+        ConnectRet = sockCmdRsltNotConnected,
+        RC5ConnectionClosed = sockCmdRsltNotConnectedToRC,
+        /// <summary>007: a command refused because an earlier link was not dropped; no code above stands for it.</summary>
+        SCRT_NODISCONNECT = sockCmdRsltTypeLast + 1,
     }
 
     /// <summary>

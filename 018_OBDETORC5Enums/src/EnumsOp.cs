@@ -311,7 +311,9 @@ namespace OBDETO.RC5.Enums
         RstGenCntrAll,
         RstGenCntrOvl,
         RstGenCntrDmg,
-        NtpSettingsChanged
+        NtpSettingsChanged,
+        /// <summary>Spelling used by 007 (RC5OpCtrlCmdTask): the fault flags reset, sent with a parameter.</summary>
+        OnTheSpotReportReset = cmdResetFltFlags
     };
 
     /// <summary>

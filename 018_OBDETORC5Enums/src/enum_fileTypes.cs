@@ -85,7 +85,46 @@ public enum fileTypes_LastVer
     Settings_operative = fileOpCtrl,
     Sys_boot = fileCmbStngsSys,
     Setpoints_prot = fileCmbStngsGrps,
-    Settings_comms = fileCmbStngsComms
+    Settings_comms = fileCmbStngsComms,
+    /// <summary>
+    /// Names used by 007 (RC5Session, RC5ConnLogHelper) for the same file types. File type 22 is the
+    /// firmware file (RC5Session); the user-defined PCI/TCI points are the points description files.
+    /// </summary>
+    DEVICE_INFO = fileSysCfg,
+    SETTINGS = fileStngsSys,
+    EVENTLOG = fileLogEvent,
+    FIRMWARE = fileCmdCtrl,
+    fileSysState = fileStateSys,
+    fileSystemSetting = fileStngsSys,
+    fileProtSetting = fileStngsProt1,
+    filePCISetting = fileStngsPCI,
+    fileTCISetting = fileStngsTCI,
+    fileTDISettings = fileStngsTDI,
+    fileUDDGSetting = fileStngsUDDG,
+    fileSimulatSetting = fileStngsSensorSim,
+    fileOscSettings = fileOsc,
+    fileTCCSetting = fileStngsLibTCC,
+    fileDeviceSetting = fileCmbStngsGrps,
+    fileUDPCISetting = fileStngsPCI,
+    fileUDTCISetting = fileStngsTCI,
+    /// <summary>
+    /// File kinds 007 names that no RC5 file type above stands for (RC5ConnLogHelper's objects, the
+    /// editor and project files RC5Session skips); numbered apart from the RC5 types.
+    /// </summary>
+    KEYS = 100,
+    USERS,
+    SCHEDULE,
+    ZONES,
+    PHONES,
+    MESSAGES,
+    SOUNDS,
+    RADIO_DEVICES,
+    VOICE,
+    SCRIPTS,
+    CERTIFICATES,
+    fileUDDGEditorSetting,
+    fileUDDGProjectSetting,
+    fileSimulatSettingEditor
     } // public enum fileTypes_LastVer
 
     /// <summary>

@@ -93,7 +93,7 @@ namespace OBDETO.UI
             return barControl;
         }
 
-        public static void MakeCheckBoxWhite(CheckEdit edit)
+        public static void MakeCheckBoxWhite(DevExpress.XtraEditors.CheckEdit edit)
         {
             edit.Properties.CheckStyle = CheckStyles.Style16;
             edit.Properties.PictureUnchecked = Resources.unchecked_white_16;

@@ -649,9 +649,9 @@ namespace MellaVan.Data
 
         public string GetLogTypeName(eWellknownObjects logType, eLangs lang)
         {
-            // Tries every series in enum order and returns the first name found. A series without
-            // a Commands struct throws here instead of being skipped.
-            foreach (eDevSeries devSeries in Enum.GetValues(typeof(eDevSeries)))
+            // Tries every series the metabase has structs for, in enum order, and returns the first
+            // name found. Such a series without a Commands struct throws here instead of being skipped.
+            foreach (eDevSeries devSeries in Structs.Select(o => o.DevSeriesId).Distinct().OrderBy(o => o))
             {
                 string fromStruct = GetLogTypeName(logType, devSeries, lang);
                 if (fromStruct != null)

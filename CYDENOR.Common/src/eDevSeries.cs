@@ -6,7 +6,8 @@ namespace CYDENOR.Common
     /// Series7xx, ...); each spelling is an alias of its series, worked out from the code around it.
     /// Members stand in ascending value order with each series' own name where Enum.GetName's
     /// binary search looks, so ToString gives "RC5", "CM15", "CM18" (folder and metabase names).
-    /// Spellings with no known counterpart keep their own values (10 and up).
+    /// Spellings with no known counterpart keep their own values (10 and up). Tgc and Nt are the
+    /// series with numeric DS/DP (StructTreeNode.CalcLastDSDPasInt): CM15 and RC5.
     /// Aliases carry [XmlIgnore], so XmlSerializer writes (and reads) the own names only.</summary>
     public enum eDevSeries
     {
@@ -37,6 +38,7 @@ namespace CYDENOR.Common
         [XmlIgnore] SC150 = CM15,
         [XmlIgnore] Series15 = CM15,
         [XmlIgnore] SeriesS = CM15,
+        [XmlIgnore] Tgc = CM15,
         [XmlIgnore] Type2 = CM15,
         [XmlIgnore] _15Series = CM15,
         [XmlIgnore] _2nd = CM15,
@@ -52,8 +54,9 @@ namespace CYDENOR.Common
         [XmlIgnore] Default = RC5,
         [XmlIgnore] IN600 = RC5,
         [XmlIgnore] Malinka = RC5,
-        [XmlIgnore] Plus = RC5,
         RC5 = 2,
+        [XmlIgnore] Plus = RC5,
+        [XmlIgnore] Nt = RC5,
         [XmlIgnore] RC5Series = RC5,
         [XmlIgnore] RC_A510PA = RC5,
         [XmlIgnore] Rc5 = RC5,
@@ -73,9 +76,9 @@ namespace CYDENOR.Common
         [XmlIgnore] MC2 = CM18,
         [XmlIgnore] CX = CM18,
         [XmlIgnore] Devices = CM18,
-        [XmlIgnore] DynamicRC = CM18,
-        [XmlIgnore] EvolutionQuadB = CM18,
         CM18 = 3,
+        [XmlIgnore] EvolutionQuadB = CM18,
+        [XmlIgnore] DynamicRC = CM18,
         [XmlIgnore] RC50X = CM18,
         [XmlIgnore] RC6 = CM18,
         [XmlIgnore] REC10M = CM18,
@@ -83,14 +86,12 @@ namespace CYDENOR.Common
         [XmlIgnore] cm18 = CM18,
         EL = 10,
         NPT = 11,
-        Nt = 12,
         ObdeTo = 13,
         SV701 = 14,
         Series7 = 15,
         Series8 = 16,
         T255 = 17,
         Teleprotection = 18,
-        Tgc = 19,
         UDDG = 20,
         UNKNOWN = 21,
         UR = 22,

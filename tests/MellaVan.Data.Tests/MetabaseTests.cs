@@ -55,15 +55,23 @@ namespace MellaVan.Data.Tests
             Assert.NotNull(meta.OvrCache);
             Assert.Contains(meta.GetSysStruct(eSysStructs.Commands, eDevSeries.RC5).Members, o => o.Alias == "FaultProfile");
             Assert.Equal("EVENTS log", meta.GetLogTypeName(eWellknownObjects.Log_S_EVENTS, eDevSeries.CM18, eLangs.EN));
+            // Without a series: the series of the metabase are tried (eDevSeries.Undefined has no Commands).
+            Assert.Equal("EVENTS log", meta.GetLogTypeName(eWellknownObjects.Log_S_EVENTS, eLangs.EN));
             // A series without its own enum of that alias gets the global one.
             Assert.Equal("Включен", meta.GetSysEnumValName(eDevSeries.CM15, eSysEnums.State, 1, eLangs.RU));
 
             var tree = meta.CreateStructTree(eSysStructs.AnalogInputsSettings, eDevSeries.CM15, null);
-            // root + 5 members + 2 group members with 5 members each + the Sys, Comms and EnergyMeter
-            // table roots with their blocks (7 + 7 + 4 nodes)
-            Assert.Equal(36, tree.Count);
+            // root + 5 members + the table roots under their own aliases with their blocks
+            // (SysStngs 13, CommsStngs 8, CM15_EnergyMeterStngs 5, UDDGShapesGroup 10 nodes) + Prot
+            // with 4 groups of a 5-member block (1 + 4 * 7)
+            Assert.Equal(71, tree.Count);
             var group2 = tree.Single(o => o.Alias == "Group2");
-            Assert.Equal(5, tree.Count(o => o.ParentNodeId == group2.NodeId));
+            Assert.Equal("AnalogInputsSettings.Prot", group2.Path);
+            Assert.Equal(5, tree.Count(o => o.Path == "AnalogInputsSettings.Prot.Group2.Gen"));
+            // CM15 (and RC5) DS/DP are numbers, and the nodes carry them as such; CM18's are names.
+            var mode = tree.Single(o => o.Path == "AnalogInputsSettings.Prot.Group2.Gen" && o.Alias == "Mode");
+            Assert.Equal(new int?[] { 50, 2 }, new[] { mode.iLastDS, mode.iLastDP });
+            Assert.Null(meta.CreateStructTree(eSysStructs.CommonDeviceSettings, eDevSeries.CM18, null).First(o => o.Alias == "Ur").iLastDS);
 
             var block = meta.GetBlocks(eDevSeries.RC5, eCmdBlockTypes.Status).Single();
             Assert.Equal("Status", block.MainCmd.CmdMember.Alias);

@@ -18,13 +18,11 @@ namespace OBDETO.CM15.Tests
         public MetaFixture()
         {
             var dir = Path.GetDirectoryName(new Uri(typeof(MetaFixture).Assembly.CodeBase).LocalPath);
-            // the shipped CM15 profile plus what new CM15 settings read: the rated values struct
-            // and a rated frequency enum named by Hz
+            // the shipped CM15 profile (with what new CM15 settings read: the rated values struct
+            // and a rated frequency enum named by Hz)
             string xml = File.ReadAllText(Path.Combine(dir, "Metabase.xml"));
             int dev = xml.IndexOf("<Dev Alias=\"CM15\">");
             xml = xml.Substring(0, dev) + xml.Substring(dev)
-                .ReplaceFirst("</FWVersions>", "</FWVersions>" + File.ReadAllText(Path.Combine(dir, "CM15.TestEnums.xml")))
-                .ReplaceFirst("<i Alias=\"AnalogInputsSettings\">", File.ReadAllText(Path.Combine(dir, "CM15.TestStructs.xml")) + "<i Alias=\"AnalogInputsSettings\">")
                 // the constant incoming signals of UDDG schemes
                 .ReplaceFirst("<i Alias=\"Item1\" AtomType=\"int\" DS=\"7\"", "<i Alias=\"False\" UDDGSignalId=\"1\" AtomType=\"int\" DS=\"7\"")
                 .ReplaceFirst("<i Alias=\"Item2\" AtomType=\"int\" DS=\"7\"", "<i Alias=\"True\" UDDGSignalId=\"2\" AtomType=\"int\" DS=\"7\"");

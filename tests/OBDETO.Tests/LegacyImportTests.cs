@@ -16,10 +16,8 @@ namespace OBDETO.Tests
 {
     /// <summary>
     /// A program folder for the import: the test build (with LegacyImporter.exe) copied to a temp
-    /// folder with a Metabase.zip made from the shipped Metabase.xml plus what CM15 settings need
-    /// (controller settings struct, rated frequency enum) and a legacy prop id (12651, zero
-    /// sequence CT ratio) on the CM15 system setting Sys.Gen.Pickup, and the RC5 settings struct
-    /// (recloser type, rated values); PathService points there.
+    /// folder with a Metabase.zip made from the shipped Metabase.xml plus a legacy prop id (12651,
+    /// zero sequence CT ratio) on the CM15 system setting Sys.Gen.Pickup; PathService points there.
     /// </summary>
     public sealed class ProgramFixture : IDisposable
     {
@@ -37,24 +35,8 @@ namespace OBDETO.Tests
             int dev = xml.IndexOf("<Dev Alias=\"CM15\">");
             int end = xml.IndexOf("</Dev>", dev);
             string cm15 = xml.Substring(dev, end - dev)
-                .Replace("</FWVersions>", "</FWVersions><Enums><i Alias=\"RatedFrequency\"><Name><EN>Rated frequency</EN></Name><Values>"
-                    + "<i Alias=\"50\" Value=\"0\"><Name><EN>50 Hz</EN></Name></i><i Alias=\"60\" Value=\"1\"><Name><EN>60 Hz</EN></Name></i></Values></i></Enums>")
-                .Replace("<i Alias=\"AnalogInputsSettings\">", "<i Alias=\"CMSettings\"><Name><EN>Controller settings</EN></Name><Members>"
-                    + "<i Alias=\"RecloserType\" AtomType=\"int\" DS=\"901\" DP=\"3\"><Name><EN>Recloser type</EN></Name></i>"
-                    + "<i Alias=\"CMType\" AtomType=\"int\" DS=\"901\" DP=\"5\"><Name><EN>CM type</EN></Name></i>"
-                    + "<i Alias=\"RatedFrequency\" AtomType=\"enum\" Enum=\"RatedFrequency\" DS=\"902\" DP=\"1\"><Name><EN>Rated frequency</EN></Name></i>"
-                    + "<i Alias=\"Un\" AtomType=\"decimal\" DS=\"902\" DP=\"2\"><Name><EN>Rated voltage</EN></Name></i>"
-                    + "</Members></i><i Alias=\"AnalogInputsSettings\">")
                 .Replace("DS=\"5\" DP=\"3\"", "DS=\"5\" DP=\"3\" OldPropId=\"12651\"");
             xml = xml.Substring(0, dev) + cm15 + xml.Substring(end);
-            // and the RC5 settings struct that new RC5 settings read
-            int rc5 = xml.IndexOf("<Dev Alias=\"RC5\">");
-            int rc5Dev = xml.IndexOf("<i Alias=\"DeviceSettings\">", rc5);
-            xml = xml.Substring(0, rc5Dev) + "<i Alias=\"SetsStruct\"><Name><EN>Settings</EN></Name><Members>"
-                + "<i Alias=\"RecloserType\" AtomType=\"int\" DS=\"990\" DP=\"1\"><Name><EN>Recloser type</EN></Name></i>"
-                + "<i Alias=\"RatedFrequency\" AtomType=\"int\" DS=\"990\" DP=\"2\"><Name><EN>Rated frequency</EN></Name></i>"
-                + "<i Alias=\"RatedVoltage\" AtomType=\"decimal\" DS=\"990\" DP=\"3\"><Name><EN>Rated voltage</EN></Name></i>"
-                + "</Members></i>" + xml.Substring(rc5Dev);
             string metaXml = Path.Combine(AppDir, "Metabase.xml");
             File.WriteAllText(metaXml, xml);
             Meta = Metabase.LoadFromXml(metaXml);

@@ -14,6 +14,7 @@ using OBDETO.Data.Nodes;
 using OBDETO.RC5;
 
 using MellaVan.Data;
+using MellaVan.Data.DAL;
 
 namespace CMFwUpdater
 {
@@ -72,7 +73,7 @@ namespace CMFwUpdater
             foreach (var rec in recs)
             {
                 if (rec.NeedRecalcMesageText) rec.NeedRecalcMesageText = false;
-                Logger.Log(rec.IsError, this.Lang, rec.Message);
+                Logger.Log(rec.IsError, this.Lang, "{0}", rec.Message);
             }
         }
 

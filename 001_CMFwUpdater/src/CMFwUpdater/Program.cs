@@ -35,7 +35,7 @@ namespace CMFwUpdater
 
                 // Both a log directory and a device series are required. Without either, the usage
                 // text is printed in the UI culture's language and the process exits with code 3.
-                if (Helper.IsEmpty(cmdLineArgs.LogDir) || cmdLineArgs.DevSeries==eDevSeries.None)
+                if (Helper.IsEmpty(cmdLineArgs.LogDir) || cmdLineArgs.DevSeries==eDevSeries.None || cmdLineArgs.DevSeries==eDevSeries.UNKNOWN)
                 {
                     var usage = CmdLineArgs.GetUsage(Helper.ToLang(Thread.CurrentThread.CurrentUICulture));
                     Console.WriteLine(usage);

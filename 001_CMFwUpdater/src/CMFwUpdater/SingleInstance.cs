@@ -1,4 +1,5 @@
 using System;
+using System.IO;
 using System.Reflection;
 using System.Runtime.InteropServices;
 using System.Threading;
@@ -18,6 +19,40 @@ namespace CMFwUpdater
         /// runs.
         /// </summary>
         private static Mutex appMutex;
+
+        /// <summary>
+        /// A lock on a file named after the mutex, held for the life of the process: under Mono a
+        /// named mutex is not seen by other processes, a file lock is.
+        /// </summary>
+        private static FileStream appLock;
+
+        /// <summary>
+        /// False when another process holds the lock. When the file cannot be opened at all only the
+        /// mutex decides.
+        /// </summary>
+        private static bool TryLockFile(string name)
+        {
+            FileStream fs;
+            try
+            {
+                fs = new FileStream(Path.Combine(Path.GetTempPath(), name + ".lock"), FileMode.OpenOrCreate, FileAccess.ReadWrite, FileShare.ReadWrite);
+            }
+            catch (Exception)
+            {
+                return true;
+            }
+            try
+            {
+                fs.Lock(0, 1);
+            }
+            catch (IOException)
+            {
+                fs.Dispose();
+                return false;
+            }
+            appLock = fs;
+            return true;
+        }
 
         /// <summary>
         /// The name comes from the assembly's GuidAttribute. Indexing [0] throws if the assembly
@@ -60,6 +95,8 @@ namespace CMFwUpdater
             var cm = new Mutex(true, GetApplicationMutexName(), out createNew);
             appMutex = cm;
             if (!createNew)
+                return true;
+            if (!TryLockFile(GetApplicationMutexName()))
                 return true;
             return false;
         }

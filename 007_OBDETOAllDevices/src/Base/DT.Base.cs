@@ -1019,7 +1019,7 @@ namespace OBDETO.AllDevices.Base
 
         internal virtual bool ImportDataExists(CMExport data, vBlock block)
         {
-            bool exists = data.NodeExists(block.Member, true, false);
+            bool exists = data.NodeExists(block.Member as StructTreeNode, true, false);
             return exists;
         }
 
@@ -1518,7 +1518,7 @@ namespace OBDETO.AllDevices.Base
             }
             return null;
         }
-        public virtual bool SetUserVal(vEditCell cell, object val, eCellMenuItem? menuCommand)
+        public virtual bool SetUserVal(vEditCell cell, object val, eCellMenuItem? menuCommand = null)
         {
             var cm = GetCMInfo(cell.CMInfoId);
             SetVal(cell, val, true, cm.Data, cm.FuncConf, null);
@@ -2383,7 +2383,7 @@ namespace OBDETO.AllDevices.Base
         /// A null value is refused unless the cell allows null. The row is written before the
         /// store.
         /// </summary>
-        public bool SetUserValEx(vEditCell cell, object value, eCellMenuItem? menuCommand)
+        public bool SetUserValEx(vEditCell cell, object value, eCellMenuItem? menuCommand = null)
         {
             if (cell == null)
             {

@@ -3,8 +3,6 @@ using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;
 using CYDENOR.Common;
 using OBDETO.Localization;
-using MellaVan.Forms.TreeGrid;
-using CYDENOR.Common.RC5;
 using OBDETO;
 using System.Xml.Serialization;
 

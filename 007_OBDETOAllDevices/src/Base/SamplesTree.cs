@@ -1,4 +1,3 @@
-using Common.Diagram;
 using CYDENOR.Common;
 using System;
 using System.Collections.Generic;
@@ -6,7 +5,6 @@ using System.Linq;
 using System.IO;
 using System.Xml.Serialization;
 using MellaVan.Data;
-using MellaVan.Data.Offline;
 using MellaVan.Data.DAL;
 using OBDETO.Localization;
 

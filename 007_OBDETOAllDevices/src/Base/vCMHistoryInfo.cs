@@ -4,7 +4,6 @@ using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using CYDENOR.Common;
 using MellaVan.Data;
-using MellaVan.Data.Model;
 using OBDETO.Localization;
 
 namespace OBDETO.AllDevices.Base

@@ -4,13 +4,8 @@ using MellaVan.Data.Dto;
 using OBDETO.Data.Nodes;
 using CYDENOR.Common;
 using OBDETO.Localization;
-using MellaVan.Forms.TreeGrid;
 using MellaVan.Data;
 using OBDETO.Data;
-using CYDENOR.Common.RC5;
-using ObdeTo.AnsiTabNames;
-using OBDETO.UIPresenters;
-using OBDETO.AllDevices.StgsCompare;
 
 namespace OBDETO.AllDevices.Base
 {

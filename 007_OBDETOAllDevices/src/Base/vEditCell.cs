@@ -469,7 +469,7 @@ namespace OBDETO.AllDevices.Base
 			return false;
 		}
 
-		protected bool SetHardcodedMinVal(DAL.HardcodeExpr code, string alias, StructTree tree, ICMSettings settings, bool inclusive)
+		protected bool SetHardcodedMinVal(DAL.HardcodeExpr code, string alias, StructTree tree, ICMSettings settings, bool inclusive = true)
 		{
 			var num = GetHardcodeUIValAsDecimal(code, alias, tree, settings);
 			if (num != null)
@@ -484,7 +484,7 @@ namespace OBDETO.AllDevices.Base
 			return false;
 		}
 
-		protected bool SetHardcodedMaxVal(DAL.HardcodeExpr code, string alias, StructTree tree, ICMSettings settings, bool inclusive)
+		protected bool SetHardcodedMaxVal(DAL.HardcodeExpr code, string alias, StructTree tree, ICMSettings settings, bool inclusive = true)
 		{
 			decimal? num = GetHardcodeUIValAsDecimal(code, alias, tree, settings);
 			if (num != null)
@@ -1205,7 +1205,7 @@ namespace OBDETO.AllDevices.Base
 
 		/// <summary>Показывать мегакостыльчики в комбобосе, ибо много разных групп устройств, а пользователю всегда текст. Здесь пока пусть постоит формат</summary>
 		/// <param name="throwEcxp">False = старый формат, просто возвращать текст как он есть. значения 0-х добавлять</param>  
-		public DAL.EnumVal GetEnumValue(int val, bool throwEcxp)
+		public DAL.EnumVal GetEnumValue(int val, bool throwEcxp = false)
 		{
 			return Node.EnumType.GetValue(val, throwEcxp, EditorConfig != null ? EditorConfig.ComboboxEditor : null);
 		}

@@ -4,8 +4,6 @@ using System.Xml.Serialization;
 using OBDETO.CM15.Adapter.Conn;
 using OBDETO.CM15.Adapter.Conn.Result;
 using OBDETO.Data;
-using OBDETO.RC5.Enums.CM15.Upload;
-using OBDETO.RC5.Enums.RC5.Control;
 using CYDENOR.Common;
 
 namespace OBDETO.AllDevices.CM15

@@ -7,18 +7,16 @@ using OBDETO.Data;
 using MellaVan.Data;
 using MellaVan.Data.DAL;
 using OBDETO.AllDevices.Comms;
-using MellaVan.Base.Extensions;
 using OBDETO.Data.UDDG;
 using System.Xml.Serialization;
 using OBDETO.Localization;
-using MellaVan.Data.Offline;
 
 namespace OBDETO.AllDevices.Comms
 {
 	/// <summary>
 	/// Дерево настроек связи
 	/// </summary>
-	internal class DTCommsStngs : DTBase
+	internal abstract class DTCommsStngs : DTBase
 	{
 		/// <summary>
 		/// Конструктор

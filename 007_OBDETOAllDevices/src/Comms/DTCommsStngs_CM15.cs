@@ -2,14 +2,11 @@ using System.Collections.Generic;
 using MellaVan.Data;
 using OBDETO.AllDevices.Base;
 using System.ServiceModel;
-using ObdeTo.AnsiTabNames;
 using OBDETO.Data.Nodes;
 using OBDETO;
 using OBDETO.Localization;
-using OBDETO.UIPresenters;
 using MellaVan.Data.Dto;
 using CYDENOR.Common;
-using ObdeTo.AnsiTabNames.CM15;
 
 namespace OBDETO.AllDevices.Comms
 {

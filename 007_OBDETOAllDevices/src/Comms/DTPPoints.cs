@@ -381,10 +381,10 @@ namespace OBDETO.AllDevices.Comms
         protected override List<string> GetRowFilter(vBlock selectedBlock)
         {
             List<string> filter = new List<string>();
-            filter.Add(Helper.Fill("({0} = true)", DataColumns.RowVisible));
+            filter.Add(Helper.Fill("({0} = true)", DTCols.ROW_VISIBLE));
 
             if (DiffViewMode)
-                filter.Add(Helper.Fill("({0} = true)", DataColumns.HasDiff));
+                filter.Add(Helper.Fill("({0} = true)", DTCols.HAS_DIFF));
 
             return filter;
         }

@@ -1,7 +1,5 @@
 using System;
 using MellaVan.Data.Dto;
-using ObdeTo.AnsiTabNames;
-using CYDENOR.Common.RC5;
 using OBDETO.AllDevices.Base;
 
 namespace OBDETO.AllDevices.Comms

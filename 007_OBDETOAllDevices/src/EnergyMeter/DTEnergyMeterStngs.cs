@@ -4,7 +4,6 @@ using System.Linq;
 using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
 using OBDETO.Data;
-using ObdeTo.Data;
 using MellaVan.Data;
 using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;

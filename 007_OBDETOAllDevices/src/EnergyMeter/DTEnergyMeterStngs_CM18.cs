@@ -3,7 +3,6 @@ using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
 using OBDETO.Data;
 using MellaVan.Data;
-using MellaVan.Base.Extensions;
 
 namespace OBDETO.AllDevices.EnergyMeter
 {

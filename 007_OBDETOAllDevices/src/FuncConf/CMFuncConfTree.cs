@@ -1,9 +1,7 @@
 using System;
 using System.Linq;
 using CYDENOR.Common;
-using MellaVan.Base.Extensions;
 using MellaVan.Data.DAL;
-using MellaVan.Data.Offline;
 using OBDETO.Localization;
 using OBDETO.AllDevices.Base;
 

@@ -3,11 +3,8 @@ using System.Collections.Generic;
 using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.AllDevices.Base;
-using OBDETO.UDDGShapes.Recloser;
-using OBDETO.UDDGShapes.Common;
 using OBDETO.Diagram;
 using MellaVan.Data;
-using OBDETO.Exceptions;
 using OBDETO.Localization;
 
 

@@ -221,7 +221,7 @@ namespace OBDETO.AllDevices.Loaders
                     }
                     // On RC6 the CM type is derived from the recloser type, so the two are kept
                     // consistent.
-                    var val = (Int32)CM15Helper.GetCMtype((eCM15RecloserType)Recloser.RCType);
+                    var val = (Int32)CM15Helper.GetCMtype((eCM15RecloserType)Recloser.RCType, true);
                     dt.SetUserVal(cell, val);
                 }
             }

@@ -167,7 +167,7 @@ namespace OBDETO.AllDevices.Prot
                     else
                     {
                         var editCell = GetCell(columnName, row);
-                        editCell.Reinitialize(initialUIValue, initialNativeValue, isValueFilled: false, isNotEditable: IsCMCellsNotEditable(cm));
+                        editCell.Reinitialize(initialUIValue, initialNativeValue, false, IsCMCellsNotEditable(cm));
                     }
                 }
             }

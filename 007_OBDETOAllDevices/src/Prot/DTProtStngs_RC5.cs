@@ -4,7 +4,6 @@ using System.Data;
 using System.Linq;
 using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
-using OBDETO.AllDevices.RC5.Common;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using OBDETO.Data.TCC;
@@ -13,7 +12,6 @@ using OBDETO.RC5.Enums;
 using MellaVan.Data;
 using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;
-using MellaVan.Data.Pack;
 
 namespace OBDETO.AllDevices.Prot
 {
@@ -131,11 +129,11 @@ namespace OBDETO.AllDevices.Prot
                     if (treeNode == null || NeedSkip(cmStngs, treeNode, uiFw))
                         continue;
 
-                    // Struct nodes become category cells and hold no value in the data row. On
-                    // Update only the Add path recreates them.
+                    // Struct nodes become category cells and hold no value in the data row, made
+                    // on Create and on Update.
                     if (treeNode.IsTypeOfStruct == true)
                     {
-                        if (mod.In(eCMModifyType.Add, eCMModifyType.Update))
+                        if (mod.In(eCMModifyType.Create, eCMModifyType.Update))
                         {
                             var cell = new vProtCatCell(-1, ci.Id, block.Id, (int)rcType, uiFw, groupNo, isSide2Column, treeNode, columnName);
                             AddCell(cell);
@@ -147,7 +145,7 @@ namespace OBDETO.AllDevices.Prot
                         // created or fetched on the first scalar node only.
                         if (toAdd == null && rowMember.IsTypeOfStruct == false)
                         {
-                            toAdd = mod == eCMModifyType.Add ? NewTableRow(block, rowMember, lang) : GetDataRow(block.Id, rowMember);
+                            toAdd = mod == eCMModifyType.Create ? NewTableRow(block, rowMember, lang) : GetDataRow(block.Id, rowMember);
                             rowId = (int) toAdd["RowId"];
                         }
 
@@ -189,7 +187,7 @@ namespace OBDETO.AllDevices.Prot
                 }
             }
             // The row joins the table only after every cell for every device has been filled.
-            if (mod == eCMModifyType.Add && toAdd != null)
+            if (mod == eCMModifyType.Create && toAdd != null)
             {
                 Table.Rows.Add(toAdd);
             }

@@ -343,7 +343,7 @@ namespace OBDETO.AllDevices.Prot
                 else if (c.Node.Alias == "MMIName")
                     SetDataRowCellValue(c, cmInfo.Data, cmInfo.FuncConf, dr, lib.MMIName, userInput);
                 else if (c.Node.Alias == "Parameters")
-                    SetDataRowCellValue(c, cmInfo.Data, cmInfo.FuncConf, dr, lib.ParamsToString(), userInput);
+                    SetDataRowCellValue(c, cmInfo.Data, cmInfo.FuncConf, dr, lib.ParamsToString(false), userInput);
                 else if (c.Node.Alias == "RefCount")
                     SetDataRowCellValue(c, cmInfo.Data, cmInfo.FuncConf, dr, null, userInput);
             }

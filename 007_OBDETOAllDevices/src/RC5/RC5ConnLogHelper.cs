@@ -6,6 +6,7 @@ using OBDETO.Data.ConnectionLog;
 using OBDETO.Localization;
 using OBDETO.RC5;
 using OBDETO.RC5.Enums;
+using CNotifySrv = OBDETO.RC5.Enums.CNotifySrv;
 using OBDETO.RC5.Wcf.Common;
 using MellaVan.Data;
 using MellaVan.Data.DAL;

@@ -1,6 +1,7 @@
 using System;
 using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
+using OBDETO.Localization;
 
 namespace OBDETO.AllDevices.SysState
 {

@@ -4,7 +4,6 @@ using OBDETO.AllDevices.Base;
 using OBDETO.Data;
 using OBDETO.Diagram;
 using OBDETO.Diagram.Advanced;
-using OBDETO.UDDGShapes.Common;
 using MellaVan.Data;
 
 namespace OBDETO.AllDevices.UDDG

@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
+using OBDETO.Localization;
 
 namespace OBDETO.AllDevices.UDDG
 {

@@ -6,8 +6,6 @@ using OBDETO.Data.UDDG;
 using CYDENOR.Common;
 using MellaVan.Data.DAL;
 using OBDETO.Localization;
-using CYDENOR.Common.RC5;
-using ObdeTo.AnsiTabNames;
 
 namespace OBDETO.AllDevices.UDDG
 {

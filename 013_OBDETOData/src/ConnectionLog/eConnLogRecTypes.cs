@@ -27,6 +27,13 @@ namespace OBDETO.Data.ConnectionLog
 		/// <summary>
 		/// Фоновая задача завершена
 		/// </summary>
-		CMTask
+		CMTask,
+		// Spellings used by 001 (CMFwUpdater) and 008 (OBDETO.Automation)
+		Online = Connected, Offline = Disconnected, State = ConnectionFailed, ErrorCommon = ConnectionFailed, FinishCommonTask = Disconnected,
+		// Spellings used by 007 (OBDETO.AllDevices) and 006 (VeltaRio): a plain record with no special handling, connected (device opened),
+		// failed to connect (open), disconnected (comms server exit, programming stopped), a background (telecontrolled) task record
+		Ordinary = Unknown, Other = Unknown, ConnectionOk = Connected, ConnectionSuccessful = Connected, DevOpened = Connected,
+		DevOpenFailed = ConnectionFailed, TelecontrolledTaskFailed = ConnectionFailed, Exit = Disconnected, TelecontrolledWritePrgStopped = Disconnected,
+		TelecontrolledTaskStarted = CMTask
 	}
 }

@@ -40,6 +40,10 @@ namespace OBDETO.Data.TCC
 		None = Undefined, Library_MIN = ANSI, Library_MAX = IEC,
 		eDfltANSI = ANSI, eDfltIEC = IEC, eCYDENORIntermountainTCC = TELI, eCYDENORIntermountainTCCCustom = TELI_Custom, eUserDefinedAB = Tabular,
 		TimerBased = TELTD, SinglePointDef = TELF, TabulatedTELA = TELA, TabulatedTELI = TELI,
+		// 022 (TCC library and curve editors) names the library kinds and the definite-time curve so
+		TD = TELTD, NULL = Undefined, UserDefined = Undefined, UserDefinedAnsi = ANSI, UserDefinedIec = IEC, UserDefinedTELI = TELI_Custom, UserDefinedTabular = Tabular,
+		// 007 (CM15 protection) names the two types that have a default library (ANSI and IEC extremely inverse); 006 opens the editor with Locigal
+		TCCLibrary = ANSI, TCCUser = IEC, Locigal = ANSI,
 	}
 
 	public enum eTCCStorages { System, User, SettingsSlot,

@@ -48,7 +48,15 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 	/// Sentinel that marks the end of the list. It stays last so that it equals the count of real
 	/// reasons.
 	/// </summary>
-	failedReasonTypeLast
+	failedReasonTypeLast,
+
+	// Spellings used by 007 (RC5Session, RC5ConnLogHelper, CMSessionManager): the link dropped after a
+	// search (no failure), a serial number (device id) mismatch, a new link refused while the timer of
+	// the previous one runs, a response timeout.
+	rcprgComplete = failedReasonTypeNone,
+	FRT_DEVICE_ID = failedReasonTypeSerialNumMissMatch,
+	FRT_NODISCONNECT = failedReasonTypeConnTimerNotExpired,
+	NonTimeout = failedReasonTypeTimeOut,
 	}
 
 
@@ -85,7 +93,28 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 	/// <summary>Spelling used by 017 (RC5SrvNotifyArray).</summary>
 	notifyConnectionFailed = notifyStateChangedConnectionFailed,
 	/// <summary>Spelling used by 008 (RC5FwUploadProgress): the programmer (firmware upgrade) state.</summary>
-	UpgradeFwSingleModState = notifyProgrammerStateChanged
+	UpgradeFwSingleModState = notifyProgrammerStateChanged,
+	// Spellings used by 007 (CMSessionManager, RC5Session, RC5ConnLogHelper), 006 (ctrlRC5FwUpload)
+	// and 022, matching the numbers the RC5 comms server sends.
+	DeviceConnectDiscover = notifyStateChangedConnectedRC,
+	HWIDsDown = notifyStateChangedConnectedRC,
+	DeviceDisconnectNotify = notifyStateChangedConnectionFailed,
+	SockStateChange = notifyStateChangedSockClient,
+	ConnectionProgress = notifyStateChangedSockClient,
+	SOCK_CLIENT_STATE_CHANGED = notifyStateChangedSockClient,
+	DeviceCommRequestStateChanged = notifyStateChangedReq,
+	PENDING_REQUEST_STATE_CHANGED = notifyStateChangedReq,
+	ProgrammerStateChanged = notifyProgrammerStateChanged,
+	BackGruondTask = notifyProgrammerStateChanged,
+	Prg = notifyProgrammerStateChanged,
+	CHANNEL_STATE_CHANGED = notifyStateCommChannel,
+	PORT_STATE_CHANGED = notifyStateCommPort,
+	SESSION_STATE_CHANGED = notifyStateCommSession,
+	TRMNL_MODE_CHANGED = notifyStateCommTrmnlMode,
+	RADIO_TEST_STATE_CHANGED = notifyStateCommRadioTestMode,
+	NET_CHANNEL_STATE_CHANGED = notifyStateChangedNetChannel,
+	/// <summary>007 (CMSessionManager): the comms server's exit; no notification above stands for it.</summary>
+	cmdExit = notifyStateChangedTypeLast + 1,
 	}
 
 	/// <summary>
@@ -167,6 +196,45 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 	ProgressPercentagePartial = paramRCPrgCurrOperationState,
 	State = paramRCPrgTaskState,
 	FailReason = paramRCPrgTaskFailedReason,
+
+	// Spellings used by 007 (CMSessionManager, RC5Session, RC5ConnLogHelper), 006 (ctrlRC5FwUpload) and
+	// 022, matching the numbers the RC5 comms server sends. prmDevSerialNo2..prmDevSerialNo17 bound the
+	// found-serial-number block.
+	DeviceIndex = paramSlaveAdr,
+	prmDevSerialNo = paramSlaveAdr,
+	DEVICE_ID = paramSlaveAdr,
+	prmDevSerialNo2 = paramFoundSerNum1,
+	prmDevSerialNo17 = paramFoundSerNum16,
+	DEVICE_ID_FACT = paramFoundSerNum1,
+	prmReason = paramConnFailedReason,
+	FailedReason = paramConnFailedReason,
+	prmEvent = paramSockClientEvents,
+	ConnProgress = paramSockClientEvents,
+	iReqID = paramClientReqID,
+	prmReqState = paramRequestState,
+	RequestState = paramRequestState,
+	PENDING_REQ_STATE = paramRequestState,
+	FWmFileType = paramFileType,
+	FILE_TYPE_NUMBER = paramFileType,
+	prmTaskSatet = paramRCPrgTaskState,
+	PrgTaskState = paramRCPrgTaskState,
+	prmTaskFailReas = paramRCPrgTaskFailedReason,
+	PrgFailedReason = paramRCPrgTaskFailedReason,
+	prmTaskProgress = paramRCPrgCurrOperationState,
+	PrgProgress = paramRCPrgCurrOperationState,
+	PrgCurOperation = paramRCPrgCurrentOperation,
+	PrgCurOperationState = paramRCPrgTaskCurrentState,
+	HWRecClosersType = paramRecloserType,
+	DeviceType = paramRecloserType,
+	FMVersion_Str = paramMPMVersion,
+	DeviceVersion_Str = paramMPMVersion,
+	localProgMode = paramRecloserTypePswdMode,
+	prmBlockFailedReason = paramErrReqReasons,
+	SocketErrorCode = paramExceptReason,
+	CHANNEL_STATE = paramOpenClose,
+	SESSION_STATE = paramPortState,
+	/// <summary>007 (RC5ConnLogHelper): the state of a net channel (netChannelStates); no key above carries it.</summary>
+	NETCHANNEL_STATE = paramRecloserTypePswdMode + 1,
 	}
 
 
@@ -193,7 +261,27 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 	requestStateExecError,
 	requestStateExecCriticalError,
 	requestStateTerminatedByLocalMode,
-	requestStateTerminatedByNoCond
+	requestStateTerminatedByNoCond,
+
+	// Spellings used by 007 (RC5Session, CMSessionManager, RC5ConnLogHelper). Within each group of
+	// RC5ConnLogHelper's names (failed/timeout, interrupted/cancelled) the values differ.
+	REQ_INITIATED = requestStateScheduled,
+	InTransfer = requestStateExecStarted,
+	REQ_IN_PROGRESS = requestStateExecStarted,
+	Completed = requestStateExecOk,
+	REQ_COMPLETED = requestStateExecOk,
+	RequestErr = requestStateExecError,
+	Error = requestStateExecError,
+	REQ_FAILED = requestStateExecError,
+	REQ_TIMEOUT = requestStateExecCriticalError,
+	ResponseTimeout = requestStateExecCriticalError,
+	FailDataError = requestStateExecCriticalError,
+	NotLogged = requestStateExecCriticalError,
+	aborted = requestStateTerminatedByLocalMode,
+	REQ_INTERRUPTED = requestStateTerminatedByLocalMode,
+	abortedPreve = requestStateTerminatedByNoCond,
+	REQ_CANCELLED = requestStateTerminatedByNoCond,
+	NotConnected = requestStateTerminatedByNoCond,
 	}
 
 	/// <summary>
@@ -215,6 +303,9 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 	rsltErrNoCond,	
 	rsltErrLocalMode,
 	rsltErrNoChannel,
+
+	/// <summary>Spelling used by 007 (RC5ConnLogHelper): the request failed.</summary>
+	REASON_FAILED = rsltErrReq,
 	}
 
 
@@ -234,6 +325,12 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 
 	/// <summary>Spelling used by 008 (RC5FwUploadProgress): writing the firmware blocks.</summary>
 	UploadFirmware = rcPrgOperationWriteBlock,
+
+	/// <summary>
+	/// 006 (ctrlRC5FwUpload): the device connected back to the controller after programming; no
+	/// operation above stands for it.
+	/// </summary>
+	prgop_ConnectDevToController = rcPrgOperationPrgDRVE + 1,
 	}
 
 	/// <summary>
@@ -254,6 +351,23 @@ namespace OBDETO.RC5.Enums.CNotifySrv
 	NotifyOK = rcprgStateTaskCompleted,
 	NotifyFail = rcprgStateTaskFailed,
 	NotifyFailWillRetry = rcprgStateTaskCompletedWithErrs,
+
+	// Spellings used by 007 (RC5Session) and 006 (ctrlRC5FwUpload, RC5PrgTask). A task completed with
+	// errors counts as failed (init failure, inactive, cancelled).
+	RcprgBusy = rcprgTaskStateProcessing,
+	RcprgBusyExtRequest = rcprgStateTaskStart,
+	RcprgComplete = rcprgStateTaskCompleted,
+	RcprgInitPrgFail = rcprgStateTaskFailed,
+	RcprgInitFilebufFail = rcprgStateTaskCompletedWithErrs,
+	t_pending = rcprgStateTaskStart,
+	rcprgtsPending = rcprgStateTaskStart,
+	t_inProgress = rcprgTaskStateProcessing,
+	t_completed = rcprgStateTaskCompleted,
+	rcprgtsSucceed = rcprgStateTaskCompleted,
+	t_failed = rcprgStateTaskFailed,
+	rcprgtsFailed = rcprgStateTaskFailed,
+	t_inactive = rcprgStateTaskCompletedWithErrs,
+	rcprgtsCanceled = rcprgStateTaskCompletedWithErrs,
 	}
 
 	/// <summary>

@@ -12,7 +12,16 @@ namespace OBDETO.RC5.Enums.CNotifySrv
         eventConnectFailed = 3,
         eventConnectTooMany = 4,
         eventAborted = 5,
-        eventClosed = 6
+        eventClosed = 6,
+
+        // Spellings used by 007 (RC5Session, CMSessionManager): a link opened, a link broken by a
+        // socket read/write error, a refused password.
+        ConnectToDevice = eventConnect,
+        ErrorRecycle = eventAborted,
+        SocketReadingError = eventAborted,
+        SocketWritingError = eventAborted,
+        PasswordSendingFailed = eventConnectFailed,
+        PasswordFailed = eventConnectFailed
     };
 
 }

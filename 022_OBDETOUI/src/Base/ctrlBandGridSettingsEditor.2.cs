@@ -266,7 +266,7 @@ namespace OBDETO.UI.Base
             // returned.
             if (cell.EditorConfig != null)
             {
-                TimeSpanEdit t = cell.EditorConfig.TimeSpanEditor;
+                MellaVan.Data.DAL.TimeSpanEdit t = cell.EditorConfig.TimeSpanEditor;
                 _TimeSpanEdit.MinValue = t.MinVal;
                 _TimeSpanEdit.MaxValue = t.MaxVal;
                 // Seconds are shown when no format is given or the format contains "s".

@@ -23,7 +23,6 @@ using DevExpress.Utils;
 using DevExpress.Utils.Drawing;
 using System.Collections.Generic;
 using DevExpress.XtraGrid.Views.Base.Handler;
-using CYDENOR.Common.ArmUtils;
 using OBDETO.AllDevices;
 using OBDETO.Data;
 using OBDETO.Localization;

@@ -129,7 +129,7 @@ namespace OBDETO.UI.Base
       }
       else
       {
-        if (cm.Data.Kind != OBDETO.Data.eCMSettingsKinds.CMSettings)
+        if (cm.Data.Kind != OBDETO.Data.eCMSettingsKinds.Current)
           return 3;
 
         if (cm.Recloser.Online)
@@ -309,7 +309,7 @@ namespace OBDETO.UI.Base
 
       if (uis != null)
       {
-        if (cm.Data.Kind == OBDETO.Data.eCMSettingsKinds.CMSettings)
+        if (cm.Data.Kind == OBDETO.Data.eCMSettingsKinds.Current)
         {
           // A saved width overrides the 100-pixel default: the current-width setting for live
           // settings, the last-read width for last-read and history data.

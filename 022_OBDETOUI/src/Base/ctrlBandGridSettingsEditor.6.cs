@@ -13,34 +13,18 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using OBDETO.AllDevices.Base;
-using MellaVan.Data.UI.Controls;
 using OBDETO.Data;
 using DevExpress.XtraGrid.Views.Base;
-using CYDENOR.Common.Exceptions;
 using CYDENOR.Common;
 using MellaVan.Data.DAL;
 using FormatInfo = DevExpress.Utils.FormatInfo;
 using System.Windows.Forms.VisualStyles;
-using OBDETO.RC5.ReadingWriting;
-using CYDENOR.Common.UI;
 using OBDETO.Localization;
 
 namespace OBDETO.UI.Base
 {
     public partial class ctrlBandGridSettingsEditor : UserControl
     {
-        #region Properties
-        private bool suspendCellValueChanged;
-        protected bool suspendColumnWidthChanged;
-        private vEditCell LastChangedCell;
-        private GridControl Grid { get; set; }
-        protected BandedGridView GView { get; set; }
-
-        internal DTBase DT { get; set; }
-
-        protected eLangs DTLang { get { return DT.Lang.Value; } }
-		public bool ShowDSDP { get; set; }
-        #endregion Properties
 
 
 
@@ -479,12 +463,12 @@ namespace OBDETO.UI.Base
                                 var cmInfo = this.GetCMInfoByBand(band);
                                 if (cmInfo != null)
                                 {
-                                    // Only bands of compatible kinds are linked: oscilloscope
-                                    // bands with each other, and divider and graph bands with each
+                                    // Only bands of compatible kinds are linked: last-read bands
+                                    // with each other, and current and prepared bands with each
                                     // other.
-                                    if (bandCMInfo.Data.Kind == eCMSettingsKinds.Oscy && cmInfo.Data.Kind == eCMSettingsKinds.Oscy || 
-                                        Helper.In(bandCMInfo.Data.Kind, eCMSettingsKinds.UDeviding, eCMSettingsKinds.Graph) && 
-                                        Helper.In(cmInfo.Data.Kind, eCMSettingsKinds.UDeviding, eCMSettingsKinds.Graph))
+                                    if (bandCMInfo.Data.Kind == eCMSettingsKinds.LastRead && cmInfo.Data.Kind == eCMSettingsKinds.LastRead || 
+                                        Helper.In(bandCMInfo.Data.Kind, eCMSettingsKinds.Current, eCMSettingsKinds.Prepared) && 
+                                        Helper.In(cmInfo.Data.Kind, eCMSettingsKinds.Current, eCMSettingsKinds.Prepared))
                                     {
                                         band.Width = width;
                                     }

@@ -37,8 +37,6 @@ namespace OBDETO.UI.Base {
         }
     }
 
-    Dictionary<GridBand, bool> band_x_pressed = new Dictionary<GridBand, bool>();
-    Dictionary<GridColumn, bool> col_x_pressed = new Dictionary<GridColumn, bool>();
 
     #region Dispose
     /// <summary>
@@ -56,28 +54,6 @@ namespace OBDETO.UI.Base {
         col_x_pressed.Clear();
       }
       base.Dispose(disposing);
-    }
-    #endregion
-
-    #region Props
-    internal DTBase DT { get; set; }
-    private DevExpress.XtraGrid.GridControl Grid { get; set; }
-    protected BandedGridView GView { get; set; }
-
-    private ButtonEditViewInfo PushbuttonEditViewInfo {
-      get {
-        return (ButtonEditViewInfo)PushbuttonEdit.GetViewInfo();
-      }
-    }
-
-    private ButtonEditPainter PushbuttonEditPainter {
-      get {
-        return (ButtonEditPainter)PushbuttonEdit.Handler.Painter;
-      }
-    }
-
-    protected eLangs DTLang {
-      get { return DT.Lang; }
     }
     #endregion
 

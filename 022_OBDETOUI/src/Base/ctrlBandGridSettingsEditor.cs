@@ -127,7 +127,7 @@ namespace OBDETO.UI.Base
             }
             else if (cell.EditorConfig != null && cell.EditorConfig.TimeSpanEditor != null)
             {
-                TimeSpanEdit te = cell.EditorConfig.TimeSpanEditor;
+                MellaVan.Data.DAL.TimeSpanEdit te = cell.EditorConfig.TimeSpanEditor;
                 if (te.RangeIsUnknown)
                 {
                     return T.Allowable_range_Unknown.Get(DTLang);

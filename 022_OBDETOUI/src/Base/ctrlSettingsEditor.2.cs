@@ -23,28 +23,15 @@ using CYDENOR.Common;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using OBDETO.Diagram;
-using OBDETO.Diagram.Blocks;
 using OBDETO.Diagram.UI;
-using OBDETO.Diagram.UI.Forms;
-using OBDETO.Diagram.UI.Shapes;
-using OBDETO.UI.Base.Controls;
 using OBDETO.UI.CYDENORXtraGrid;
-using ObdeTo.Log;
-using ObdeTo.Log.Data;
 using OBDETO.AllDevices.Base;
 using OBDETO.RC5.Enums;
 using OBDETO.UI.Base;
 using MellaVan.Data.DAL;
 using OBDETO.Localization;
-using OBDETO.AllDevices.Base.UDDG;
-using OBDETO.UI.AlarmMatrix;
 using MellaVan.Data;
-using OBDETO.AllDevices.Base.Comms;
-using OBDETO.AllDevices.Base.Prot;
-using OBDETO.AllDevices.Base.Sys;
-using OBDETO.AllDevices.Base.Meters.Energy;
 using System.Xml.Serialization;
-using ObdeTo.UDDGAddresses;
 
 namespace OBDETO.UI.Base
 {
@@ -615,9 +602,9 @@ namespace OBDETO.UI.Base
             string rName = "";
 
             string name = cntx.CMInfo.GetCMCaption(DT.Wko, DTLang, false, DT.EditMode);
-            // For topologic and energy meter data the caption alone does not name the device, so
+            // For last-read and history data the caption (a time) alone does not name the device, so
             // the recloser name is put in front.
-            if (cntx.CMInfo.Data.Kind.In(eCMSettingsKinds.Topologic, eCMSettingsKinds.EnergyMeter))
+            if (cntx.CMInfo.Data.Kind.In(eCMSettingsKinds.LastRead, eCMSettingsKinds.History))
                 rName = Helper.Fill("{0} ({1})", cntx.CMInfo.Recloser.Name, name);
             else
                 rName = name;

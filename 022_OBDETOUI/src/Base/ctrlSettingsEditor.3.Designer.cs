@@ -5,16 +5,10 @@ using DevExpress.XtraCharts;
 
 using CYDENOR.Common;
 using OBDETO.Data;
-using OBDETO.Data.Base;
-using OBDETO.Data.Model;
-using OBDETO.Data.Model.Topology;
 using OBDETO.Localization;
-using OBDETO.Localization.ViewModels;
 using OBDETO.UI.UIS;
-using OBDETO.UI.Views;
 using OBDETO.AllDevices;
 using OBDETO.AllDevices.Base;
-using OBDETO.UI.Base.SettingsEditor_.ElectricMachine.Editor;
 using DevExpress.XtraBars;
 using OBDETO.AllDevices.EnergyMeter;
 using F = CYDENOR.Common.Helper;
@@ -23,37 +17,6 @@ namespace OBDETO.UI.Base
 {
   partial class ctrlSettingsEditor
   {
-    private BarEditItem beiLang;
-    private BarButtonItem bbiExportToExcel;
-    private BarCheckItem bciShowDSDP;
-    private BarEditItem beiReclosers;
-    private MyTreeList tlBlocks;
-    protected DevExpress.XtraTreeList.Columns.TreeListColumn colName;
-    private DevExpress.XtraTreeList.Columns.TreeListColumn colDescription;
-    private DevExpress.XtraTreeList.Columns.TreeListColumn colAlias;
-    private DevExpress.XtraTreeList.Columns.TreeListColumn colStructTypeAlias;
-    private DevExpress.XtraLayout.LayoutControl layoutControl1;
-    protected BarButtonItem bbiSave;
-    private BarCheckItem bciDiffView;
-    private SearchBoxEdit beSearch;
-    protected DevExpress.XtraTreeList.Columns.TreeListColumn colChangesCount;
-    protected DevExpress.XtraTreeList.Columns.TreeListColumn colErrorsCount;
-    protected DevExpress.XtraTreeList.Columns.TreeListColumn colNotAsCMCount;
-    private BarButtonItem bbiResetToDefault;
-    private BarButtonItem bbiUndoChange;
-    private BarButtonItem bbiSetMax;
-    private BarButtonItem bbiSetMin;
-    protected DevExpress.XtraTreeList.Columns.TreeListColumn colNotEditableErrorsCount;
-    private BarButtonItem bbiHistory;
-    protected DevExpress.XtraBars.Bar barMain;
-    private BarButtonItem bbiDocumentation;
-    private BarCheckItem bciExtendedToolTips;
-    private BarButtonItem bbiExport;
-    private SimpleButton bClearSorting;
-    private System.Windows.Forms.HelpProvider helpProvider1;
-    private DevExpress.XtraBars.BarButtonItem bbiUploadSettings;
-    private readonly Dictionary<int, ISettingsSubEditor> SubEditorBlockId_x_Editors;
-
     internal override void LocalizeControls(eLangs lang)
     {
       base.LocalizeControls(lang);

@@ -31,38 +31,15 @@ namespace OBDETO.UI.Base
     using DevExpress.XtraTreeList;
     using SpreadsheetGear;
     using OBDETO.AllDevices.Base;
-    using OBDETO.Data.DAL.HandBook;
-    using OBDETO.Data.Nodes.Base;
-    using OBDETO.Data.Nodes.Enum;
-    using OBDETO.Data.Nodes.Settings;
     using OBDETO.Data.Nodes;
-    using OBDETO.Data.PPL.Base;
-    using OBDETO.Data.PPL;
-    using OBDETO.Data.UDDG.Helpers;
-    using OBDETO.Data.UDDG.HtbObjectTypes;
-    using OBDETO.Data.UDDG.Jobs;
-    using OBDETO.Data.UDDG.Jobs.Settings;
     using OBDETO.Data.UDDG;
-    using OBDETO.Data.Upgrading;
     using OBDETO.Data;
-    using OBDETO.Diagram.Properties;
     using OBDETO.Diagram.UI;
     using OBDETO.Diagram;
     using OBDETO.RC5.Enums;
-    using OBDETO.RC5.Service;
     using OBDETO.RC5;
     using OBDETO.UI.Base;
-    using OBDETO.UI.HashVerificationRules;
-    using OBDETO.UI.SchemeValidation;
-    using OBDETO.UI.SettingsVerify;
-    using OBDETO.UI.Settings;
     using OBDETO.UI.CYDENORXtraGrid;
-    using OBDETO.UI.CYDENORXtraTreeList;
-    using OBDETO.UI.UserActivity;
-    using OBDETO.UI.UserActivity.Enums;
-    using OBDETO.UI.UserActivity.PostArgs;
-    using OBDETO.UI.Zone;
-    using OBDETO.UI.Diagram;
 
 
     using MellaVan.Data;
@@ -201,7 +178,7 @@ namespace OBDETO.UI.Base
                 var cmSess = InitArgs.SessManager.GetSession(cm.Recloser.vId);
                 if (cmSess != null)
                 {
-                    var dlg = new frmUploadSettings(cm.Recloser, DT.Meta, DTLang, InitArgs.DevMode, InitArgs.BuildType, cmSess, DT.Wko);
+                    var dlg = new frmUploadSettings(cm.Recloser, DT.Meta, DTLang, InitArgs.DevMode, InitArgs.BuildType, cmSess, new[] { DT.Wko });
                     if (dlg.ShowDialog() == DialogResult.OK)
                         cmSess.UploadPreparedSettings(cm.Recloser, DTLang);
                 }
@@ -229,7 +206,7 @@ namespace OBDETO.UI.Base
             menu.Items.Insert(insertIndex++, subItem);
 
             var kind = cmInfo.Data.Kind;
-            if (kind.In(eCMSettingsKinds.CM, eCMSettingsKinds.EDS) && ClipboardData != null)
+            if (kind.In(eCMSettingsKinds.CM, eCMSettingsKinds.Prepared) && ClipboardData != null)
             {
                 var bliPaste = new DXMenuItem(ctrlBandGridSettingsEditor.GetContextMenuItemCaption(eCellMenuItem.Paste, DTLang));
                 bliPaste.Image = ctrlBandGridSettingsEditor.GetContextMenuItemImage(eCellMenuItem.Paste);
@@ -253,7 +230,7 @@ namespace OBDETO.UI.Base
                 subItem.BeginGroup = true;
                 menu.Items.Insert(insertIndex++, subItem);
             }
-            if (cmInfo.Data.Kind.In(eCMSettingsKinds.CM, eCMSettingsKinds.EDS))
+            if (cmInfo.Data.Kind.In(eCMSettingsKinds.CM, eCMSettingsKinds.Prepared))
             {
                 subItem = GetColumnSubMenu(cmInfo, columnName, bandName, eCellMenuItem.Import, ColumnMenu_Import_Click);
                 menu.Items.Insert(insertIndex++, subItem);
@@ -488,7 +465,7 @@ namespace OBDETO.UI.Base
             saveFileDialog1.Title = T.Export_recloser_settings.Get(DTLang);
             saveFileDialog1.Filter = T.SettingsExport_FileFilter.Get(DTLang);
             saveFileDialog1.DefaultExt = "cmexp";
-            saveFileDialog1.FileName = GetCMExportFilename(new vContextMenuInfo(eCellMenuItem.Export, null, cmInfo));
+            saveFileDialog1.FileName = GetCMExportFilename(new vContextMenuInfo(eCellMenuItem.Export, null, cmInfo, null, null));
             if (saveFileDialog1.ShowDialog() == DialogResult.OK)
             {
                 Cursor = Cursors.WaitCursor;

@@ -380,15 +380,15 @@ namespace OBDETO.UI.Base
 
         protected virtual void MergeWithImport(vCMExportInfo srcCM, vCMInfo dstCM, vBlock block)
         {
-            vContextMenuInfo src = new vContextMenuInfo(eCellMenuItem.MergeOutCMBranch, block, srcCM);
+            vContextMenuInfo src = new vContextMenuInfo(eCellMenuItem.MergeOutCMBranch, block, srcCM, null, null);
 
-            vContextMenuInfo dst = new vContextMenuInfo(eCellMenuItem.MergeInCMBranch, block, dstCM);         
+            vContextMenuInfo dst = new vContextMenuInfo(eCellMenuItem.MergeInCMBranch, block, dstCM, null, null);         
             DT.Menu_SetValues(dst.MenuItemType, dst, src);    
         }
 
         private void UndoMergeWithImport(vCMExportInfo srcCM, vCMInfo dstCM, vBlock block)
         {
-            vContextMenuInfo dst = CreateContextMenuInfo(eCellMenuItem.RemoveValues_CMBranch, block, dstCM);            
+            vContextMenuInfo dst = CreateContextMenuInfo(eCellMenuItem.RemoveValues_CMBranch, block, dstCM, null, null);            
             DT.Menu_SetValues(dst.MenuItemType, dst, null);       
         }
 
@@ -568,7 +568,7 @@ namespace OBDETO.UI.Base
                             if (res.CMBand_Current_Width == null)
                                 res.CMBand_Current_Width = band.Width;
                         }
-                        else if (o.Data.Kind.In(eCMSettingsKinds.Last, eCMSettingsKinds.BitKeys))
+                        else if (o.Data.Kind.In(eCMSettingsKinds.Last, eCMSettingsKinds.History))
                         {
                             if (res.CMBand_LastRead_Width == null)
                                 res.CMBand_LastRead_Width = band.Width;

@@ -28,32 +28,18 @@ using DevExpress.XtraTreeList.Nodes;
 using SpreadsheetGear;
 using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
-using OBDETO.AllDevices.Base.HelpClasses;
 using OBDETO.Data.Nodes;
 using OBDETO.Data.UDDG;
 using OBDETO.Localization;
-using OBDETO.UI.FormsEx;
-using OBDETO.UI.LangResources;
 using OBDETO.UI.UIS;
 using MellaVan.Data;
-using XlsxExport;
 using ImageComboBoxItem = DevExpress.XtraEditors.Controls.ImageComboBoxItem;
 using RepositoryItemImageComboBox = DevExpress.XtraEditors.Repository.RepositoryItemImageComboBox;
-using OBDETO.Utils;
 using System.Xml.Serialization;
 using System.Runtime.Serialization.Formatters.Soap;
-using OBDETO.CM15.McClasses;
-using ControlHelper = OBDETO.Utils.ControlHelper;
-using RepositoryItemDropDownEditController = OBDETO.UI.Utils.RepositoryItemDropDownEditController;
-using OBDETO.RC5.Native;
-using OBDETO.CM15.Communication;
-using OBDETO.Data.Devices.Reclosers;
 using OBDETO.CM18;
 using OBDETO.CM15;
-using OBDETO.CM18.Communication;
-using OBDETO.Data.Devices;
 using OBDETO.Data;
-using OBDETO.Data.Devices.Reclosers.ContTypes;
 using OBDETO.RC5;
 
 
@@ -193,7 +179,7 @@ namespace OBDETO.UI.Base
             repoCCBReclosers.Closed += repoCCBReclosers_Closed;
             repoCCBReclosers.ButtonClick += repoCCBReclosers_ButtonClick;
             repoCCBReclosers.CustomDisplayText += repoCCBReclosers_CustomDisplayText;
-            ActualizeCMFilterStyle();
+            ActualizeCMFilterStyle(new int[0]);
 
             // Initial splitter position until loading finishes; LoadData_Completed replaces it
             // with the saved width or BlockPanelMinWidth.

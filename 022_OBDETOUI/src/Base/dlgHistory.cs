@@ -8,11 +8,11 @@ using CYDENOR.Common;
 using OBDETO.AllDevices;
 using OBDETO.AllDevices.Base;
 using T = OBDETO.Localization.T;
-using UIS = OBDETO.UI.UIS.UISettingsBase;
 using UisC = OBDETO.UI.UIS.UisColumn;
 using eWko = CYDENOR.Common.eWellknownObjects;
 
 namespace OBDETO.UI.Base {
+	using UIS = OBDETO.UI.UIS.UISettingsBase;
 
 	public partial class dlgHistory : Form
 	{
@@ -57,7 +57,7 @@ namespace OBDETO.UI.Base {
 					int currentPercent = 0;
 					var tz = this.CM.Recloser.GetTimeZoneUtcOffset();
 					DateTime? currentRecloserDateTime = null;
-					var anyCM = this.DT.CMs.FirstOrDefault(o => o.Data != null && o.Data.Kind == OBDETO.Data.eCMSettingsKinds.CommunicationModule);
+					var anyCM = this.DT.CMs.FirstOrDefault(o => o.Data != null && o.Data.Kind == OBDETO.Data.eCMSettingsKinds.LastRead);
 					if (anyCM != null) {
 						currentRecloserDateTime = anyCM.Data.GetTime(this.DT.Wko);
 						if (currentRecloserDateTime.HasValue) {
@@ -132,13 +132,13 @@ namespace OBDETO.UI.Base {
 						if (cm.HistItem.CMData == null) {
 							if (this.CM.Recloser.Series == eDevSeries.RC5) {
 								if (wko == eWko.RC_SysState) {
-									cm.HistItem.CMData = OBDETO.RC5.RC5SysStateWrapper.LoadHistory(cm.HistItem.Files[wko].Path);
+									cm.HistItem.CMData = (OBDETO.Data.ICMSettings)OBDETO.RC5.RC5SysStateWrapper.LoadHistory(cm.HistItem.Files[wko].Path);
 								} else if (this.CM.Recloser.GetSettingsWKOs().Contains(wko)) {
 									cm.HistItem.CMData = OBDETO.RC5.RC5Settings.LoadAsHistory(cm.HistItem.Files, this.DT.Wko);
 								}
 							} else if (this.CM.Recloser.Series == eDevSeries.CM15) {
 								if (wko == eWko.RC_SysState) {
-									cm.HistItem.CMData = OBDETO.CM15.CM15SysStateWrapper.LoadHistory(
+									cm.HistItem.CMData = (OBDETO.Data.ICMSettings)OBDETO.CM15.CM15SysStateWrapper.LoadHistory(
 										cm.HistItem.Files[wko].Path, 
 										(int?)cm.Recloser.RCType, 
 										cm.Recloser.SubFunctionality

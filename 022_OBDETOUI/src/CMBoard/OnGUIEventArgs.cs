@@ -1,8 +1,6 @@
 using System;
-using OBDETO.ConnectionMethods;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
-using OBDETO.Data.Nodes.ConnectionMethods;
 using OBDETO.Diagram;
 using OBDETO.Diagram.UI;
 

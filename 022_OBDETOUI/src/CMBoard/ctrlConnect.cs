@@ -146,7 +146,7 @@ namespace OBDETO.UI.CMBoard
                         break;
                     case eCMConnectionTypes.Bluetooth: image = 1; text = "Bluetooth";
                         break;
-                    case eCMConnectionTypes.Rs232: image = 2; text = "RS-232";
+                    case eCMConnectionTypes.RS232: image = 2; text = "RS-232";
                         break;
                     case eCMConnectionTypes.Ethernet:
                         image = 3;
@@ -159,9 +159,9 @@ namespace OBDETO.UI.CMBoard
                             text = "Ethernet";
                         }
                         break;
-                    case eCMConnectionTypes.Wifi: image = 4; text = "Wi-Fi";
+                    case eCMConnectionTypes.WiFi: image = 4; text = "Wi-Fi";
                         break;
-                    case eCMConnectionTypes.DevServer: image = 5; text = "Internet Server (Proxy gate)";
+                    case eCMConnectionTypes.InternetServer: image = 5; text = "Internet Server (Proxy gate)";
                         break;
                 }
                 DevExpress.XtraEditors.Controls.ImageComboBoxItem item = new DevExpress.XtraEditors.Controls.ImageComboBoxItem(text, connType, image);
@@ -418,8 +418,8 @@ namespace OBDETO.UI.CMBoard
             layoutControl1.SuspendLayout();
 
             lciAutoCOMPort.ContentVisible = ConnectionType == eCMConnectionTypes.Bluetooth;
-            lciCOMPort.ContentVisible = Helper.In(ConnectionType, eCMConnectionTypes.Bluetooth, eCMConnectionTypes.Rs232);
-            lciConnTimeout.Visibility = ConnectionType == eCMConnectionTypes.Rs232 ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
+            lciCOMPort.ContentVisible = Helper.In(ConnectionType, eCMConnectionTypes.Bluetooth, eCMConnectionTypes.RS232);
+            lciConnTimeout.Visibility = ConnectionType == eCMConnectionTypes.RS232 ? DevExpress.XtraLayout.Utils.LayoutVisibility.Always : DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
 
             switch (ConnectionType)
             {
@@ -431,7 +431,7 @@ namespace OBDETO.UI.CMBoard
                     beCOMPort.Properties.Buttons[0].Visible = false;
                     ceAutoCOMPort_CheckedChanged(null, null);
                     break;
-                case eCMConnectionTypes.Rs232:
+                case eCMConnectionTypes.RS232:
                     beIPAddress.Enabled = false;
                     lciIPAddress.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                     // RS-232 always uses an explicit port. The ellipsis opens frmCOMPortCfg, and a
@@ -463,7 +463,7 @@ namespace OBDETO.UI.CMBoard
                         IPAddress = _ethernetIP ?? Helper.Fill("{0}:{1}", "192.168.102.11", 9001);
                     }
                     break;
-                case eCMConnectionTypes.Wifi:
+                case eCMConnectionTypes.WiFi:
                     if (DevSeries == eDevSeries.RC5)
                     {
                         beIPAddress.Enabled = true;
@@ -556,7 +556,7 @@ namespace OBDETO.UI.CMBoard
             {
                 dxErrorProvider1.SetError(beCOMPort, T.S5.Get(Lang));
             }
-            if (ConnectionType == eCMConnectionTypes.Rs232 && (!COMPortNo.HasValue || COMPortNo.Value == 0))
+            if (ConnectionType == eCMConnectionTypes.RS232 && (!COMPortNo.HasValue || COMPortNo.Value == 0))
             {
                 dxErrorProvider1.SetError(beCOMPort, T.S6.Get(Lang));
             }
@@ -751,7 +751,7 @@ namespace OBDETO.UI.CMBoard
 
         private void bHistory_Click(object sender, EventArgs e)
         {
-            UiHelper.ShowDataViewer(Recloser, eWellknownObjects.ConnectionHistory, Meta, Lang, fDevMode.Value, fBuildType.Value);
+            UiHelper.ShowDataViewer(Recloser, eWellknownObjects.ConnectionHistory, Meta, Lang, fDevMode.Value, fBuildType.Value, SessManager);
         }
 
         /// <summary>
@@ -794,7 +794,7 @@ namespace OBDETO.UI.CMBoard
 
             CMSession Session = SessManager.GetSession(Recloser.vId, true);
             // Image indices follow imgConnState2: 0 off, 1 intermediate, 3 connected and active.
-            if (Session == null || Session.State == eSessionState.NotConnected)
+            if (Session == null || Session.State == eSessionState.Disconnected)
             {
                 bConnect.ImageIndex = 0;
             }
@@ -810,8 +810,8 @@ namespace OBDETO.UI.CMBoard
             if (Session != null)
             {
                 // The progress bar shows only while the session is moving between states.
-                lciConnMarquee.ContentVisible = Helper.In(Session.State, eSessionState.Connecting, eSessionState.Cancel, eSessionState.Disconnecting, eSessionState.Reading);
-                if (Session.State == eSessionState.NotConnected)
+                lciConnMarquee.ContentVisible = Helper.In(Session.State, eSessionState.Connecting, eSessionState.DisconnectPending, eSessionState.Disconnecting, eSessionState.Created);
+                if (Session.State == eSessionState.Disconnected)
                 {
                     ConnButtonMode = eConnButtonMode.Connect;
                 }
@@ -819,9 +819,9 @@ namespace OBDETO.UI.CMBoard
                 {
                     ConnButtonMode = eConnButtonMode.Disconnect;
                 }
-                else if (Session.State == eSessionState.Cancel)
+                else if (Session.State == eSessionState.DisconnectPending)
                 {
-                    // While a session is in Cancel state the button still offers Cancel.
+                    // While a session is pending disconnection the button still offers Cancel.
                     ConnButtonMode = eConnButtonMode.CancelConnect;
                 }
                 else

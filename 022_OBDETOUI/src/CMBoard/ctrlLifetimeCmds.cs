@@ -15,8 +15,6 @@ using OBDETO.AllDevices;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using OBDETO.Localization;
-using UI_common;
-using UI_common.Controls;
 
 namespace OBDETO.UI.CMBoard
 {

@@ -9,7 +9,6 @@ using CYDENOR.Common;
 using System.Collections;
 using System.IO;
 using System.Data.OleDb;
-using OBDETO.Data.Archive;
 using OBDETO.Data;
 using OBDETO.Data.UDDG;
 using System.Security;
@@ -17,9 +16,6 @@ using MellaVan.Data;
 using OBDETO.UI.UDDG;
 using System.Security.Permissions;
 using OBDETO.RC5.Enums;
-using OBDETO.RC5.Enums.SystemMetadata;
-using OBDETO.RC5.Enums.Complex;
-using OBDETO.UI.Diagram.DataBindings;
 
 
 namespace OBDETO.UI.CMBoard

@@ -12,7 +12,6 @@ using DevExpress.XtraGrid.Views.Grid;
 using CYDENOR.Common;
 using OBDETO.Data.Nodes;
 using OBDETO.Localization;
-using MellaVan.Collections;
 
 namespace OBDETO.UI.CMBoard
 {

@@ -37,8 +37,8 @@ namespace OBDETO.UI.CMBoard
 			this.InitializeComponent();
 			// Runs after InitializeComponent so the localized texts replace the designer texts.
 			LocalizeControls(Lang);
-			this.tlpActiveGroup.SetDoubleBuffered();
-			this.tlpMain.SetDoubleBuffered();
+			UiHelper.SetDoubleBuffered(this.tlpActiveGroup);
+			UiHelper.SetDoubleBuffered(this.tlpMain);
 		}
 
 		private void ResetData()

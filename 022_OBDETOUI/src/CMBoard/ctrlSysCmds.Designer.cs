@@ -1,3 +1,4 @@
+using DevExpress.XtraEditors;
 using OBDETO.Data;
 
 namespace OBDETO.UI.CMBoard

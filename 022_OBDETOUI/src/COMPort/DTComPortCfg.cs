@@ -4,7 +4,6 @@ using System.Windows.Forms;
 using CYDENOR.Common;
 using OBDETO.AllDevices.Base;
 using OBDETO.Data;
-using OBDETO.Data.Synonym;
 using MellaVan.Data;
 using MellaVan.Data.Dto;
 

@@ -453,7 +453,7 @@ namespace OBDETO.UI.COMPort
             // builds its layout once after both are in place.
             gcGrid.BeginInit();
 
-            CreateOrModifyColumns(DT.CMs, eCMModifyType.SetSettingsValue);
+            CreateOrModifyColumns(DT.CMs, eCMModifyType.SetSettingsValue, null);
             gcGrid.DataSource = DT.Table;
             DT.ShowSelectedBlockRows();
 
@@ -697,7 +697,7 @@ namespace OBDETO.UI.COMPort
                     return;
                 }
                 
-                vContextMenuInfo info = new vContextMenuInfo(eCellMenuItem.ImportSettings, DT.Blocks[0], DT.CMs[0]);
+                vContextMenuInfo info = new vContextMenuInfo(eCellMenuItem.ImportSettings, DT.Blocks[0], DT.CMs[0], null, null);
                 info.Data = src;
                 // With no first block the data check is skipped and the values are applied as they
                 // are.

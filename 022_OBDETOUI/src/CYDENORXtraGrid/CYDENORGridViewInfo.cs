@@ -8,6 +8,7 @@ using DevExpress.XtraGrid.Views.Grid.ViewInfo;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.XtraGrid.Drawing;
 using System.Data;
+using OBDETO.UI.TELXtraGrid;
 
 namespace OBDETO.UI.CYDENORXtraGrid
 {

@@ -7,6 +7,7 @@ using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using System.Drawing;
 using DevExpress.XtraGrid.Columns;
 using DevExpress.Utils.Drawing;
+using OBDETO.UI.TELXtraGrid;
 
 namespace OBDETO.UI.CYDENORXtraGrid
 {

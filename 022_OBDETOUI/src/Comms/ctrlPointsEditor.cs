@@ -306,9 +306,9 @@ namespace OBDETO.UI.Comms
 
         private void AddCustomMenuItems(DevExpress.XtraGrid.Menu.GridViewMenu menu, vCMInfo cmInfo, string columnName, string bandName)
         {
-            // Flash copy items are offered only for modules whose settings kind is VariablesValue
-            // or the enum default.
-            if (menu != null && cmInfo != null && Helper.In(cmInfo.Data.Kind, eCMSettingsKinds.VariablesValue, default(eCMSettingsKinds)))
+            // Flash copy items are offered only for the stored (current) settings or the enum
+            // default.
+            if (menu != null && cmInfo != null && Helper.In(cmInfo.Data.Kind, eCMSettingsKinds.Current, default(eCMSettingsKinds)))
             {
                 int insertPos;
                 // Finds the submenu whose first item creates a model (DevMode) or a DSDP entry,

@@ -1,7 +1,7 @@
 namespace OBDETO.UI.Comms
 {
 
-	partial class frmCommsEditor : OBDETO.UI.Base.LocalizedForm
+	partial class frmCommsEditor : OBDETO.UI.LocalizedForm
 	{
 		/// <summary> 
 		/// Required designer variable.

@@ -6,7 +6,7 @@ using CYDENOR.Common;
 
 namespace OBDETO.UI.Comms
 {
-	public partial class frmCommsEditor : OBDETO.UI.Base.LocalizedForm, ISettingsEditorForm
+	public partial class frmCommsEditor : OBDETO.UI.LocalizedForm, ISettingsEditorForm
 	{
 		private bool _forceClose;
 

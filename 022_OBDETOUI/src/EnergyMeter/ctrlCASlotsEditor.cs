@@ -343,7 +343,7 @@ namespace OBDETO.UI.EnergyMeter
     private void AddCustomMenuItems(GridViewMenu menu, vCMInfo cmInfo, string columnName, string bandName)
     {
       if (menu == null || cmInfo == null ||
-          !cmInfo.Data.Kind.In(eCMSettingsKinds.ECVision_CASlots, eCMSettingsKinds.EnergomeraCEv3_CASlots))
+          !cmInfo.Data.Kind.In(eCMSettingsKinds.Current, eCMSettingsKinds.LastRead))
         return;
 
       // Finds the submenu whose first item is Open, or LoadFileToDT in DevMode, and starts a new

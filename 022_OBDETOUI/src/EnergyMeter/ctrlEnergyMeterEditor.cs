@@ -8,15 +8,10 @@ using DevExpress.XtraGrid.Views.Base;
 
 using OBDETO.AllDevices;
 using OBDETO.AllDevices.Base;
-using OBDETO.AllDevices.Rc;
-using OBDETO.AllDevices.IED.Base;
 using OBDETO.AllDevices.EnergyMeter;
 using OBDETO.Data;
-using OBDETO.Data.IED;
-using OBDETO.Data.UNSDC;
 using OBDETO.Localization;
 using OBDETO.UI.UIS;
-using OBDETO.Data.Model.Relations;
 using OBDETO.Diagram.UI;
 using OBDETO.UI.Base;
 

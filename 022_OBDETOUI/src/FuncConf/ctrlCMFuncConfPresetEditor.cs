@@ -609,7 +609,7 @@ namespace OBDETO.UI.FuncConf
                     recloserNode.FirmwareVersion = preset.FuncConf.FwMin;
 
                     List<vCMInfo> cmInfos = new List<vCMInfo>();
-                    CM18ProtConfWrapper protSettings = new CM18ProtConfWrapper(recloserNode.FirmwareVersion, eCMSettingsKinds.Full);
+                    CM18ProtConfWrapper protSettings = new CM18ProtConfWrapper(recloserNode.FirmwareVersion, eCMSettingsKinds.Undefined);
                     RecloserHelper.AddInfo(cmInfos, recloserNode, protSettings, null);
                     AllDevices.Base.IDT dtEditor = AllDevices.DTFactory.Create(recloserNode.Series, eWellknownObjects.None, cmInfos, Meta, DevMode, eBuildTypes.None, eStngsEditMode.CMSet, null);
                     dtEditor.Create(Lang);

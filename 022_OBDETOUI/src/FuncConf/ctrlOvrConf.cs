@@ -20,7 +20,6 @@ using MellaVan.Data.DAL;
 using MellaVan.Data.Dto;
 using OBDETO.Data;
 using OBDETO.Localization;
-using MellaVan.Data.DAL.Atoms;
 using CYDENOR.Common;
 
 namespace OBDETO.UI.FuncConf

@@ -29,14 +29,14 @@ namespace OBDETO.UI.FuncConf
             this.ctrlOvrConf1 = new OBDETO.UI.FuncConf.ctrlOvrConf();
             this.icbSource = new DevExpress.XtraEditors.ImageComboBoxEdit();
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
-            this.tlNodes = new OBDETO.UI.FuncConf.MyTreeList();
+            this.tlNodes = new OBDETO.UI.MyTreeList();
             this.colName = new DevExpress.XtraTreeList.Columns.TreeListColumn();
             this.repositoryItemTextEdit1 = new DevExpress.XtraEditors.Repository.RepositoryItemTextEdit();
             this.bsNodes = new System.Windows.Forms.BindingSource();
             this.bOK = new DevExpress.XtraEditors.SimpleButton();
             this.lDescription = new DevExpress.XtraEditors.LabelControl();
             this.bCancel = new DevExpress.XtraEditors.SimpleButton();
-            this.beSearch = new OBDETO.UI.FuncConf.SearchBoxEdit();
+            this.beSearch = new OBDETO.UI.SearchBoxEdit();
             this.bePath = new DevExpress.XtraEditors.ButtonEdit();
             this.lciSearch = new DevExpress.XtraLayout.LayoutControlItem();
             this.layoutControlGroup1 = new DevExpress.XtraLayout.LayoutControlGroup();

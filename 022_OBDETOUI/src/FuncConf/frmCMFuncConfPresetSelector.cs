@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using DevExpress.XtraEditors.Controls;
 using DevExpress.XtraTreeList.Nodes;
-using OBDETO.UI.Nodes;
 using OBDETO.AllDevices;
 using OBDETO.AllDevices.Base;
 using CYDENOR.Common;
@@ -175,7 +174,7 @@ namespace OBDETO.UI.FuncConf
             {
                 if (Series == eDevSeries.CM18)
                 {
-                    res = new CM18ProtConfWrapper(preset.FuncConf, null, eCMSettingsKinds.CM_ProtConf);
+                    res = new CM18ProtConfWrapper(preset.FuncConf, null, eCMSettingsKinds.Undefined);
                 }
                 else
                 {

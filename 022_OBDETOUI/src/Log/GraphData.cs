@@ -309,10 +309,10 @@ namespace OBDETO.UI.Log
                 // Root series get positions 1, 2, 3 and so on in list order; child positions are
                 // left as they are.
                 int pos = 1;
-                foreach (LogSeries s in _series)
+                foreach (LogSeries rs in _series)
                 {
-                    if (s.IsRoot)
-                        s.Position = pos++;
+                    if (rs.IsRoot)
+                        rs.Position = pos++;
                 }
             }
         }

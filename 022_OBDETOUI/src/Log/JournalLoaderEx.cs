@@ -51,101 +51,25 @@ namespace OBDETO.UI.Log
             // Maps a fault-type label to the event codes that suggest it; LinkEventLogWithFaults
             // uses it to vote on each fault's name. Labels are shown to the user as written.
             rc5faultSeqs = new Dictionary<string, eventLogTypes_LastVer[]> { 
-                { "OC", new eventLogTypes_LastVer[] { 
-                    eventLogTypes_LastVer.DI_DEVICE_OC_ON, 
-                    eventLogTypes_LastVer.DI_DEVICE_OC_OFF,
-                    eventLogTypes_LastVer.DI_DEVICE_OC_SWITCH_ON,
-                    eventLogTypes_LastVer.DI_DEVICE_OC_SWITCH_OFF,
-                    eventLogTypes_LastVer.DI_DEVICE_OC_KEY_ON,
-                    eventLogTypes_LastVer.DI_DEVICE_OC_KEY_OFF,
-                    eventLogTypes_LastVer.DI_DEVICE_OC_BLOCK_ON,
-                    eventLogTypes_LastVer.DI_DEVICE_OC_BLOCK_OFF,
-                    eventLogTypes_LastVer.DI_DEVICE_OC_BLOCK_SWITCH_ON,
-                    eventLogTypes_LastVer.DI_DEVICE_OC_BLOCK_SWITCH_OFF,
-                    eventLogTypes_LastVer.DI_DEVICE_OC_BLOCK_KEY_ON,
-                    eventLogTypes_LastVer.DI_DEVICE_OC_BLOCK_KEY_OFF,
-                    eventLogTypes_LastVer.DI_DEVICE_AUTOMAT_BLOCK_ON,
-                    eventLogTypes_LastVer.DI_DEVICE_AUTOMAT_BLOCK_OFF,
-                    eventLogTypes_LastVer.DI_DEVICE_AUTOMAT_BLOCK_KEY_ON,
-                    eventLogTypes_LastVer.DI_DEVICE_AUTOMAT_BLOCK_KEY_OFF,
-                    eventLogTypes_LastVer.RSI_OPEN,
-                    eventLogTypes_LastVer.RSI_CLOSE,
-                    eventLogTypes_LastVer.RSI_SWITCH_OPEN,
-                    eventLogTypes_LastVer.RSI_SWITCH_CLOSE,
-                    eventLogTypes_LastVer.RSI_KEY_OPEN,
-                    eventLogTypes_LastVer.RSI_KEY_CLOSE,
-                    eventLogTypes_LastVer.RSI_BLOCK_ON,
-                    eventLogTypes_LastVer.RSI_BLOCK_OFF,
-                    eventLogTypes_LastVer.RSI_BLOCK_SWITCH_ON,
-                    eventLogTypes_LastVer.RSI_BLOCK_SWITCH_OFF,
-                    eventLogTypes_LastVer.RSI_BLOCK_KEY_ON,
-                    eventLogTypes_LastVer.RSI_BLOCK_KEY_OFF
-                    } },
-                { "SEF", new eventLogTypes_LastVer[] { 
-                    eventLogTypes_LastVer.DI_DEVICE_SEF_ON, 
-                    eventLogTypes_LastVer.RSI_OPEN_LINE,
-                    eventLogTypes_LastVer.DI_DEVICE_SEF_BLOCK_ON,
-                    eventLogTypes_LastVer.DI_DEVICE_SEF_BLOCK_OFF,
-                    eventLogTypes_LastVer.RSI_BLOCK_LINE,
-                    eventLogTypes_LastVer.STORING_SEF
-                    } },
-                { "OV", new eventLogTypes_LastVer[] { 
-                    eventLogTypes_LastVer.STEPPING_ON_OV, 
-                    eventLogTypes_LastVer.DI_DEVICE_OV_BLOCK,
-                    eventLogTypes_LastVer.RSI_BLOCK_OVER,
-                    eventLogTypes_LastVer.STORING_OV
-                    } },
-                { "UV", new eventLogTypes_LastVer[] { 
-                    eventLogTypes_LastVer.DI_DEVICE_UV, 
-                    eventLogTypes_LastVer.DI_DEVICE_UV_BLOCK,
-                    eventLogTypes_LastVer.RSI_BLOCK_UNDER,
-                    eventLogTypes_LastVer.STORING_UV
-                    } },
-                { "UF", new eventLogTypes_LastVer[] { 
-                    eventLogTypes_LastVer.DI_DEVICE_UF, 
-                    eventLogTypes_LastVer.DI_DEVICE_UF_BLOCK,
-                    eventLogTypes_LastVer.RSI_BLOCK_UNDER_FREQ,
-                    eventLogTypes_LastVer.STORING_UF,
-                    } },
-                { "OF", new eventLogTypes_LastVer[] { 
-                    eventLogTypes_LastVer.OVER_FREQUENCY, 
-                    eventLogTypes_LastVer.DI_DEVICE_OVER_FREQUENCY_BLOCK,
-                    eventLogTypes_LastVer.RSI_BLOCK_OVER_FREQ,
-                    eventLogTypes_LastVer.STORING_OF,
-                    eventLogTypes_LastVer.DI_DEVICE_OF
-                    } },
-                { "BF", new eventLogTypes_LastVer[] { 
-                    eventLogTypes_LastVer.DI_DEVICE_OC_ON,
-                    default(eventLogTypes_LastVer),
-                    eventLogTypes_LastVer.BF
-                    } },
-                {"VU",new eventLogTypes_LastVer[]{eventLogTypes_LastVer.DI_DEVICE_VOLTAGE_CONTROL, eventLogTypes_LastVer.STORING_VU} },
-                {"CU",new eventLogTypes_LastVer[]{eventLogTypes_LastVer.DI_DEVICE_CURRENT_CONTROL, eventLogTypes_LastVer.STORING_CU} },
-                { "LS", new eventLogTypes_LastVer[] { 
-                    eventLogTypes_LastVer.DI_DEVICE_LS, 
-                    eventLogTypes_LastVer.DI_DEVICE_LS_BLOCK,
-                    eventLogTypes_LastVer.RSI_IMPULSE_LS,
-                    eventLogTypes_LastVer.STORING_LS
-                    } },
-                {"HLOCa",new eventLogTypes_LastVer[]{eventLogTypes_LastVer.DI_DEVICE_OC_ON, eventLogTypes_LastVer.HLOCa} },
-                {"HLOCb",new eventLogTypes_LastVer[]{eventLogTypes_LastVer.DI_DEVICE_OC_ON, eventLogTypes_LastVer.HLOCb} },
-                {"HLOCc",new eventLogTypes_LastVer[]{eventLogTypes_LastVer.DI_DEVICE_OC_ON, eventLogTypes_LastVer.HLOCc} },
-                {"HLEF",new eventLogTypes_LastVer[]{eventLogTypes_LastVer.DI_DEVICE_OC_ON, eventLogTypes_LastVer.HLEF} },
-                {"NVS",new eventLogTypes_LastVer[]{eventLogTypes_LastVer.NON_VOLATILE_MEMORY_FAILURE, eventLogTypes_LastVer.NVS} },
-                {"ABR",new eventLogTypes_LastVer[]{eventLogTypes_LastVer.ABR_FAULT} },
-                {"NAP",new eventLogTypes_LastVer[]{eventLogTypes_LastVer.CFG_NETWORK, eventLogTypes_LastVer.DI_DEVICE_NAP_BLOCK, eventLogTypes_LastVer.NAPO, eventLogTypes_LastVer.NAPC, eventLogTypes_LastVer.NAP_LINE, eventLogTypes_LastVer.NAP} },
-                { "OCID/EFID", new eventLogTypes_LastVer[] { 
-                    eventLogTypes_LastVer.DI_DEVICE_OC_ON, 
-                    eventLogTypes_LastVer.DI_DEVICE_EF_ON,
-                    eventLogTypes_LastVer.EXT_MAX_IA,
-                    eventLogTypes_LastVer.OCID
-                    } },
-                { "SEFID", new eventLogTypes_LastVer[] { 
-                    eventLogTypes_LastVer.DI_DEVICE_SEF_ON, 
-                    eventLogTypes_LastVer.DI_DEVICE_EF_ON,
-                    eventLogTypes_LastVer.EXT_MAX_IA,
-                    eventLogTypes_LastVer.OCID
-                    } },
+                { "OC", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventOC1A, eventLogTypes_LastVer.eventOC1B, eventLogTypes_LastVer.eventOC1C, eventLogTypes_LastVer.eventOC2A, eventLogTypes_LastVer.eventOC2B, eventLogTypes_LastVer.eventOC2C, eventLogTypes_LastVer.eventOC3A, eventLogTypes_LastVer.eventOC3B, eventLogTypes_LastVer.eventOC3C, eventLogTypes_LastVer.eventAROC, eventLogTypes_LastVer.eventLogOpen2LockoutOC1A, eventLogTypes_LastVer.eventLogOpen2LockoutOC1B, eventLogTypes_LastVer.eventLogOpen2LockoutOC1C, eventLogTypes_LastVer.eventLogOpen2LockoutOC2A, eventLogTypes_LastVer.eventLogOpen2LockoutOC2B, eventLogTypes_LastVer.eventLogOpen2LockoutOC2C, eventLogTypes_LastVer.eventLogOpen2LockoutOC3A, eventLogTypes_LastVer.eventLogOpen2LockoutOC3B, eventLogTypes_LastVer.eventLogOpen2LockoutOC3C, eventLogTypes_LastVer.eventLogOpen2RecloseOC1A, eventLogTypes_LastVer.eventLogOpen2RecloseOC1B, eventLogTypes_LastVer.eventLogOpen2RecloseOC1C, eventLogTypes_LastVer.eventLogOpen2RecloseOC2A, eventLogTypes_LastVer.eventLogOpen2RecloseOC2B, eventLogTypes_LastVer.eventLogOpen2RecloseOC2C, eventLogTypes_LastVer.eventLogOpen2RecloseOC3A, eventLogTypes_LastVer.eventLogOpen2RecloseOC3B, eventLogTypes_LastVer.eventLogOpen2RecloseOC3C, eventLogTypes_LastVer.eventLogProtElemOCFlag } },
+                { "SEF", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventSEF, eventLogTypes_LastVer.eventARSEF, eventLogTypes_LastVer.eventLogFltSEF, eventLogTypes_LastVer.eventLogOpen2LockoutSEF, eventLogTypes_LastVer.eventLogOpen2RecloseSEF, eventLogTypes_LastVer.eventLogProtElemSEFFlag } },
+                { "OV", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventOV, eventLogTypes_LastVer.eventAROV, eventLogTypes_LastVer.eventLogFltOV, eventLogTypes_LastVer.eventLogOpen2LockoutOV, eventLogTypes_LastVer.eventLogOpen2RecloseOV } },
+                { "UV", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventUV, eventLogTypes_LastVer.eventARUV, eventLogTypes_LastVer.eventLogFltUV, eventLogTypes_LastVer.eventLogOpen2LockoutUV, eventLogTypes_LastVer.eventLogOpen2RecloseUV } },
+                { "UF", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventUF, eventLogTypes_LastVer.eventARUF, eventLogTypes_LastVer.eventLogFltUF, eventLogTypes_LastVer.eventLogOpen2LockoutUF, eventLogTypes_LastVer.eventLogOpen2RecloseUF } },
+                { "OF", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventOF, eventLogTypes_LastVer.eventAROF, eventLogTypes_LastVer.eventLogFltOF, eventLogTypes_LastVer.eventLogOpen2LockoutOF, eventLogTypes_LastVer.eventLogOpen2RecloseOF } },
+                { "BF", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventBF, eventLogTypes_LastVer.eventLogFltBF, eventLogTypes_LastVer.eventLogOpen2LockoutBF } },
+                { "VU", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventVU, eventLogTypes_LastVer.eventLogFltVU, eventLogTypes_LastVer.eventLogOpen2LockoutVU } },
+                { "CU", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventCU, eventLogTypes_LastVer.eventLogFltCU, eventLogTypes_LastVer.eventLogOpen2LockoutCU } },
+                { "LS", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventLS, eventLogTypes_LastVer.eventARLS, eventLogTypes_LastVer.eventLogFltLS, eventLogTypes_LastVer.eventLogOpen2LockoutLS, eventLogTypes_LastVer.eventLogOpen2RecloseLS } },
+                { "HLOCa", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventLLOCA, eventLogTypes_LastVer.eventLogOpen2LockoutLLOCA } },
+                { "HLOCb", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventLLOCB, eventLogTypes_LastVer.eventLogOpen2LockoutLLOCB } },
+                { "HLOCc", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventLLOCC, eventLogTypes_LastVer.eventLogOpen2LockoutLLOCC } },
+                { "HLEF", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventLLEF, eventLogTypes_LastVer.eventLogOpen2LockoutLLEF } },
+                { "NVS", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventNVS, eventLogTypes_LastVer.eventLogFltNVS, eventLogTypes_LastVer.eventLogOpen2LockoutNVS } },
+                { "ABR", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventABR, eventLogTypes_LastVer.eventLogReclosedABR } },
+                { "NAP", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventNAP, eventLogTypes_LastVer.eventARNAP, eventLogTypes_LastVer.eventLogFltNAP, eventLogTypes_LastVer.eventLogOpen2LockoutNAP, eventLogTypes_LastVer.eventLogOpen2RecloseNAP } },
+                { "OCID/EFID", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventOCIDA, eventLogTypes_LastVer.eventOCIDB, eventLogTypes_LastVer.eventOCIDC, eventLogTypes_LastVer.eventEFID, eventLogTypes_LastVer.eventLogFltOCID, eventLogTypes_LastVer.eventLogFltEFID } },
+                { "SEFID", new eventLogTypes_LastVer[] { eventLogTypes_LastVer.eventSEFID, eventLogTypes_LastVer.eventLogFltSEFID } },
             };
             #endregion
             // Custom mode needs at least one bound. Only one of startDate or endDate is enough,
@@ -481,10 +405,8 @@ namespace OBDETO.UI.Log
                                 var ev = e.Values.FirstOrDefault(o => o.Name.GetByLang(_lang) == eventName);
                                 if (ev != null)
                                 {
-                                    // One event value can belong to several groups in
-                                    // rc5faultSeqs. For example, DI_DEVICE_OC_ON appears under OC,
-                                    // BF, HLOCa/b/c, HLEF and OCID/EFID, so a single event can
-                                    // vote for several names.
+                                    // An event votes for every group of rc5faultSeqs that lists it;
+                                    // for example, eventOC1A votes for OC.
                                     foreach (var pair2 in rc5faultSeqs)
                                     {
                                         if (pair2.Value.Contains((eventLogTypes_LastVer)ev.Value))
@@ -500,8 +422,8 @@ namespace OBDETO.UI.Log
                             {
                                 // Picks the group with the most votes. The comparison is strict,
                                 // so on a tie the group reached first in GroupBy order wins. For
-                                // example, Events {OC_ON, OC_OFF} gives OC 2 votes and BF, HLOCa
-                                // and the others 1 each, which yields "start - OC". Each distinct
+                                // example, Events {eventOC1A, eventLogOpen2LockoutOC1A, eventBF} gives
+                                // OC 2 votes and BF 1, which yields "start - OC". Each distinct
                                 // event name votes only once, because Events holds no duplicates.
                                 int max = 0;
                                 string name = null;
@@ -699,7 +621,7 @@ namespace OBDETO.UI.Log
                             // column is what LinkEventLogWithFaults keys on when several devices
                             // are loaded.
                             journal.VisualTableFromStorage(volume.Path, table, recloser.RCType, RecloserHelper.GetFwVer(recloser), worker,
-                                _meta, _lang, _devMode, _buildType, minDate: minDate, maxDate: maxDate, cmId: recloser.Id, feederId: feederId);
+                                _meta, _lang, _devMode, _buildType, dateFrom: minDate, dateTo: maxDate, recloserId: recloser.Id, feederId: feederId);
                         }
                     }
                     table.EndLoadData();

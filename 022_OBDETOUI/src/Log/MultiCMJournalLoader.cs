@@ -238,7 +238,7 @@ namespace OBDETO.UI.Log
 
                     journal.VisualTableFromStorage(
                         journalVolumeInfo.Path, Result, recloser.RCType, RecloserHelper.GetFwVer(recloser),
-                        worker, Meta, Lang, DevMode, BuildType, startDate: DateRange == eDateRange.All ? null : (DateTime?)minDate, endDate: DateRange == eDateRange.All ? null : (DateTime?)maxDate, recloserId: recloser.Id, feederId: feederId);
+                        worker, Meta, Lang, DevMode, BuildType, dateFrom: DateRange == eDateRange.All ? null : (DateTime?)minDate, dateTo: DateRange == eDateRange.All ? null : (DateTime?)maxDate, recloserId: recloser.Id, feederId: feederId);
                 }
 
             }

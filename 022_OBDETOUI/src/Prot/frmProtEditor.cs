@@ -59,11 +59,11 @@ namespace OBDETO.UI.Prot
         }
 
         /// <summary>
-        /// Известный объект - блок
+        /// Известный объект - настройки защит
         /// </summary>
         public eWellknownObjects Wko
         {
-            get { return eWellknownObjects.Block; }
+            get { return eWellknownObjects.Prot; }
         }
 
         /// <summary>

@@ -6,6 +6,7 @@ using OBDETO.Data;
 using OBDETO.Data.ConnectionLog;
 using OBDETO.RC5;
 using OBDETO.RC5.Enums;
+using CNotifySrv = OBDETO.RC5.Enums.CNotifySrv;
 using MellaVan.Data;
 using System.Xml.Serialization;
 
@@ -88,12 +89,12 @@ namespace OBDETO.UI.SessLog
                 {
                     // For T205 the firmware version comes from the serialized notify in a connect
                     // record; an error while parsing leaves the earlier value.
-                    if (series == eDevSeries.T205 && rec.RecType == eConnLogRecTypes.ConnToIED && !Helper.IsEmpty(rec.SerializedDetails))
+                    if (series == eDevSeries.T205 && rec.RecType == eConnLogRecTypes.Connected && !Helper.IsEmpty(rec.SerializedDetails))
                     {
                         try
                         {
                             var ntf = Helper.DeserializeFromString<RC5SrvNotify>(rec.SerializedDetails);
-                            var tmpPar = ntf.GetParam(CNotifySrv.paramTypes.DeviceVersion_Str);
+                            var tmpPar = ntf.GetParam(CNotifySrv.paramTypes.paramMPMVersion);
                             if (tmpPar != null && !Helper.IsEmpty(tmpPar.Val))
                             {
                                 res.FirmwareVerStr = tmpPar.Val;
@@ -106,7 +107,7 @@ namespace OBDETO.UI.SessLog
                     }
                     // For T255 the version is read from a FwVer= line of an FTP state result; a
                     // later match overwrites an earlier one.
-                    if (series == eDevSeries.T255 && rec.RecType == eConnLogRecTypes.ET255FTP)
+                    if (series == eDevSeries.T255 && (int)rec.RecType == 5)
                     {
                         if (rec.ErrorHid == ((int)eET255FtpConnectionErrors.StateResult).ToString() 
                             && !Helper.IsEmpty(rec.Details))

@@ -60,11 +60,11 @@ namespace OBDETO.UI.Sys
         }
 
         /// <summary>
-        /// Известный объект - устройство
+        /// Известный объект - системные настройки
         /// </summary>
         public eWellknownObjects Wko
         {
-            get { return eWellknownObjects.Device; }
+            get { return eWellknownObjects.Sys; }
         }
 
         /// <summary>

@@ -8,11 +8,9 @@ using OBDETO.AllDevices.SysState;
 using OBDETO.Data;
 using OBDETO.Data.ConnectionLog;
 using OBDETO.UI.Base;
-using OBDETO.UI.Icons;
 using MellaVan.Data;
 using MellaVan.Data.DAL;
 using CYDENOR.Common;
-using CYDENOR.Common.UI.TreeList;
 
 namespace OBDETO.UI.SysState
 {

@@ -1,16 +1,10 @@
 using System.Collections.Generic;
 using OBDETO.AllDevices.Base;
-using OBDETO.AllDevices.CM;
-using OBDETO.AllDevices.CMs.CM15.Elements.Devices;
 using OBDETO.AllDevices.SysState;
 using MellaVan.Data;
 using CYDENOR.Common;
-using OBDETO.Data.Base.CMPreset;
 using OBDETO.Data.Nodes;
-using OBDETO.Data.MBMapping;
-using CYDENOR.Common.Tolerances;
 using OBDETO.UI.Base;
-using OBDETO.AllDevices.Base.Translations;
 
 
 namespace OBDETO.UI.SysState {

@@ -20,8 +20,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.BandedGrid.ViewInfo;
 using DevExpress.XtraGrid.Views.Grid;
 using OBDETO.Diagram;
-using OBDETO.RC5.TLD;
-using Helper = OBDETO.UI.Base.Helper;
 
 namespace OBDETO.UI.SysState
 {

@@ -49,7 +49,7 @@ namespace OBDETO.UI.SysState
 
 				//	Загружаем последнее состояние системы рекоузеров и формируем структуру данных для ctrlSysStatePreset.
 				ICMSettings signalsSets = RecloserHelper.LoadLastSysState(recloser) as ICMSettings;
-				CMFuncConf funcsSets = recloser.LoadCMFuncConf(eCMSettingsKinds.Funcs);
+				CMFuncConf funcsSets = recloser.LoadCMFuncConf(eCMSettingsKinds.LastRead);
 
 				List<vCMInfo> cms = new List<vCMInfo>();
 				RecloserHelper.AddInfo(cms, recloser, signalsSets, funcsSets);
@@ -104,7 +104,7 @@ namespace OBDETO.UI.SysState
 				// them.
 				if (siDummy.AutoUpdate)
 					foreach(vCMInfo cmInfo in siDummy.CMs)
-						if (cmInfo.Data != null && cmInfo.Data.Kind == eCMSettingsKinds.Signals)
+						if (cmInfo.Data != null && cmInfo.Data.Kind == eCMSettingsKinds.LastRead)
 							cmInfo.Recloser.DataReceive += Recloser_DataReceive;
 
 				// Must follow Init: the EditValueChanged handler applies the preset's node filter
@@ -184,7 +184,7 @@ namespace OBDETO.UI.SysState
 		{
 			if ( this.ctrlSysStatePreset.DT != null && this.ctrlSysStatePreset.DT.DataCreated && this.ctrlSysStatePreset.DT.CMs != null )
 				foreach ( vCMInfo cmInfo in this.ctrlSysStatePreset.DT.CMs )
-					if ( cmInfo.Data != null && (cmInfo.Data.Kind == eCMSettingsKinds.Funcs || cmInfo.Data.Kind == eCMSettingsKinds.Signals) )
+					if ( cmInfo.Data != null && (cmInfo.Data.Kind == eCMSettingsKinds.LastRead) )
 						this.ctrlSysStatePreset.RefreshRecloserBandCaption( cmInfo );
 		}
 
@@ -192,7 +192,7 @@ namespace OBDETO.UI.SysState
 		private void Recloser_DataReceive( CMDataReceiveEventArgs e )
 		{
 			// Only WKO_STATUS1 signal packets trigger a redraw of that source.
-			if ( e.Wko == eWellknownObjects.WKO_STATUS1 && e.Kind == eCMSettingsKinds.Signals )
+			if ( e.Wko == eWellknownObjects.WKO_STATUS1 && e.Kind == eCMSettingsKinds.LastRead )
 				this.ctrlSysStatePreset.RefreshCM( e.Sender, e.Kind );
 		}
 

@@ -6,7 +6,6 @@ using OBDETO.Data;
 using CYDENOR.Common;
 using OBDETO.Data.Nodes;
 using OBDETO.AllDevices;
-using OBDETO.Data.UDDG.Settings;
 
 namespace OBDETO.UI.TCC
 {

@@ -16,7 +16,6 @@ using MellaVan.Data;
 
 using OBDETO.Data.TCC;
 using OBDETO.Localization;
-using UiHelper = OBDETO.UI.Helpers.ControlsHelper;
 
 namespace OBDETO.UI.TCC
 {

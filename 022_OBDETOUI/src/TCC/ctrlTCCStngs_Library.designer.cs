@@ -29,13 +29,13 @@ namespace OBDETO.UI.TCC
         private void InitializeComponent()
         {
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
-            this.mseTres = new OBDETO.UI.TCC.MySpinEdit();
-            this.mseTa = new OBDETO.UI.TCC.MySpinEdit();
-            this.mseIp = new OBDETO.UI.TCC.MySpinEdit();
-            this.mseTmax = new OBDETO.UI.TCC.MySpinEdit();
-            this.mseTmin = new OBDETO.UI.TCC.MySpinEdit();
-            this.mseTm = new OBDETO.UI.TCC.MySpinEdit();
-            this.mseIas = new OBDETO.UI.TCC.MySpinEdit();
+            this.mseTres = new OBDETO.UI.MySpinEdit();
+            this.mseTa = new OBDETO.UI.MySpinEdit();
+            this.mseIp = new OBDETO.UI.MySpinEdit();
+            this.mseTmax = new OBDETO.UI.MySpinEdit();
+            this.mseTmin = new OBDETO.UI.MySpinEdit();
+            this.mseTm = new OBDETO.UI.MySpinEdit();
+            this.mseIas = new OBDETO.UI.MySpinEdit();
             this.lcgRoot = new DevExpress.XtraLayout.LayoutControlGroup();
             this.lciIas = new DevExpress.XtraLayout.LayoutControlItem();
             this.lciTm = new DevExpress.XtraLayout.LayoutControlItem();

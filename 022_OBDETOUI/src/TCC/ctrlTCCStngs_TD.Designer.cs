@@ -16,8 +16,8 @@ namespace OBDETO.UI.TCC
         private void InitializeComponent()
         {
             this.layoutControl1 = new DevExpress.XtraLayout.LayoutControl();
-            this.mseIp = new OBDETO.UI.Base.MySpinEdit();
-            this.mseTt = new OBDETO.UI.Base.MySpinEdit();
+            this.mseIp = new OBDETO.UI.MySpinEdit();
+            this.mseTt = new OBDETO.UI.MySpinEdit();
             this.lcgRoot = new DevExpress.XtraLayout.LayoutControlGroup();
             this.lciIp = new DevExpress.XtraLayout.LayoutControlItem();
             this.lciTt = new DevExpress.XtraLayout.LayoutControlItem();
@@ -172,8 +172,8 @@ namespace OBDETO.UI.TCC
 
         private DevExpress.XtraLayout.LayoutControl layoutControl1;
         private DevExpress.XtraLayout.LayoutControlGroup lcgRoot;
-        private OBDETO.UI.Base.MySpinEdit mseIp;
-        private OBDETO.UI.Base.MySpinEdit mseTt;
+        private OBDETO.UI.MySpinEdit mseIp;
+        private OBDETO.UI.MySpinEdit mseTt;
         private DevExpress.XtraLayout.LayoutControlItem lciTt;
         private DevExpress.XtraLayout.LayoutControlItem lciIp;
 

@@ -494,7 +494,7 @@ namespace OBDETO.UI.TCC
         private void LoadStorageTypesCombobox()
         {
             repoStorageType.Items.Clear();
-            foreach (var en in Enum.GetValues(typeof(eTCCStorages)))
+            foreach (var en in Enum.GetValues(typeof(eTCCStorages)).Cast<object>().Distinct())
             {
                 string text = en.ToString();
                 if ((eTCCStorages)en == eTCCStorages.SystemLibrary)

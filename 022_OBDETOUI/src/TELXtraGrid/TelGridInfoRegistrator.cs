@@ -24,7 +24,7 @@ namespace OBDETO.UI.TELXtraGrid
         public override BaseViewInfo CreateViewInfo(BaseView view)
         {
             // Any other view type becomes null here, so only a TelGridView reaches its view info.
-            return new TelGridViewInfo((view as TelGridView));
+            return new CYDENORXtraGrid.CydenorGridViewInfo((view as TelGridView));
         }
     }
 }

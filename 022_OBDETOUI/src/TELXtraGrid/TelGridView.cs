@@ -39,18 +39,18 @@ namespace OBDETO.UI.TELXtraGrid
         /// <summary>
         /// The cast fails unless the grid built its view info through the matching registrator.
         /// </summary>
-        protected TelGridViewInfo ViewInfo
+        protected CYDENORXtraGrid.CydenorGridViewInfo ViewInfo
         {
             get
             {
-                return (TelGridViewInfo)base.ViewInfo;
+                return (CYDENORXtraGrid.CydenorGridViewInfo)base.ViewInfo;
             }
         }
 
         public void AddTel(int rowId, string[] colNames)
         {
             // Highlight marks live in the view info, so they follow its lifetime.
-            this.ViewInfo.AddTel(rowId, colNames);
+            this.ViewInfo.AddCydenor(rowId, colNames);
         }
 
         public string RowIdFieldName { get; set; }

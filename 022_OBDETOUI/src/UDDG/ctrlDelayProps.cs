@@ -22,9 +22,9 @@ namespace OBDETO.UI.UDDG
 		{
 			this.InitializeComponent( );
 
-			// Only Standard and Droplet contacts are offered for both sides.
-			ctrlInputs.LoadInputItems(this.icbInput, eContactTypes.Standard, eContactTypes.Droplet);
-			ctrlInputs.LoadInputItems(this.icbOutput, eContactTypes.Standard, eContactTypes.Droplet);
+			// Only direct and inverse contacts are offered for both sides.
+			ctrlInputs.LoadInputItems(this.icbInput, new eContactTypes[] { eContactTypes.Direct, eContactTypes.Inverse });
+			ctrlInputs.LoadInputItems(this.icbOutput, new eContactTypes[] { eContactTypes.Direct, eContactTypes.Inverse });
 		}
 
 

@@ -46,9 +46,9 @@ namespace OBDETO.UI.UDDG
         internal static string GetContactTypeName(OBDETO.Data.UDDG.eContactTypes type, eLangs lang)
         {
             switch (type) {
-                case OBDETO.Data.UDDG.eContactTypes.NOContact:
+                case OBDETO.Data.UDDG.eContactTypes.Direct:
                     return T.ContType_Direct.Get(lang);
-                case OBDETO.Data.UDDG.eContactTypes.NCContact:
+                case OBDETO.Data.UDDG.eContactTypes.Inverse:
                     return T.ContType_Inverse.Get(lang);
                 case OBDETO.Data.UDDG.eContactTypes.Rising:
                     return T.ContType_Rising.Get(lang);

@@ -53,7 +53,7 @@ namespace OBDETO.UI.UDDG
 				public ctrlRelayProps()
 				{
 						this.InitializeComponent();
-						eContactTypes[] selectableTypes = new eContactTypes[] { eContactTypes.NO, eContactTypes.NC };
+						eContactTypes[] selectableTypes = new eContactTypes[] { eContactTypes.Direct, eContactTypes.Inverse };
 						ctrlInputs.LoadInputItems(this.icbOutput, selectableTypes);
 				}
 
@@ -468,7 +468,7 @@ namespace OBDETO.UI.UDDG
 				public void AcceptChanges(OBDETO.Diagram.IRepository repository)
 				{
 						// A normally closed contact is stored on the shape as an inverted output.
-						this.Shape.Inverse = this.OutputType == eContactTypes.NC;
+						this.Shape.Inverse = this.OutputType == eContactTypes.Inverse;
 						this.Shape.PickupLevel = Convert.ToDouble(this.msePickupLevel.Value);
 						this.Shape.DropoutLevel = Convert.ToDouble(this.mseDroupoutLevel.Value);
 						this.Shape.RecognitionTime = Convert.ToDouble(this.mseRecognitionTime.Value);
@@ -585,11 +585,11 @@ namespace OBDETO.UI.UDDG
 								// A normally open contact needs pickup ≥ dropout, and a normally
 								// closed one needs dropout ≥ pickup. Level checks run only when a
 								// signal is connected; time checks always run.
-								if ((this.OutputType == eContactTypes.NO) && (this.msePickupLevel.Value < this.mseDroupoutLevel.Value))
+								if ((this.OutputType == eContactTypes.Direct) && (this.msePickupLevel.Value < this.mseDroupoutLevel.Value))
 								{
 										this.dxErrorProvider1.SetError(this.msePickupLevel.EditControl, Helper.Fill(T.must_be_greater_or_equal_0.Get(this.Lang, false), new object[] { T.DropoutLevel.Get(this.Lang, false) }));
 								}
-								else if ((this.OutputType == eContactTypes.NC) && (this.mseDroupoutLevel.Value < this.msePickupLevel.Value))
+								else if ((this.OutputType == eContactTypes.Inverse) && (this.mseDroupoutLevel.Value < this.msePickupLevel.Value))
 								{
 										this.dxErrorProvider1.SetError(this.mseDroupoutLevel.EditControl, Helper.Fill(T.must_be_greater_or_equal_0.Get(this.Lang, false), new object[] { T.PickupLevel.Get(this.Lang, false) }) + Helper.Fill("  ({0}={1})", new object[] { T.Type.Get(this.Lang, false), ctrlInputs.GetContactTypeName(this.OutputType, this.Lang) }));
 								}

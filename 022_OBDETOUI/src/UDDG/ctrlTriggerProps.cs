@@ -48,7 +48,7 @@ namespace OBDETO.UI.UDDG {
 
         private void LoadDInputTypes () {
             // The D input offers only NO and NC, whatever the series.
-            ctrlInputs.LoadInputItems (icbDInput, new eContactTypes [] { eContactTypes.NO, eContactTypes.NC });
+            ctrlInputs.LoadInputItems (icbDInput, new eContactTypes [] { eContactTypes.Direct, eContactTypes.Inverse });
         }
 
         /// <summary>
@@ -75,9 +75,9 @@ namespace OBDETO.UI.UDDG {
                 // Any series other than eSeriesNorm gets all four contact types. Only the C input
                 // selector is reloaded. S, R and D keep their items.
                 if (value == eDevSeries.eSeriesNorm)
-                    possibleTypes = new eContactTypes [] { eContactTypes.c, eContactTypes.c_inv };
+                    possibleTypes = new eContactTypes [] { eContactTypes.Rising, eContactTypes.Falling };
                 else
-                    possibleTypes = new eContactTypes [] { eContactTypes.NO, eContactTypes.NC, eContactTypes.c, eContactTypes.c_inv };
+                    possibleTypes = new eContactTypes [] { eContactTypes.Direct, eContactTypes.Inverse, eContactTypes.Rising, eContactTypes.Falling };
                 ctrlCInputs.LoadInputItems (possibleTypes);
             }
         }
@@ -131,8 +131,8 @@ namespace OBDETO.UI.UDDG {
 
                         // The checkboxes only reflect whether a NO or NC output exists, not its
                         // position.
-                        ceOutput_Direct.Checked = !(value.Outputs.FirstOrDefault (o => o.Type == eContactTypes.NO) == null);
-                        ceOutput_Inverse.Checked = !(value.Outputs.FirstOrDefault (o => o.Type == eContactTypes.NC) == null);
+                        ceOutput_Direct.Checked = !(value.Outputs.FirstOrDefault (o => o.Type == eContactTypes.Direct) == null);
+                        ceOutput_Inverse.Checked = !(value.Outputs.FirstOrDefault (o => o.Type == eContactTypes.Inverse) == null);
                         layoutControl1.EndUpdate ();
                     }
                 }
@@ -182,9 +182,9 @@ namespace OBDETO.UI.UDDG {
             // array is empty.
             var outputs = new List<UDDGOutput> ();
             if (ceOutput_Direct.Checked)
-                outputs.Add (new UDDGOutput (outputs.Count, eContactTypes.NO));
+                outputs.Add (new UDDGOutput (outputs.Count, eContactTypes.Direct));
             if (ceOutput_Inverse.Checked)
-                outputs.Add (new UDDGOutput (outputs.Count, eContactTypes.NC));
+                outputs.Add (new UDDGOutput (outputs.Count, eContactTypes.Inverse));
             // Connection points are numbered inputs first, then outputs: input i is point i and
             // output j is point InputCount + j. Every count below reads this.Shape before the
             // Inputs and Outputs arrays are replaced, so all deletions must stay ahead of that
@@ -269,8 +269,8 @@ namespace OBDETO.UI.UDDG {
             lcgOutputs.Text = T.Outputs.Get (lang);
             // Output checkbox captions use the names of the NO and NC contact types they stand
             // for.
-            ceOutput_Direct.Text = ctrlInputs.GetContactTypeName (eContactTypes.NO, lang);
-            ceOutput_Inverse.Text = ctrlInputs.GetContactTypeName (eContactTypes.NC, lang);
+            ceOutput_Direct.Text = ctrlInputs.GetContactTypeName (eContactTypes.Direct, lang);
+            ceOutput_Inverse.Text = ctrlInputs.GetContactTypeName (eContactTypes.Inverse, lang);
 
             layoutControl1.EndUpdate ();
         }

@@ -32,7 +32,6 @@ using OBDETO.Localization;
 using OBDETO.UI.Base;
 using OBDETO.UI.UIS;
 using MellaVan.Data.DAL;
-using MellaVan.Data.UDDG;
 
 namespace OBDETO.UI.UDDG
 {
@@ -529,7 +528,7 @@ namespace OBDETO.UI.UDDG
             }
 
             CMminInfo cmMin = new CMminInfo(cm.Recloser, DT.GetUIFwVer(cm.Id), cm.FuncConf);
-            frmUDDGCircuit frm = new frmUDDGCircuit(circuit, cmMin, name, netCaption, dataCell.NotEditable, DT.Meta, DTLang, DT.DevMode, DT.BuildType, executionMode: true, formId: formId);
+            frmUDDGCircuit frm = new frmUDDGCircuit(circuit, cmMin, name, netCaption, dataCell.NotEditable, DT.Meta, DTLang, DT.DevMode, DT.BuildType, askSave: true, formId: formId);
 
             // The slot cell is remembered by form id so the closed handler can write the result
             // back into the right cell.

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
@@ -218,7 +219,7 @@ namespace OBDETO.UI.UDDG
           ImageComboBoxEdit Source=icbDevSeries;
 
           Source.Properties.Items.BeginUpdate();
-          foreach (eDevSeries item in Enum.GetValues(typeof(eDevSeries)))
+          foreach (eDevSeries item in Enum.GetValues(typeof(eDevSeries)).Cast<eDevSeries>().Distinct())
           {
              ImageComboBoxItem img = new ImageComboBoxItem(item.ToString(), item);
              Source.Properties.Items.Add(img);

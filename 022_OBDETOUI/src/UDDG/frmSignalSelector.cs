@@ -12,7 +12,6 @@ namespace OBDETO.UI.UDDG {
 	using OBDETO.AllDevices;
 	using OBDETO.AllDevices.Base;
 	using OBDETO.Data;
-	using OBDETO.Data.DAL;
 	using OBDETO.Data.Nodes;
 	using OBDETO.Data.UDDG;
 	using OBDETO.Localization;

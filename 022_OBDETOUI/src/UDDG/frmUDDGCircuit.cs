@@ -12,6 +12,7 @@ namespace OBDETO.UI.UDDG {
     using OBDETO.Diagram.UI;
     using OBDETO.Diagram.Controllers;
     using OBDETO.Diagram;
+    using OBDETO.Diagram.Advanced;
     using OBDETO.UDDGShapes;
     using DevExpress.XtraBars;
     using OBDETO.Diagram.Commands;

@@ -17,7 +17,6 @@ using OBDETO.Localization;
 using OBDETO.UI.Base;
 using OBDETO.UI.UIS;
 using MellaVan.Data;
-using MellaVan.Data.Common;
 using MellaVan.Data.DAL;
 using OBDETO.Data.UDDG;
 using OBDETO.Diagram;

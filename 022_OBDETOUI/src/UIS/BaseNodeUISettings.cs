@@ -4,9 +4,7 @@ using System.Linq;
 using System.Windows.Forms;
 
 using CYDENOR.Common;
-using CYDENOR.Common.UI;
 using DevExpress.XtraEditors;
-using OBDETO.Data.UISettings;
 using OBDETO.UI.UDDG;
 using OBDETO.UI.Sys;
 using OBDETO.UI.Prot;

@@ -3,18 +3,12 @@ using System.Windows.Forms;
 using OBDETO;
 using OBDETO.RC5;
 using OBDETO.Data;
-using OBDETO.Debug;
-using OBDETO.Functional;
-using OBDETO.Sys;
-using OBDETO.UI.New;
 using OBDETO.RC5.Enums;
 using MellaVan.Data;
 using OBDETO.CM15.Structs;
 using OBDETO.CM15;
 using OBDETO.CM18;
-using UIS;
 using CYDENOR.Common;
-using OBDETO.Statistics;
 
 
 namespace OBDETO.UI.UIS

@@ -7,12 +7,6 @@ using DevExpress.XtraGrid.Views.BandedGrid;
 using DevExpress.XtraGrid.Views.Grid;
 using DevExpress.XtraTreeList;
 using OBDETO.Data;
-using OBDETO.Data.Dgs3;
-using OBDETO.Data.Dgs3.Devices;
-using OBDETO.Data.ObdeToDb;
-using OBDETO.UI.AllDev;
-using OBDETO.UI.CustCtrls;
-using OBDETO.UI.DevCfg;
 using OBDETO.RC5.Enums;
 
 namespace OBDETO.UI.UIS

@@ -6,9 +6,7 @@ using DevExpress.Utils.Serializing;
 
 using OBDETO.Data;
 using MellaVan.Data.DAL;
-using MellaVan.Data.DAL.Dto;
 using CYDENOR.Common;
-using Util = CYDENOR.Common.DataTypes.Util;
 
 namespace OBDETO.UI.UIS
 {

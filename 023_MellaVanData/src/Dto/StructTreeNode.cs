@@ -24,7 +24,7 @@ namespace MellaVan.Data.Dto
 		private bool _hasEditorFwDependency;
 		private Override _dsOverride;
 		/// <summary>
-		/// Integer form of LastDS, filled only for Tgc and Nt series; stays null elsewhere and when
+		/// Integer form of LastDS, filled only for Tgc and Nt series (CM15, RC5); stays null elsewhere and when
 		/// LastDS is empty.
 		/// </summary>
 		private int? _iLastDS;

@@ -552,6 +552,7 @@ namespace DevExpress.XtraGrid.Views.Base
         public bool AllowFixedGroups { get; set; }
         public bool SmartVertScrollBar { get; set; } = true;
         public bool CopyToClipboardWithColumnHeaders { get; set; } = true;
+        public bool AutoExpandAllGroups { get; set; }
     }
     public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
 

@@ -213,6 +213,7 @@ namespace DevExpress.XtraTreeList
         private TreeListViewInfo fViewInfo;
         private int fNextId;
         internal readonly Dictionary<TreeNode, TreeListNode> Map = new Dictionary<TreeNode, TreeListNode>();
+        public bool HasFocus { get { return ContainsFocus; } }
 
         public TreeList()
         {

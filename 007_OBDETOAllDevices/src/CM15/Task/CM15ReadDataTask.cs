@@ -28,6 +28,14 @@ namespace OBDETO.AllDevices.CM15.Task
 			return "{0}.{1}.{2}".Fill(base.CreateUniqueKey(), Wko, DS);
 		}
 
+		/// <summary>
+		/// The controller's data read is its system status read.
+		/// </summary>
+		public override CM15Request Send(System.ComponentModel.BackgroundWorker worker, CM15Connector connector)
+		{
+			return connector.SendReadSysStatusTask(DeviceId);
+		}
+
 		#endregion
 	}
 }

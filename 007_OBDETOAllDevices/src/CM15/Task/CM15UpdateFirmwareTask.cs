@@ -8,7 +8,6 @@ using OBDETO.CM15.Structs;
 using OBDETO.Data;
 using OBDETO.CM15.Adapter;
 using OBDETO.AllDevices.Base;
-using ObdeTo.Data;
 
 namespace OBDETO.AllDevices.CM15.Task
 {

@@ -1,7 +1,7 @@
 using DevExpress.XtraEditors.Mask;
 using System;
 using System.Globalization;
-using OBDETO.AllDevices;
+using CYDENOR.Common;
 
 namespace DevExpress.XtraEditors.Repository
 {

@@ -6,7 +6,7 @@ using DevExpress.XtraEditors.Mask;
 namespace DevExpress.XtraEditors.Repository
 {
     using System;
-    using OBDETO.AllDevices;
+    using CYDENOR.Common;
     using OBDETO.UI.UIS;
     using DevExpress.XtraEditors.Mask;
     using DevExpress.Utils;

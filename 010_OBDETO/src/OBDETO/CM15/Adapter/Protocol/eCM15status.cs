@@ -75,6 +75,7 @@ namespace OBDETO.CM15.Adapter.Protocol
         ErrPktProcessIsLong = 253,      // Packet is long to be processed, prepare for segmentation
         ErrUnknown = 254,               // Unknown error. NOTE: unlike other codes, this code is synthesized by this module, not CM15.
         Fail = ErrUnknown,              // request not sent (no such device on the link); synthesized by this module
-        ErrExternal = 255
+        ErrExternal = 255,
+        CM15CommandSucceeded = OK       // spelling used by 007 (CM15Session): the command succeeded
     }
  }

@@ -1,0 +1,59 @@
+namespace OBDETO.AllDevices.Base
+{
+    /// <summary>
+    /// Пункты контекстного меню ячейки/столбца таблицы настроек. Spellings that name the same
+    /// command are aliases of one member.
+    /// </summary>
+    public enum eCellMenuItem
+    {
+        None = 0,
+        ResetToDefault,
+        UndoChange,
+        SetToMax,
+        SetToMin,
+        ShowDocumentation,
+        Copy,
+        Paste,
+        FixErrors,
+        Import,
+        Export,
+        Hide,
+        EnableAll,
+        DisableAll,
+        Randomize,
+        WriteSettings,
+        Download,
+        Zero,
+        Open,
+        DiffOnly,
+        InvalidSelect,
+        CopyCMValuesToFlash,
+        CopyCMValuesFromFlash,
+        RemoveValues_CMBranch,
+        MergeInCMBranch,
+        MergeOutCMBranch,
+        PasteCopyCM,
+        ExportCopyCM,
+        EnergomeraCEv3_LoadFileToDT,
+        CreateModel,
+        CreateDSDP,
+
+        Default = ResetToDefault,
+        SetDefaults = ResetToDefault,
+        RestoreValue = UndoChange,
+        SelectHigh = SetToMax,
+        SetMax = SetToMax,
+        SelectLow = SetToMin,
+        SetMin = SetToMin,
+        Documentation = ShowDocumentation,
+        CopyPanel = Copy,
+        PastePanel = Paste,
+        FixError = FixErrors,
+        ResolveErrors = FixErrors,
+        ImportSettings = Import,
+        CheckAll = EnableAll,
+        UncheckAll = DisableAll,
+        GetRandomValue = Randomize,
+        UploadSettings = WriteSettings,
+    }
+}

@@ -1,0 +1,67 @@
+using System.Collections.Generic;
+using System.Windows.Forms;
+using CYDENOR.Common;
+using DevExpress.XtraEditors.Controls;
+using MellaVan.Data;
+using OBDETO.AllDevices;
+using OBDETO.AllDevices.Base;
+using OBDETO.AllDevices.Prot;
+using OBDETO.Localization;
+using OBDETO.UI.Base;
+using OBDETO.UI.TCC;
+using OBDETO.UI.UIS;
+
+namespace OBDETO.UI.Prot
+{
+    /// <summary>
+    /// Редактор настроек защит выбранных контроллеров. Блок слотов библиотек TCC редактирует
+    /// ctrlTccLibSlotsEditor, кнопка в ячейке библиотеки TCC открывает редактор кривых (frmTCC).
+    /// </summary>
+    internal class ctrlProtEditor : ctrlSettingsEditor
+    {
+        protected override DTBase CreateDT(List<vCMInfo> rcs, Metabase meta, bool devMode, eBuildTypes buildType, eStngsEditMode editMode)
+        {
+            return DTFactory.Create(eWellknownObjects.Prot, rcs, meta, devMode, buildType, editMode, null);
+        }
+
+        protected override string GetEditorName(eLangs lang)
+        {
+            return T.ProtectionSettings.Get(lang);
+        }
+
+        protected override UisEditorForm CreateFormSettings()
+        {
+            return new UisProtEditor();
+        }
+
+        protected new UisProtEditor UIS
+        {
+            get { return base.UIS as UisProtEditor; }
+        }
+
+        protected override ISettingsSubEditor CreateSubEditorControl(SubDT dt)
+        {
+            if (dt is DTTccLibSlots)
+                return new ctrlTccLibSlotsEditor();
+
+            return base.CreateSubEditorControl(dt);
+        }
+
+        /// <summary>
+        /// Кнопка ячейки библиотеки TCC: показать кривые защит, начиная со строки этой ячейки.
+        /// </summary>
+        protected override void OnButtonEditButtonClick(vEditCell cell, EditorButton button)
+        {
+            if (cell == null || cell.Node == null || !cell.Node.IsTCCLibrary)
+            {
+                base.OnButtonEditButtonClick(cell, button);
+                return;
+            }
+
+            GView.CloseEditor();
+            using (frmTCC frm = new frmTCC(cell, DT, UIS))
+                frm.ShowDialog(this);
+            GView.RefreshData();
+        }
+    }
+}

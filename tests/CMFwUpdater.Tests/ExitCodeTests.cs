@@ -1,0 +1,145 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace CMFwUpdater.Tests
+{
+    /// <summary>
+    /// Runs CMFwUpdater.exe under Mono with a command line, as a user does, and checks the exit
+    /// codes of the cases that need no device.
+    /// </summary>
+    public class ExitCodeTests : IDisposable
+    {
+        // The program as built, beside the RC5 service it starts (tests/CMFwUpdater.Tests/bin/Debug -> 001_CMFwUpdater/bin/Debug).
+        static readonly string Exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(ExitCodeTests).Assembly.CodeBase).LocalPath),
+            "..", "..", "..", "..", "001_CMFwUpdater", "bin", "Debug", "CMFwUpdater.exe"));
+
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "fwupd_" + Guid.NewGuid().ToString("N"));
+        string LogDir { get { return Path.Combine(_dir, "logs"); } }
+
+        public ExitCodeTests()
+        {
+            Directory.CreateDirectory(_dir);
+        }
+
+        public void Dispose()
+        {
+            Directory.Delete(_dir, true);
+        }
+
+        static Process Start(params string[] args)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + Exe + "\" " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")))
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                RedirectStandardInput = true,
+                WorkingDirectory = Path.GetDirectoryName(Exe),
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            return Process.Start(psi);
+        }
+
+        static int Run(out string output, params string[] args)
+        {
+            using (var p = Start(args))
+            {
+                output = p.StandardOutput.ReadToEnd();
+                Assert.True(p.WaitForExit(120000), "CMFwUpdater did not end");
+                return p.ExitCode;
+            }
+        }
+
+        static int Run(params string[] args)
+        {
+            string output;
+            return Run(out output, args);
+        }
+
+        string WriteFile(string name, string text)
+        {
+            var path = Path.Combine(_dir, name);
+            File.WriteAllText(path, text);
+            return path;
+        }
+
+        [Fact]
+        public void ShowsUsageAndExits3WithoutLogdirOrValidSeries()
+        {
+            string output;
+            Assert.Equal(3, Run(out output));
+            Assert.Contains("Recloser firmware updater", output);
+            Assert.Contains("logdir", output);
+            Assert.Equal(3, Run("/logdir=" + LogDir));
+            Assert.Equal(3, Run("/logdir=" + LogDir, "/series=rc7"));
+            Assert.False(Directory.Exists(LogDir));
+        }
+
+        [Fact]
+        public void Exits7WhenLogFolderCannotBeMade()
+        {
+            var file = WriteFile("plain.txt", "x");
+            Assert.Equal(7, Run("/logdir=" + Path.Combine(file, "logs"), "/series=rc5"));
+        }
+
+        [Fact]
+        public void Exits8WhenLogFileCannotBeWritten()
+        {
+            // The log file is named after the start second; folders of those names block it.
+            var now = DateTime.Now;
+            for (int s = -2; s < 90; s++)
+                Directory.CreateDirectory(Path.Combine(LogDir, now.AddSeconds(s).ToString("dd.MM.yyyy_HH-mm-ss") + ".log"));
+            Assert.Equal(8, Run("/logdir=" + LogDir, "/series=rc5"));
+        }
+
+        [Fact]
+        public void Exits4ForMissingAnd5ForUnreadableFirmwarePack()
+        {
+            Assert.Equal(4, Run("/logdir=" + LogDir, "/series=rc5", "/fw=" + Path.Combine(_dir, "none.bin")));
+            var bad = WriteFile("bad.bin", "not a firmware pack");
+            Assert.Equal(5, Run("/logdir=" + LogDir, "/series=rc5", "/fw=" + bad));
+            Assert.Contains("Firmware file error", string.Concat(Array.ConvertAll(Directory.GetFiles(LogDir, "*.log"), File.ReadAllText)));
+        }
+
+        [Fact]
+        public void Exits9ForUnusableSettingsFile()
+        {
+            var bad = WriteFile("bad.cmexp", "<CMExport><broken>");
+            Assert.Equal(9, Run("/logdir=" + LogDir, "/series=rc5", "/stngs=" + bad));
+        }
+
+        [Fact]
+        public void SecondCopyExits1WhileFirstRuns()
+        {
+            // The first copy waits reading its settings from a pipe until the test writes to it.
+            var pipe = Path.Combine(_dir, "stngs.cmexp");
+            using (var mk = Process.Start("mkfifo", "\"" + pipe + "\""))
+                mk.WaitForExit();
+            using (var first = Start("/logdir=" + LogDir, "/series=rc5", "/stngs=" + pipe))
+            {
+                string line;
+                while ((line = first.StandardOutput.ReadLine()) != null && !line.Contains("Loading settings file"))
+                {
+                }
+                Assert.NotNull(line);
+                Assert.Equal(1, Run("/logdir=" + LogDir, "/series=rc5"));
+
+                File.WriteAllText(pipe, "<broken>");
+                first.StandardOutput.ReadToEnd();
+                Assert.True(first.WaitForExit(60000));
+                Assert.Equal(9, first.ExitCode);
+            }
+            // once the first copy has ended, another may run
+            Assert.Equal(4, Run("/logdir=" + LogDir, "/series=rc5", "/fw=" + Path.Combine(_dir, "none.bin")));
+        }
+
+        [Fact]
+        public void Exits2WhenNoUnitIsFoundOnUsb()
+        {
+            string output;
+            Assert.Equal(2, Run(out output, "/logdir=" + LogDir, "/series=rc5", "/dbdir=" + Path.Combine(_dir, "db")));
+            Assert.Contains("Recloser connected via USB not detected", output);
+        }
+    }
+}

@@ -1,0 +1,118 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using CYDENOR.Common;
+using MellaVan.Data;
+using OBDETO.AllDevices;
+using OBDETO.AllDevices.Base;
+using OBDETO.RC5;
+using OBDETO.RC5.Enums;
+using OBDETO.Data;
+using OBDETO.Data.Nodes;
+using Xunit;
+
+namespace OBDETO.AllDevices.Tests
+{
+    /// <summary>The shipped Metabase, loaded as the programs load it.</summary>
+    public sealed class MetaFixture
+    {
+        public Metabase Meta { get; }
+
+        public MetaFixture()
+        {
+            if (!PathService.IsInitialized)
+                PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(MetaFixture).Assembly.Location), "OBDETO.exe"));
+            Meta = PathService.LoadMetabase(null, eLangs.EN, loadCache: true);
+        }
+    }
+
+    [CollectionDefinition("meta")]
+    public class MetaCollection : ICollectionFixture<MetaFixture> { }
+
+    [Collection("meta")]
+    public class AllDevicesTests
+    {
+        readonly Metabase meta;
+
+        public AllDevicesTests(MetaFixture f) { meta = f.Meta; }
+
+        List<vCMInfo> Cms(params double[] ratedVoltages)
+        {
+            var cms = new List<vCMInfo>();
+            int id = 1;
+            foreach (var u in ratedVoltages)
+            {
+                var rec = new RecloserNode("R" + id, eDevSeries.RC5, (int)eRC5RecloserType.Radial) { Id = id };
+                ICMSettings stngs = new RC5Settings(50, u, eRC5RecloserType.Radial, meta);
+                cms.AddInfo(rec, stngs);
+                id++;
+            }
+            return cms;
+        }
+
+        [Theory]
+        [InlineData(eWellknownObjects.CommsStngs)]
+        [InlineData(eWellknownObjects.SysState)]
+        public void DTFactory_BuildsRC5TableWithRowsFromMetabase(eWellknownObjects wko)
+        {
+            IDT dt = DTFactory.Create(eDevSeries.RC5, wko, Cms(10.0), meta, false, eBuildTypes.Release, eStngsEditMode.Recloser);
+            dt.Create(eLangs.EN);
+
+            Assert.Equal(eDevSeries.RC5, dt.DevSeries);
+            Assert.True(dt.DataCreated);
+            Assert.NotEmpty(dt.Blocks);
+            Assert.True(dt.Table.Rows.Count > 0);
+            Assert.NotEmpty(dt.GetCMCells(1).OfType<vEditCell>());
+        }
+
+        [Fact]
+        public void DTFactory_KindWithoutTableGivesNull_UnknownSeriesThrows()
+        {
+            // RC5 has no table for the function configuration.
+            Assert.Null(DTFactory.Create(eDevSeries.RC5, eWellknownObjects.ProtConf, Cms(10.0), meta));
+            Assert.Throws<UnsupportedDevSeriesException>(() => DTFactory.Create(eDevSeries.UNKNOWN, eWellknownObjects.SysStngs, new List<vCMInfo>(), meta));
+        }
+
+        [Fact]
+        public void EditedCell_IsChanged_AndDiffersFromSecondDevice()
+        {
+            IDT dt = DTFactory.Create(eDevSeries.RC5, eWellknownObjects.CommsStngs, Cms(10.0, 10.0), meta, false, eBuildTypes.Release, eStngsEditMode.Recloser);
+            dt.Create(eLangs.EN);
+            Assert.DoesNotContain(dt.GetDiffs(), o => o.Alias == "Pickup");
+
+            var cell = dt.GetCMCells(1).OfType<vEditCell>().First(o => o.Node.Alias == "Pickup");
+            dt.SetUserVal(cell, 150);
+
+            Assert.True(cell.IsChanged);
+            var diff = Assert.Single(dt.GetDiffs(), o => o.Alias == "Pickup");
+            Assert.Equal(eWellknownObjects.CommsStngs, diff.Wko);
+            Assert.Equal(150, Convert.ToInt32(diff.Values[0]));
+            Assert.Null(diff.Values[1]);
+        }
+
+        [Fact]
+        public void CmdBlockMaker_MakesBlocksOfMetabase_PerSeries()
+        {
+            var log = Assert.Single(CmdBlockMaker.CreateLogCmds(meta, eDevSeries.CM15, eLangs.EN));
+            // The log block's second command (Cmd1) is its erase command.
+            Assert.Equal(eCMTaskTypes.ReadLog, log.TaskType);
+            Assert.NotNull(log.CmdErase);
+            Assert.Single(CmdBlockMaker.CreateSettingsCmds(meta, eDevSeries.RC5, eLangs.EN));
+            // Together: RC5's logs, CM15's energy meter logs only, RC6 (CM18) logs of a kind not yet
+            // listed; all three series have the same fault profile log, so one is left.
+            Assert.Single(CmdBlockMaker.CreateLogCmds(meta, eLangs.EN));
+            // A series without blocks gives none, without the series check.
+            Assert.Empty(CmdBlockMaker.CreateLogCmds(meta, eDevSeries.UNKNOWN, eLangs.EN));
+        }
+
+        [Fact]
+        public void RecloserHelper_FirmwareVersionText_PerSeries()
+        {
+            Assert.Equal("1.2", eDevSeries.CM18.FwVerToString(new Version(1, 2)));
+            Assert.Null(eDevSeries.CM18.FwVerToString(null));
+            Assert.Equal(new Version(1, 2), RecloserHelper.GetFwVer("1.2", eDevSeries.CM18));
+            Assert.Throws<UnsupportedDevSeriesException>(() => eDevSeries.UNKNOWN.FwVerToString(new Version(1, 2)));
+        }
+    }
+}

@@ -1,0 +1,167 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CYDENOR.Common;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Views.Grid;
+using MellaVan.Data;
+using OBDETO.AllDevices;
+using OBDETO.AllDevices.Base;
+using OBDETO.Data;
+using OBDETO.Data.ConnectionLog;
+using OBDETO.Data.Nodes;
+using OBDETO.RC5;
+using OBDETO.RC5.Enums;
+using OBDETO.UI.CMBoard;
+using OBDETO.UI.Comms;
+using OBDETO.UI.SessLog;
+using OBDETO.UI.SysState;
+using Xunit;
+
+namespace OBDETO.UI.Tests
+{
+    /// <summary>
+    /// The settings editors, data viewers and device-command panels that 006 hosts, opened as 006 opens
+    /// them, on the shipped Metabase. Run under Xvfb.
+    /// </summary>
+    [Collection("ui")]
+    public class BoardsTests
+    {
+        static Metabase meta;
+
+        static Metabase Meta
+        {
+            get
+            {
+                if (meta == null)
+                {
+                    if (!PathService.IsInitialized)
+                        PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(BoardsTests).Assembly.Location), "OBDETO.exe"));
+                    meta = PathService.LoadMetabase(null, eLangs.EN, loadCache: true);
+                }
+                return meta;
+            }
+        }
+
+        static IEnumerable<T> Find<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T)
+                    yield return (T)c;
+                foreach (var x in Find<T>(c))
+                    yield return x;
+            }
+        }
+
+        /// <summary>Settings of one RC5 recloser, as the editors get them (synchronous load).</summary>
+        static SettingsEditorInitArgs Args(eStngsEditMode mode = eStngsEditMode.AsRecloserNode)
+        {
+            var cms = new List<vCMInfo>();
+            var rec = new RecloserNode("R1", eDevSeries.RC5, (int)eRC5RecloserType.Radial) { Id = 1 };
+            ICMSettings stngs = new RC5Settings(50, 10.0, eRC5RecloserType.Radial, Meta);
+            cms.AddInfo(rec, stngs);
+            return new SettingsEditorInitArgs(mode, null, cms, Meta, eLangs.EN, true, true, false, eBuildTypes.Release);
+        }
+
+        /// <summary>The grid views of a form that show rows.</summary>
+        static int[] GridRowCounts(Form frm)
+        {
+            return Find<GridControl>(frm).Select(g => g.MainView as GridView).Where(v => v != null).Select(v => v.RowCount).ToArray();
+        }
+
+        [Fact]
+        public void SettingsEditor_ShowsTheSettingsOfTheRecloserInItsGrid()
+        {
+            using (var frm = new frmCommsEditor(Args()))
+            {
+                frm.Show();
+                Application.DoEvents();
+
+                Assert.Contains(GridRowCounts(frm), n => n > 0);
+                Assert.Equal(eWellknownObjects.CommsStngs, ((ISettingsEditorForm)frm).Wko);
+                ((ISettingsEditorForm)frm).ForceClose();
+            }
+        }
+
+        [Fact]
+        public void SysStateViewer_ShowsTheStateRowsOfTheRecloser()
+        {
+            using (var frm = new frmSysState(Args()))
+            {
+                frm.Show();
+                Application.DoEvents();
+
+                Assert.Contains(GridRowCounts(frm), n => n > 0);
+                ((ISettingsEditorForm)frm).ForceClose();
+            }
+        }
+
+        [Fact]
+        public void SysCmdsPanel_CM15_PressedTogglerSendsItsCommand()
+        {
+            var cmds = CmdBlockMaker.CreateSysCmds(Meta, eDevSeries.CM15, eLangs.EN);
+            using (var frm = new Form())
+            {
+                var panel = new ctrlSysCmds();
+                frm.Controls.Add(panel);
+                // No command of the panel's own (switch, time, remote): every command becomes a toggler.
+                var none = new DSDP(-1, -1);
+                panel.Init(cmds, none, none, none, none, (b, t, v, d, bt) => true);
+                panel.SetRecloser(new RecloserNode("R1", eDevSeries.CM15, 1) { Id = 1 });
+                frm.Show();
+
+                var sent = new List<OnCommandEventArgs>();
+                panel.OnCommand += e => sent.Add(e);
+                var toggler = Find<TogglerButton>(panel).First(o => o.Tag is vTogglerCmdBlock);
+                toggler.PerformClick();
+
+                var args = Assert.Single(sent);
+                Assert.Same(toggler.Tag, args.Block);
+            }
+        }
+
+        static void PumpUntil(Func<bool> done, int timeoutMs = 20000)
+        {
+            var until = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        [Fact]
+        public void ConnectionHistory_ListsTheSessionsOfTheRecloserLog()
+        {
+            var dir = Path.Combine(Path.GetTempPath(), "obdeto_ui_" + Guid.NewGuid().ToString("N"));
+            try
+            {
+                FeederDatabase.CreateEmptyAndSave(dir);
+                var db = FeederDatabase.Load(dir);
+                var feeder = db.NewFeeder(new FeederNode { Name = "F" }, db.GetRootNode());
+                db.Nodes.Add(feeder);
+                var rec = db.NewRecloser(new RecloserNode("RC", eDevSeries.RC5, 1), feeder);
+                var logDir = rec.GetSpecialDir(eWellknownObjects.CommsLog);
+                Directory.CreateDirectory(logDir);
+                File.WriteAllText(Path.Combine(logDir, "1.connlog.xml"),
+                    new ConnLogRec(eConnLogRecTypes.Connected).SerializeToString() + new ConnLogRec(eConnLogRecTypes.Disconnected).SerializeToString());
+
+                using (var frm = new frmConnectionHistory(rec, Meta, eLangs.EN, false))
+                {
+                    frm.Show();
+                    PumpUntil(() => GridRowCounts(frm).Any(n => n > 0));
+
+                    Assert.Contains(GridRowCounts(frm), n => n > 0);
+                    frm.Close();
+                }
+            }
+            finally
+            {
+                if (Directory.Exists(dir)) Directory.Delete(dir, true);
+            }
+        }
+    }
+}

@@ -1,0 +1,151 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CYDENOR.Common;
+using DevExpress.XtraCharts;
+using DevExpress.XtraGrid;
+using DevExpress.XtraGrid.Columns;
+using DevExpress.XtraGrid.Views.Grid;
+using MellaVan.Data;
+using OBDETO.Data;
+using OBDETO.Data.Nodes;
+using OBDETO.Data.TCC;
+using OBDETO.Data.UDDG;
+using OBDETO.UI.Log;
+using OBDETO.UI.TCC;
+using OBDETO.UI.UDDG;
+using Xunit;
+
+namespace OBDETO.UI.Tests
+{
+    /// <summary>
+    /// The tools that 006 opens from its Tools menu and the exports: the TCC library with its
+    /// curve view, the UDDG circuit editor, a journal written to Excel. Run under Xvfb.
+    /// </summary>
+    [Collection("ui")]
+    public class ToolsTests
+    {
+        static Metabase meta;
+
+        static Metabase Meta
+        {
+            get
+            {
+                if (meta == null)
+                {
+                    if (!PathService.IsInitialized)
+                        PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(ToolsTests).Assembly.Location), "OBDETO.exe"));
+                    meta = PathService.LoadMetabase(null, eLangs.EN, loadCache: true);
+                }
+                return meta;
+            }
+        }
+
+        /// <summary>Pumps the message loop until the condition holds (background loaders finish).</summary>
+        static void PumpUntil(Func<bool> done, int timeoutMs = 20000)
+        {
+            var until = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (!done() && DateTime.Now < until)
+            {
+                Application.DoEvents();
+                System.Threading.Thread.Sleep(20);
+            }
+        }
+
+        static IEnumerable<T> FindControls<T>(Control root) where T : Control
+        {
+            foreach (Control c in root.Controls)
+            {
+                if (c is T) yield return (T)c;
+                foreach (var cc in FindControls<T>(c)) yield return cc;
+            }
+        }
+
+        [Fact]
+        public void TccLibrary_ViewerShowsChosenLibraryAndItsCurve()
+        {
+            using (var frm = frmTCCLibrary.CreateViewer(Meta, eLangs.EN, eTCCTypes.UserDefinedAnsi, TCCLibrary.KEY_ANSI_EI, null))
+            {
+                frm.Show();
+                PumpUntil(() => frm.Library != null);
+
+                Assert.NotNull(frm.Library);
+                Assert.Equal(TCCLibrary.KEY_ANSI_EI, frm.Library.UniqueKey);
+
+                // The curve view plots the library's points, times falling as the current rises.
+                var chart = FindControls<ChartControl>(frm).First();
+                var points = chart.Series.Cast<Series>().SelectMany(s => s.Points.Cast<SeriesPoint>()).ToList();
+                Assert.NotEmpty(points);
+                Assert.True(points.First().Values[0] >= points.Last().Values[0]);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void UddgCircuitEditor_OpensCircuitAndGivesItBack()
+        {
+            var circuit = UDDGCircuit.Create();
+            circuit.Elements.Add(new UDDGInSignal(0, 2, 0, 24));
+            circuit.Elements.Add(new UDDGDelay(1, 100, 24));
+            circuit.Elements.Add(new UDDGOutSignal(2, 300, 24));
+            var cm = new CMminInfo(eDevSeries.CM15, 0);
+
+            using (var frm = new frmUDDGCircuit(circuit, cm, "S1", null, false, Meta, eLangs.EN, false, eBuildTypes.Release))
+            {
+                frm.Show();
+                PumpUntil(() => frm.GetResult() != null && frm.GetResult().ElementCount == 3, 5000);
+
+                var result = frm.GetResult();
+                Assert.Equal(3, result.ElementCount);
+                Assert.Contains(result.Elements, o => o is UDDGDelay);
+                frm.Close();
+            }
+        }
+
+        [Fact]
+        public void JournalExport_WritesVisibleColumnsAndRowsToExcel()
+        {
+            var table = new DataTable();
+            table.Columns.Add("Time", typeof(DateTime));
+            table.Columns.Add("Event", typeof(string));
+            table.Columns.Add("Hidden", typeof(int));
+            table.Rows.Add(new DateTime(2024, 5, 1, 10, 0, 0), "Trip", 1);
+            table.Rows.Add(new DateTime(2024, 5, 1, 10, 5, 0), "Close", 2);
+
+            using (var form = new Form())
+            {
+                var grid = new GridControl { Dock = DockStyle.Fill };
+                var view = new GridView(grid);
+                grid.MainView = view;
+                view.Columns.Add(new GridColumn { FieldName = "Time", Caption = "Time", Visible = true, VisibleIndex = 0 });
+                view.Columns.Add(new GridColumn { FieldName = "Event", Caption = "Event", Visible = true, VisibleIndex = 1 });
+                view.Columns.Add(new GridColumn { FieldName = "Hidden", Caption = "Hidden", Visible = false });
+                grid.DataSource = table;
+                form.Controls.Add(grid);
+                form.Show();
+
+                string path = Path.Combine(Path.GetTempPath(), "journal_" + Guid.NewGuid().ToString("N") + ".xlsx");
+                try
+                {
+                    var node = new RecloserNode("R1", eDevSeries.CM15, 0);
+                    new JournalExporter(node, path, table, view).Process(null);
+
+                    var book = SpreadsheetGear.Factory.GetWorkbook(path);
+                    var sheet = book.Worksheets[0];
+                    Assert.Equal("R1", sheet.Name);
+                    Assert.Equal("Event", sheet.Cells[0, 1].Text);
+                    Assert.Equal("Close", sheet.Cells[2, 1].Text);
+                    // The hidden column is not exported.
+                    Assert.True(string.IsNullOrEmpty(sheet.Cells[0, 2].Text));
+                }
+                finally
+                {
+                    if (File.Exists(path)) File.Delete(path);
+                }
+            }
+        }
+    }
+}
