@@ -262,7 +262,7 @@ namespace OBDETO.Data
             }
         }
 
-        public bool EnqueueTask(CMTask task, bool highPriority)
+        public bool EnqueueTask(CMTask task, bool highPriority = false)
         {
             if (task == null) throw new ArgumentNullException("task");
             lock (lockTasks)
@@ -324,7 +324,7 @@ namespace OBDETO.Data
             }
         }
 
-        public Guid EnqueueTaskOnCommand(OnCommandEventArgs e, RecloserNode recloser, eLangs lang, bool highPriority)
+        public Guid EnqueueTaskOnCommand(OnCommandEventArgs e, RecloserNode recloser, eLangs lang, bool highPriority = false)
         {
             var t = CreateTask(e, recloser, lang);
             return t != null && StartTask(t, e.Block, e.Param1, recloser, highPriority) ? t.Id : Guid.Empty;

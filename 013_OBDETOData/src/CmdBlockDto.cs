@@ -372,7 +372,7 @@ namespace OBDETO.Data
     /// newValue - передается Value, устанавливаемое вместо
     /// ValueBeforeActivation, если оно отлично от null
     /// </summary>
-    public virtual void SetLoading(Guid taskId, eCMTaskTypes taskType, object newValue)
+    public virtual void SetLoading(Guid taskId, eCMTaskTypes taskType, object newValue = null)
     {
       TaskId                = taskId;
       // The old value has to be saved before newValue overwrites it, so SetError and SetCanceled

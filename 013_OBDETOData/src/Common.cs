@@ -234,9 +234,9 @@ namespace OBDETO.Data
 		// Task types 008 tells apart that no session here produces
 		ClearEvents = 100, ClearJournal, RangeRead, ReadFirmwareVersion, ReadMechFirmwareVersion, ReadSoftwareVersion, UpgradeSoftware,
 		// Spellings used by 007 (OBDETO.AllDevices) and 006 (VeltaRio): connect and disconnect tasks, a settings write, a log read,
-		// a state read, an operative control command (also a password set), the firmware update and its cancelling (user abort)
+		// an operative control command (also a password set, and the plain command blocks shown with the system state), the firmware update and its cancelling (user abort)
 		WaitConnect = Connect, TcpDisconnect = Disconnect, SettingsWrite = WriteSettings, CMASTER_READ = ReadLog,
-		GetSysState = ReadData, OpControlCmd = OpCtrlCommand, OpCtrl = OpCtrlCommand, SetPassword = OpCtrlCommand, PerformCMSysFunction = OpCtrlCommand, ProtectionControl = OpCtrlCommand,
+		GetSysState = OpCtrlCommand, OpControlCmd = OpCtrlCommand, OpCtrl = OpCtrlCommand, SetPassword = OpCtrlCommand, PerformCMSysFunction = OpCtrlCommand, ProtectionControl = OpCtrlCommand,
 		UpdateFirmware = UpgradeFirmware, RC5UploadFirmware = UpgradeFirmware, CM15_FwUpload_Task = UpgradeFirmware, Unknown = CancelUpdateFirmware, EraseLog = ClearJournal,
 		// Firmware update steps 006 shows from the connection log that no session here produces
 		DeviceOpeningTask = 200, CM15BeginConfigTask, CM15FwUploadFinishTask, PrgWriteAndStartHex, GetOperTimeAndResetFlashing, InitClientPw, InitTeam, InitDevTime

@@ -22,6 +22,6 @@ namespace OBDETO.Data
     /// <param name="dp">4 hex симв.</param>
     /// <param name="buildType">Тип сборки интерфейса, по нему могут определятся доступные состояния.</param>
     /// <returns></returns>
-    ICMVal GetVal(int ds, int dp, eBuildTypes buildType);
+    ICMVal GetVal(int ds, int dp, eBuildTypes buildType = eBuildTypes.Unknown);
   }
 }

@@ -46,6 +46,6 @@ namespace OBDETO.Data
     /// <param name="taskId">Id команды</param>
     /// <param name="taskType">Тип выполняемой задачи</param>
     /// <param name="newValue"></param>
-    void SetLoading(Guid taskId, eCMTaskTypes taskType, object newValue);
+    void SetLoading(Guid taskId, eCMTaskTypes taskType, object newValue = null);
   }
 }

@@ -35,11 +35,11 @@ namespace OBDETO.RC5
         public string Text { get; set; }
 
         [XmlArray("Params"), XmlArrayItem("i")]
-        public RC5Val[] Params { get; set; }
+        public RC5Val[] Values { get; set; }
 
-        public bool ShouldSerializeParams()
+        public bool ShouldSerializeValues()
         {
-            return Params != null && Params.Length > 0;
+            return Values != null && Values.Length > 0;
         }
 
         /// <summary>
@@ -47,9 +47,9 @@ namespace OBDETO.RC5
         /// </summary>
         public RC5Val GetParam(CNotifySrv.paramTypes type)
         {
-            if (Params == null)
+            if (Values == null)
                 return null;
-            return Params.FirstOrDefault(o => o.DP == (int)type);
+            return Values.FirstOrDefault(o => o.DP == (int)type);
         }
 
         /// <summary>
@@ -57,11 +57,11 @@ namespace OBDETO.RC5
         /// </summary>
         public string GetParamInfo()
         {
-            if (Params == null)
+            if (Values == null)
                 return "";
 
             var sb = new StringBuilder();
-            foreach (var p in Params)
+            foreach (var p in Values)
                 sb.AppendLine(Helper.Fill("{0}={1}", (CNotifySrv.paramTypes)p.DP, p.Val));
             return sb.ToString();
         }

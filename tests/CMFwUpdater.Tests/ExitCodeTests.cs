@@ -30,12 +30,17 @@ namespace CMFwUpdater.Tests
 
         static Process Start(params string[] args)
         {
-            var psi = new ProcessStartInfo("mono", "\"" + Exe + "\" " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")))
+            return Start(Exe, args);
+        }
+
+        static Process Start(string exe, string[] args)
+        {
+            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")))
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
                 RedirectStandardInput = true,
-                WorkingDirectory = Path.GetDirectoryName(Exe),
+                WorkingDirectory = Path.GetDirectoryName(exe),
             };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
             return Process.Start(psi);
@@ -43,7 +48,12 @@ namespace CMFwUpdater.Tests
 
         static int Run(out string output, params string[] args)
         {
-            using (var p = Start(args))
+            return Run(Exe, out output, args);
+        }
+
+        static int Run(string exe, out string output, params string[] args)
+        {
+            using (var p = Start(exe, args))
             {
                 output = p.StandardOutput.ReadToEnd();
                 Assert.True(p.WaitForExit(120000), "CMFwUpdater did not end");
@@ -137,9 +147,22 @@ namespace CMFwUpdater.Tests
         [Fact]
         public void Exits2WhenNoUnitIsFoundOnUsb()
         {
+            // An installed copy of the program whose RC5 comms server (the stand-in) has no unit behind it.
+            var app = Path.Combine(_dir, "app");
+            CopyDir(Path.GetDirectoryName(Exe), app);
+            File.WriteAllText(Path.Combine(app, "CommSrv", "RC5Units.xml"), "<Units Provider=\"2.9.0.0\" />");
             string output;
-            Assert.Equal(2, Run(out output, "/logdir=" + LogDir, "/series=rc5", "/dbdir=" + Path.Combine(_dir, "db")));
+            Assert.Equal(2, Run(Path.Combine(app, "CMFwUpdater.exe"), out output, "/logdir=" + LogDir, "/series=rc5", "/dbdir=" + Path.Combine(_dir, "db")));
             Assert.Contains("Recloser connected via USB not detected", output);
+        }
+
+        static void CopyDir(string from, string to)
+        {
+            Directory.CreateDirectory(to);
+            foreach (var f in Directory.GetFiles(from))
+                File.Copy(f, Path.Combine(to, Path.GetFileName(f)));
+            foreach (var d in Directory.GetDirectories(from))
+                CopyDir(d, Path.Combine(to, Path.GetFileName(d)));
         }
     }
 }

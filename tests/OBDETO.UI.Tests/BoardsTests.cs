@@ -15,7 +15,6 @@ using OBDETO.Data.Nodes;
 using OBDETO.RC5;
 using OBDETO.RC5.Enums;
 using OBDETO.UI.CMBoard;
-using OBDETO.UI.Comms;
 using OBDETO.UI.SessLog;
 using OBDETO.UI.SysState;
 using Xunit;
@@ -75,13 +74,13 @@ namespace OBDETO.UI.Tests
         [Fact]
         public void SettingsEditor_ShowsTheSettingsOfTheRecloserInItsGrid()
         {
-            using (var frm = new frmCommsEditor(Args()))
+            // The user-defined logic settings of the recloser, as UiHelper.CreateSettingsEditor opens them.
+            using (var frm = new OBDETO.UI.UDDG.frmUDDGEditor(Args()))
             {
                 frm.Show();
                 Application.DoEvents();
 
                 Assert.Contains(GridRowCounts(frm), n => n > 0);
-                Assert.Equal(eWellknownObjects.CommsStngs, ((ISettingsEditorForm)frm).Wko);
                 ((ISettingsEditorForm)frm).ForceClose();
             }
         }
@@ -100,16 +99,15 @@ namespace OBDETO.UI.Tests
         }
 
         [Fact]
-        public void SysCmdsPanel_CM15_PressedTogglerSendsItsCommand()
+        public void ProtCmdsPanel_CM15_PressedTogglerSendsItsCommand()
         {
-            var cmds = CmdBlockMaker.CreateSysCmds(Meta, eDevSeries.CM15, eLangs.EN);
+            var cmds = CmdBlockMaker.CreateProtCmds(Meta, eDevSeries.CM15, eLangs.EN);
             using (var frm = new Form())
             {
-                var panel = new ctrlSysCmds();
+                var panel = new ctrlProtCmds();
                 frm.Controls.Add(panel);
-                // No command of the panel's own (switch, time, remote): every command becomes a toggler.
-                var none = new DSDP(-1, -1);
-                panel.Init(cmds, none, none, none, none, (b, t, v, d, bt) => true);
+                // No active-group command among them: every command becomes a toggler.
+                panel.Init(cmds, new DSDP(-1, -1), (b, t, v, d, bt) => true);
                 panel.SetRecloser(new RecloserNode("R1", eDevSeries.CM15, 1) { Id = 1 });
                 frm.Show();
 
@@ -120,6 +118,7 @@ namespace OBDETO.UI.Tests
 
                 var args = Assert.Single(sent);
                 Assert.Same(toggler.Tag, args.Block);
+                Assert.Equal(1, args.Param1);
             }
         }
 

@@ -791,7 +791,7 @@ namespace OBDETO.AllDevices.Base
 					return ((int)oldValue) != ((int)value);
 
 				case MellaVan.Data.DAL.eEditorTypes.MksCheck:
-					return ((bool)oldValue) != ((bool)value);
+					return Convert.ToBoolean(oldValue) != Convert.ToBoolean(value);
 
 				case MellaVan.Data.DAL.eEditorTypes.MksTimeSpan:
 					return oldValue.ToString() != value.ToString();

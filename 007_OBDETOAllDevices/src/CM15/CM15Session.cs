@@ -1070,7 +1070,7 @@ namespace OBDETO.AllDevices.CM15
       {
         if (recloser.GetJournalWKOs().Contains((eWellknownObjects)data.Wko))
         {
-          if (!AddLog(recloser, eConnLogRecTypes.Other, false, data, (eWellknownObjects)data.Wko, toRWState: eJournalReadWriteState.Download))
+          if (!AddLog(recloser, eConnLogRecTypes.DataDownloaded, false, data, (eWellknownObjects)data.Wko))
             return 0;
 
         }

@@ -16,7 +16,7 @@ namespace OBDETO.UI.Properties
     /// whose body lists the objects the designer code reads (see DesignerResources.txt in the project).
     /// ResourceManager hands the stream to this reader, which makes each object in code: an image list
     /// of blank placeholder pictures (as many as the designer code names), an empty DevExpress image
-    /// collection, or the window icon.
+    /// collection, the window icon, or an empty list of strings.
     /// </summary>
     public sealed class DesignerResourceReader : IResourceReader
     {
@@ -35,7 +35,7 @@ namespace OBDETO.UI.Properties
                 var parts = line.TrimEnd('\r').Split('\t');
                 if (parts.Length < 3)
                     continue;
-                int count = parts.Length > 3 ? int.Parse(parts[3]) : 0;
+                int count = parts.Length > 2 ? int.Parse(parts[2]) : 0;
                 fEntries[parts[0]] = Create(parts[1], count);
             }
         }
@@ -47,6 +47,7 @@ namespace OBDETO.UI.Properties
                 case "ImageListStreamer": return CreateImageListStreamer(count);
                 case "ImageCollectionStreamer": return new DevExpress.Utils.ImageCollectionStreamer();
                 case "Icon": return CreateBlankIcon();
+                case "StringList": return new System.Collections.Generic.List<string>();
                 default: return null;
             }
         }

@@ -512,7 +512,7 @@ namespace OBDETO.UI.Base
                 gcGrid.BeginInit();
                 using (StopwatchRegion.New("InitGView"))
                 {
-                    CreateOrModifyColumns(DT.CMs, eCMModifyType.Add, UIS);
+                    CreateOrModifyColumns(DT.CMs, eCMModifyType.Create, UIS);
 
                     #region RecloserCheckedComboBox
 

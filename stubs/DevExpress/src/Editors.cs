@@ -49,6 +49,8 @@ namespace DevExpress.XtraEditors
     /// <summary>Base of the DevExpress controls: a Control with a tooltip, look-and-feel and style controller.</summary>
     public class BaseControl : Control, ISupportInitialize
     {
+        /// <summary>An editor whose Text is null (allowed by WinForms on Windows) gets an empty window caption; Mono's X11 backend cannot take null.</summary>
+        protected override CreateParams CreateParams { get { var cp = base.CreateParams; if (cp.Caption == null) cp.Caption = ""; return cp; } }
         internal static readonly ToolTip SharedToolTip = new ToolTip();
         private string fToolTip;
         public BaseControl() { SetStyle(ControlStyles.SupportsTransparentBackColor, true); }
@@ -653,7 +655,7 @@ namespace DevExpress.XtraEditors
             c.CheckState = CheckState;
             if (Properties.Appearance.Options.UseBackColor) SetBack(c, Properties.Appearance.BackColor);
         }
-        public override string Text { get { return Properties.Caption; } set { Properties.Caption = value; UpdateInner(); } }
+        public override string Text { get { return Properties.Caption ?? ""; } set { Properties.Caption = value; UpdateInner(); } }
         public void Toggle() { Checked = !Checked; }
     }
 

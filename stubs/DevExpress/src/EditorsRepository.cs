@@ -113,6 +113,7 @@ namespace DevExpress.XtraEditors.Controls
     public class EditorButtonCollection : NotifyList<EditorButton>
     {
         protected override void OnInsert(EditorButton item) { item.Collection = this; }
+        public new EditorButton this[int index] { get { return base[index]; } }
         public EditorButton this[ButtonPredefines kind] { get { foreach (var b in Inner) if (b.Kind == kind) return b; return null; } }
         public int VisibleCount { get { int n = 0; foreach (var b in Inner) if (b.Visible) n++; return n; } }
     }
@@ -177,11 +178,11 @@ namespace DevExpress.XtraEditors.Controls
 
     public class CheckedListBoxItemCollection : NotifyList<CheckedListBoxItem>
     {
-        public int Add(object value) { return Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); }
-        public int Add(object value, bool isChecked) { return Add(new CheckedListBoxItem(value, isChecked)); }
-        public int Add(object value, CheckState state, bool enabled) { return Add(new CheckedListBoxItem(value, state) { Enabled = enabled }); }
-        public int Add(object value, string description) { return Add(new CheckedListBoxItem(value, description)); }
-        public int Add(object value, string description, CheckState state, bool enabled) { return Add(new CheckedListBoxItem(value, description, state, enabled)); }
+        public int Add(object value) { return base.Add(value as CheckedListBoxItem ?? new CheckedListBoxItem(value)); }
+        public int Add(object value, bool isChecked) { return base.Add(new CheckedListBoxItem(value, isChecked)); }
+        public int Add(object value, CheckState state, bool enabled) { return base.Add(new CheckedListBoxItem(value, state) { Enabled = enabled }); }
+        public int Add(object value, string description) { return base.Add(new CheckedListBoxItem(value, description)); }
+        public int Add(object value, string description, CheckState state, bool enabled) { return base.Add(new CheckedListBoxItem(value, description, state, enabled)); }
         public void AddRange(object[] items) { BeginUpdate(); foreach (var i in items) Add(i); EndUpdate(); }
         public CheckedListBoxItem this[object value] { get { foreach (var i in Inner) if (Equals(i.Value, value)) return i; return null; } }
         public IList<object> GetCheckedValues() { var l = new List<object>(); foreach (var i in Inner) if (i.CheckState == CheckState.Checked) l.Add(i.Value); return l; }

@@ -251,7 +251,7 @@ namespace DevExpress.XtraGrid.Columns
         internal DataGridViewColumn DgvColumn;
         public GridColumn() { }
         public ColumnView View { get; internal set; }
-        public string Name { get; set; }
+        public string Name { get; set; } = "";
         public string FieldName { get; set; }
         public string Caption { get { return fCaption; } set { fCaption = value; View?.OnColumnsChanged(); } }
         public string CustomizationCaption { get; set; }

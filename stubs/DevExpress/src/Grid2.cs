@@ -511,7 +511,7 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public GridBand() { Columns = new GridBandColumnCollection(this); Children = new GridBandCollection(null, this); }
         public BandedGridView View { get; internal set; }
         public GridBand ParentBand { get; internal set; }
-        public string Name { get; set; }
+        public string Name { get; set; } = "";
         public string Caption { get { return fCaption; } set { fCaption = value; View?.OnColumnsChanged(); } }
         public string CustomizationCaption { get; set; }
         public GridBandColumnCollection Columns { get; private set; }
