@@ -1013,7 +1013,7 @@ namespace OBDETO.Automation
         private void CreateTaskAndWaitForCompletion(CMSession sess, OnCommandEventArgs taskArgs, RecloserNode recloser,
                                                      int timeoutSec, IDataCmdBlock block)
         {
-            var taskId = sess.EnqueueTaskOnCommand(taskArgs, recloser, Lang, false);
+            var taskId = sess.EnqueueTaskOnCommand(taskArgs, recloser, Lang);
             // Guid.Empty means an identical task is already queued, and that is treated as an
             // error here.
             if (taskId == Guid.Empty)
@@ -1369,7 +1369,7 @@ namespace OBDETO.Automation
             var progress = CreateProgressHandler(sess, recloser.Series, fws, reportProgress);
 
             // Создаём задачу установки прошивки
-            var taskId = sess.EnqueueTaskOnCommand(taskArgs, recloser, Lang, false);
+            var taskId = sess.EnqueueTaskOnCommand(taskArgs, recloser, Lang);
             if (taskId == Guid.Empty)
                 throw new Exception("Can't enqueue task, same task already in queue");
             // Подождём
@@ -1412,7 +1412,7 @@ namespace OBDETO.Automation
                 return 0;
             }
 
-            var taskId = sess.EnqueueTaskOnCommand(logCmd.CreateReadArgs(full), recloser, Lang, false);
+            var taskId = sess.EnqueueTaskOnCommand(logCmd.CreateReadArgs(full), recloser, Lang);
 
             if (taskId == Guid.Empty)
             {

@@ -55,8 +55,13 @@ namespace CMFwUpdater.Tests
         {
             using (var p = Start(exe, args))
             {
-                output = p.StandardOutput.ReadToEnd();
-                Assert.True(p.WaitForExit(120000), "CMFwUpdater did not end");
+                var read = p.StandardOutput.ReadToEndAsync();
+                if (!p.WaitForExit(120000))
+                {
+                    p.Kill();
+                    Assert.True(false, "CMFwUpdater did not end");
+                }
+                output = read.Result;
                 return p.ExitCode;
             }
         }

@@ -88,7 +88,8 @@ namespace OBDETO.AllDevices.Tests
             var diff = Assert.Single(dt.GetDiffs(), o => o.Alias == "Pickup");
             Assert.Equal(eWellknownObjects.CommsStngs, diff.Wko);
             Assert.Equal(150, Convert.ToInt32(diff.Values[0]));
-            Assert.Null(diff.Values[1]);
+            // The second device keeps the editor's default.
+            Assert.Equal(100, Convert.ToInt32(diff.Values[1]));
         }
 
         [Fact]

@@ -75,12 +75,42 @@ namespace OBDETO.UI.Tests
                 Assert.NotNull(frm.Library);
                 Assert.Equal(TCCLibrary.KEY_ANSI_EI, frm.Library.UniqueKey);
 
-                // The curve view plots the library's points, times falling as the current rises.
+                // The curve view plots the tabulated points of the library (the series is bound to
+                // them), times falling as the current rises.
                 var chart = FindControls<ChartControl>(frm).First();
-                var points = chart.Series.Cast<Series>().SelectMany(s => s.Points.Cast<SeriesPoint>()).ToList();
-                Assert.NotEmpty(points);
-                Assert.True(points.First().Values[0] >= points.Last().Values[0]);
+                var curve = chart.Series.Cast<Series>().First(s => s.DataSource is BindingSource);
+                var points = ((BindingSource)curve.DataSource).List.Cast<TCCPoint>().ToList();
+                Assert.True(points.Count > 10);
+                Assert.True(points.First().I < points.Last().I);
+                Assert.True(points.First().T > points.Last().T);
                 frm.Close();
+            }
+        }
+
+        [Fact]
+        public void TccTeliSettings_RaisingPickupPushesLaterSectionCurrentsAboveIt()
+        {
+            using (var ctrl = new ctrlTCCStngs_TELI())
+            {
+                var edits = FindControls<MySpinEdit>(ctrl).ToDictionary(o => o.Designation);
+                ctrl.NumOfSections = 3;
+                edits["I1"].Value = 200;
+                edits["I2"].Value = 300;
+                edits["Imax"].Value = 400;
+
+                // Ip above I1: I1, then I2, then Imax move up one step at a time above it, and the
+                // asymptote of the first section is capped at the new Ip.
+                edits["Ip"].Value = 250;
+
+                Assert.Equal(251, edits["I1"].Value);
+                Assert.Equal(300, edits["I2"].Value);
+                Assert.Equal(400, edits["Imax"].Value);
+                Assert.Equal(250, edits["Ias1"].MaxValue);
+
+                edits["Ip"].Value = 450;
+                Assert.Equal(451, edits["I1"].Value);
+                Assert.Equal(452, edits["I2"].Value);
+                Assert.Equal(453, edits["Imax"].Value);
             }
         }
 

@@ -332,6 +332,21 @@ namespace OBDETO.AllDevices.Base
             var result = StructTreeCache.GetPreloadedStngsTree(rcType, DevSeries);
             return result;
         }
+        /// <summary>
+        /// The path of the block tree with its root struct named as the profile root's member of
+        /// that struct. Unchanged when the profile names the member after the struct or has none.
+        /// </summary>
+        private string GetProfileMemberPath(StructTree tree, string path)
+        {
+            var rootAlias = RootStructTree.StructAlias;
+            if (path == null || !(path == rootAlias || path.StartsWith(rootAlias + "."))
+                || tree.Nodes.Any(o => o.Path == tree.StructAlias && o.Alias == rootAlias))
+            {
+                return path;
+            }
+            var member = tree.Nodes.FirstOrDefault(o => o.Path == tree.StructAlias && o.IsTypeOfStruct && o.StructType.Alias == rootAlias);
+            return member == null ? path : member.Alias + path.Substring(rootAlias.Length);
+        }
         public virtual string[] GetUploadSettingsWarnings(string[] selectedBlockAliases)
         {
             return null;
@@ -582,8 +597,10 @@ namespace OBDETO.AllDevices.Base
                 var columnName = GetColumnName("Value", cm.Id);
 
                 // The profile tree may be rooted at a different struct than the block tree; its
-                // alias is then put in front so the node path resolves inside that tree.
-                string fullPath = tree.StructAlias == RootStructTree.StructAlias ? rowNode.Path : "{0}.{1}".Fill(tree.StructAlias, rowNode.Path);
+                // alias is then put in front so the node path resolves inside that tree, and the
+                // block root is taken under the name the profile gives it (CM18: Sys for
+                // CM18_SysStngsStruct).
+                string fullPath = tree.StructAlias == RootStructTree.StructAlias ? rowNode.Path : "{0}.{1}".Fill(tree.StructAlias, GetProfileMemberPath(tree, rowNode.Path));
                 if (fullPath.IsEmpty())
                 {
                     fullPath = rowNode.Alias;

@@ -227,7 +227,7 @@ namespace OBDETO.UI.Comms
 
             if (calcChangesAndDifferFromConf)
             {
-                DT.ParentDT.RaiseChangesCountChanged();
+                ((DTBase)DT.ParentDT).RaiseChangesCountChanged();
             }
 
             CalcCellCommandsVisibility(cell);
@@ -300,7 +300,7 @@ namespace OBDETO.UI.Comms
             DevExpress.Utils.Menu.DXMenuItem li = (DevExpress.Utils.Menu.DXMenuItem)sender;
             vContextMenuInfo mi = (vContextMenuInfo)li.Tag;
 
-            DT.ParentDT.Menu_SetValues(mi.MenuItemType, mi, null);
+            ((DTBase)DT.ParentDT).Menu_SetValues(mi.MenuItemType, mi, null);
             ParentEditor.PostUpdateFilter();
         }
 

@@ -268,7 +268,7 @@ internal sealed class ctrlTccLibSlotsEditor : ctrlBandGridSettingsEditor, ISetti
 		// actually changed.
 		if (changed)
 		{
-			DT.ParentDT.RaiseChangesCountChanged();
+			((DTBase)DT.ParentDT).RaiseChangesCountChanged();
 		}
 		CalcCellCommandsVisibility(cell, null);
 		ParentEditor.RefreshBlockTreeCountColumnsVisibility();

@@ -1007,10 +1007,11 @@ namespace DevExpress.XtraBars.Docking
         internal void RaiseClosedPanel(DockPanel p) { ClosedPanel?.Invoke(this, new DockPanelEventArgs(p)); }
         internal void Attach(DockPanel p)
         {
-            if (!Panels.Contains(p)) Panels.Add(p);
+            if (!Panels.Contains(p)) { Panels.Add(p); RegisterDockPanel?.Invoke(this, new DockPanelEventArgs(p)); }
             if (fForm != null && p.Parent == null) { fForm.Controls.Add(p); FixDockOrder(fForm); }
         }
-        public void RegisterDockPanel(DockPanel panel) { panel.DockManager = this; if (!Panels.Contains(panel)) Panels.Add(panel); }
+        /// <summary>A panel was taken under this manager.</summary>
+        public event DockPanelEventHandler RegisterDockPanel;
         public DockPanel AddPanel(DockingStyle dock) { var p = new DockPanel(true, dock, this); RootPanels.AddRange(new[] { p }); return p; }
         public void RemovePanel(DockPanel panel) { RootPanels.Remove(panel); Panels.Remove(panel); panel.Parent?.Controls.Remove(panel); }
         public void SaveLayoutToXml(string path) { }

@@ -293,7 +293,7 @@ namespace DevExpress.XtraCharts
     public class ScatterLineSeriesView : LineSeriesView { }
     public class StepLineSeriesView : LineSeriesView { }
 
-    public class PointOverlappingOptions { public bool ResolveOverlapping { get; set; } }
+    public class PointOverlappingOptions : ISupportInitialize { public bool ResolveOverlapping { get; set; } public void BeginInit() { } public void EndInit() { } }
     public class SeriesLabelBase : ISupportInitialize
     {
         public bool Visible { get; set; }
@@ -430,6 +430,22 @@ namespace DevExpress.XtraCharts
 
     public class SeriesTemplate : SeriesBase { }
 
+    public class PaletteEntry
+    {
+        public PaletteEntry(Color color) { Color = color; }
+        public Color Color { get; private set; }
+    }
+    public class Palette : List<PaletteEntry> { }
+    public class PaletteRepository
+    {
+        private readonly Color[] fColors;
+        internal PaletteRepository(Color[] colors) { fColors = colors; }
+        public Palette this[string name]
+        {
+            get { var p = new Palette(); foreach (var c in fColors) p.Add(new PaletteEntry(c)); return p; }
+        }
+    }
+
     /// <summary>The chart: paints its XY diagram and series.</summary>
     public class ChartControl : Control, ISupportInitialize
     {
@@ -467,7 +483,8 @@ namespace DevExpress.XtraCharts
         public void RefreshData() { Invalidate(); }
         public override void Refresh() { base.Refresh(); }
         public void ClearCache() { }
-        public object PaletteRepository { get { return null; } }
+        /// <summary>The palettes by name: every name gives the chart's own series colours.</summary>
+        public PaletteRepository PaletteRepository { get; } = new PaletteRepository(Palette);
         public void SetObjectSelection(object obj) { }
         /// <summary>Saves the chart as it is drawn now.</summary>
         public void ExportToImage(string path, System.Drawing.Imaging.ImageFormat format)

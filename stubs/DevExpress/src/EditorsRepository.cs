@@ -1164,6 +1164,42 @@ namespace DevExpress.XtraEditors.Mask
         protected DateTimeNumericRangeFormatElementEditable(string mask, DateTimeFormatInfo dateTimeFormatInfo, DateTimePart dateTimePart) : base(mask, dateTimeFormatInfo, dateTimePart) { }
     }
 
+    /// <summary>The stock numeric elements of a date-time mask (day, 24/12-hour, minute); 022 replaces them with its own.</summary>
+    public abstract class DateTimeMaskFormatElementStockNumeric : DateTimeNumericRangeFormatElementEditable
+    {
+        private readonly int fMin, fMax;
+        protected DateTimeMaskFormatElementStockNumeric(string mask, DateTimeFormatInfo dtfi, DateTimePart part, int min, int max) : base(mask, dtfi, part) { fMin = min; fMax = max; }
+        protected abstract int Get(DateTime d);
+        protected abstract DateTime Set(DateTime d, int value);
+        public override DateTimeElementEditor CreateElementEditor(DateTime editedDateTime) { return new DateTimeNumericRangeElementEditor(Get(editedDateTime), fMin, fMax, 2, 2); }
+        public override DateTime ApplyElement(int result, DateTime editedDateTime) { return Set(editedDateTime, result); }
+        public override string Format(DateTime formattedDateTime) { return Get(formattedDateTime).ToString("00"); }
+    }
+    public class DateTimeMaskFormatElement_d : DateTimeMaskFormatElementStockNumeric
+    {
+        public DateTimeMaskFormatElement_d(string mask, DateTimeFormatInfo dtfi) : base(mask, dtfi, DateTimePart.Date, 1, 31) { }
+        protected override int Get(DateTime d) { return d.Day; }
+        protected override DateTime Set(DateTime d, int v) { return d.AddDays(Math.Min(v, DateTime.DaysInMonth(d.Year, d.Month)) - d.Day); }
+    }
+    public class DateTimeMaskFormatElement_H24 : DateTimeMaskFormatElementStockNumeric
+    {
+        public DateTimeMaskFormatElement_H24(string mask, DateTimeFormatInfo dtfi) : base(mask, dtfi, DateTimePart.Time, 0, 23) { }
+        protected override int Get(DateTime d) { return d.Hour; }
+        protected override DateTime Set(DateTime d, int v) { return d.AddHours(v - d.Hour); }
+    }
+    public class DateTimeMaskFormatElement_h12 : DateTimeMaskFormatElementStockNumeric
+    {
+        public DateTimeMaskFormatElement_h12(string mask, DateTimeFormatInfo dtfi) : base(mask, dtfi, DateTimePart.Time, 1, 12) { }
+        protected override int Get(DateTime d) { int h = d.Hour % 12; return h == 0 ? 12 : h; }
+        protected override DateTime Set(DateTime d, int v) { int h = (v % 12) + (d.Hour >= 12 ? 12 : 0); return d.AddHours(h - d.Hour); }
+    }
+    public class DateTimeMaskFormatElement_Min : DateTimeMaskFormatElementStockNumeric
+    {
+        public DateTimeMaskFormatElement_Min(string mask, DateTimeFormatInfo dtfi) : base(mask, dtfi, DateTimePart.Time, 0, 59) { }
+        protected override int Get(DateTime d) { return d.Minute; }
+        protected override DateTime Set(DateTime d, int v) { return d.AddMinutes(v - d.Minute); }
+    }
+
     /// <summary>Edits one numeric element of a DateTime mask.</summary>
     public abstract class DateTimeElementEditor
     {

@@ -189,7 +189,7 @@ namespace DevExpress.Utils
         public Image this[string key] { get { return fList.Images.ContainsKey(key) ? fList.Images[key] : null; } }
         public int Count { get { return fList.Images.Count; } }
         public void Clear() { fList.Images.Clear(); }
-        public void Add(Image img) { fList.Images.Add(img); }
+        public int Add(Image img) { fList.Images.Add(img); return fList.Images.Count - 1; }
         public void Add(Image img, string key) { fList.Images.Add(key, img); }
         public void Add(Image img, Color transparentColor)
         {
