@@ -55,13 +55,16 @@ namespace OBDETO.UI.Tests
             }
         }
 
-        /// <summary>Settings of one RC5 recloser, as the editors get them (synchronous load).</summary>
-        static SettingsEditorInitArgs Args(eStngsEditMode mode = eStngsEditMode.AsRecloserNode)
+        /// <summary>Settings of RC5 reclosers, as the editors get them (synchronous load).</summary>
+        static SettingsEditorInitArgs Args(eStngsEditMode mode = eStngsEditMode.AsRecloserNode, int reclosers = 1)
         {
             var cms = new List<vCMInfo>();
-            var rec = new RecloserNode("R1", eDevSeries.RC5, (int)eRC5RecloserType.Radial) { Id = 1 };
-            ICMSettings stngs = new RC5Settings(50, 10.0, eRC5RecloserType.Radial, Meta);
-            cms.AddInfo(rec, stngs);
+            for (int id = 1; id <= reclosers; id++)
+            {
+                var rec = new RecloserNode("R" + id, eDevSeries.RC5, (int)eRC5RecloserType.Radial) { Id = id };
+                ICMSettings stngs = new RC5Settings(50, 10.0, eRC5RecloserType.Radial, Meta);
+                cms.AddInfo(rec, stngs);
+            }
             return new SettingsEditorInitArgs(mode, null, cms, Meta, eLangs.EN, true, true, false, eBuildTypes.Release);
         }
 
@@ -81,6 +84,22 @@ namespace OBDETO.UI.Tests
                 Application.DoEvents();
 
                 Assert.Contains(GridRowCounts(frm), n => n > 0);
+                ((ISettingsEditorForm)frm).ForceClose();
+            }
+        }
+
+        [Fact]
+        public void SettingsEditor_CompareMode_ShowsOneBandPerRecloser()
+        {
+            using (var frm = new OBDETO.UI.UDDG.frmUDDGEditor(Args(eStngsEditMode.Compare, 2)))
+            {
+                frm.Show();
+                Application.DoEvents();
+
+                var view = Find<GridControl>(frm).Select(g => g.MainView).OfType<DevExpress.XtraGrid.Views.BandedGrid.BandedGridView>().First(v => v.RowCount > 0);
+                // The information band, then per recloser its band (tagged with its id) and a separator band.
+                Assert.Equal(new object[] { 1, 2 }, view.Bands.Cast<DevExpress.XtraGrid.Views.BandedGrid.GridBand>()
+                    .Where(b => b.Name.StartsWith("bandRC")).Select(b => b.Tag));
                 ((ISettingsEditorForm)frm).ForceClose();
             }
         }
@@ -119,6 +138,30 @@ namespace OBDETO.UI.Tests
                 var args = Assert.Single(sent);
                 Assert.Same(toggler.Tag, args.Block);
                 Assert.Equal(1, args.Param1);
+            }
+        }
+
+        [Fact]
+        public void SettingsCmdsPanel_CM15_ReadAllSendsTheReadOfEachSettingsObject()
+        {
+            var cmds = CmdBlockMaker.CreateSettingsCmds(Meta, eDevSeries.CM15, eLangs.EN);
+            using (var frm = new Form())
+            {
+                var panel = new ctrlSettingsCmds();
+                frm.Controls.Add(panel);
+                panel.Init(cmds, true);
+                var sent = new List<OnCommandEventArgs>();
+                panel.OnCommand += e => sent.Add(e);
+                frm.Show();
+
+                // Without a recloser nothing can be read.
+                panel.PerformReadAll();
+                Assert.Empty(sent);
+
+                panel.SetRecloser(new RecloserNode("R1", eDevSeries.CM15, 1) { Id = 1 });
+                panel.PerformReadAll();
+
+                Assert.Equal(cmds.Select(o => o.CmdAlias), sent.Select(o => o.CmdAlias));
             }
         }
 

@@ -38,7 +38,9 @@ namespace OBDETO.UI.Tests
                 {
                     if (!PathService.IsInitialized)
                         PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(ToolsTests).Assembly.Location), "OBDETO.exe"));
-                    meta = PathService.LoadMetabase(null, eLangs.EN, loadCache: true);
+                    // The struct tree cache is initialized once per process (BoardsTests does it);
+                    // these tools read the metabase itself.
+                    meta = PathService.LoadMetabase(null, eLangs.EN, loadCache: false);
                 }
                 return meta;
             }

@@ -239,12 +239,13 @@ namespace OBDETO.AllDevices.CM15
         if (task == null)
           continue;
 
-        // WaitConnect is only sent while Offline, and Disconnect only while Connected. Any other
-        // state ends this pass. The task has already been dequeued, so it is dropped, not retried.
+        // WaitConnect is only sent while Offline, and Disconnect only while Connected (queueing it
+        // makes the session DisconnectPending). Any other state ends this pass. The task has
+        // already been dequeued, so it is dropped, not retried.
         if (task.TaskType == eCMTaskTypes.WaitConnect && State != eSessionState.Offline)
           return logCnt;
 
-        if (task.TaskType == eCMTaskTypes.Disconnect && State != eSessionState.Connected)
+        if (task.TaskType == eCMTaskTypes.Disconnect && !State.In(eSessionState.Connected, eSessionState.DisconnectPending))
           return logCnt;
 
         // During a reconnect nothing is sent. A task dequeued in this pass is lost, not requeued.

@@ -13,6 +13,12 @@ namespace OBDETO.UI.CMBoard
     /// <summary>Raised when the user presses Connect, Cancel or Disconnect of <see cref="ctrlConnect"/>.</summary>
     public delegate void OnConnectHandler(OnConnectEventArgs e);
 
+    /// <summary>Asks the host to open the property editor of a node (database, feeder, recloser, file).</summary>
+    public delegate void OnNodePropEditorHandler(OnNodePropEditorEventArgs e);
+
+    /// <summary>Asks the host to open the viewer of a file node.</summary>
+    public delegate void OnShowFileViewerHandler(OnShowFileViewerEventArgs e);
+
     /// <summary>What the connect button of <see cref="ctrlConnect"/> does when pressed.</summary>
     public enum eConnButtonMode
     {

@@ -237,6 +237,15 @@ namespace CM15Controller
         /// <summary>The 011 struct of the reported version, initialised for the recloser type where it can be.</summary>
         byte[] DefaultStruct(eWellknownObjects wko)
         {
+            var bytes = DefaultStructBody(wko);
+            // A settings struct carries its object version in its first word, as the PC reads it.
+            if (wko != eWellknownObjects.SystemStatus)
+                BitConverter.GetBytes((ushort)_objVers[wko]).CopyTo(bytes, 0);
+            return bytes;
+        }
+
+        byte[] DefaultStructBody(eWellknownObjects wko)
+        {
             var info = CM15ObjVersions.GetStructInfo(wko, _objVers[wko]);
             try
             {
