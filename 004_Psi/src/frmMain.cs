@@ -132,7 +132,7 @@ namespace Psi
 
         private string GetObdetoDbDir()
         {
-            return @"c:\Temp\psi_db";
+            return Path.Combine(Path.GetTempPath(), "psi_db");
         }
 
         /// <summary>

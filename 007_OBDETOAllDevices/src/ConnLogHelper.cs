@@ -31,7 +31,7 @@ namespace OBDETO.AllDevices
 			}
 		}
 
-		public static string GetMessage(eDevSeries series, ConnLogRec rec, Metabase meta, eLangs lang, bool withDetails)
+		public static string GetMessage(eDevSeries series, ConnLogRec rec, Metabase meta, eLangs lang, bool withDetails = false)
 		{
 			// The error reason is computed but dropped for callers that only need the text.
 			Data.eConnErrReason errReason;

@@ -15,5 +15,9 @@ namespace OBDETO.Automation
 		SensorSim = 32,
 		ProtConf = 30,
 		FuncConf = 31,
+		Communication = Comms,
+		Standard = Sys,
+		ProtectionN1 = Prot,
+		IndicationSignalsN1 = UDDG,
 	}
 }

@@ -152,8 +152,8 @@ namespace OBDETO.Data
 		// Spelling used by 001 (CMFwUpdater)
 		Online = Connected,
 		// Spellings used by 007 (OBDETO.AllDevices), 006 (VeltaRio) and 022 (OBDETO.UI): a new session free to connect, an attempt to connect,
-		// a working session (also one whose last read failed), a stopped session
-		Free = Created, Offline = Created, OrdinaryConnecting = Connecting, WorkAttempt = Connecting, Ordinary = Connected, ErrorReading = Connected,
+		// a working session (also one whose last read failed), a stopped session; an RC5 session awaiting the device's discovery is Ordinary
+		Free = Created, Offline = Created, OrdinaryConnecting = Connecting, WorkAttempt = Connecting, Ordinary = Connecting, ErrorReading = Connected,
 		Stopped = Disconnected, NotConnected = Disconnected,
 		// A session waiting to connect again after its link dropped (007)
 		Reconnecting = 6, WaitReconnect = Reconnecting

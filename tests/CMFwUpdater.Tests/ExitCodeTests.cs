@@ -43,6 +43,8 @@ namespace CMFwUpdater.Tests
                 WorkingDirectory = Path.GetDirectoryName(exe),
             };
             psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            // the RC5 comms server the program's service starts listens on a free port
+            psi.EnvironmentVariables["TELCOMMS_PORT"] = FreePort().ToString();
             return Process.Start(psi);
         }
 
@@ -153,12 +155,44 @@ namespace CMFwUpdater.Tests
         public void Exits2WhenNoUnitIsFoundOnUsb()
         {
             // An installed copy of the program whose RC5 comms server (the stand-in) has no unit behind it.
-            var app = Path.Combine(_dir, "app");
-            CopyDir(Path.GetDirectoryName(Exe), app);
-            File.WriteAllText(Path.Combine(app, "CommSrv", "RC5Units.xml"), "<Units Provider=\"2.9.0.0\" />");
+            var app = InstallApp("<Units Provider=\"2.9.0.0\" />");
             string output;
             Assert.Equal(2, Run(Path.Combine(app, "CMFwUpdater.exe"), out output, "/logdir=" + LogDir, "/series=rc5", "/dbdir=" + Path.Combine(_dir, "db")));
             Assert.Contains("Recloser connected via USB not detected", output);
+        }
+
+        [Fact]
+        public void UpdatesTheFirmwareOfTheUnit()
+        {
+            var app = InstallApp(File.ReadAllText(Path.Combine(Path.GetDirectoryName(Exe), "CommSrv", "RC5Units.xml")));
+            var pack = Path.Combine(_dir, "RC5_2.77.bin");
+            FirmwarePackFile.Write(pack, new Version(2, 77, 0), new Version(1, 5), new Version(1, 3));
+            string output;
+            int rc = Run(Path.Combine(app, "CMFwUpdater.exe"), out output, "/logdir=" + LogDir, "/series=rc5", "/dbdir=" + Path.Combine(_dir, "db"), "/fw=" + pack);
+            Assert.True(rc == 0, output);
+        }
+
+        static int FreePort()
+        {
+            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            l.Start();
+            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            return port;
+        }
+
+        /// <summary>
+        /// An installed copy of the program with the units of its RC5 comms server (the stand-in)
+        /// and its RC5 data service on a free port (the client endpoint of its config).
+        /// </summary>
+        string InstallApp(string units)
+        {
+            var app = Path.Combine(_dir, "app");
+            CopyDir(Path.GetDirectoryName(Exe), app);
+            File.WriteAllText(Path.Combine(app, "CommSrv", "RC5Units.xml"), units);
+            var cfg = Path.Combine(app, "CMFwUpdater.exe.config");
+            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("127.0.0.1:8540", "127.0.0.1:" + FreePort()));
+            return app;
         }
 
         static void CopyDir(string from, string to)

@@ -51,15 +51,40 @@ namespace OBDETO.AllDevices.Tests
             return cms;
         }
 
-        [Theory]
-        [InlineData(eWellknownObjects.CommsStngs)]
-        [InlineData(eWellknownObjects.SysState)]
-        public void DTFactory_BuildsRC5TableWithRowsFromMetabase(eWellknownObjects wko)
+        List<vCMInfo> Cms(eDevSeries series)
         {
-            IDT dt = DTFactory.Create(eDevSeries.RC5, wko, Cms(10.0), meta, false, eBuildTypes.Release, eStngsEditMode.Recloser);
+            if (series == eDevSeries.RC5)
+                return Cms(10.0);
+            var cms = new List<vCMInfo>();
+            if (series == eDevSeries.CM15)
+                cms.AddInfo(new RecloserNode("R1", series, (int)OBDETO.CM15.Structs.eCM15RecloserType.RLE6) { Id = 1, FirmwareVersion = "2.0" },
+                    new OBDETO.CM15.CM15Settings(50, 10.0, OBDETO.CM15.Structs.eCM15RecloserType.RLE6, "2.0", null, meta, eCMSettingsKinds.Current));
+            else
+            {
+                var fc = new CMFuncConf { Name = "T", ProtConf = new CMVal[0] };
+                cms.AddInfo(new RecloserNode("R1", series, 0) { Id = 1, FirmwareVersion = "2.0" },
+                    new OBDETO.CM18.CM18Settings(50, 10.0, "2.0", meta, fc, eCMSettingsKinds.Current), fc);
+            }
+            return cms;
+        }
+
+        // RC5 system and protection tables (curve library slots with their reference counts),
+        // CM15 protection, and the CM18 tables whose root the profile holds under another name
+        // (Comms for CommsStngs, ProtConf for ddg_cm18).
+        [Theory]
+        [InlineData(eDevSeries.RC5, eWellknownObjects.CommsStngs)]
+        [InlineData(eDevSeries.RC5, eWellknownObjects.SysState)]
+        [InlineData(eDevSeries.RC5, eWellknownObjects.RM_Sys_Stngs)]
+        [InlineData(eDevSeries.RC5, eWellknownObjects.RM_Prot_Stngs)]
+        [InlineData(eDevSeries.CM15, eWellknownObjects.RM_Prot_Stngs)]
+        [InlineData(eDevSeries.CM18, eWellknownObjects.RM_Comms_Stngs)]
+        [InlineData(eDevSeries.CM18, eWellknownObjects.RM_ProtConf)]
+        public void DTFactory_BuildsTableWithRowsFromMetabase(eDevSeries series, eWellknownObjects wko)
+        {
+            IDT dt = DTFactory.Create(series, wko, Cms(series), meta, false, eBuildTypes.Release, eStngsEditMode.Recloser);
             dt.Create(eLangs.EN);
 
-            Assert.Equal(eDevSeries.RC5, dt.DevSeries);
+            Assert.Equal(series, dt.DevSeries);
             Assert.True(dt.DataCreated);
             Assert.NotEmpty(dt.Blocks);
             Assert.True(dt.Table.Rows.Count > 0);
@@ -114,6 +139,20 @@ namespace OBDETO.AllDevices.Tests
             Assert.Null(eDevSeries.CM18.FwVerToString(null));
             Assert.Equal(new Version(1, 2), RecloserHelper.GetFwVer("1.2", eDevSeries.CM18));
             Assert.Throws<UnsupportedDevSeriesException>(() => eDevSeries.UNKNOWN.FwVerToString(new Version(1, 2)));
+        }
+
+        [Fact]
+        public void ExportSettings_TakesTheRecloserSettingsAsNodes()
+        {
+            using (var db = new TempDb(meta, new RecloserNode("R1", eDevSeries.RC5, (int)eRC5RecloserType.Radial) { DeviceId = "11", FirmwareVersion = "2.76.0" }))
+            {
+                var src = db.Recloser;
+                new RC5Settings(50, 10.0, eRC5RecloserType.Radial, meta, eCMSettingsKinds.Current).Save(src, src.FirmwareVersion);
+                var export = DTFactory.ExportSettings(src, meta, eLangs.EN, false, eBuildTypes.Release);
+
+                Assert.Equal(3, export.DataTypes.Length);
+                Assert.Contains(export.Nodes, o => o.Alias == "RcConfiguration");
+            }
         }
     }
 }

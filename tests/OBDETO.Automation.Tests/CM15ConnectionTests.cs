@@ -1,69 +1,116 @@
 using System;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
-using System.Net;
-using System.Net.Sockets;
+using CYDENOR.Common;
+using OBDETO.AllDevices;
+using OBDETO.Automation.Exceptions;
+using OBDETO.CM15.Structs;
+using OBDETO.Data;
+using OBDETO.Data.Nodes;
 using Xunit;
 
 namespace OBDETO.Automation.Tests
 {
+    /// <summary>
+    /// The automation API against the CM15 controller stand-in over IP: a script opens the
+    /// database, starts the dispatcher, connects and works with the unit.
+    /// </summary>
+    [Collection("ObdetoDB")]
     public class CM15ConnectionTests : IDisposable
     {
+        const string Serial = "CM15-008-01";
         readonly string _dir = Path.Combine(Path.GetTempPath(), "obdeto_auto_" + Guid.NewGuid().ToString("N"));
+        readonly StandIn _device = new StandIn("CM15Controller", "-port={0} -serial=" + Serial + " -password=4321 -fw=13.0.5", "listening");
+        readonly ObdetoDB _db;
+        readonly Connector _connector;
+
+        public CM15ConnectionTests()
+        {
+            // A database holding the unit, as the desktop manager leaves it.
+            var dbDir = Path.Combine(_dir, "db");
+            FeederDatabase.CreateEmptyAndSave(dbDir);
+            var fdb = FeederDatabase.Load(dbDir);
+            var feeder = fdb.NewFeeder(new FeederNode { Name = "F1" }, fdb.GetRootNode());
+            fdb.Nodes.Add(feeder);
+            fdb.Nodes.Add(fdb.NewRecloser(new RecloserNode("R1", eDevSeries.CM15, (int)eCM15RecloserType.RLE6) { DeviceId = Serial }, feeder));
+            fdb.Save();
+
+            var logger = new Logger(Path.Combine(_dir, "auto.log"), 3, false);
+            _db = ObdetoDB.Create(dbDir, logger, metaPath: MetabaseWithAutomationRoots(_dir));
+            _connector = new Connector(_db, logger);
+            _connector.StartDispatcher();
+        }
 
         public void Dispose()
         {
+            _connector.StopDispatcher();
+            _device.Dispose();
             try { Directory.Delete(_dir, true); } catch (IOException) { }
         }
 
-        [Fact]
-        public void Probe()
+        /// <summary>
+        /// The project's metabase source with the two roots the automation API reads and it does
+        /// not yet hold: HST (the command tree of each series) and SystemStates (the state tree).
+        /// </summary>
+        internal static string MetabaseWithAutomationRoots(string dir)
         {
-            using (var device = new StandIn("CM15Controller", "-port={0} -serial=CM15-008-01 -password=4321 -fw=13.0.5", "listening"))
+            var src = StandIn.Find("023_MellaVanData", "Metabase", "Metabase.xml");
+            const string roots =
+                "    <i Alias=\"HST\"><Name><EN>Commands</EN></Name><Members><i Alias=\"Commands\" AtomType=\"struct\" Struct=\"Commands\"><Name><EN>Commands</EN></Name></i></Members></i>\n" +
+                "    <i Alias=\"SystemStates\"><Name><EN>System states</EN></Name><Members><i Alias=\"SysState\" AtomType=\"struct\" Struct=\"SysState\"><Name><EN>System state</EN></Name></i></Members></i>\n";
+            var path = Path.Combine(dir, "Metabase.xml");
+            Directory.CreateDirectory(dir);
+            File.WriteAllText(path, File.ReadAllText(src).Replace("   <Structs>\n", "   <Structs>\n" + roots));
+            return path;
+        }
+
+        Connection Connect()
+        {
+            return _connector.ConnectIP(eDevSeries.CM15, "127.0.0.1:" + _device.Port, Serial, "4321", 30);
+        }
+
+        [Fact]
+        public void ConnectsOverIpReadsStateAndDisconnects()
+        {
+            var conn = Connect();
+            Assert.True(conn.IsAlive);
+            Assert.Equal((int)eCM15RecloserType.RLE6, conn.RealRCType);
+            Assert.Equal(Serial, conn.Recloser.DeviceId);
+            conn.WaitNextSysState(30);
+            conn.Disconnect(20);
+            Assert.False(conn.IsAlive);
+        }
+
+        [Fact]
+        public void DownloadsSystemSettingsIntoTheDatabase()
+        {
+            var conn = Connect();
+            conn.DownloadSettings(SettingsType.Sys, 30);
+            // the settings as read from the unit are stored with the recloser in the database (the
+            // session marks the read done just before it writes the file)
+            var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
+            var until = DateTime.Now.AddSeconds(10);
+            while (!rec.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs) && DateTime.Now < until)
+                System.Threading.Thread.Sleep(100);
+            Assert.True(rec.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs));
+            conn.Disconnect(20);
+        }
+
+        [Fact]
+        public void UnitThatNeverAnswersEndsInTimeoutExpired()
+        {
+            // a port that takes the connection and then stays silent
+            var silent = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+            silent.Start();
+            try
             {
-                // a database with the unit in it, as the desktop manager leaves it
-                var dbDir = Path.Combine(_dir, "db");
-                OBDETO.Data.FeederDatabase.CreateEmptyAndSave(dbDir);
-                var fdb = OBDETO.Data.FeederDatabase.Load(dbDir);
-                var feeder = fdb.NewFeeder(new OBDETO.Data.Nodes.FeederNode { Name = "F1" }, fdb.GetRootNode());
-                fdb.Nodes.Add(feeder);
-                var node = fdb.NewRecloser(new OBDETO.Data.Nodes.RecloserNode("R1", CYDENOR.Common.eDevSeries.CM15, (int)OBDETO.CM15.Structs.eCM15RecloserType.RLE6) { DeviceId = "CM15-008-01" }, feeder);
-                fdb.Nodes.Add(node);
-                fdb.Save();
-                var logger = new Logger(Path.Combine(_dir, "auto.log"));
-                var db = ObdetoDB.Create(Path.Combine(_dir, "db"), logger, metaPath: "/tmp/auto/Metabase.xml");
-                var connector = new Connector(db, logger);
-                connector.StartDispatcher();
-                try
-                {
-                    var conn = connector.ConnectIP(CYDENOR.Common.eDevSeries.CM15, "127.0.0.1:" + device.Port, "CM15-008-01", "4321", 30);
-                    conn.WaitNextSysState(30);
-                    Console.WriteLine("STATE " + conn.GetStateVal("SysState.Position") + " " + conn.GetStateVal("SysState.Ia"));
-                    conn.DownloadSettings(SettingsType.Sys, 30);
-                    Console.WriteLine("DOWNLOADED");
-                    conn.UploadSettings(SettingsType.Sys, 30);
-                    Console.WriteLine("UPLOADED");
-                    conn.Disconnect(20);
-                }
-                catch (Exception)
-                {
-                    var bf = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public;
-                    var recs = (System.Collections.IEnumerable)typeof(ObdetoDB).GetProperty("Reclosers", bf).GetValue(db);
-                    var mgr = (OBDETO.AllDevices.CMSessionManager)typeof(Connector).GetField("_sessManager", bf).GetValue(connector);
-                    foreach (OBDETO.Data.Nodes.RecloserNode r in recs)
-                    {
-                        var ss = mgr.GetSession(r.vId);
-                        Console.WriteLine("DBG {0} sys={1} fw={2} hw={3} rct={4} sess={5} real={6}", r.Name, r.LastSysState != null, r.FirmwareVersion, r.HwInfos != null, r.RCType, ss == null ? "-" : ss.State.ToString(), ss == null ? null : ss.RealRCType);
-                        foreach (var l in r.ConnLog) Console.WriteLine("  LOG {0} {1} {2} {3}", l.RecType, l.Wko, l.IsError, l.ExceptionMessage);
-                    }
-                    throw;
-                }
-                finally
-                {
-                    connector.StopDispatcher();
-                    Console.WriteLine(File.ReadAllText(logger.Path));
-                }
+                var port = ((System.Net.IPEndPoint)silent.LocalEndpoint).Port;
+                var e = Assert.Throws<TimeoutExpiredException>(() => _connector.ConnectIP(eDevSeries.CM15, "127.0.0.1:" + port, Serial, null, 5));
+                Assert.Equal(TimeSpan.FromSeconds(5), e.Timeout);
+            }
+            finally
+            {
+                silent.Stop();
             }
         }
     }

@@ -7,6 +7,8 @@ using Xunit;
 
 namespace OBDETO.Automation.Tests
 {
+    // ObdetoDB loads its metabase into process-wide caches, so tests that open one run one at a time.
+    [Collection("ObdetoDB")]
     public class ObdetoDBTests : IDisposable
     {
         readonly string _dir = Path.Combine(Path.GetTempPath(), "obdeto_auto_" + Guid.NewGuid().ToString("N"));

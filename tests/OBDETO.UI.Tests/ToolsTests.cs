@@ -25,26 +25,44 @@ namespace OBDETO.UI.Tests
     /// The tools that 006 opens from its Tools menu and the exports: the TCC library with its
     /// curve view, the UDDG circuit editor, a journal written to Excel. Run under Xvfb.
     /// </summary>
-    [Collection("ui")]
-    public class ToolsTests
+    /// <summary>
+    /// The shipped Metabase with its struct tree cache, loaded as the programs load it. The cache
+    /// can be initialized once per process: when another test class already did, the Metabase is
+    /// loaded without it; when this fixture did, it clears the cache again when the class is done.
+    /// </summary>
+    public sealed class ToolsMeta : IDisposable
     {
-        static Metabase meta;
+        public Metabase Meta { get; }
+        readonly bool ownsCache;
 
-        static Metabase Meta
+        public ToolsMeta()
         {
-            get
+            if (!PathService.IsInitialized)
+                PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(ToolsMeta).Assembly.Location), "OBDETO.exe"));
+            try
             {
-                if (meta == null)
-                {
-                    if (!PathService.IsInitialized)
-                        PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(ToolsTests).Assembly.Location), "OBDETO.exe"));
-                    // The struct tree cache is initialized once per process (BoardsTests does it);
-                    // these tools read the metabase itself.
-                    meta = PathService.LoadMetabase(null, eLangs.EN, loadCache: false);
-                }
-                return meta;
+                Meta = PathService.LoadMetabase(null, eLangs.EN, loadCache: true);
+                ownsCache = true;
+            }
+            catch (Exception ex) when (ex.Message.Contains("already initialized"))
+            {
+                Meta = PathService.LoadMetabase(null, eLangs.EN, loadCache: false);
             }
         }
+
+        public void Dispose()
+        {
+            if (ownsCache)
+                StructTreeCache.Clear();
+        }
+    }
+
+    [Collection("ui")]
+    public class ToolsTests : IClassFixture<ToolsMeta>
+    {
+        readonly Metabase Meta;
+
+        public ToolsTests(ToolsMeta f) { Meta = f.Meta; }
 
         /// <summary>Pumps the message loop until the condition holds (background loaders finish).</summary>
         static void PumpUntil(Func<bool> done, int timeoutMs = 20000)
@@ -113,6 +131,30 @@ namespace OBDETO.UI.Tests
                 Assert.Equal(451, edits["I1"].Value);
                 Assert.Equal(452, edits["I2"].Value);
                 Assert.Equal(453, edits["Imax"].Value);
+            }
+        }
+
+        [Fact]
+        public void TccCurveView_ShowsOneCurvePerProtectionCharacteristic()
+        {
+            var cms = new List<OBDETO.AllDevices.Base.vCMInfo>();
+            var rec = new RecloserNode("R1", eDevSeries.RC5, (int)OBDETO.RC5.Enums.eRC5RecloserType.Radial) { Id = 1 };
+            OBDETO.AllDevices.RecloserHelper.AddInfo(cms, rec, new OBDETO.RC5.RC5Settings(50, 10.0, OBDETO.RC5.Enums.eRC5RecloserType.Radial, Meta), null);
+            var dt = OBDETO.AllDevices.DTFactory.Create(eDevSeries.RC5, eWellknownObjects.Prot, cms, Meta, editMode: OBDETO.AllDevices.Base.eStngsEditMode.AsRecloserNode);
+            dt.Create(eLangs.EN);
+            var typeCell = dt.GetCMCells(cms[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().First(o => o.Node.IsTCCType);
+
+            Application.ThreadException += (s, e) => Console.WriteLine("DBG " + e.Exception);
+            using (var frm = new frmTCC(typeCell, dt, null))
+            {
+                frm.Show();
+                PumpUntil(() => frm.Rows != null);
+
+                Assert.NotEmpty(frm.Rows);
+                var chart = FindControls<ChartControl>(frm).First();
+                // One series per row after the designer's template series.
+                Assert.Equal(frm.Rows.Count + 1, chart.Series.Count);
+                frm.Close();
             }
         }
 

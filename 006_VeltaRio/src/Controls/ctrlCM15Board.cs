@@ -385,7 +385,7 @@ namespace VeltaRio.Controls
 
                 // The assert is compiled out of release builds, where a block without DS/DP simply
                 // finds no node.
-                Debug.Assert(block.DS.HasValue && block.DP.HasValue);
+                Debug.Assert(block.DS != null && block.DP != null);
 
                 var node = _cmdTree.Nodes.FirstOrDefault(o => o.LastDS == block.DS && o.LastDP == block.DP);
                 if (node != null)

@@ -24,7 +24,6 @@ using OBDETO.UI.Base;
 using VeltaRio.Loaders;
 using VeltaRio.Properties;
 using MellaVan.Data;
-using S = OBDETO.UI.Style;
 using VeltaRio.UIS;
 using DevExpress.Skins;
 using PS = OBDETO.Data.PathService;

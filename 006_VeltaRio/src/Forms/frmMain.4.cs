@@ -27,6 +27,7 @@ using OBDETO.AllDevices.RC5;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using OBDETO.Data.TCC;
+using MellaVan.Data;
 using OBDETO.Legacy;
 using OBDETO.Localization;
 using OBDETO.RC5;

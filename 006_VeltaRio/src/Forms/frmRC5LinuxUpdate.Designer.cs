@@ -252,7 +252,7 @@ namespace VeltaRio.Forms {
             // 
             // bsStep
             // 
-            this.bsStep.DataSource = typeof(VeltaRio.Forms.FwUploadStep);
+            this.bsStep.DataSource = typeof(VeltaRio.FwUploadStep);
             // 
             // gvStep
             // 

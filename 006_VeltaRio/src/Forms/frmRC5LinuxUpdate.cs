@@ -447,12 +447,12 @@ namespace VeltaRio.Forms {
                     if (lastStep != null) {
                         var op = (eRC5LinuxUpdateStep)lastStep.Operation;
                         if (op.In(
-                            eRC5LinuxUpdateStep.DataReceivingStart,
-                            eRC5LinuxUpdateStep.DataReceivingCompletion,
-                            eRC5LinuxUpdateStep.FlashingStart,
-                            eRC5LinuxUpdateStep.RebootApp,
-                            eRC5LinuxUpdateStep.RebootBoot,
-                            eRC5LinuxUpdateStep.AppStarting)) {
+                            eRC5LinuxUpdateStep.EraseKernelBlock,
+                            eRC5LinuxUpdateStep.FlashKernel,
+                            eRC5LinuxUpdateStep.EraseRootfsBlock,
+                            eRC5LinuxUpdateStep.FlashRootfs,
+                            eRC5LinuxUpdateStep.RebootDevice,
+                            eRC5LinuxUpdateStep.CheckAfterReboot)) {
                             XtraMessageBox.Show(
                                 T.Current_step_0_is_critical_and_cannot_be_canceled.Get(Lang).Fill(RC5LinuxUpdater.GetStepName(op, Meta, Lang)),
                                 T.Error.Get(Lang),

@@ -477,7 +477,7 @@ namespace VeltaRio.Forms
         /// </summary>
         private bool NeedConvertSettings()
         {
-            if (_recloser != null && RecloserHelper.SettingsExists(_recloser, eCMSettingsKinds.ThreePhase, eWellknownObjects.ThreePhaseStartValues))
+            if (_recloser != null && RecloserHelper.SettingsExists(_recloser, eCMSettingsKinds.ThreePhase, eWellknownObjects.SysStngs))
             {
                 // A change to a defined functionality means conversion. A change to autodetect is
                 // handled by NeedDeleteSettings.
@@ -521,7 +521,7 @@ namespace VeltaRio.Forms
         /// </summary>
         private bool NeedDeleteSettings()
         {
-            if (_recloser != null && RecloserHelper.SettingsExists(_recloser, eCMSettingsKinds.ThreePhase, eWellknownObjects.ThreePhaseStartValues))
+            if (_recloser != null && RecloserHelper.SettingsExists(_recloser, eCMSettingsKinds.ThreePhase, eWellknownObjects.SysStngs))
             {
                 if (RecloserHelper.GetFunctionality(_recloser) != SelectedFunctionality && SelectedFunctionality == eCMFunctionality.Undefined)
                 {

@@ -834,12 +834,13 @@ namespace OBDETO.AllDevices.RC5
                 if (task != null)
                 {
                     // Connect is dispatched only from the Free state and Disconnect only from
-                    // Disconnecting; the dequeued task is dropped in those cases.
+                    // Disconnecting (queueing it makes the session DisconnectPending); the dequeued
+                    // task is dropped in those cases.
                     if (task.TaskType == eCMTaskTypes.Connect && State != eSessionState.Free)
                     {
                         return res;
                     }
-                    if (task.TaskType == eCMTaskTypes.Disconnect && State != eSessionState.Disconnecting)
+                    if (task.TaskType == eCMTaskTypes.Disconnect && !State.In(eSessionState.Disconnecting, eSessionState.DisconnectPending))
                     {
                         return res;
                     }

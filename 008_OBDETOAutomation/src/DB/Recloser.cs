@@ -167,7 +167,7 @@ namespace OBDETO.Automation.DB
         /// <param name="functionality">новый функционал</param>
         /// <param name="model">новая модель</param>
         /// <param name="subFunctionality">новая модель пса</param>
-        public void Change(eCMFunctionality functionality, string subFunctionality, string model)
+        public void Change(eCMFunctionality functionality, string subFunctionality = null, string model = null)
         {
             DB.ChangeRecloser(Obj, functionality, subFunctionality, model);
         }

@@ -306,7 +306,18 @@ namespace OBDETO.UI.TCC
             if (s == null)
                 return;
             s.Points.Clear();
-            foreach (TCCPoint p in GetPoints())
+            List<TCCPoint> points;
+            try
+            {
+                points = GetPoints();
+            }
+            catch (Exception)
+            {
+                // Settings the curve cannot be computed from (a field missing or out of range)
+                // leave the series empty.
+                points = new List<TCCPoint>();
+            }
+            foreach (TCCPoint p in points)
             {
                 if (p.I > MAX_CURRENT || p.T <= 0 || double.IsInfinity(p.T))
                     continue;

@@ -888,7 +888,7 @@ namespace DevExpress.XtraEditors
                 }
             }
         }
-        public new object ImageList { get { return base.ImageList; } set { base.ImageList = value is ImageCollection ic ? ic.ImageList : value as ImageList; } }
+        public new object ImageList { get { return base.ImageList; } set { base.ImageList = value is ImageCollection ic ? ic.ImageList : value as ImageList; if (base.ImageList != null && ImageIndex >= base.ImageList.Images.Count) ImageIndex = base.ImageList.Images.Count - 1; } } // an index past the list shows its last image or none, as .NET does (Mono throws when painting)
         public IStyleController StyleController { get; set; }
         public string ToolTip { get { return BaseControl.SharedToolTip.GetToolTip(this); } set { BaseControl.SharedToolTip.SetToolTip(this, value); } }
         public string ToolTipTitle { get; set; }

@@ -11,6 +11,12 @@ using DevExpress.Utils.Drawing;
 
 namespace DevExpress.Utils
 {
+    /// <summary>Caption font of a window: the system caption font.</summary>
+    public static class ControlUtils
+    {
+        public static Font GetCaptionFont() { return new Font(SystemFonts.CaptionFont, FontStyle.Bold); }
+    }
+
     public enum DefaultBoolean { True, False, Default }
     public enum HorzAlignment { Default, Near, Center, Far }
     public enum VertAlignment { Default, Top, Center, Bottom }

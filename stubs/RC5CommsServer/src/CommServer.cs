@@ -2,6 +2,7 @@
 // program) and the answers of the controllers behind it. Every command gets an immediate answer
 // (Success with the caller's RID, or Error); what the controller sends later (notifications, state,
 // settings, logs, firmware update steps) is queued and handed out one item per ReadResponse.
+// A connected unit also sends its system state every StateInterval seconds of its Connect command.
 // Notification and parameter numbers are those of OBDETO.RC5.Enums.CNotifySrv (018).
 using System;
 using System.Collections.Generic;
@@ -46,7 +47,7 @@ namespace RC5CommsServer
                     case "ReadResponse": return Next();
                     case "IsConnected": return unit != null && unit.Connected ? "1" : "0";
                     case "Shutdown": ShutdownRequested = true; return "";
-                    case "Connect": return Connect(serial, unit, (string)cmd.Attribute("Pswd"));
+                    case "Connect": return Connect(serial, unit, (string)cmd.Attribute("Pswd"), (int?)cmd.Attribute("StateInterval") ?? 0);
                     case "Disconnect":
                         if (unit != null) { unit.Connected = false; unit.FwPending = null; }
                         return Success(0, serial);
@@ -105,7 +106,7 @@ namespace RC5CommsServer
             }
         }
 
-        string Connect(uint serial, Unit unit, string pswd)
+        string Connect(uint serial, Unit unit, string pswd, int stateInterval)
         {
             if (serial == uint.MaxValue)
             {
@@ -140,6 +141,8 @@ namespace RC5CommsServer
                 return Success(0, serial);
             }
             unit.Connected = true;
+            unit.StateInterval = stateInterval;
+            unit.NextState = DateTime.Now;
             Queue(Notify(unit, notifyStateChangeTypes.notifyStateChangedConnectedRC, "Connected",
                 P(paramTypes.paramRecloserType, unit.RCType),
                 PS(paramTypes.paramMPMVersion, unit.MPM),
@@ -264,7 +267,14 @@ namespace RC5CommsServer
             var unit = units.FirstOrDefault(o => o.FwPending != null);
             if (unit == null)
             {
-                return "";
+                // a connected unit sends its system state every StateInterval seconds
+                var due = units.FirstOrDefault(o => o.Connected && o.StateInterval > 0 && DateTime.Now >= o.NextState);
+                if (due == null)
+                {
+                    return "";
+                }
+                due.NextState = DateTime.Now.AddSeconds(due.StateInterval);
+                return GetData(due, (int)fileTypes_LastVer.fileStateSys);
             }
             if (unit.FwPending.Count == 0)
             {

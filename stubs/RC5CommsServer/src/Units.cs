@@ -33,6 +33,10 @@ namespace RC5CommsServer
         public int FwFailReason;
 
         public bool Connected;
+        /// <summary>Seconds between the system states the unit sends while connected (the Connect
+        /// command's StateInterval; 0: none); when the next one is due.</summary>
+        public int StateInterval;
+        public DateTime NextState;
         /// <summary>Steps of the running firmware update not yet reported; null when none runs.</summary>
         public Queue<int> FwPending;
         public int FwRID;
