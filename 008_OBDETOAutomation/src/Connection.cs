@@ -73,18 +73,6 @@ namespace OBDETO.Automation
             get { return Session != null && Session.IsAlive; }
         }
         
-        /// <summary>
-        /// The object a LogType or SettingsType member stands for: the eWellknownObjects member of
-        /// the same name (SensorSim: SensorSimSettings), as the numbers of the two enums differ.
-        /// </summary>
-        private static eWellknownObjects ToWko(Enum type)
-        {
-            eWellknownObjects wko;
-            if (Enum.TryParse(type.ToString(), out wko) || Enum.TryParse(type + "Settings", out wko))
-                return wko;
-            throw new ArgumentException(Helper.Fill("Unknown type {0}", type), "type");
-        }
-
         private CMSession Session
         {
             // Returns null when the session has been collected. It does not check whether the
@@ -326,7 +314,7 @@ namespace OBDETO.Automation
         public int DownloadLog(LogType type, bool full = false, int timeoutSec = 60)
         {
             // The cast needs LogType values to equal the matching eWellknownObjects values.
-            return Connector.DownloadLog(AliveSession, _recloser, ToWko(type), full, timeoutSec);
+            return Connector.DownloadLog(AliveSession, _recloser, (eWellknownObjects)type, full, timeoutSec);
         }
 
         /// <summary>
@@ -348,7 +336,7 @@ namespace OBDETO.Automation
         /// <param name="deleteDB">True, чтобы удалить данные еще и из внутренней БД.</param>
         public void EraseLog(LogType type, int timeoutSec = 40, bool deleteDB = false)
         {
-            Connector.EraseLog(AliveSession, _recloser, ToWko(type), timeoutSec, deleteDB);
+            Connector.EraseLog(AliveSession, _recloser, (eWellknownObjects)type, timeoutSec, deleteDB);
         }
 
         /// <summary>
@@ -619,7 +607,8 @@ namespace OBDETO.Automation
         /// <param name="timeoutSec"></param>
         public void DownloadSettings(SettingsType type, int timeoutSec)
         {
-            Connector.DownloadSettings(AliveSession, _recloser, ToWko(type), timeoutSec);
+            // The cast needs SettingsType values to equal the matching eWellknownObjects values.
+            Connector.DownloadSettings(AliveSession, _recloser, (eWellknownObjects)type, timeoutSec);
         }
         
         /// <summary>
@@ -638,7 +627,7 @@ namespace OBDETO.Automation
         /// <param name="timeoutSec">Таймаут в секундах.</param>
         public void UploadSettings(SettingsType type, int timeoutSec)
         {
-            Connector.UploadSettings(AliveSession, _recloser, ToWko(type), timeoutSec);
+            Connector.UploadSettings(AliveSession, _recloser, (eWellknownObjects)type, timeoutSec);
         }
         
         /// <summary>

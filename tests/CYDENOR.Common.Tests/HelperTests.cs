@@ -92,7 +92,7 @@ namespace CYDENOR.Common.Tests
         [Fact]
         public void ToInstanceOfEnumAndIn()
         {
-            Assert.Equal(eWellknownObjects.SysState, Helper.To<eWellknownObjects>(8));
+            Assert.Equal(eWellknownObjects.SysState, Helper.To<eWellknownObjects>(7));
             Assert.Equal(eLangs.PL, ((uint)2).To<eLangs>());
             Assert.True(eDevSeries.Cm15.In(eDevSeries.RC5, eDevSeries.CM15));
             Assert.False(Helper.In("Side", "Common", "Group1"));

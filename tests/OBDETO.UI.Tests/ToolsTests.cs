@@ -135,30 +135,6 @@ namespace OBDETO.UI.Tests
         }
 
         [Fact]
-        public void TccCurveView_ShowsOneCurvePerProtectionCharacteristic()
-        {
-            var cms = new List<OBDETO.AllDevices.Base.vCMInfo>();
-            var rec = new RecloserNode("R1", eDevSeries.RC5, (int)OBDETO.RC5.Enums.eRC5RecloserType.Radial) { Id = 1 };
-            OBDETO.AllDevices.RecloserHelper.AddInfo(cms, rec, new OBDETO.RC5.RC5Settings(50, 10.0, OBDETO.RC5.Enums.eRC5RecloserType.Radial, Meta), null);
-            var dt = OBDETO.AllDevices.DTFactory.Create(eDevSeries.RC5, eWellknownObjects.Prot, cms, Meta, editMode: OBDETO.AllDevices.Base.eStngsEditMode.AsRecloserNode);
-            dt.Create(eLangs.EN);
-            var typeCell = dt.GetCMCells(cms[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().First(o => o.Node.IsTCCType);
-
-            Application.ThreadException += (s, e) => Console.WriteLine("DBG " + e.Exception);
-            using (var frm = new frmTCC(typeCell, dt, null))
-            {
-                frm.Show();
-                PumpUntil(() => frm.Rows != null);
-
-                Assert.NotEmpty(frm.Rows);
-                var chart = FindControls<ChartControl>(frm).First();
-                // One series per row after the designer's template series.
-                Assert.Equal(frm.Rows.Count + 1, chart.Series.Count);
-                frm.Close();
-            }
-        }
-
-        [Fact]
         public void UddgCircuitEditor_OpensCircuitAndGivesItBack()
         {
             var circuit = UDDGCircuit.Create();

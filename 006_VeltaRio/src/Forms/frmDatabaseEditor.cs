@@ -122,6 +122,10 @@ namespace VeltaRio.Forms
             if (IsNew)
             {
                 string parent = teFolder.Text.Trim();
+                // The default folder the dialog offers (My Documents\OBDETO Lite\Databases) is made
+                // on first use; any other folder must exist.
+                if (parent == PathService.DefaultDatabasesDir && !Directory.Exists(parent))
+                    Directory.CreateDirectory(parent);
                 if (parent.IsEmpty() || !Directory.Exists(parent))
                 {
                     errors.SetError(teFolder, T.S48.Get(Lang));

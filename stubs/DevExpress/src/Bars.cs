@@ -217,11 +217,10 @@ namespace DevExpress.XtraBars
         public event ItemClickEventHandler ItemDoubleClick;
         public event ItemClickEventHandler ItemPress;
 
-        /// <summary>Raises ItemClick (the item's and the manager's) as a click on a link does.</summary>
+        /// <summary>Raises ItemClick (the item's and the manager's) as a click on a link does, enabled or not.</summary>
         public virtual void PerformClick() { PerformClick(null); }
         public void PerformClick(BarItemLink link)
         {
-            if (!fEnabled) return;
             var e = new ItemClickEventArgs(this, link);
             ItemPress?.Invoke(this, e);
             OnClick(link);

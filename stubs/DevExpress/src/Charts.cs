@@ -311,7 +311,7 @@ namespace DevExpress.XtraCharts
     public class SeriesBase
     {
         public SeriesViewBase View { get; set; }
-        public SeriesLabelBase Label { get; set; }
+        public SeriesLabelBase Label { get; set; } = new PointSeriesLabel();
         public ScaleType ArgumentScaleType { get; set; } = ScaleType.Auto;
         public ScaleType ValueScaleType { get; set; } = ScaleType.Numerical;
         public bool ShowInLegend { get; set; } = true;

@@ -89,6 +89,7 @@ namespace RC5CommsServer
                             return Error(ERR_FW_UPDATE_FAILED);
                         }
                         unit.FwPending = new Queue<int>(unit.FwSteps);
+                        unit.FwNewMPM = PackMPM((string)cmd.Attribute("Pack"));
                         unit.FwRID = rid;
                         QueueReq(unit, rid, FILE_FIRMWARE, requestStateTypes.requestStateExecStarted);
                         return Success(rid, serial);
@@ -255,6 +256,21 @@ namespace RC5CommsServer
             return Enum.TryParse(name, out r) ? (int)r : (int)fallback;
         }
 
+        /// <summary>MPM version (major.minor.0) in the header of an RC5 firmware pack: after the
+        /// "TEL" ident and header version, the MPM entry's size and offset, then its version bytes.</summary>
+        static string PackMPM(string path)
+        {
+            var b = new byte[15];
+            using (var f = System.IO.File.OpenRead(path))
+            {
+                if (f.Read(b, 0, b.Length) < b.Length || b[0] != 'T' || b[1] != 'E' || b[2] != 'L')
+                {
+                    return null;
+                }
+            }
+            return string.Format("{0}.{1}.0", b[13], b[14]);
+        }
+
         #region Queue
 
         string Next()
@@ -278,8 +294,9 @@ namespace RC5CommsServer
             }
             if (unit.FwPending.Count == 0)
             {
-                // done: the controller restarts and drops the link
+                // done: the controller restarts with the new firmware and drops the link
                 unit.FwPending = null;
+                unit.MPM = unit.FwNewMPM ?? unit.MPM;
                 unit.Connected = false;
                 Queue(Notify(unit, notifyStateChangeTypes.notifyStateChangedConnectionFailed, "Controller restarts",
                     P(paramTypes.paramConnFailedReason, (int)failedReasonTypes.failedReasonTypeCommSessionClosed)));

@@ -40,6 +40,8 @@ namespace RC5CommsServer
         /// <summary>Steps of the running firmware update not yet reported; null when none runs.</summary>
         public Queue<int> FwPending;
         public int FwRID;
+        /// <summary>MPM version of the pack being flashed; the unit reports it once the update completes.</summary>
+        public string FwNewMPM;
         public List<string> OpCommands = new List<string>();
     }
 
