@@ -32,6 +32,7 @@ namespace VeltaRio.Tests
         // runner's) version; in an AppDomain of its own there is no entry assembly, so it is VeltaRio's.
         [Fact] public void StartupLoadsMetabaseAndDatabaseTree() { Ui.RunInOwnDomain(typeof(JobsTests), nameof(Startup)); }
         [Fact] public void NewDatabaseFolderFeederAndRecloserFromTheMenus() { Ui.RunInOwnDomain(typeof(JobsTests), nameof(NewNodes)); }
+        [Fact] public void FirstDatabaseFromTheStartLinkGoesToTheOfferedFolder() { Ui.RunInOwnDomain(typeof(JobsTests), nameof(FirstDatabase)); }
         [Fact] public void LanguageSwitchRelocalizesTheMainWindowAndIsSaved() { Ui.RunInOwnDomain(typeof(JobsTests), nameof(LanguageSwitch)); }
 
         static Metabase meta;
@@ -55,7 +56,12 @@ namespace VeltaRio.Tests
                 Assert.NotNull(Ui.Get(f, "Meta"));
                 var db = Assert.Single(Tree(f).GetAll<DatabaseNode>());
                 Assert.Equal("Grid", db.Name);
-                Assert.Contains(((BindingSource)Ui.Get(f, "bsDBNodes")).Cast<object>(), o => o == db);
+                // The tree shows it, and focusing it there shows the database's board.
+                var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
+                var node = Assert.Single(tl.Nodes.Cast<DevExpress.XtraTreeList.Nodes.TreeListNode>());
+                tl.FocusedNode = node;
+                Assert.Same(db, ((BindingSource)Ui.Get(f, "bsDBNodes")).Current);
+                Assert.Same(Ui.Get(f, "pageDatabase"), ((DevExpress.XtraTab.XtraTabControl)Ui.Get(f, "xtraTabControl1")).SelectedTabPage);
             }
             finally { Ui.Close(f); }
         }
@@ -98,9 +104,41 @@ namespace VeltaRio.Tests
                 var recloser = Assert.Single(Tree(f).GetAll<RecloserNode>());
                 Assert.Equal("1001", recloser.DeviceId);
                 Assert.Same(feeder, recloser.GetParent());
+                Select(f, recloser);
+                Assert.Same(Ui.Get(f, "pageRC5Recloser"), ((DevExpress.XtraTab.XtraTabControl)Ui.Get(f, "xtraTabControl1")).SelectedTabPage);
             }
             finally { Ui.Close(f); }
         }
+
+        // A new user: no databases, so the tree is hidden and its menu commands are off; the "New database"
+        // link beside it opens the editor, which offers My Documents\OBDETO Lite\Databases (made on OK).
+        static void FirstDatabase()
+        {
+            bool existed = Directory.Exists(PathService.MyDocumentsDir);
+            var f = Ui.StartMain();
+            try
+            {
+                string offered = null;
+                Ui.WhenOpen<frmDatabaseEditor>(d =>
+                {
+                    offered = ((TextBox)Ui.Get(d, "teFolder")).Text;
+                    ((TextBox)Ui.Get(d, "teName")).Text = "First " + Guid.NewGuid().ToString("N");
+                    Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
+                });
+                Ui.Invoke(Ui.Get(f, "ctrlStartWork1"), "RaiseCommand", ctrlStartWorkNewDatabase());
+                Assert.Equal(PathService.DefaultDatabasesDir, offered);
+                var db = Assert.Single(Tree(f).GetAll<DatabaseNode>());
+                Assert.True(FeederDatabase.Exists(Path.Combine(offered, db.Name)));
+            }
+            finally
+            {
+                Ui.Close(f);
+                if (!existed && Directory.Exists(PathService.MyDocumentsDir))
+                    Directory.Delete(PathService.MyDocumentsDir, true);
+            }
+        }
+
+        static object ctrlStartWorkNewDatabase() { return VeltaRio.Controls.ctrlStartWork.eCommands.NewDatabase; }
 
         static void LanguageSwitch()
         {

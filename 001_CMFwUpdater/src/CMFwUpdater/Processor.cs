@@ -421,7 +421,7 @@ namespace CMFwUpdater
                 var fwVer = RecloserHelper.GetFwVer(recloser);
                 if (fwVer == null) throw new Exception("Recloser version is NULL");
 
-                var newFwVer = new Version(fwpack.GetVersion(eSoftTypes.MPM));
+                var newFwVer = new Version(fwpack.GetVersion(eSoftTypes.FW_MPM));
                 bool needUpdate = false;
                 if (fwVer == newFwVer)
                 {

@@ -116,11 +116,11 @@ namespace CMFwUpdater
                     sb.AppendLine("Firmware file:");
                     sb.AppendFormat("-->Path : {0}", cmdLineArgs.FirmwarePath);
                     sb.AppendLine();
-                    sb.AppendFormat("-->MPM  : {0}", firmware.GetVersion(eSoftTypes.MPM));
+                    sb.AppendFormat("-->MPM  : {0}", firmware.GetVersion(eSoftTypes.FW_MPM));
                     sb.AppendLine();
-                    sb.AppendFormat("-->PSM  : {0}", firmware.GetVersion(eSoftTypes.PSM));
+                    sb.AppendFormat("-->PSM  : {0}", firmware.GetVersion(eSoftTypes.FW_PSM));
                     sb.AppendLine();
-                    sb.AppendFormat("-->DRVM : {0}", firmware.GetVersion(eSoftTypes.DRVM));
+                    sb.AppendFormat("-->DRVM : {0}", firmware.GetVersion(eSoftTypes.FW_DRVM));
                     sb.AppendLine();
                     Logger.Log(sb.ToString(), false);
                 }

@@ -256,7 +256,9 @@ namespace DevExpress.XtraTreeList
 
         public TreeListColumnCollection Columns { get; private set; }
         public TreeListNodes Nodes { get; private set; }
-        public object DataSource { get { return fDataSource; } set { fDataSource = value; RefreshDataSource(); } }
+        public object DataSource { get { return fDataSource; } set { if (fDataSource is IBindingList o) o.ListChanged -= DataSource_ListChanged; fDataSource = value; if (value is IBindingList b) b.ListChanged += DataSource_ListChanged; RefreshDataSource(); } }
+        // A bound list that is reset or gains or loses records (a BindingSource given a new list) rebuilds the nodes.
+        private void DataSource_ListChanged(object sender, ListChangedEventArgs e) { if (e.ListChangedType != ListChangedType.ItemChanged) RefreshDataSource(); }
         public string DataMember { get; set; }
         public string KeyFieldName { get; set; } = "ID";
         public string ParentFieldName { get; set; } = "ParentID";
@@ -661,6 +663,7 @@ namespace DevExpress.XtraTreeList
             if (node == fFocused) return;
             var old = fFocused;
             fFocused = node;
+            if (node?.DataRecord != null && fDataSource != null && BindingContext?[fDataSource] is CurrencyManager cm && cm.List.IndexOf(node.DataRecord) is int i && i >= 0) cm.Position = i; // a bound tree moves its source's current record with the focus
             FocusedNodeChanged?.Invoke(this, new FocusedNodeChangedEventArgs(old, node));
             SelectionChanged?.Invoke(this, EventArgs.Empty);
         }
