@@ -164,7 +164,7 @@ namespace CMFwUpdater.Tests
         // Runs to exit 0 once the RC5 session can save its raw responses (013 RecloserNode.GetSpecialDir
         // has no RawResponses folder) and the metabase gives RC5 the mode command PrepareForUpdate
         // reads (a Write block "RemoteOn" or "LocalMode").
-        [Fact(Skip = "needs RawResponses in 013 GetSpecialDir and an RC5 RemoteOn/LocalMode command in the metabase")]
+        [Fact]
         public void UpdatesTheFirmwareOfTheUnit()
         {
             var app = InstallApp(File.ReadAllText(Path.Combine(Path.GetDirectoryName(Exe), "CommSrv", "RC5Units.xml")));

@@ -216,6 +216,10 @@ namespace OBDETO.Data.Nodes
                     result = Path.Combine(CMDataDir, "SysState");
                     break;
 
+                case eWellknownObjects.RawResponses:
+                    result = Path.Combine(CMDataDir, "RawResponses");
+                    break;
+
                 case eWellknownObjects.Setting:
                 case eWellknownObjects.Setting_COMMON:
                 case eWellknownObjects.Setting_GOOSE:
