@@ -49,18 +49,15 @@ namespace OBDETO.Automation.Tests
         }
 
         /// <summary>
-        /// The project's metabase source with the two roots the automation API reads and it does
-        /// not yet hold: HST (the command tree of each series) and SystemStates (the state tree).
+        /// The project's metabase source (which holds the two roots the automation API reads: HST, the
+        /// command tree of each series, and SystemStates, the state tree).
         /// </summary>
         internal static string MetabaseWithAutomationRoots(string dir)
         {
             var src = StandIn.Find("023_MellaVanData", "Metabase", "Metabase.xml");
-            const string roots =
-                "    <i Alias=\"HST\"><Name><EN>Commands</EN></Name><Members><i Alias=\"Commands\" AtomType=\"struct\" Struct=\"Commands\"><Name><EN>Commands</EN></Name></i></Members></i>\n" +
-                "    <i Alias=\"SystemStates\"><Name><EN>System states</EN></Name><Members><i Alias=\"SysState\" AtomType=\"struct\" Struct=\"SysState\"><Name><EN>System state</EN></Name></i></Members></i>\n";
             var path = Path.Combine(dir, "Metabase.xml");
             Directory.CreateDirectory(dir);
-            File.WriteAllText(path, File.ReadAllText(src).Replace("   <Structs>\n", "   <Structs>\n" + roots));
+            File.Copy(src, path, true);
             return path;
         }
 

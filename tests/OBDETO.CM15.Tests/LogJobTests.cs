@@ -9,10 +9,12 @@ using Xunit;
 namespace OBDETO.CM15.Tests
 {
     /// <summary>The other CM15 journals: device records decoded, saved to storage and loaded again.</summary>
+    [Collection("meta")]
     public class LogJobTests : IDisposable
     {
+        readonly MellaVan.Data.Metabase _meta;
         readonly string _dir = Path.Combine(Path.GetTempPath(), "cm15logs-" + Guid.NewGuid().ToString("N"));
-        public LogJobTests() { Directory.CreateDirectory(_dir); }
+        public LogJobTests(MetaFixture f) { _meta = f.Meta; Directory.CreateDirectory(_dir); }
         public void Dispose() { Directory.Delete(_dir, true); }
 
         // every record starts with Gn u32, Ni u32, time YY MM DD hh mm ss msH msL
@@ -51,6 +53,11 @@ namespace OBDETO.CM15.Tests
             Assert.Equal(2, loaded.RecordCount);
             Assert.Equal(101u, loaded.LastRecordGn);
             Assert.Equal(log.LastRecordTime, loaded.LastRecordTime);
+
+            // decoded into a table by the log's record struct
+            var table = loaded.AsVisualTable((int)eCM15RecloserType.RRE4, new Version(2, 0), _meta, CYDENOR.Common.eLangs.EN, null, false, CYDENOR.Common.eBuildTypes.Release);
+            Assert.Equal(2, table.Rows.Count);
+            Assert.All(table.Rows.Cast<System.Data.DataRow>(), r => Assert.IsType<DateTime>(r["DateTime"]));
         }
     }
 }

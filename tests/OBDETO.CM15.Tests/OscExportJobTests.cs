@@ -17,7 +17,7 @@ namespace OBDETO.CM15.Tests
         readonly Metabase _meta;
         public OscExportJobTests(MetaFixture f) { _meta = f.Meta; }
 
-        [Fact(Skip = "the shipped Metabase holds no CM15.CM15OSC struct, which the export takes its channels from")]
+        [Fact]
         public void Osc_ExportedAsComtrade()
         {
             var bytes = (byte[])typeof(OscillogramTests).GetMethod("Osc_v2", BindingFlags.NonPublic | BindingFlags.Static).Invoke(null, new object[] { 3 });

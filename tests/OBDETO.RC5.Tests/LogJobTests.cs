@@ -12,6 +12,8 @@ namespace OBDETO.RC5.Tests
     public class LogJobTests
     {
         static readonly DateTime T0 = new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc);
+        static readonly MellaVan.Data.Metabase Meta = MellaVan.Data.Metabase.LoadFromXml(
+            Path.Combine(Path.GetDirectoryName(new Uri(typeof(LogJobTests).Assembly.CodeBase).LocalPath), "Metabase.xml"));
         static RC5Val Val(ushort ds, ushort dp, string val) { return new RC5Val { DS = ds, DP = dp, iVT = (ushort)eVARENUM.VT_I4, Val = val }; }
 
         static TLog RoundTrip<TLog, TRec>(TLog log, params TRec[] recs) where TLog : RC5JournalBase<TRec>, new() where TRec : RC5BaseLogRec, new()
@@ -28,6 +30,10 @@ namespace OBDETO.RC5.Tests
                 loaded.LoadFromStorage(path, null, true);
                 Assert.Equal(recs.Select(o => o.Id), loaded.Records.Select(o => o.Id));
                 Assert.Equal(T0.AddSeconds(recs.Length - 1), loaded.LastRecordTime);
+
+                // decoded into a table by the log's record struct
+                var table = loaded.AsVisualTable(0, new Version(2, 0), Meta, eLangs.EN, null, false, eBuildTypes.Release);
+                Assert.Equal(recs.Length, table.Rows.Count);
                 return loaded;
             }
             finally { File.Delete(path); }
