@@ -171,15 +171,15 @@ namespace OBDETO.CM15.Structs
         EnergyMeter_schedule = PassiveTariffSchedule,
         UDDG = UDDGSettings,
 
-        // IOI output/input settings read back by the write-settings task (007)
-        TripPO = 10,
-        ClosePO = 11,
-        PosPO = 12,
-        PosInp = 13,
-        PosRes = 14,
-        PosHL1 = 15,
-        ResetPO = 16,
-        Lamps = 17,
+        // Names the write-settings task (007) reads the parts of each settings area by
+        TripPO = SystemSettings,
+        ClosePO = ProtectionSettings,
+        PosPO = CommsSettings_General,
+        PosInp = Points_Modbus,
+        PosRes = Points_DNP3,
+        PosHL1 = Points_IEC,
+        ResetPO = EnergyMeterSettings,
+        Lamps = UDDGSettings,
     }
 
     /// <summary>

@@ -3,12 +3,19 @@ using System.Xml.Serialization;
 namespace CYDENOR.Common
 {
     /// <summary>What a controller does in the network (recloser, sectionalizer, load-break switch ...).
+    /// The automation API's NoFunctionality (and Any, Feeder.CreateRecloser's default), OneSource and
+    /// TwoSources are Undefined, Recloser and Sectionalizer (the two-sided type: RC5 Sectional, HasSide2),
+    /// the types RecloserHelper.GetRCType knows. Each own name stands where Mono's Enum.GetName finds it.
     /// Aliases carry [XmlIgnore], so XmlSerializer writes (and reads) the own names only.</summary>
     public enum eCMFunctionality
     {
         [XmlIgnore] Unknown = Undefined,
+        [XmlIgnore] NoFunctionality = Undefined,
+        [XmlIgnore] Any = Undefined,
         Undefined = 0,
+        [XmlIgnore] OneSource = Recloser,
         Recloser = 1,
+        [XmlIgnore] TwoSources = Sectionalizer,
         Sectionalizer = 2,
         Disconnector = 3,
         LBS = 4,
@@ -29,13 +36,9 @@ namespace CYDENOR.Common
         LabFreq = 19,
         LabDisturb = 20,
         Distance = 21,
-        OneSource = 22,
-        TwoSources = 23,
         SingleSide = 24,
         RC210 = 25,
         Automation = 26,
-        Any = 27,
         NOT_SUPPORTED = 99,
-        [XmlIgnore] NoFunctionality = NOT_SUPPORTED,
     }
 }

@@ -131,7 +131,7 @@ namespace OBDETO.AllDevices.Tests
         }
 
         [Fact]
-        public void CM15Session_ConnectReadsSettingsAndLog_Disconnects()
+        public void CM15Session_ConnectReadsWritesSettingsAndLog_Disconnects()
         {
             const string serial = "CM15-007-01";
             using (var device = new StandIn(StandIn.Find("stubs", "CM15Controller", "bin", "Debug", "CM15Controller.exe"), "-port={0} -serial=" + serial + " -password=4321", "listening"))
@@ -156,6 +156,13 @@ namespace OBDETO.AllDevices.Tests
                 var written = settings.SavePreparedFiles(rec, new[] { "AnalogInputsSettings.SysStngs" }, dt.GetNodesSupportedByFw(), meta);
                 Assert.Contains(eWellknownObjects.SysStngs, written);
                 Assert.True(File.Exists(rec.GetSettingPath(eWellknownObjects.SysStngs, eCMSettingsKinds.Prepared, false)));
+
+                // Written to the unit (the prepared file moves to Uploaded), then read back.
+                var before = File.ReadAllBytes(rec.GetSettingPath(eWellknownObjects.SysStngs, eCMSettingsKinds.Current, false));
+                RunTask(mgr, sess, rec, meta, sys.CreateWriteArgs());
+                Assert.False(File.Exists(rec.GetSettingPath(eWellknownObjects.SysStngs, eCMSettingsKinds.Prepared, false)));
+                RunTask(mgr, sess, rec, meta, sys.CreateReadArgs());
+                Assert.Equal(before, File.ReadAllBytes(rec.GetSettingPath(eWellknownObjects.SysStngs, eCMSettingsKinds.Current, false)));
 
                 var log = rec.LogCmdBlocks.First();
                 RunTask(mgr, sess, rec, meta, log.CreateReadArgs(true));

@@ -45,5 +45,18 @@ namespace OBDETO.Automation.Tests
             Assert.Empty(db.GetAllFeeders());
             Assert.Empty(ObdetoDB.Create(_dir).GetAllFeeders());
         }
+
+        [Fact]
+        public void CreatesReclosersForNewUnitsWithTheAutomationFunctionalities()
+        {
+            // Feeder.CreateRecloser's default (no functionality) and OneSource must map to an RC type.
+            var feeder = ObdetoDB.Create(_dir).CreateFeeder("Line 1");
+            Assert.Equal(CYDENOR.Common.eCMFunctionality.Undefined, feeder.CreateRecloser(CYDENOR.Common.eDevSeries.RC5, "RC1").Functionality);
+            feeder.CreateRecloser(CYDENOR.Common.eDevSeries.RC5, "RC2", "0002", CYDENOR.Common.eCMFunctionality.OneSource);
+
+            var rec = ObdetoDB.Create(_dir).GetAllReclosers().Single(o => o.Name == "RC2");
+            Assert.Equal("0002", rec.DeviceId);
+            Assert.Equal(CYDENOR.Common.eCMFunctionality.Recloser, rec.Functionality);
+        }
     }
 }
