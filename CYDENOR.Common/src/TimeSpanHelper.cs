@@ -3,9 +3,17 @@ using System.Globalization;
 
 namespace CYDENOR.Common
 {
-    // Members that 022 OBDETO.UI (its duration editor) calls.
-    public static partial class TimeSpanHelper
+    /// <summary>
+    /// A time span edited as a date-time value: the span is the ticks counted from DateTime.MinValue,
+    /// so days beyond the time of day come from the date part.
+    /// </summary>
+    public static class TimeSpanHelper
     {
+        public static TimeSpan FromDateTime(DateTime dt)
+        {
+            return new TimeSpan(dt.Ticks);
+        }
+
         /// <summary>The date-time that holds the span: DateTime.MinValue plus the span's ticks.</summary>
         public static DateTime ToDateTime(this TimeSpan ts)
         {
