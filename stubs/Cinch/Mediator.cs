@@ -1,5 +1,5 @@
 // Stand-in for Cinch.Mediator: a keyed message bus. Send is what VALVIZO's models call;
-// RegisterHandler/UnregisterHandler are what its view model uses to receive.
+// RegisterHandler is what its view model uses to receive.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,16 +22,6 @@ namespace Cinch
         if (!_handlers.TryGetValue(key, out lst))
           _handlers[key] = lst = new List<Delegate>();
         lst.Add(handler);
-      }
-    }
-
-    public void UnregisterHandler<T>(string key, Action<T> handler)
-    {
-      lock (_lock)
-      {
-        List<Delegate> lst;
-        if (_handlers.TryGetValue(key, out lst))
-          lst.Remove(handler);
       }
     }
 

@@ -9,9 +9,7 @@ namespace Infralution.Localization.Wpf
   {
     static CultureInfo _uiCulture;
 
-    public static event EventHandler UICultureChanged;
-
-    /// <summary>Setting it also sets the current thread's UI culture and raises UICultureChanged.</summary>
+    /// <summary>Setting it also sets the current thread's UI culture.</summary>
     public static CultureInfo UICulture
     {
       get { return _uiCulture ?? Thread.CurrentThread.CurrentUICulture; }
@@ -21,9 +19,6 @@ namespace Infralution.Localization.Wpf
           throw new ArgumentNullException("value");
         _uiCulture = value;
         Thread.CurrentThread.CurrentUICulture = value;
-        EventHandler h = UICultureChanged;
-        if (h != null)
-          h(null, EventArgs.Empty);
       }
     }
   }

@@ -13,7 +13,8 @@ namespace VALVIZO.Tests
 {
   /// <summary>
   /// Job: running a sequence. SensorSimStngs packs the block, Connection sends it over the named
-  /// pipe to a host stand-in, and VALVIZOMngr decodes the host's replies.
+  /// pipe to a host stand-in, and the host's replies come back as received data. (Their decoding in
+  /// VALVIZOMngr.NetConnDataRcvdCbk cannot run under Mono: see the 005 notes in the README.)
   /// </summary>
   [Collection("MPMVersion")]
   public class RunSequenceTests

@@ -43,8 +43,6 @@ namespace DbSQLite
     {
     }
 
-    public bool IsConnected { get { return _Conn != null && _Conn.State == ConnectionState.Open; } }
-
     /// <summary>
     /// Opens (creating if absent) the database file and registers the SQL functions the queries
     /// use. A connection already open is closed first.

@@ -10,10 +10,6 @@ namespace Localization
   /// </summary>
   public static class AppLocalization
   {
-    static ILanguage _CurLanguage = new RussianLanguage();
-
-    public static ILanguage CurLanguage { get { return _CurLanguage; } }
-
     /// <summary>
     /// Default (none asked for) and any id without a language class give Russian, the language a
     /// new settings object starts in.
@@ -40,7 +36,6 @@ namespace Localization
       CultureInfo ci = new CultureInfo(a_Lang.Code);
       CultureManager.UICulture = ci;
       Thread.CurrentThread.CurrentUICulture = ci;
-      _CurLanguage = a_Lang;
       return a_Lang;
     }
   }

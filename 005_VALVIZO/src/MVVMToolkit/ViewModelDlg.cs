@@ -10,21 +10,8 @@ namespace MVVMToolkit.WPF
   /// </summary>
   public abstract class ViewModelDlg : ObservableObject
   {
-    bool? _DialogResult;
-
-    /// <summary>Null while the dialog is open; the value given to DoClose afterwards.</summary>
-    public bool? DialogResult { get { return _DialogResult; } }
-
-    public event EventHandler CloseRequest;
-
     protected void DoClose(bool a_bResult)
     {
-      _DialogResult = a_bResult;
-      RaisePropertyChanged("DialogResult");
-      EventHandler h = CloseRequest;
-      if (h != null)
-        h(this, EventArgs.Empty);
-
       Application app = Application.Current;
       if (app == null)
         return;

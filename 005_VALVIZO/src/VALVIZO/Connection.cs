@@ -35,8 +35,6 @@ namespace VALVIZO.BL
     /// <summary>The pipe's name; a test host may use its own.</summary>
     public string PipeNameInUse { get { return _sPipeName; } set { _sPipeName = value; } }
 
-    public AppStngs.ConnectionStngs Stngs { get { return _Stngs; } }
-
     public bool NetConnected { get; set; }
     public bool RCConnected { get; set; }
     public bool ConnIsInProcess { get { return _bConnIsInProcess; } }

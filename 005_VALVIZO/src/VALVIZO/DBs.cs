@@ -205,6 +205,7 @@ namespace VALVIZO
       var req = new DrvSQLite.Req("SELECT *, (SELECT COUNT(*) FROM TSHdrs WHERE CheckHidParent(Hid, t.Hid) = 1) as ChildrenCt FROM TSHdrs t WHERE CheckHidParent(Hid, @h) = 1",
         prms);
       _DrvSqlite.ExecuteReader(req);
+      a_Ex = req._ex;
       if (!req.RsltOk) return null;
       var lst = new List<TestSeqData>();
       foreach (DataRow dr in req._dt.Rows)

@@ -63,24 +63,6 @@ namespace VALVIZO.BL
       return frame;
     }
 
-    /// <summary>True when a_Frame starts with FF FF; a_Type is then its type byte.</summary>
-    public static bool TryGetType(byte[] a_Frame, out byte a_Type)
-    {
-      a_Type = 0;
-      if (a_Frame == null || a_Frame.Length < HeaderSize || a_Frame[0] != Magic || a_Frame[1] != Magic)
-        return false;
-      a_Type = a_Frame[2];
-      return true;
-    }
-
-    /// <summary>The payload after the header (empty for a frame of the header only).</summary>
-    public static byte[] GetPayload(byte[] a_Frame)
-    {
-      byte[] p = new byte[Math.Max(0, a_Frame.Length - HeaderSize)];
-      Buffer.BlockCopy(a_Frame, HeaderSize, p, 0, p.Length);
-      return p;
-    }
-
     /// <summary>
     /// ConnectReq payload: connection type (u8: 0 Local, 1 TDI), RC serial number (u32), port (u16),
     /// then the address and the certificate path, each as a u16 byte count and UTF-8 text.

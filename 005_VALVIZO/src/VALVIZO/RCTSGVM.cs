@@ -67,11 +67,8 @@ namespace VALVIZO
     public ITSDb _ITSDb { get { return _Ifs._ITSDb; } }
     IConnection Con { get { return _Ifs._ICon; } }
 
-    public TestSeqTreeVM TreeVM { get { return _TreeVM; } }
     public ObservableCollection<TreeViewItemBaseVM> TreeItems { get { return _TreeVM.Items; } }
-    public TSChartVM ChartVM { get { return _TSChartVM; } }
 
-    public TestSeqTreeItemVM CurItem { get { return _CurItem; } }
     public TestSeqData TSData { get { return _CurItem == null ? null : _CurItem.TSData; } }
     public ICollectionView TestDatasCV { get { return _CurItem == null || _CurItem.IsFolder ? null : _CurItem.TestDatasCV; } }
     public bool IsTestSeqSelected { get { return _CurItem != null && !_CurItem.IsFolder; } }
@@ -107,7 +104,6 @@ namespace VALVIZO
       _bTSChanged = false;
       if (_CurItem != null && !_CurItem.IsFolder && _Ifs._ITestSeq != null)
         _Ifs._ITestSeq.SetColInReadOnly(_CurItem.TSData.CountedIn);
-      RaisePropertyChanged("CurItem");
       RaisePropertyChanged("TSData");
       RaisePropertyChanged("TestDatasCV");
       RaisePropertyChanged("IsTestSeqSelected");

@@ -16,16 +16,11 @@ namespace WpfSharedUI
 
     public ObservableCollection<TreeViewItemBaseVM> Items { get { return _Items; } }
 
-    public TreeViewItemBaseVM SelectedItem { get { return _SelectedItem; } }
-
     /// <summary>Called by an item whose IsSelected changed; the base records a newly selected item.</summary>
     public virtual void SetSelectedItem(TreeViewItemBaseVM item)
     {
       if (item != null && item.IsSelected)
-      {
         _SelectedItem = item;
-        RaisePropertyChanged("SelectedItem");
-      }
     }
 
     /// <summary>The item's full header, so a header cut off in the tree can be read.</summary>

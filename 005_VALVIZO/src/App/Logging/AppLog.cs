@@ -17,8 +17,6 @@ namespace App.Logging
     static readonly object _lock = new object();
     static string _sLogPath;
 
-    public static string LogPath { get { return _sLogPath; } }
-
     public static void Init(string a_sDir, bool a_bEnabled)
     {
       lock (_lock)
