@@ -274,6 +274,9 @@ namespace Psi
             if (XmlLogPath != null)
             {
                 string xml = info.SerializeToString(false, false, true);
+                // StepProgress.LoadLog splits the log on the closing tag, so a record without
+                // content (the final one) is written with a closing tag too.
+                if (xml.EndsWith("/>")) xml = xml.Substring(0, xml.Length - 2).TrimEnd() + "></PsiStepProgress>";
                 File.AppendAllText(XmlLogPath, xml + Environment.NewLine, Encoding.UTF8);
             }
             Worker.ReportProgress(info.TotalPercent, info);

@@ -872,7 +872,9 @@ namespace OBDETO.Automation
 
             if (recloser == null)
             {
-                recloser = _db.AutoCreateRecloser(devSeries, deviceId, functionality);
+                // A CM15 type needs the hardware model, known only once the unit answers (its
+                // session then sets the type of a recloser still Undefined), so it starts Undefined.
+                recloser = _db.AutoCreateRecloser(devSeries, deviceId, devSeries == eDevSeries.CM15 ? eCMFunctionality.Undefined : functionality);
             }
             return Connect(recloser, connCfg, timeoutSec);
         }
@@ -1821,7 +1823,7 @@ namespace OBDETO.Automation
                         // For UDDG and EnergyMeter, only the node without a parent block is kept.
                         // Nested nodes of these sections are skipped.
                         if (parentBlock != null) continue;
-                        wko = eWellknownObjects.TD;
+                        wko = eWellknownObjects.UDDG;
                     }
                     else if (StructTreeNode.IsNodeBelongsTo(n, "EnergyMeter"))
                     {
@@ -1966,7 +1968,7 @@ namespace OBDETO.Automation
 
             // Types are sent in this fixed order. A type is skipped when it has no prepared file
             // or no command block.
-            var all = new[] { eWellknownObjects.Sys, eWellknownObjects.Prot, eWellknownObjects.TD, eWellknownObjects.EnergyMeterSettings, eWellknownObjects.Comms };
+            var all = new[] { eWellknownObjects.Sys, eWellknownObjects.Prot, eWellknownObjects.UDDG, eWellknownObjects.EnergyMeterSettings, eWellknownObjects.Comms };
 
             foreach (var wko in all)
             {

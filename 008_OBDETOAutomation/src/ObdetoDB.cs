@@ -1507,17 +1507,20 @@ namespace OBDETO.Automation
 
 		#region Get enums
 		/// <summary>
-		/// These conversions cast the numeric value directly, so the paired enums must keep the
-		/// same numbers.
+		/// FirmwareType and eSoftTypes number their members differently, so they are paired by
+		/// name (FirmwareType.MPM is eSoftTypes.MPM, which is FW_MPM); a value without a pair is
+		/// cast.
 		/// </summary>
 		internal static FirmwareType ToFirmwareType(eSoftTypes value)
 			{
-			return (FirmwareType)value;
+			return Enum.GetValues(typeof(FirmwareType)).Cast<FirmwareType>().Where(o => ToSoftType(o) == value)
+				.DefaultIfEmpty((FirmwareType)value).First();
 			}
 
 		internal static eSoftTypes ToSoftType(FirmwareType value)
 			{
-			return (eSoftTypes)value;
+			eSoftTypes result;
+			return Enum.TryParse(value.ToString(), out result) ? result : (eSoftTypes)value;
 			}
 
 		internal static LogType ToLogType(eWellknownObjects value)

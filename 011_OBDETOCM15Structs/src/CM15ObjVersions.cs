@@ -23,6 +23,7 @@ namespace OBDETO.CM15.Structs
             ObjVer_x_CommsObjVer = new Dictionary<eWellknownObjects, Dictionary<int, int>> {
                 { eWellknownObjects.SysStngs,           new Dictionary<int,int> {{1,2},{3,2},{4,5},{5,6},{6,8},{7,9},{8,10},{9,11},{10,11},{11, 13} } },
                 { eWellknownObjects.ProtStngs,          new Dictionary<int,int> {{1,2},{2,6},{3,8},{4,9},{5,10}, {6,13}} },
+                { eWellknownObjects.ProtectionGroup,    new Dictionary<int,int> {{1,2},{2,6},{3,8},{4,9},{5,10}, {6,13}} }, // a group has the version of its protection settings
                 { eWellknownObjects.UDDGStngs,          new Dictionary<int,int> {{1,2},{2,5},{3,9} } },
                 { eWellknownObjects.EnergyMeterStngs,   new Dictionary<int,int> {{1,6},{2,9},{3,11},{4,11},{5,12}} },
                 { eWellknownObjects.SystemStatus,       new Dictionary<int,int> {{1,2},{2,2},{3,6},{4,8},{5,9},{6,10},{7,11},{9,12}, {10, 13}} },

@@ -249,7 +249,9 @@ namespace OBDETO.CM15.Structs
         TimeSpan = 101,
         DateTime = 102,
         UnixDateTime = 103,
-        Reserved = 104,
+        // Fields that are no values (CM15Val.GetValues skips them): the curves, which
+        // CM15ProtSettings reads apart, and the reserved bytes.
+        Reserved = TCC,
         AROCSeq = 105,
         TimeOvrCurr = 106,
     }

@@ -169,6 +169,8 @@ namespace OBDETO.Data
                     return Helper.Fill("{0}.current.xml", wko); // только *.xml для всех серий
                 case eCMSettingsKinds.Prepared:
                     return Helper.Fill("{0}.prepared.{1}", wko, GetExt(series));
+                case eCMSettingsKinds.History:
+                    return Helper.Fill("{0}.history.{1}", wko, GetExt(series));
                 default:
                     throw new Exception(Helper.Fill("Unsupported settings kind:{0}", kind));
             }

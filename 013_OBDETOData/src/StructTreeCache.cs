@@ -64,6 +64,7 @@ namespace OBDETO.Data
                             eSysStructs.RcConfiguration,
                             eSysStructs.CommsStngs,
                             eSysStructs.SysState,
+                            eSysStructs.AM4, // the root of the system-state presets table
                             eSysStructs.UDDGShapesGroup, // the root of 007's UDDG table
                     }},
                     {eDevSeries.CM15, new eSysStructs[]{
@@ -92,6 +93,7 @@ namespace OBDETO.Data
                             eSysStructs.CM18_SysStngsStruct,
                             eSysStructs.CommsStngs,
                             eSysStructs.ddg_cm18,
+                            eSysStructs.CM15_EnergyMeterStngs,
                             eSysStructs.SysState,
                             eSysStructs.Struct_Ind, // the MMI indication screens and the function config (DevStatus)
                             eSysStructs.UDDGShapesGroup, // the root of 007's UDDG table

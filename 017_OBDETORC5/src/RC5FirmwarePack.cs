@@ -141,8 +141,9 @@ namespace OBDETO.RC5
     {
       switch (type)
       {
-        // SW_ACS is reported with the MPM version.
+        // SW_ACS and the pack's firmware (Firmware) are reported with the MPM version.
         case eSoftTypes.SW_ACS:
+        case eSoftTypes.Firmware:
         case eSoftTypes.FW_MPM:
           return RC5Helper.VerToUIString(eSoftTypes.FW_MPM, MPMver, true);
 

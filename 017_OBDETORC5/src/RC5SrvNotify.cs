@@ -14,9 +14,18 @@ namespace OBDETO.RC5
     /// </summary>
     [Serializable]
     [XmlRoot(RC5SrvNotify.ROOT_TAG)]
-    public class RC5SrvNotify
+    public class RC5SrvNotify : OBDETO.Data.ISelfSerializable
     {
         public const string ROOT_TAG = "Notify";
+
+        /// <summary>
+        /// The notification as XML, as a connection log record keeps it (SerializedDetails), read back
+        /// with Helper.DeserializeFromString (RC5ConnLogHelper, 008 RC5FwUploadProgress).
+        /// </summary>
+        public string ToXml()
+        {
+            return Helper.SerializeToString(this, true, false, true);
+        }
 
         [XmlAttribute("Time")]
         public DateTime Time { get; set; }

@@ -426,7 +426,7 @@ namespace OBDETO.RC5
                 return ret;
             }
 
-            switch (node.EditorTypeId.Value)
+            switch (node.EditorTypeId)
             {
                 case eEditorTypes.Boolean:
                     return new UIValInfo("D", AsInt);

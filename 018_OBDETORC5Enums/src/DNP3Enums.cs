@@ -678,11 +678,13 @@ namespace OBDETO.RC5.Enums
             Undefined = Unknown,
             /// <summary>
             /// Recloser types named by 007 (RecloserHelper: sectionalizer / recloser) and 017 (RC5Settings: the
-            /// structure tree of the built-in UDDG); this firmware table has no entries for them.
+            /// structure tree of the built-in UDDG): the two-sided sectionalizer is the ring type, the recloser
+            /// the radial one; the built-in UDDG tree is that of the ring type (013 StructTreeCache takes RC
+            /// type 0 and 1 only: DiagnosticsSettings and DeviceSettings).
             /// </summary>
-            Sectional = 0x100,
-            Nonsectional,
-            InternalUDDG
+            Sectional = Ring,
+            Nonsectional = Radial,
+            InternalUDDG = Ring
         }
 
         // — eventGrpTypes 2.45.0 —

@@ -104,7 +104,7 @@ public enum fileTypes_LastVer
     fileSimulatSetting = fileStngsSensorSim,
     fileOscSettings = fileOsc,
     fileTCCSetting = fileStngsLibTCC,
-    fileDeviceSetting = fileCmbStngsGrps,
+    fileDeviceSetting = fileCmbStngsSys,
     fileUDPCISetting = fileStngsPCI,
     fileUDTCISetting = fileStngsTCI,
     /// <summary>

@@ -124,7 +124,7 @@ namespace OBDETO.AllDevices.Tests
             // The log block's second command (Cmd1) is its erase command.
             Assert.Equal(eCMTaskTypes.ReadLog, log.TaskType);
             Assert.NotNull(log.CmdErase);
-            Assert.Single(CmdBlockMaker.CreateSettingsCmds(meta, eDevSeries.RC5, eLangs.EN));
+            Assert.Equal(4, CmdBlockMaker.CreateSettingsCmds(meta, eDevSeries.RC5, eLangs.EN).Count()); // Sys, Prot, Comms, UDDG
             // Together: RC5's logs, CM15's energy meter logs only, RC6 (CM18) logs of a kind not yet
             // listed; all three series have the same fault profile log, so one is left.
             Assert.Single(CmdBlockMaker.CreateLogCmds(meta, eLangs.EN));

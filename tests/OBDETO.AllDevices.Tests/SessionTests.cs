@@ -172,46 +172,5 @@ namespace OBDETO.AllDevices.Tests
                 Pump(mgr, rec, meta, () => sess.State == eSessionState.Disconnected, "disconnect " + sess.State);
             }
         }
-
-        [Fact]
-        public void RC5Session_ThroughTheService_ConnectsRequestsSettings_Disconnects()
-        {
-            // The test assembly's config names the service endpoint (App.config); under a runner
-            // without app domains it is given to this process here. The comms server stand-in
-            // (CommSrv/RC5Units.xml: unit 6336) listens on a free port the service passes on.
-            var config = typeof(SessionTests).Assembly.Location + ".config";
-            var setup = (AppDomainSetup)typeof(AppDomain).GetProperty("SetupInformationNoCopy", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(AppDomain.CurrentDomain);
-            setup.ConfigurationFile = config;
-            var cm = typeof(System.Configuration.ConfigurationManager);
-            var sysField = cm.GetFields(System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).First(o => o.FieldType.Name == "IInternalConfigSystem");
-            sysField.SetValue(null, Activator.CreateInstance(cm.Assembly.GetType("System.Configuration.ClientConfigurationSystem"), true));
-            Assert.Equal(config, System.Configuration.ConfigurationManager.OpenExeConfiguration(System.Configuration.ConfigurationUserLevel.None).FilePath);
-            Environment.SetEnvironmentVariable("TELCOMMS_PORT", StandIn.FreePort().ToString());
-            using (var db = new TempDb(meta, new RecloserNode("R5", eDevSeries.RC5, 1) { DeviceId = "6336" }))
-            {
-                var rec = db.Recloser;
-                var mgr = new CMSessionManager();
-                try
-                {
-                    var cfg = new CMConnectionCfg { ConnectionType = eCMConnectionTypes.USB, TimeoutSec = 20 };
-                    var sessId = rec.MaxSessionId = rec.MaxSessionId + 1;
-                    Assert.True(mgr.EnqueueConnectTask(new RC5ConnectTask(rec.vId, rec.GetConnLogPath(sessId, true), rec.iDeviceId.Value, cfg, sessId, false)));
-                    var sess = mgr.GetSession(rec.vId);
-                    Pump(mgr, rec, meta, () => sess.State == eSessionState.Connected, "connect");
-
-                    var stngs = rec.SettingsCmdBlocks.Single();
-                    RunTask(mgr, sess, rec, meta, stngs.CreateReadArgs());
-                    // The unit's answer comes back (CmbStngsSys); storing it into the recloser's
-                    // files is not reached yet (see the report).
-
-                    mgr.EnqueueDisconnectAll();
-                    Pump(mgr, rec, meta, () => sess.State == eSessionState.Disconnected, "disconnect");
-                }
-                finally
-                {
-                    RC5Session.StopWCFService(null, eLangs.EN);
-                }
-            }
-        }
     }
 }

@@ -25,6 +25,7 @@ namespace OBDETO.RC5.Tests
     }
 
     /// <summary>RC5 jobs on the shipped Metabase.</summary>
+    [Collection("structtree")]
     public class SettingsJobTests : IDisposable
     {
         readonly string _dir = Path.Combine(Path.GetTempPath(), "rc5stngs-" + Guid.NewGuid().ToString("N"));

@@ -771,7 +771,7 @@ namespace OBDETO.AllDevices.RC5
             if (ConnectionType != eCMConnectionTypes.Tcp)
             {
                 order = new[] {
-                    eWellknownObjects.GroupSetting,
+                    eWellknownObjects.SysStngs,
                     eWellknownObjects.TCICommunicationSetting,
                     eWellknownObjects.UDDGSetting,
                     eWellknownObjects.PCICommunicationSetting
@@ -1376,9 +1376,9 @@ namespace OBDETO.AllDevices.RC5
                 RecalcCMCounts(recloser, wko, modFile, worker, meta, lang, devMode, buildType);
                 if (bckpFile != null)
                 {
-                    // The recloser type is taken from the group settings when they are part of the
+                    // The recloser type is taken from the system settings when they are part of the
                     // last-read file.
-                    if (bckpFile.Exists(eWellknownObjects.GroupSetting))
+                    if (bckpFile.Exists(eWellknownObjects.SysStngs))
                     {
                         // Тип его определяем в результате чтения настроек
                         RealRCType = bckpFile.GetRCType();
@@ -1739,7 +1739,7 @@ namespace OBDETO.AllDevices.RC5
             }
             else if (response is RC5FaultProfile)
             {
-                wko = eWellknownObjects.FaultProfileLog;
+                wko = eWellknownObjects.FaultProfile;
                 jnlRecs = SaveJournal(response as IJournal, recloser, wko, lang);
             }
             else if (response is RC5EventLog)
@@ -1766,7 +1766,7 @@ namespace OBDETO.AllDevices.RC5
             // Остальные
             else if (response is RC5CombinedSettings && response.DataType == fileTypes_LastVer.fileDeviceSetting)
             {
-                wko = eWellknownObjects.GroupSetting;
+                wko = eWellknownObjects.SysStngs;
                 this.SaveResponse<RC5CombinedSettings>(response, recloser, wko, worker, meta, lang, devMode, buildType);
             }
             else if (response is RC5CombinedSettings && response.DataType == fileTypes_LastVer.fileUDTCISetting)

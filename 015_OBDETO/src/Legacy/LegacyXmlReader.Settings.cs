@@ -61,8 +61,6 @@ namespace OBDETO.Legacy
             case eAtomTypes.Uint8:
             case eAtomTypes.EnumByte:
               return (int)p.AsDouble;
-            case eAtomTypes.U32:
-              return (uint)p.AsDouble;
             case eAtomTypes.TimeSpan:
               return TimeSpan.FromSeconds(p.AsDouble);
             case eAtomTypes.@string:

@@ -10,6 +10,6 @@ namespace OBDETO.RC5.Logs
     {
         public const string ROOT_TAG = "FaultProfile";
 
-        public override eWellknownObjects Wko { get { return eWellknownObjects.FaultProfileLog; } }
+        public override eWellknownObjects Wko { get { return eWellknownObjects.FaultProfile; } }
     }
 }

@@ -13,7 +13,7 @@ namespace OBDETO.RC5.Logs
             { eWellknownObjects.EventLog, typeof(RC5EventLog) },
             { eWellknownObjects.ChangeLog, typeof(RC5ChangeLog) },
             { eWellknownObjects.DiagnosticLog, typeof(RC5MalfunctionLog) },
-            { eWellknownObjects.FaultProfileLog, typeof(RC5FaultProfile) },
+            { eWellknownObjects.FaultProfile, typeof(RC5FaultProfile) },
             { eWellknownObjects.LoadProfileLog, typeof(RC5LoadProfile) },
             { eWellknownObjects.comlog, typeof(RC5CommsLog) },
             { eWellknownObjects.OscLog, typeof(RC5OscLog) },

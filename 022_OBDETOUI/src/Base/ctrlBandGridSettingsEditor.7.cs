@@ -97,9 +97,8 @@ namespace OBDETO.UI.Base {
       DrawCellFocusedRectIfNeeded(gview,e);
 
 
-      // CellValue is cast directly to bool, so a null or non-bool value throws here; the row data
-      // must supply a bool for checkbox cells.
-      var img = (bool)e.CellValue ? img_checked : img_unchecked;
+      // CellValue is converted to bool: RC5 check boxes hold 0/1 as an int (RC5Val), the others a bool.
+      var img = System.Convert.ToBoolean(e.CellValue) ? img_checked : img_unchecked;
 
       // Odd widths shift the icon one pixel right; e.g. width 21 with a 16 px image gives offset
       // (5/2)+1 = 3, so it sits at 3..19 instead of 2..18.

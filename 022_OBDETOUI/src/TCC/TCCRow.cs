@@ -49,7 +49,7 @@ namespace OBDETO.UI.TCC
 
             vBlock block = dt.Blocks.FirstOrDefault(o => o.Id == typeCell.BlockId);
             BlockName = block != null ? block.Name : null;
-            Name = cm.ToString();
+            Name = cm.Recloser.Name;
         }
 
         /// <summary>

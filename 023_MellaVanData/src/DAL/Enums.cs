@@ -40,6 +40,7 @@ namespace MellaVan.Data.DAL
         Edit_Check = Checkbox,
         MksCheck = Checkbox,
         ceCheckBox = Checkbox,
+        BitNum = Checkbox, // CMVal's name: a bit shown as a checkbox (value AsBool)
 
         ComboBox = 2,
         Combo = ComboBox,
@@ -123,7 +124,6 @@ namespace MellaVan.Data.DAL
         Boool = 22,
         AsgnMap = 23,
         Rb = 24,
-        BitNum = 25,
         Mac = 26,
         IEC61850 = 27,
         Edit_Int = 28,
@@ -166,6 +166,7 @@ namespace MellaVan.Data.DAL
         INTEGER = @int,
         INT32 = @int,
         atLong = @int,
+        U32 = @int, // the integer atom by the name CMVal (013) reads it under
 
         @decimal = 2,
         Decimal = @decimal,
@@ -208,7 +209,6 @@ namespace MellaVan.Data.DAL
         Struct = @struct,
 
         Check = 9,
-        U32 = 10,
         Bits = 11,
         Uint8 = 12,
         EnumByte = 13,
@@ -231,11 +231,11 @@ namespace MellaVan.Data.DAL
         Firmware = 4,
         Hardware = 5,
 
-        MPM = 10,
+        MPM = FW_MPM,
         Mpm = MPM,
-        PSM = 11,
+        PSM = FW_PSM,
         Psm = PSM,
-        DRVM = 12,
+        DRVM = FW_DRVM,
         Drvm = DRVM,
         IOM = 13,
         Iom2 = 14,
@@ -251,9 +251,9 @@ namespace MellaVan.Data.DAL
         Comms = 23,
         Protection = 24,
         CM10 = 25,
-        MPBlock = 26,
-        PSBlock = 27,
-        PDDrivers = 28,
+        MPBlock = FW_MPM,
+        PSBlock = FW_PSM,
+        PDDrivers = FW_DRVM,
         MPMSoft = 29,
 
         FW_MPM = 40,
@@ -296,8 +296,10 @@ namespace MellaVan.Data.DAL
     public enum eExprTypes
     {
         SingleValue = 1,
+        // The loader links a condition group to SingleValue expressions and StructTree asks
+        // visibility and enable bindings to be BinByCondition: one kind under two names.
+        BinByCondition = SingleValue,
         Variative = 2,
-        BinByCondition = 3,
     }
 
     /// <summary>

@@ -1,5 +1,5 @@
 // Stand-in for the state a CM15 controller keeps and hands out over the live link: identity and
-// object versions (Ident), sub-functionality, system state, settings as last written, logs and
+// object versions (Ident), sub-functionality, hardware and module versions, system state, settings as last written, logs and
 // firmware upload steps. Record and struct layouts are 011's (OBDETO.CM15.Structs) at the object
 // versions the Ident reports.
 using System;
@@ -19,6 +19,8 @@ namespace CM15Controller
         const ushort DS_UploadSoftware = 0x0306;
         const ushort DS_ApplySoftware = 0x0307;
         const ushort DS_SetPassword = 0x0304;
+        const ushort DS_VerInfo = 0x0308;
+        const int VER_TEXT_SIZE = 32;
         const int PASSWORD_SIZE = 16;
         const int LOG_RECORDS = 3;
 
@@ -127,6 +129,8 @@ namespace CM15Controller
                 return DefaultStruct(eWellknownObjects.SystemStatus);
             if (dsdp == DSDP.Apply_All_Uploaded_FWs)
                 return new byte[] { 1 }; // firmware can be applied
+            if (dsdp.DS == DS_VerInfo)
+                return VerInfo(dsdp);
             if (_settings.TryGetValue(dsdp, out stored))
                 return stored;
             eWellknownObjects log;
@@ -194,6 +198,28 @@ namespace CM15Controller
                 EnergyMeterChangeLog_ObjVer = Ver(eWellknownObjects.EnergyMeterChangeLog),
             };
             return ToBytes(ident, Ident_v4.SIZE);
+        }
+
+        /// <summary>
+        /// Hardware and module versions (0x0308): the host, CPM, SBM and DRVM modules at the software
+        /// version (main version as a number and as text, menu text), IOM and ArcNet absent, the flash,
+        /// Linux and MPM board texts.
+        /// </summary>
+        byte[] VerInfo(DSDP dsdp)
+        {
+            if (dsdp == DSDP.Flash_Info)
+                return Encoding.ASCII.GetBytes("NAND 256MB\0");
+            if (dsdp == DSDP.Linux_Info)
+                return Encoding.ASCII.GetBytes("x4.9-rt\0");
+            if (dsdp == DSDP.MPM_Info)
+                return Encoding.ASCII.GetBytes("hw:A12 rev\0");
+            bool absent = dsdp == DSDP.IOM1_verInfo || dsdp == DSDP.ArcNet_verInfo;
+            var rec = new byte[2 + 2 * VER_TEXT_SIZE];
+            BitConverter.GetBytes((ushort)(absent ? 0 : int.Parse(SoftwareVersion.Replace(".", "")))).CopyTo(rec, 0);
+            Encoding.ASCII.GetBytes(absent ? "Not detected" : SoftwareVersion).CopyTo(rec, 2);
+            if (!absent)
+                Encoding.ASCII.GetBytes(SoftwareVersion).CopyTo(rec, 2 + VER_TEXT_SIZE);
+            return rec;
         }
 
         uint Ver(eWellknownObjects wko)

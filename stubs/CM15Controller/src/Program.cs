@@ -1,7 +1,7 @@
 // Stand-in for a CM15 recloser controller on the network: listens on 127.0.0.1 only, at the port
 // given, and serves one live-link session at a time.
 //   mono CM15Controller.exe -port=N [-serial=S] [-password=P] [-type=RLE6] [-protocol=2]
-//        [-fw=13.0.5.0] [-subfunc=1]
+//        [-fw=13.0.5] [-subfunc=1]
 // Prints "listening on 127.0.0.1:N" once ready; runs until killed.
 using System;
 using System.IO;
@@ -24,12 +24,12 @@ namespace CM15Controller
             int port;
             if (!int.TryParse(opt("port", ""), out port))
             {
-                Console.Error.WriteLine("usage: CM15Controller.exe -port=N [-serial=S] [-password=P] [-type=RLE6] [-protocol=2] [-fw=13.0.5.0] [-subfunc=1]");
+                Console.Error.WriteLine("usage: CM15Controller.exe -port=N [-serial=S] [-password=P] [-type=RLE6] [-protocol=2] [-fw=13.0.5] [-subfunc=1]");
                 return 2;
             }
             var ctrl = new Controller(opt("serial", "CM15-0001"),
                 (eCM15RecloserType)Enum.Parse(typeof(eCM15RecloserType), opt("type", "RLE6"), true),
-                opt("password", ""), opt("fw", "13.0.5.0"), byte.Parse(opt("subfunc", "1")));
+                opt("password", ""), opt("fw", "13.0.5"), byte.Parse(opt("subfunc", "1")));
             int protocol = int.Parse(opt("protocol", "2"));
 
             var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Certificates");

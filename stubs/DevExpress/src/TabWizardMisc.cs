@@ -280,7 +280,7 @@ namespace DevExpress.XtraWizard
     public class CustomizeCommandButtonsEventArgs : EventArgs
     {
         internal CustomizeCommandButtonsEventArgs(WizardControl w, BaseWizardPage page)
-        { Page = page; PrevButton = new WizardButton(w.BtnBack); NextButton = new WizardButton(w.BtnNext); CancelButton = new WizardButton(w.BtnCancel); FinishButton = new WizardButton(w.BtnNext); HelpButton = new WizardButton(new Button()); }
+        { Page = page; PrevButton = new WizardButton(w.BtnBack); NextButton = new WizardButton(w.BtnNext); CancelButton = new WizardButton(w.BtnCancel); FinishButton = new WizardButton(w.Pages.IndexOf(page) == w.Pages.Count - 1 || page is CompletionWizardPage ? w.BtnNext : new Button()); /* Next and Finish share one button: Finish only on the finish page */ HelpButton = new WizardButton(new Button()); }
         public BaseWizardPage Page { get; private set; }
         public WizardButton PrevButton { get; private set; }
         public WizardButton NextButton { get; private set; }
@@ -369,6 +369,7 @@ namespace DevExpress.XtraWizard
             UpdateChrome();
             if (raise) SelectedPageChanged?.Invoke(this, new WizardPageChangedEventArgs(prev, page, dir));
             UpdateChrome();
+            if (IsHandleCreated) BeginInvoke((Action)UpdateChrome); // once more after the caller's handler, as the original lays its buttons out again
         }
         /// <summary>Updates header text and the state of the command buttons.</summary>
         public void UpdateChrome()

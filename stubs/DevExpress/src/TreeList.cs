@@ -284,7 +284,8 @@ namespace DevExpress.XtraTreeList
         public int RowHeight { get; set; } = -1;
         public DevExpress.LookAndFeel.UserLookAndFeel LookAndFeel { get; } = new DevExpress.LookAndFeel.UserLookAndFeel(null);
         public object MenuManager { get; set; }
-        public TreeListColumn FocusedColumn { get; set; }
+        private TreeListColumn fFocusedColumn;
+        public TreeListColumn FocusedColumn { get { return fFocusedColumn ?? FirstVisibleColumn(); } set { fFocusedColumn = value; } } // as in the original, the first visible column until another is focused
         public DevExpress.XtraGrid.Views.Base.ShowButtonModeEnum ShowButtonMode { get; set; }
         public BaseEdit ActiveEditor { get { return null; } }
         public bool IsLoading { get { return fUpdate > 0; } }
@@ -381,6 +382,7 @@ namespace DevExpress.XtraTreeList
         {
             if (fUpdate > 0) return;
             var recs = Records();
+            if (recs != null && BindingContext?[fDataSource] is CurrencyManager rcm) rcm.Refresh(); // the source list may have changed without notice (rows removed): its current record follows
             if (recs == null) { if (fDataSource == null && Nodes.Count > 0 && Nodes[0].DataRecord == null) { SyncView(); return; } Nodes.ClearCore(); SyncView(); return; }
             var expanded = new HashSet<object>(); object focusedKey = fFocused != null ? fFocused.GetValue(KeyFieldName) : null;
             NodesIterator.DoOperation(n => { if (n.Expanded) { var k = n.GetValue(KeyFieldName); if (k != null) expanded.Add(k); } });

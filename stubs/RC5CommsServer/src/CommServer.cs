@@ -24,6 +24,8 @@ namespace RC5CommsServer
         readonly object lockObj = new object();
         readonly List<Unit> units;
         readonly Queue<string> queue = new Queue<string>();
+        /// <summary>Request ids of the server's own requests (the programmer's), apart from the clients' RIDs.</summary>
+        int lastSrvRID = 100000;
 
         public bool ShutdownRequested { get; private set; }
 
@@ -91,7 +93,8 @@ namespace RC5CommsServer
                         unit.FwPending = new Queue<int>(unit.FwSteps);
                         unit.FwNewMPM = PackMPM((string)cmd.Attribute("Pack"));
                         unit.FwRID = rid;
-                        QueueReq(unit, rid, FILE_FIRMWARE, requestStateTypes.requestStateExecStarted);
+                        // the programmer sends the pack to the controller under a request of its own
+                        QueueReq(unit, ++lastSrvRID, FILE_FIRMWARE, requestStateTypes.requestStateExecStarted);
                         return Success(rid, serial);
                     case "CancelFirmwareUpdate":
                         if (unit.FwPending != null)
@@ -100,6 +103,11 @@ namespace RC5CommsServer
                             Queue(Notify(unit, notifyStateChangeTypes.notifyProgrammerStateChanged, "Firmware update cancelled",
                                 P(paramTypes.paramRCPrgTaskState, (int)rcprgTaskStates.rcprgStateTaskFailed),
                                 P(paramTypes.paramRCPrgTaskFailedReason, (int)rcPrgTaskFailedReasons.failedBreakByUser)));
+                            QueueReq(unit, rid, FILE_FIRMWARE, requestStateTypes.requestStateExecOk);
+                        }
+                        else
+                        {
+                            QueueReq(unit, rid, FILE_FIRMWARE, requestStateTypes.requestStateExecError, reqErrReasons.rsltErrReq);
                         }
                         return Success(rid, serial);
                 }
@@ -197,6 +205,13 @@ namespace RC5CommsServer
                 xml = type == (int)fileTypes_LastVer.fileStateSys ? DefaultSysState(unit) : new XElement(root).ToString();
             }
             var e = XElement.Parse(xml);
+            if (type == (int)fileTypes_LastVer.fileStateSys && unit.Data.ContainsKey(type))
+            {
+                // a state given in RC5Units.xml carries the module versions the unit reports too
+                var vals = e.Element("Values") ?? new XElement("Values");
+                if (vals.Parent == null) e.Add(vals);
+                vals.Add(XElement.Parse(DefaultSysState(unit)).Element("Values").Elements());
+            }
             e.SetAttributeValue("ObjType", type);
             e.SetAttributeValue("DevSerialNo", (int)unit.Serial);
             e.SetAttributeValue("FwVerMPM", unit.MPM);
@@ -317,6 +332,9 @@ namespace RC5CommsServer
             return Notify(unit, notifyStateChangeTypes.notifyProgrammerStateChanged, "Firmware update",
                 P(paramTypes.paramClientReqID, unit.FwRID),
                 P(paramTypes.paramRCPrgTaskState, (int)rcprgTaskStates.rcprgTaskStateProcessing),
+                // the operation under way (writing the firmware blocks) and its state, done at 100 %
+                P(paramTypes.paramRCPrgCurrentOperation, (int)rcPrgOperationTypes.rcPrgOperationWriteBlock),
+                P(paramTypes.paramRCPrgTaskCurrentState, (int)(pct >= 100 ? rcprgTaskStates.rcprgStateTaskCompleted : rcprgTaskStates.rcprgTaskStateProcessing)),
                 P(paramTypes.paramRCPrgCurrOperationState, pct));
         }
 
@@ -357,12 +375,9 @@ namespace RC5CommsServer
                 new XAttribute("Type", (int)type),
                 new XElement("Text", text),
                 prms);
+            // the array itself names no unit (DevSerialNo); each notice names its unit (paramSlaveAdr)
             var arr = new XElement("NotifyArray", new XAttribute("Provider", Units.Provider), new XAttribute("DAL", "telcomms"),
                 new XElement("Items", n));
-            if (unit != null)
-            {
-                arr.SetAttributeValue("DevSerialNo", (int)unit.Serial);
-            }
             return arr.ToString(SaveOptions.DisableFormatting);
         }
 

@@ -14,22 +14,28 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         public UInt16 ProtOn;
         [DataPoint(107, 8, eVT.AROCSeq, 1)]
         public UInt32 AROCSeq;
+        /// <summary>
+        /// Selects the enum of the line code (DP 1): below 2 the code, else the connection.
+        /// </summary>
+        [DataPoint(107, 11, eVT.u16, 1)]
+        public UInt16 LineCodeKind;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 16)]
-        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 16)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 14)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
+            if (AROCSeq == 0)
+                AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[16];
+                Reserved = new byte[14];
         }
     }
 
@@ -37,7 +43,7 @@ namespace OBDETO.CM15.Structs.Settings.Prot
     /// Protection settings, object version 1: the version word and the four groups.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    internal struct ProtSettings_v1 : IBinaryProtSettings
+    internal struct ProtSettings_v1 : IBinaryProtSettings, IInitializable
     {
         public const int GROUP_COUNT = 4;
 
@@ -91,22 +97,28 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         public UInt16 ProtOn;
         [DataPoint(107, 8, eVT.AROCSeq, 1)]
         public UInt32 AROCSeq;
+        /// <summary>
+        /// Selects the enum of the line code (DP 1): below 2 the code, else the connection.
+        /// </summary>
+        [DataPoint(107, 11, eVT.u16, 1)]
+        public UInt16 LineCodeKind;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
-        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 32)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
+            if (AROCSeq == 0)
+                AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[32];
+                Reserved = new byte[30];
         }
     }
 
@@ -114,7 +126,7 @@ namespace OBDETO.CM15.Structs.Settings.Prot
     /// Protection settings, object version 2: the version word and the four groups.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    internal struct ProtSettings_v2 : IBinaryProtSettings
+    internal struct ProtSettings_v2 : IBinaryProtSettings, IInitializable
     {
         public const int GROUP_COUNT = 4;
 
@@ -168,22 +180,28 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         public UInt16 ProtOn;
         [DataPoint(107, 8, eVT.AROCSeq, 1)]
         public UInt32 AROCSeq;
+        /// <summary>
+        /// Selects the enum of the line code (DP 1): below 2 the code, else the connection.
+        /// </summary>
+        [DataPoint(107, 11, eVT.u16, 1)]
+        public UInt16 LineCodeKind;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 48)]
-        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 48)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 46)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
+            if (AROCSeq == 0)
+                AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[48];
+                Reserved = new byte[46];
         }
     }
 
@@ -191,7 +209,7 @@ namespace OBDETO.CM15.Structs.Settings.Prot
     /// Protection settings, object version 3: the version word and the four groups.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    internal struct ProtSettings_v3 : IBinaryProtSettings
+    internal struct ProtSettings_v3 : IBinaryProtSettings, IInitializable
     {
         public const int GROUP_COUNT = 4;
 
@@ -245,22 +263,28 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         public UInt16 ProtOn;
         [DataPoint(107, 8, eVT.AROCSeq, 1)]
         public UInt32 AROCSeq;
+        /// <summary>
+        /// Selects the enum of the line code (DP 1): below 2 the code, else the connection.
+        /// </summary>
+        [DataPoint(107, 11, eVT.u16, 1)]
+        public UInt16 LineCodeKind;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
-        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 64)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 62)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
+            if (AROCSeq == 0)
+                AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[64];
+                Reserved = new byte[62];
         }
     }
 
@@ -268,7 +292,7 @@ namespace OBDETO.CM15.Structs.Settings.Prot
     /// Protection settings, object version 4: the version word and the four groups.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    internal struct ProtSettings_v4 : IBinaryProtSettings
+    internal struct ProtSettings_v4 : IBinaryProtSettings, IInitializable
     {
         public const int GROUP_COUNT = 4;
 
@@ -322,22 +346,28 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         public UInt16 ProtOn;
         [DataPoint(107, 8, eVT.AROCSeq, 1)]
         public UInt32 AROCSeq;
+        /// <summary>
+        /// Selects the enum of the line code (DP 1): below 2 the code, else the connection.
+        /// </summary>
+        [DataPoint(107, 11, eVT.u16, 1)]
+        public UInt16 LineCodeKind;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
-        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 80)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 78)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
+            if (AROCSeq == 0)
+                AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[80];
+                Reserved = new byte[78];
         }
     }
 
@@ -345,7 +375,7 @@ namespace OBDETO.CM15.Structs.Settings.Prot
     /// Protection settings, object version 5: the version word and the four groups.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    internal struct ProtSettings_v5 : IBinaryProtSettings
+    internal struct ProtSettings_v5 : IBinaryProtSettings, IInitializable
     {
         public const int GROUP_COUNT = 4;
 
@@ -399,6 +429,11 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         public UInt16 ProtOn;
         [DataPoint(107, 8, eVT.AROCSeq, 1)]
         public UInt32 AROCSeq;
+        /// <summary>
+        /// Selects the enum of the line code (DP 1): below 2 the code, else the connection.
+        /// </summary>
+        [DataPoint(107, 11, eVT.u16, 1)]
+        public UInt16 LineCodeKind;
         [DataPoint(107, 136, eVT.AROCSeq, 6)]
         public UInt32 AROCSeq_Side2;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
@@ -407,16 +442,17 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 96)]
-        [DataPoint(107, 250, eVT.Reserved, 1, ArrLen = 96)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 94)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
+            if (AROCSeq == 0)
+                AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[96];
+                Reserved = new byte[94];
         }
     }
 
@@ -424,7 +460,7 @@ namespace OBDETO.CM15.Structs.Settings.Prot
     /// Protection settings, object version 6: the version word and the four groups.
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
-    internal struct ProtSettings_v6 : IBinaryProtSettings
+    internal struct ProtSettings_v6 : IBinaryProtSettings, IInitializable
     {
         public const int GROUP_COUNT = 4;
 

@@ -642,9 +642,12 @@ namespace OBDETO.CM15.Adapter.Conn
                     if (cmd == eCmd.Connect)
                     {
                         // The object versions tell the record layouts of everything read later;
-                        // the sub-functionality tells which functions the controller has.
+                        // the sub-functionality tells which functions the controller has; the
+                        // hardware and module versions are read in one composite request.
                         conn.EnqueueRequest(session, new CM15Request(conn.Id, eCmd.ReadObjVers, DSDP.ObjVersions, eDo.Read, null));
                         conn.EnqueueRequest(session, new CM15Request(conn.Id, eCmd.ReadSubFunc, DSDP.SubFunctionality, eDo.Read, null));
+                        conn.EnqueueCompositeRequest(++_lastCompositeId, session, eCmd.ReadHwVerInfos, ReadParts(DSDP.Host_verInfo, DSDP.CPM_verInfo,
+                            DSDP.SBM_verInfo, DSDP.DRVM1_verInfo, DSDP.IOM1_verInfo, DSDP.ArcNet_verInfo, DSDP.Flash_Info, DSDP.Linux_Info, DSDP.MPM_Info), true);
                     }
                     break;
 

@@ -1,0 +1,73 @@
+using System;
+using System.IO;
+using System.Linq;
+using CYDENOR.Common;
+using MellaVan.Data;
+using OBDETO.Data;
+using OBDETO.Data.UDDG;
+using OBDETO.RC5.UDDG;
+using Xunit;
+
+namespace OBDETO.RC5.Tests
+{
+    /// <summary>
+    /// UDDG circuits to the RC5 settings form, through the settings XML the comms service sends,
+    /// and back to circuits; incoming signals are two protection translation items of the Metabase
+    /// given UDDG signal ids.
+    /// </summary>
+    [Collection("structtree")]
+    public class UddgJobTests : IDisposable
+    {
+        readonly string _tmp = Path.Combine(Path.GetTempPath(), "rc5meta-" + Guid.NewGuid().ToString("N") + ".xml");
+
+        public UddgJobTests()
+        {
+            var xml = File.ReadAllText(Path.Combine(Path.GetDirectoryName(new Uri(typeof(UddgJobTests).Assembly.CodeBase).LocalPath), "Metabase.xml"));
+            int dev = xml.IndexOf("<Dev Alias=\"RC5\">");
+            xml = xml.Substring(0, dev) + xml.Substring(dev)
+                .Replace("<i Alias=\"Item1\" AtomType=\"int\" DS=\"6\" DP=\"1\">", "<i Alias=\"Item1\" UDDGSignalId=\"1\" AtomType=\"int\" DS=\"6\" DP=\"1\">")
+                .Replace("<i Alias=\"Item2\" AtomType=\"int\" DS=\"6\" DP=\"2\">", "<i Alias=\"Item2\" UDDGSignalId=\"2\" AtomType=\"int\" DS=\"6\" DP=\"2\">");
+            File.WriteAllText(_tmp, xml);
+            StructTreeCache.Clear();
+            StructTreeCache.Init(Metabase.LoadFromXml(_tmp), eLangs.EN, null, null);
+        }
+
+        public void Dispose() { StructTreeCache.Clear(); File.Delete(_tmp); }
+
+        [Fact]
+        public void Circuit_ToSettings_ThroughServiceXml_AndBack()
+        {
+            // out = NOR(AND(signal 1, signal 2)): a one-input OR with inverted output (a lone NOT has no
+            // element of its own in RC5 and is left out when read back)
+            var circuit = UDDGCircuit.Create();
+            circuit.Elements.Add(new UDDGOutSignal(1, 1000, 500));
+            circuit.Elements.Add(new UDDGInSignal(1, 2, 0, 0));
+            circuit.Elements.Add(new UDDGInSignal(2, 3, 0, 100));
+            var and = new UDDGLogicGate { ID = 4, Type = eUDDGGates.AND };
+            and.SetInputCount(2);
+            var nor = new UDDGLogicGate { ID = 5, Type = eUDDGGates.OR, Output = eContactTypes.Inverse };
+            nor.SetInputCount(1);
+            circuit.Elements.Add(and);
+            circuit.Elements.Add(nor);
+            circuit.Links.Add(new UDDGLink(2, 4, 0, 0));
+            circuit.Links.Add(new UDDGLink(3, 4, 0, 1));
+            circuit.Links.Add(new UDDGLink(4, 5, 2, 0));
+            circuit.Links.Add(new UDDGLink(5, 1, 1, 0));
+            var data = new UDDGData();
+            data.AddScheme(new UDDGSchema { Id = 0, Name = "Trip", GroupName = "G", Circuit = circuit });
+
+            var stngs = RC5UddgHelper.ConvertToSettings(data, new Version(2, 84, 1));
+            stngs.FwVerMPM = "2.84.1";
+            var sent = Helper.DeserializeFromString<RC5UddgSettings>(Helper.SerializeToString(stngs));
+            var back = RC5UddgDataWrapper.Create(sent).Data.Schemes.Single();
+
+            Assert.EndsWith("Trip", back.Name);
+            var elems = back.Circuit.Elements;
+            Assert.Equal(new uint[] { 1, 2 }, elems.OfType<UDDGInSignal>().Select(o => o.SignalId).OrderBy(o => o).ToArray());
+            var gates = elems.OfType<UDDGLogicGate>().OrderBy(o => o.Type).ToArray();
+            Assert.Equal(new[] { "AND:2:Direct", "OR:1:Inverse" }, gates.Select(o => o.Type + ":" + o.InputCount + ":" + o.Output));
+            Assert.Single(elems.OfType<UDDGOutSignal>());
+            Assert.Equal(4, back.Circuit.Links.Count);
+        }
+    }
+}

@@ -1,0 +1,113 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Net;
+using System.Net.Sockets;
+using System.Windows.Forms;
+using CYDENOR.Common;
+using OBDETO.AllDevices;
+using OBDETO.CM15.Structs;
+using OBDETO.Data;
+using OBDETO.Data.Nodes;
+using VeltaRio.Forms;
+using Xunit;
+
+namespace VeltaRio.Tests
+{
+    /// <summary>
+    /// The CM15 recloser board of frmMain against the CM15 controller stand-in on 127.0.0.1.
+    /// Run under Xvfb and `flock /tmp/rc5.lock`.
+    /// </summary>
+    [Collection("ui")]
+    public class CM15BoardTests
+    {
+        const string Serial = "CM15-006-01";
+
+        [Fact(Skip = "the board's connection log grid (stubs/DevExpress grid on Mono's DataGridView) throws while painting a log of mixed ConnLogRec/ConnLogCMTaskRec rows: Mono takes the list's properties from its first item")]
+        public void ConnectsReadsStateAndShowsMonitorHardwareInfoAndHistory() { Ui.RunInOwnDomain(typeof(CM15BoardTests), nameof(Connect)); }
+
+        static Process StartStandIn(out int port)
+        {
+            var l = new TcpListener(IPAddress.Loopback, 0);
+            l.Start();
+            port = ((IPEndPoint)l.LocalEndpoint).Port;
+            l.Stop();
+            var exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(CM15BoardTests).Assembly.Location), "..", "..", "..", "..", "stubs", "CM15Controller", "bin", "Debug", "CM15Controller.exe"));
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -port=" + port + " -serial=" + Serial + " -password=4321")
+            {
+                UseShellExecute = false,
+                RedirectStandardOutput = true,
+                WorkingDirectory = Path.GetDirectoryName(exe),
+            });
+            var first = p.StandardOutput.ReadLineAsync();
+            Assert.True(first.Wait(TimeSpan.FromSeconds(20)), "stand-in did not start");
+            Assert.Contains("listening", first.Result ?? "");
+            p.StandardOutput.ReadToEndAsync();
+            return p;
+        }
+
+        static void Connect()
+        {
+            int port;
+            using (var device = StartStandIn(out port))
+            {
+                var dir = Path.Combine(Ui.TempDir(), "Grid");
+                FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
+                var db = FeederDatabase.Load(dir);
+                var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
+                db.Nodes.Add(feeder);
+                var rec = db.NewRecloser(new RecloserNode("R1", eDevSeries.CM15, (int)eCM15RecloserType.RLE6) { DeviceId = Serial }, feeder);
+                db.Nodes.Add(rec);
+                rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = eCMConnectionTypes.Ethernet, IPAddress = "127.0.0.1:" + port, UsePassword = true, Password = "4321", TimeoutSec = 10 };
+                db.Save();
+
+                var f = Ui.StartMain(dir);
+                var errors = UiDialogs.CatchErrors();
+                try
+                {
+                    var r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
+                    var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
+                    tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
+                    Assert.Same(Ui.Get(f, "pageCM15Recloser"), ((DevExpress.XtraTab.XtraTabControl)Ui.Get(f, "xtraTabControl1")).SelectedTabPage);
+                    var board = Ui.Get(f, "ctrlCM15Board1");
+                    var connect = Ui.Get(board, "ctrlConnect1");
+
+                    // Connect as the user does: the board's Connect button with the saved settings.
+                    Ui.Invoke(connect, "bConnect_Click", null, EventArgs.Empty);
+                    Ui.WaitFor(() => r.Online && r.HwInfos != null, 60);
+                    Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                    UiDialogs.Shot("cm15-connected");
+
+                    // The state the session reads shows in the status monitor.
+                    Ui.Invoke(board, "bStatusMonitor_Click", null, EventArgs.Empty);
+                    Ui.Pump(1000);
+                    Assert.Single(Application.OpenForms.OfType<OBDETO.UI.SysState.frmStatusMonitor>());
+                    UiDialogs.Shot("cm15-status-monitor");
+                    Application.OpenForms.OfType<OBDETO.UI.SysState.frmStatusMonitor>().Single().Close();
+
+                    // Hardware info: the versions read at connect.
+                    Form hw = null;
+                    Ui.WhenOpen<VeltaRio.Forms.frmHwVerInfo>(d => { hw = d; UiDialogs.Shot("cm15-hwinfo"); d.Close(); });
+                    Ui.Invoke(board, "bViewHwInfo_Click", null, EventArgs.Empty);
+                    Assert.NotNull(hw);
+
+                    // Disconnect, then the connection history lists the session.
+                    Ui.Invoke(connect, "bConnect_Click", null, EventArgs.Empty);
+                    Ui.WaitFor(() => !r.Online, 30);
+                    Ui.Invoke(board, "llConnectionHistory_LinkClicked", null, null);
+                    Ui.Pump(1000);
+                    var history = Assert.Single(Application.OpenForms.OfType<OBDETO.UI.SessLog.frmConnectionHistory>());
+                    UiDialogs.Shot("cm15-connection-history");
+                    history.Close();
+                    Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                }
+                finally
+                {
+                    Ui.Close(f);
+                    device.Kill();
+                }
+            }
+        }
+    }
+}
