@@ -269,7 +269,7 @@ namespace CYDENOR.Common
         AlarmSetsGroup = 106,
         AllModelSettings = 107,
         AllSystemState = 108,
-        AsmConnectionInfo = 109,
+        [XmlIgnore] AsmConnectionInfo = ConnectionHistory,
         BSUC = 110,
         Basic = 111,
         Block = 112,

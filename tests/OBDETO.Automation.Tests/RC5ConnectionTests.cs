@@ -109,6 +109,26 @@ namespace OBDETO.Automation.Tests
             return n;
         }
 
+        /// <summary>Downloads the event log and erases it on the unit alone; the records downloaded.</summary>
+        public int DownloadAndEraseEventLog()
+        {
+            int n = _conn.DownloadLog(LogType.EventLog, true, 30);
+            _conn.EraseLog(LogType.EventLog, 30);
+            return n;
+        }
+
+        /// <summary>Log checks on the downloaded event log, as a test script runs them: the ids found.</summary>
+        public int[] CheckEventLog(string first, string second, double seconds, double deviation)
+        {
+            _conn.DownloadLog(LogType.EventLog, true, 30);
+            var checks = new Testing.LogChecks();
+            checks.Add(1, first);
+            checks.Add(2, second, seconds, deviation);
+            var recs = _conn.WaitAndCheckEventLog(checks, 3);
+            var delta = checks.Deltas.Single();
+            return delta.Check(recs[2].Time, recs[1].Time) ? recs.Keys.ToArray() : new int[0];
+        }
+
         public void Controls()
         {
             _conn.Toggle("Prot", false);
@@ -204,6 +224,31 @@ namespace OBDETO.Automation.Tests
                 Assert.True(s.DownloadSysSettings());
                 Assert.Equal(1, s.DownloadAndEraseLogs()); // the one fault profile record of the unit
                 s.Controls();
+                s.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void ErasesOneLogOfTheUnit()
+        {
+            using (var host = new RC5ScriptHost(true))
+            {
+                var s = host.Script;
+                s.ConnectUsb();
+                Assert.Equal(2, s.DownloadAndEraseEventLog()); // the unit's two event log records
+                s.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void ChecksTheDownloadedEventLog()
+        {
+            using (var host = new RC5ScriptHost(true))
+            {
+                var s = host.Script;
+                s.ConnectUsb();
+                // the unit's records: event 0, then event 1 2 s later
+                Assert.Equal(new[] { 1, 2 }, s.CheckEventLog("Rsys Sgr Event Log 0", "Rsys Sgr Event Log 1", 2, 0.5));
                 s.Disconnect();
             }
         }

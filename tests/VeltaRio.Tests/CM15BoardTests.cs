@@ -24,7 +24,7 @@ namespace VeltaRio.Tests
     {
         const string Serial = "CM15-006-01";
 
-        [Fact(Skip = "the board's connection log grid (stubs/DevExpress grid on Mono's DataGridView) throws while painting a log of mixed ConnLogRec/ConnLogCMTaskRec rows: Mono takes the list's properties from its first item")]
+        [Fact]
         public void ConnectsReadsStateAndShowsMonitorHardwareInfoAndHistory() { Ui.RunInOwnDomain(typeof(CM15BoardTests), nameof(Connect)); }
 
         static Process StartStandIn(out int port)

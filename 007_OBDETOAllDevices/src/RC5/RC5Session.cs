@@ -605,6 +605,8 @@ namespace OBDETO.AllDevices.RC5
         {
             switch (e.TaskType)
             {
+                // a log is erased by its reset command (the block's CmdErase) like any op command
+                case eCMTaskTypes.EraseLog:
                 case eCMTaskTypes.ProtectionControl:
                     return new Task.RC5OpCtrlCmdTask(this.Recloser_vId, DeviceId, ConnectionType, e.CmdAlias, e.DS, e.DP, e.Param1, e.Param2);
                 case eCMTaskTypes.ReadData:

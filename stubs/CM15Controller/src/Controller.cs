@@ -88,7 +88,12 @@ namespace CM15Controller
             _settings[DSDP.Read_Prot_Stngs] = DefaultStruct(eWellknownObjects.ProtStngs);
             _settings[DSDP.Read_Comms_Stngs] = DefaultStruct(eWellknownObjects.CommsStngs);
             _settings[DSDP.Read_Meter_Stngs] = DefaultStruct(eWellknownObjects.EnergyMeterStngs);
-            foreach (var empty in new[] { DSDP.Modbus_Points, DSDP.DNP3_Points, DSDP.IEC_Points, DSDP.Read_UDDG_Stngs,
+            // An empty point map: one old-style pointset header (pointset 0, count 0).
+            foreach (var map in new[] { DSDP.Modbus_Points, DSDP.DNP3_Points, DSDP.IEC_Points })
+                _settings[map] = new byte[4];
+            // No UDDG schemes: the object version word alone.
+            _settings[DSDP.Read_UDDG_Stngs] = BitConverter.GetBytes((ushort)_objVers[eWellknownObjects.UDDGStngs]);
+            foreach (var empty in new[] {
                 DSDP.Read_PassiveTariffSchedule_Stngs, DSDP.Read_ActiveTariffSchedule_Stngs })
                 _settings[empty] = new byte[0];
             _settings[DSDP.EnergyMeterPassword] = Pad(Encoding.ASCII.GetBytes("0000"), PASSWORD_SIZE);

@@ -556,6 +556,34 @@ namespace DevExpress.XtraGrid.Views.Base
     }
     public enum EditorShowMode { Default, MouseDown, MouseUp, Click, MouseDownFocused }
 
+    /// <summary>
+    /// Cells that read a bound column's property by name from the row's own object, as the real grid does from the list's
+    /// element type: a row whose object lacks the property shows an empty cell. (Mono's DataGridView looks the property up
+    /// by index in the property list of the list's first item, which fails on lists mixing a type and its subclasses.)
+    /// </summary>
+    internal static class ItemCell
+    {
+        internal static bool TryGetValue(DataGridViewCell cell, int rowIndex, out object value)
+        {
+            value = null;
+            var g = cell.DataGridView;
+            var field = cell.OwningColumn?.DataPropertyName;
+            if (g == null || g.DataSource == null || string.IsNullOrEmpty(field) || rowIndex < 0 || rowIndex >= g.Rows.Count) return false;
+            var item = (cell.OwningRow ?? g.Rows[rowIndex]).DataBoundItem;
+            if (item == null) return false;
+            value = TypeDescriptor.GetProperties(item)[field]?.GetValue(item);
+            return true;
+        }
+    }
+    internal class ItemTextBoxCell : DataGridViewTextBoxCell
+    {
+        protected override object GetValue(int rowIndex) { object v; return ItemCell.TryGetValue(this, rowIndex, out v) ? v : base.GetValue(rowIndex); }
+    }
+    internal class ItemCheckBoxCell : DataGridViewCheckBoxCell
+    {
+        protected override object GetValue(int rowIndex) { object v; return ItemCell.TryGetValue(this, rowIndex, out v) ? v : base.GetValue(rowIndex); }
+    }
+
     /// <summary>A view with columns over the rows of the grid's DataSource.</summary>
     public abstract class ColumnView : BaseView
     {
@@ -686,7 +714,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     g.Columns.Clear();
                     foreach (var c in GetVisibleColumnsOrdered())
                     {
-                        DataGridViewColumn dc = c.ColumnEdit is RepositoryItemCheckEdit ? (DataGridViewColumn)new DataGridViewCheckBoxColumn() : new DataGridViewTextBoxColumn();
+                        DataGridViewColumn dc = c.ColumnEdit is RepositoryItemCheckEdit ? (DataGridViewColumn)new DataGridViewCheckBoxColumn { CellTemplate = new ItemCheckBoxCell() } : new DataGridViewTextBoxColumn { CellTemplate = new ItemTextBoxCell() };
                         dc.DataPropertyName = c.FieldName;
                         dc.HeaderText = HeaderTextOf(c);
                         dc.Name = c.Name ?? c.FieldName;

@@ -436,23 +436,29 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         public UInt16 LineCodeKind;
         [DataPoint(107, 136, eVT.AROCSeq, 6)]
         public UInt32 AROCSeq_Side2;
+        [DataPoint(107, 129, eVT.u16, 6)]
+        public UInt16 ProtOn_Side2;
+        [DataPoint(107, 139, eVT.u16, 6)]
+        public UInt16 LineCodeKind_Side2;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 94)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 90)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (AROCSeq_Side2 == 0)
+                AROCSeq_Side2 = 0x2211;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[94];
+                Reserved = new byte[90];
         }
     }
 
