@@ -52,8 +52,8 @@ namespace OBDETO.AllDevices
             // default branch and throws.
             switch ((OBDETO.RC5.Enums.eRC5RecloserType)rcType)
             {
-                case OBDETO.RC5.Enums.eRC5RecloserType.Sectional: return eSysStructs.RC5_Snmp;
-                case OBDETO.RC5.Enums.eRC5RecloserType.Nonsectional: return eSysStructs.RC5_Csv;
+                case OBDETO.RC5.Enums.eRC5RecloserType.Sectional: return eSysStructs.DeviceSettings;
+                case OBDETO.RC5.Enums.eRC5RecloserType.Nonsectional: return eSysStructs.DiagnosticsSettings;
                 default:
                     throw new Exception(Helper.Fill(Localization.T.Unsupported_RC5_recloser_type__0_.Get(), rcType));
             }

@@ -742,7 +742,8 @@ namespace OBDETO.CM15
         {
             switch (type)
             {
-                case eSoftTypes.Assembly: return this.Version != null ? this.Version.ToString() : null;
+                case eSoftTypes.Assembly:
+                case eSoftTypes.Firmware: return this.Version != null ? this.Version.ToString() : null;
 
                 case eSoftTypes.DSP: return this.MPMver;
                 case eSoftTypes.Protection: return this.PSMver;

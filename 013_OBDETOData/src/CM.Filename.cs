@@ -152,7 +152,8 @@ namespace OBDETO.Data
               , eWellknownObjects.UDDGStngs
               , eWellknownObjects.EnergyMeterStngs
               , eWellknownObjects.ProtConf
-              , eWellknownObjects.FuncConf))
+              , eWellknownObjects.FuncConf
+              , eWellknownObjects.SensorSimSettings))
             {
                 // Any other wko value is rejected before the kind is examined, even when the kind
                 // is valid.

@@ -302,13 +302,13 @@ namespace OBDETO.Data
 		// Names the legacy import (015), 007, 022 and 006 use: a recloser's own and imported (offline, basic) settings are its current ones; Default is default(eCMSettingsKinds)
 		Recloser = Current, Offline = Current, Basic = Current, Default = Undefined,
 		// Names 001 (CMFwUpdater) and 008 (OBDETO.Automation) use: the settings kept for the device (imported, made or edited), the last read ones, the prepared draft, and the kind new factory settings are made with
-		Device = Current, FILE = Current, OnComputer = Current, Both = Current, Read = LastRead, DRAFT = Prepared, Factory = Undefined,
+		Device = Current, FILE = Current, OnComputer = Current, Both = Current, Read = LastRead, File = LastRead, DRAFT = Prepared, Factory = Undefined,
 		// Names 022 (OBDETO.UI) uses: the recloser's stored settings, the draft being prepared for upload, the copy read from the device, the stored history
 		Settings = Current, Saved = Current, CM = Current, cmCurrent = Current, Preparing = Prepared, cmEDR = LastRead, cmDataBase = History,
 		// Names 007 (OBDETO.AllDevices) and 006 (VeltaRio) use: the copy read from the controller (downloaded, cached); the copy kept on disk,
 		// modified, edited or loaded for the recloser; the copy prepared for upload; factory defaults made from no source (Factory)
 		Controller = LastRead, ReadFromRecloser = LastRead, From_CM = LastRead, CachedRcSettings = LastRead, Download = LastRead,
-		Disk = Current, Modified = Current, RC5Edit = Current, System = Current, All = Current, Export = Current, File = Current,
+		Disk = Current, Modified = Current, RC5Edit = Current, System = Current, All = Current, Export = Current,
 		CydenorSettings = Current, ReclRecloser = Current, Base = Current, ThreePhase = Current,
 		Upload = Prepared, None = Undefined, SrcFile = Undefined
 	}

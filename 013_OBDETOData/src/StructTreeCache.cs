@@ -66,6 +66,7 @@ namespace OBDETO.Data
                             eSysStructs.SysState,
                             eSysStructs.AM4, // the root of the system-state presets table
                             eSysStructs.UDDGShapesGroup, // the root of 007's UDDG table
+                            eSysStructs.StructTree, // the firmware wizard's supply-voltage check
                     }},
                     {eDevSeries.CM15, new eSysStructs[]{
                             eSysStructs.AnalogInputsSettings,

@@ -40,7 +40,7 @@ namespace OBDETO.RC5
 
     /// <summary>
     /// This builds fresh settings with the recloser type, rated frequency and voltage, four comms
-    /// protocols and four protection groups.
+    /// protocols, four protection groups and an empty UDDG part (no schemes).
     /// </summary>
     public RC5Settings(int ratedFreq, double ratedVoltage, eRC5RecloserType rcType, Metabase meta,
       eCMSettingsKinds kind = 0)
@@ -68,6 +68,7 @@ namespace OBDETO.RC5
                 new RC5ProtGroupSettings(3),
                 new RC5ProtGroupSettings(4)
             });
+      this.UDDG = new RC5UddgDataWrapper();
     }
 
     #endregion

@@ -12,7 +12,6 @@ namespace MellaVan.Data
         CM15OSC,
         CM15Settings,
         CM15_EnergyMeterStngs,
-        CM15_SnmpCsv,
         CM15_Stngs,
         CM18_SysStngsStruct,
         CMCmds,
@@ -100,6 +99,7 @@ namespace MellaVan.Data
         ProtGroup,
         Struct_Prot_sett_gen = ProtGroup,
         ProtGroupSide,
+        CM15_SnmpCsv = AnalogInputsSettings, // 007 RecloserHelper's name of the CM15 settings root
         Struct_Prot_sett_side = ProtGroupSide,
         SysState,
         SysState_CM15,

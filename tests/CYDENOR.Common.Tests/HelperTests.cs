@@ -126,6 +126,7 @@ namespace CYDENOR.Common.Tests
             Assert.Equal("SysStngs", eWellknownObjects.Stngs_Sys.ToString());
             Assert.Equal("EventLog", eWellknownObjects.LogEvent.ToString());
             Assert.Equal(eWellknownObjects.OscLog, eWellknownObjects.OscJournalLog);
+            Assert.Equal(new object[] { eCMFunctionality.Recloser, eWellknownObjects.ProtStngs, eWellknownObjects.CommsStngs, eDevSeries.CM15 }, new object[] { eCMFunctionality.SingleSide, eWellknownObjects.RP, eWellknownObjects.COMM, eDevSeries.ObdeTo });
             // The same for every value: ToString never gives an alias (aliases carry XmlIgnore).
             foreach (var t in new[] { typeof(eDevSeries), typeof(eLangs), typeof(eWellknownObjects), typeof(eBuildTypes), typeof(eCMFunctionality) })
                 foreach (var v in Enum.GetValues(t))

@@ -124,7 +124,7 @@ namespace OBDETO.AllDevices.Tests
             // The log block's second command (Cmd1) is its erase command.
             Assert.Equal(eCMTaskTypes.ReadLog, log.TaskType);
             Assert.NotNull(log.CmdErase);
-            Assert.Equal(4, CmdBlockMaker.CreateSettingsCmds(meta, eDevSeries.RC5, eLangs.EN).Count()); // Sys, Prot, Comms, UDDG
+            Assert.Equal(5, CmdBlockMaker.CreateSettingsCmds(meta, eDevSeries.RC5, eLangs.EN).Count()); // Sys, Prot, Comms, UDDG, SensorSim
             // Together: RC5's logs, CM15's energy meter logs only, RC6 (CM18) logs of a kind not yet
             // listed; all three series have the same fault profile log, so it and RC5's event log are left.
             Assert.Equal(2, CmdBlockMaker.CreateLogCmds(meta, eLangs.EN).Count());
@@ -150,8 +150,8 @@ namespace OBDETO.AllDevices.Tests
                 new RC5Settings(50, 10.0, eRC5RecloserType.Radial, meta, eCMSettingsKinds.Current).Save(src, src.FirmwareVersion);
                 var export = DTFactory.ExportSettings(src, meta, eLangs.EN, false, eBuildTypes.Release);
 
-                Assert.Equal(3, export.DataTypes.Length);
-                Assert.Contains(export.Nodes, o => o.Alias == "RcConfiguration");
+                Assert.Equal(4, export.DataTypes.Length); // Sys, Prot, Comms and the (empty) UDDG part
+                Assert.Contains(export.Nodes, o => o.Alias == "Sys");
             }
         }
     }

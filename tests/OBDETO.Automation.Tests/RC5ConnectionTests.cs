@@ -16,7 +16,7 @@ namespace OBDETO.Automation.Tests
     /// it: its own application domain whose configuration holds the client endpoint of the service
     /// (as a script's App.config does), with the service and CommSrv beside it.
     /// </summary>
-    public sealed class RC5Script : MarshalByRefObject
+    public sealed partial class RC5Script : MarshalByRefObject
     {
         ObdetoDB _db;
         Connector _connector;

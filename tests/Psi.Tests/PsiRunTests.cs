@@ -19,12 +19,12 @@ namespace Psi.Tests
     /// data service OBDETO.RC5.Wcf.exe and CommSrv\ with the comms server stand-in), whose units
     /// the test gives; the service on a free port (the client endpoint of Psi.exe.config, which
     /// this process takes as its config), the comms server on another (TELCOMMS_PORT).
-    /// A firmware pack 2.76 (the unit's own) lies in Firmwares\ (the product's FwDir from AISUiK).
+    /// A firmware pack 2.76 (newer than the unit's 2.75) lies in Firmwares\ (the product's FwDir from AISUiK).
     /// </summary>
     public sealed class Rc5Station : IDisposable
     {
         public const string Units = @"<Units Provider='2.9.0.0'>
-  <Unit Serial='6336' RCType='1' MPM='2.76.0' PSM='1.5.0' DRVM='1.3.0'>
+  <Unit Serial='6336' RCType='1' MPM='2.75.0' PSM='1.5.0' DRVM='1.3.0'>
     <Data Type='9'><SysState><Values>
       <i Ds='14' Dp='1' VT='3' Val='0' />
       <i Ds='15' Dp='1' VT='5' Val='100' /><i Ds='15' Dp='2' VT='5' Val='100' /><i Ds='15' Dp='3' VT='5' Val='100' />
@@ -191,21 +191,40 @@ namespace Psi.Tests
             return string.Join("\n", log.Select(o => o.StepType + " " + o.State + " " + o.Message + " " + o.Error));
         }
 
-        // Passes once the unit's settings were read (a workplace 3 run reads them); on a fresh
-        // database the default RC5 settings hold no UDDG settings, so nothing is prepared to upload.
-        [Fact(Skip = "RC5 default settings hold no UDDG settings: 'Prepared settings file for UDDGStngs does not exists'")]
-        public void Workplace1_FirmwareSettingsCleanup_Succeed()
+        // Workplace 2: the unit runs 2.75, so the product's pack 2.76 is flashed (the step waits for
+        // the programmer's notices, reconnects and finds 2.76), then default settings are made and
+        // written, the sensor coefficients of the product are written, and the unit is cleaned up.
+        [Fact]
+        public void Workplace2_FirmwareSettingsCoeffsCleanup_Succeed()
         {
             var dialogs = new List<string>();
-            var log = _st.Run(Args(1, "2.76"), (m, b) => DialogResult.OK, dialogs);
+            var log = _st.Run(Args(2, "2.76"), (m, b) => DialogResult.OK, dialogs);
             var last = log.Last();
             Assert.True(last.Final && last.State == eCMTaskState.Success, Trace(log));
+            // flashed on the first attempt, confirmed on the second
+            Assert.Contains(log, o => o.StepType == eStepType.UploadFirmware && o.State == eCMTaskState.Success && o.Attempt == 2);
+            Assert.Contains(log, o => o.StepType == eStepType.UploadOSMCoeffs && o.State == eCMTaskState.Success);
             Assert.Empty(dialogs);
         }
 
-        // The processor goes on (its text log shows the later steps), but the control shows no
-        // record after the first step's success, so it never reaches its final state.
-        [Fact(Skip = "ctrlPsi under the test's window context stops taking progress records after the first step succeeds")]
+        // Workplace 3: the operator confirms each RETOM prompt (a measurement that never came would
+        // ask Retry/Cancel: cancelled), the unit reports 100 A and 3 kV, the protection test reads the
+        // unit's settings, changes group 1 and writes it back, then switches the protection.
+        [Fact]
+        public void Workplace3_CurrentsProtectionVoltages_Succeed()
+        {
+            var dialogs = new List<string>();
+            var log = _st.Run(Args(3, "2.76"), (m, b) => b == MessageBoxButtons.RetryCancel ? DialogResult.Cancel : DialogResult.OK, dialogs);
+            var last = log.Last();
+            Assert.True(last.Final && last.State == eCMTaskState.Success, Trace(log));
+            // start, connect and done prompts: RETOM-21 1 + 3 + 2, protection 3, RETOM-6000 1 + 6 + 6
+            Assert.Equal(22, dialogs.Count);
+        }
+
+        // A workplace 1 run through ctrlPsi on the window's thread, as the program runs it: the
+        // control takes every record (its step grid grows with each step) up to the final one, and
+        // Finish writes the result to AISUiK and copies both logs to the product's LogsDir.
+        [Fact]
         public void Finish_WritesTheResultAndCopiesTheLogs()
         {
             var args = Args(1, "2.76");

@@ -222,11 +222,10 @@ namespace CMFwUpdater
         {
             var wkos = new eWellknownObjects[]
             {
-                eWellknownObjects.Basic,
-                eWellknownObjects.Ctrl,
-                eWellknownObjects.Measure,
-                eWellknownObjects.Iec61850,
-                eWellknownObjects.Modbus
+                eWellknownObjects.SysStngs,
+                eWellknownObjects.ProtStngs,
+                eWellknownObjects.CommsStngs,
+                eWellknownObjects.UDDGStngs
             };
             // All settings blocks are written first, then all are read back, so reading starts
             // only after every write finished.

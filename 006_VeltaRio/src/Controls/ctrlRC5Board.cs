@@ -1,5 +1,7 @@
 using System;
 using System.Drawing;
+using System.IO;
+using System.Linq;
 using System.Windows.Forms;
 using CYDENOR.Common;
 using MellaVan.Data;
@@ -8,17 +10,21 @@ using OBDETO.AllDevices.RC5.Task;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using OBDETO.Localization;
+using OBDETO.RC5;
+using OBDETO.RC5.Enums;
 using OBDETO.UI;
 using OBDETO.UI.CMBoard;
+using VeltaRio.Forms;
 
 namespace VeltaRio.Controls
 {
     /// <summary>
     /// The board of an RC5 recloser: its name and description, the connection panel (USB, COM,
     /// TCP/IP through the RC5 comms service), the connection log, the node properties, links to the
-    /// recloser's journals and settings, to its status monitor and to its connection history. A
-    /// connect click is first passed to OnConnectClick, then queued to the session manager as an
-    /// RC5 connect task, as the CM15 board does for its controller.
+    /// recloser's journals and settings (read, erase, and the settings profile commands), to its
+    /// status monitor, hardware info, firmware upgrade and connection history. A connect click is
+    /// first passed to OnConnectClick, then queued to the session manager as an RC5 connect task,
+    /// as the CM15 board does for its controller.
     /// </summary>
     public class ctrlRC5Board : LocalizedUserControl
     {
@@ -30,13 +36,17 @@ namespace VeltaRio.Controls
         private readonly LinkLabel llProperties = new LinkLabel();
         private readonly LinkLabel llConnectionHistory = new LinkLabel();
         private readonly LinkLabel llStatusMonitor = new LinkLabel();
-        private readonly ctrlLinkCmds ctrlLogLinks = new ctrlLinkCmds();
-        private readonly ctrlLinkCmds ctrlSettingsLinks = new ctrlLinkCmds();
+        private readonly Button bViewHwInfo = new Button();
+        private readonly Button bFwUpdate = new Button();
+        private readonly ctrlLogCmds ctrlLogCmds1 = new ctrlLogCmds();
+        private readonly ctrlSettingsCmds ctrlSettingsCmds1 = new ctrlSettingsCmds();
+        private readonly SaveFileDialog saveFileDialog1 = new SaveFileDialog();
+        private readonly OpenFileDialog openFileDialog1 = new OpenFileDialog();
         private CMSessionManager _sessManager;
 
         /// <summary>
-        /// The connect command blocks made in Init; a recloser without command blocks of its own
-        /// gets these when it is shown.
+        /// The connect, journal and settings command blocks made in Init; a recloser without
+        /// command blocks of its own gets these when it is shown.
         /// </summary>
         private CmdBlockDto[] BlockForInitRecloser;
 
@@ -58,22 +68,27 @@ namespace VeltaRio.Controls
             llProperties.Dock = DockStyle.Top;
             llConnectionHistory.Dock = DockStyle.Top;
             llStatusMonitor.Dock = DockStyle.Top;
+            bViewHwInfo.Dock = DockStyle.Top;
+            bFwUpdate.Dock = DockStyle.Top;
+            left.Controls.Add(bFwUpdate);
+            left.Controls.Add(bViewHwInfo);
             left.Controls.Add(llStatusMonitor);
             left.Controls.Add(llConnectionHistory);
             left.Controls.Add(llProperties);
             left.Controls.Add(ctrlNodeProps1);
             left.Controls.Add(ctrlConnect1);
 
-            var right = new Panel() { Dock = DockStyle.Right, Width = 220, AutoScroll = true };
-            ctrlSettingsLinks.Dock = DockStyle.Top;
-            ctrlLogLinks.Dock = DockStyle.Top;
-            right.Controls.Add(ctrlLogLinks);
-            right.Controls.Add(ctrlSettingsLinks);
+            var cmds = new Panel() { Dock = DockStyle.Fill, AutoScroll = true };
+            ctrlSettingsCmds1.Dock = DockStyle.Top;
+            ctrlLogCmds1.Dock = DockStyle.Top;
+            cmds.Controls.Add(ctrlLogCmds1);
+            cmds.Controls.Add(ctrlSettingsCmds1);
 
-            ctrlConnLog1.Dock = DockStyle.Fill;
+            ctrlConnLog1.Dock = DockStyle.Bottom;
+            ctrlConnLog1.Height = 200;
 
+            Controls.Add(cmds);
             Controls.Add(ctrlConnLog1);
-            Controls.Add(right);
             Controls.Add(left);
             Controls.Add(lDescription);
             Controls.Add(lName);
@@ -82,8 +97,19 @@ namespace VeltaRio.Controls
             llProperties.LinkClicked += llProperties_LinkClicked;
             llConnectionHistory.LinkClicked += llConnectionHistory_LinkClicked;
             llStatusMonitor.LinkClicked += llStatusMonitor_LinkClicked;
-            ctrlLogLinks.OnShowDataViewer += ctrlLinks_OnShowDataViewer;
-            ctrlSettingsLinks.OnShowDataViewer += ctrlLinks_OnShowDataViewer;
+            bViewHwInfo.Click += bViewHwInfo_Click;
+            bFwUpdate.Click += bFwUpdate_Click;
+            foreach (var c in new ctrlDataCmdsBase[] { ctrlLogCmds1, ctrlSettingsCmds1 })
+            {
+                c.OnShowDataViewer += ctrlLinks_OnShowDataViewer;
+                c.OnCommand += ctrlCmd_OnCommand;
+            }
+            ctrlLogCmds1.OnEraseAllLogsCommand += ctrlLogCmds1_OnEraseAllLogsCommand;
+            ctrlSettingsCmds1.OnCreateDefaultProfile += ctrlSettingsCmds1_OnCreateDefaultProfile;
+            ctrlSettingsCmds1.OnUploadSettings += ctrlSettingsCmds1_OnUploadSettings;
+            ctrlSettingsCmds1.OnExport += ctrlSettingsCmds1_OnExport;
+            ctrlSettingsCmds1.OnImport += ctrlSettingsCmds1_OnImport;
+            ctrlSettingsCmds1.OnDelete += ctrlSettingsCmds1_OnDelete;
 
             ResumeLayout();
 
@@ -114,10 +140,15 @@ namespace VeltaRio.Controls
         {
             Meta = meta;
             var lang = this.Lang;
-            BlockForInitRecloser = CmdBlockMaker.CreateConnectCmds(meta, eDevSeries.RC5, lang);
-            ctrlConnect1.Init(meta, eDevSeries.RC5, BlockForInitRecloser);
-            ctrlSettingsLinks.Init(CmdBlockMaker.CreateSettingsCmds(meta, eDevSeries.RC5, lang));
-            ctrlLogLinks.Init(CmdBlockMaker.CreateLogCmds(meta, eDevSeries.RC5, lang));
+            var connectCmds = CmdBlockMaker.CreateConnectCmds(meta, eDevSeries.RC5, lang);
+            ctrlConnect1.Init(meta, eDevSeries.RC5, connectCmds);
+            var setCmds = CmdBlockMaker.CreateSettingsCmds(meta, eDevSeries.RC5, lang);
+            ctrlSettingsCmds1.Init(setCmds, true);
+            var logCmds = CmdBlockMaker.CreateLogCmds(meta, eDevSeries.RC5, lang);
+            ctrlLogCmds1.Init(logCmds);
+            ctrlSettingsCmds1.Height = ctrlSettingsCmds1.MinSize.Height;
+            ctrlLogCmds1.Height = ctrlLogCmds1.MinSize.Height;
+            BlockForInitRecloser = connectCmds.Concat<CmdBlockDto>(setCmds).Concat(logCmds).ToArray();
             ctrlConnLog1.SetLang(meta, lang);
         }
 
@@ -139,12 +170,13 @@ namespace VeltaRio.Controls
             ctrlConnect1.Enabled = recloser != null && !recloser.IsDetached;
             ctrlConnLog1.SetRecloser(recloser);
             ctrlNodeProps1.Node = recloser;
-            ctrlLogLinks.SetNode(recloser);
-            ctrlSettingsLinks.SetNode(recloser);
+            ctrlLogCmds1.SetRecloser(recloser);
+            ctrlSettingsCmds1.SetRecloser(recloser);
             llProperties.Enabled = recloser != null;
             llConnectionHistory.Enabled = recloser != null;
             // The monitor shows the state the controller sends, so it needs a live connection.
             llStatusMonitor.Enabled = recloser != null && recloser.Online;
+            bViewHwInfo.Enabled = bFwUpdate.Enabled = false;
 
             if (recloser != null)
                 RefreshSessionData();
@@ -157,7 +189,11 @@ namespace VeltaRio.Controls
             ctrlConnect1.RefreshSessionData();
             ctrlConnLog1.RefreshSessionData();
             ctrlConnect1.DataChanged();
+            ctrlLogCmds1.DataChanged();
+            ctrlSettingsCmds1.DataChanged();
             llStatusMonitor.Enabled = Recloser.Online;
+            // Hardware info and firmware upgrade need the versions the connected controller reported.
+            bViewHwInfo.Enabled = bFwUpdate.Enabled = Recloser.Online && Recloser.HwInfos != null;
         }
 
         /// <summary>
@@ -173,16 +209,16 @@ namespace VeltaRio.Controls
             DevMode = mode;
             ctrlConnect1.SetDevMode(mode);
             ctrlConnLog1.SetDevMode(mode);
-            ctrlLogLinks.SetDevMode(mode);
-            ctrlSettingsLinks.SetDevMode(mode);
+            ctrlLogCmds1.SetDevMode(mode);
+            ctrlSettingsCmds1.SetDevMode(mode);
         }
 
         public void SetBuildType(eBuildTypes buildType)
         {
             BuildType = buildType;
             ctrlConnect1.SetBuildType(buildType);
-            ctrlLogLinks.SetBuildType(buildType);
-            ctrlSettingsLinks.SetBuildType(buildType);
+            ctrlLogCmds1.SetBuildType(buildType);
+            ctrlSettingsCmds1.SetBuildType(buildType);
         }
 
         /// <summary>
@@ -206,8 +242,8 @@ namespace VeltaRio.Controls
             if (Meta != null)
                 ctrlConnLog1.SetLang(Meta, lang);
             ctrlConnect1.SetLang(lang);
-            ctrlLogLinks.SetLang(lang);
-            ctrlSettingsLinks.SetLang(lang);
+            ctrlLogCmds1.SetLang(lang);
+            ctrlSettingsCmds1.SetLang(lang);
         }
 
         protected override void LocalizeControls(eLangs lang)
@@ -215,6 +251,8 @@ namespace VeltaRio.Controls
             llProperties.Text = T.S471.Get(lang);
             llConnectionHistory.Text = T.ConnectionHistory.Get(lang);
             llStatusMonitor.Text = T.Status_monitor.Get(lang);
+            bViewHwInfo.Text = T.HwVerInfos.Get(lang);
+            bFwUpdate.Text = T.S304.Get(lang);
         }
 
         private void ctrlConnect1_OnConnect(OnConnectEventArgs e)
@@ -231,6 +269,10 @@ namespace VeltaRio.Controls
             {
                 if (!Recloser.IsDevAssociated)
                     Recloser.LastConnectionCfg = e.Cfg;
+
+                // The controller sends its system state (and with it the hardware versions) every
+                // 3 seconds, as on the CM15 board.
+                e.Cfg.StateSendIntervalSec = 3;
 
                 // Each attempt takes a new session id, which also names its connection log file.
                 int sessId = ++Recloser.MaxSessionId;
@@ -278,6 +320,198 @@ namespace VeltaRio.Controls
             Cursor = Cursors.WaitCursor;
             UiHelper.ShowDataViewer(Recloser, e.DataType, Meta, Lang, DevMode, BuildType, SessManager);
             Cursor = Cursors.Default;
+        }
+
+        /// <summary>
+        /// Null with no recloser or no session for it.
+        /// </summary>
+        private CMSession GetRecloserSession()
+        {
+            if (Recloser == null || SessManager == null)
+                return null;
+            return SessManager.GetSession(Recloser.vId, true);
+        }
+
+        /// <summary>
+        /// Read commands of the journal and settings rows, and the firmware upgrade and its cancel.
+        /// </summary>
+        private void ctrlCmd_OnCommand(OnCommandEventArgs e)
+        {
+            var session = GetRecloserSession();
+            if (session != null)
+                session.EnqueueTaskOnCommand(e, Recloser, Lang);
+        }
+
+        private void ctrlLogCmds1_OnEraseAllLogsCommand(OnEraseAllLogsCommandEventArgs args)
+        {
+            var session = GetRecloserSession();
+            // The local read info (and, if asked, the files) goes only once the erase is queued.
+            if (session != null && session.EnqueueTask_EraseAllLogs(Recloser, args.Blocks.Select(o => o)) != Guid.Empty)
+            {
+                foreach (var block in args.Blocks)
+                {
+                    RecloserHelper.ClearJournalReadInfo(Recloser, block);
+                    if (args.DeleteFiles)
+                        RecloserHelper.EraseJournalFiles(Recloser, block.Wko);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Default settings for the recloser type and the feeder's rated values, for the firmware
+        /// the wizard picks; as the CM15 board does.
+        /// </summary>
+        private void ctrlSettingsCmds1_OnCreateDefaultProfile(object sender, EventArgs e)
+        {
+            if (Recloser == null || Feeder == null || Meta == null)
+                return;
+
+            var settings = new RC5Settings((int)Feeder.RatedFrequency, Feeder.RatedVoltage, (eRC5RecloserType)Recloser.RCType, Meta, eCMSettingsKinds.Default);
+            using (var frm = new frmDefaultSettingsWizard(Meta, Recloser, settings, null, Lang, DevMode, BuildType))
+            {
+                if (frm.ShowDialog() != DialogResult.OK)
+                    return;
+                var s = frm.Settings.CloneForMergeChanges();
+                var assoc = RecloserHelper.ToRecloserFirmwareVersionString(frm.FwVer, Recloser.Series);
+                s.MergeChanges(Recloser.RCType, assoc);
+                s.Save(Recloser, assoc);
+                if (Recloser.FirmwareVersion.IsEmpty())
+                {
+                    Recloser.FirmwareVersion = assoc;
+                    if (Recloser.FDb != null)
+                        Recloser.FDb.Save();
+                }
+                ctrlSettingsCmds1.DataChanged();
+            }
+        }
+
+        private void ctrlSettingsCmds1_OnUploadSettings(object sender, EventArgs e)
+        {
+            var session = GetRecloserSession();
+            if (session == null || Meta == null)
+                return;
+            using (var frm = new frmUploadSettings(Recloser, Meta, Lang, DevMode, BuildType, session))
+            {
+                if (frm.ShowDialog() == DialogResult.OK)
+                    session.UploadPreparedSettings(Recloser, Lang);
+            }
+        }
+
+        private void ctrlSettingsCmds1_OnExport(object sender, EventArgs e)
+        {
+            if (Recloser == null)
+                return;
+            var sd = saveFileDialog1;
+            if (sd.InitialDirectory.IsEmpty())
+                sd.InitialDirectory = PathService.ExportDir;
+            sd.Title = T.Export_recloser_settings.Get(Lang);
+            sd.Filter = T.SettingsExport_FileFilter.Get(Lang);
+            sd.DefaultExt = "cmexp";
+            sd.FileName = CMExport.GetExportFilename(Recloser);
+            if (sd.ShowDialog() != DialogResult.OK)
+                return;
+
+            Cursor = Cursors.WaitCursor;
+            var sett = DTFactory.ExportSettings(Recloser, Meta, Lang, DevMode, BuildType);
+            Helper.Serialize(sett, sd.FileName);
+            Cursor = Cursors.Default;
+            if (File.Exists(sd.FileName))
+                new dlgExportSuccess(sd.FileName, Lang).ShowDialog();
+        }
+
+        private void ctrlSettingsCmds1_OnImport(object sender, EventArgs e)
+        {
+            if (Recloser == null)
+                return;
+            var od = openFileDialog1;
+            od.Title = T.Import_recloser_settings.Get(Lang);
+            od.Filter = T.SettingsImport_FileFilter.Get(Lang);
+            od.DefaultExt = "cmexp";
+            od.FileName = null;
+            if (od.ShowDialog() != DialogResult.OK)
+                return;
+
+            var path = od.FileName;
+            CMExport setts = null;
+            if (path.EndsWithI("cmexp"))
+                setts = frmCMSettingsImport.LoadExportFile(path, Lang, this);
+            else if (path.EndsWithI(".xml"))
+            {
+                try
+                {
+                    setts = RecloserHelper.LoadLegacyExportFile(path, eDevSeries.RC5, Recloser.RCType, Meta, Lang, DevMode, BuildType);
+                }
+                catch (Exception exc)
+                {
+                    frmError.ShowError(T.Import_error.Get(Lang), exc);
+                    return;
+                }
+            }
+            if (setts == null)
+            {
+                DevExpress.XtraEditors.XtraMessageBox.Show(T.NoSettingsForThisTypeOfRecloser.Get(Lang), T.Import_error.Get(Lang), MessageBoxButtons.OK, MessageBoxIcon.Error);
+                return;
+            }
+            var frm = frmCMSettingsImport.CreateMerger(setts, path, Recloser, Meta, Lang, DevMode, BuildType);
+            if (frm.ShowDialog() == DialogResult.OK)
+                RefreshCurrentRecloser();
+        }
+
+        private void ctrlSettingsCmds1_OnDelete(object sender, EventArgs e)
+        {
+            RefreshCurrentRecloser();
+        }
+
+        /// <summary>
+        /// The journal and settings rows follow the files of the node, so the node is shown anew.
+        /// </summary>
+        private void RefreshCurrentRecloser()
+        {
+            (ParentForm as frmMain).RefreshCurrentNode();
+        }
+
+        private void bViewHwInfo_Click(object sender, EventArgs e)
+        {
+            if (Recloser != null && Recloser.HwInfos != null)
+                using (var frm = new frmHwVerInfo(Recloser.Series, Recloser.HwInfos.GetVersions(), DevMode, Lang))
+                    frm.ShowDialog();
+        }
+
+        /// <summary>
+        /// The upgrade wizard with the module versions the controller reported; on OK the chosen
+        /// pack goes to the service as an upgrade task and its progress is shown. While an upgrade
+        /// runs, the button only reopens the progress window.
+        /// </summary>
+        private void bFwUpdate_Click(object sender, EventArgs e)
+        {
+            var hw = Recloser == null ? null : Recloser.HwInfos as RC5HwInfos;
+            var session = GetRecloserSession();
+            if (hw == null || session == null)
+                return;
+
+            FwVerPair[] fwVers = null;
+            if (!session.FirmwareUpdateInprogress)
+            {
+                using (var frm = new frmUploadFirmwareWizard(PathService.GetFirmwareStorageDir(eDevSeries.RC5),
+                    hw.MPM == null ? null : hw.MPM.Ver, hw.PSM == null ? null : hw.PSM.Ver, hw.DRVM == null ? null : hw.DRVM.Ver,
+                    Recloser, Meta, Lang, DevMode, BuildType))
+                {
+                    if (frm.ShowDialog() != DialogResult.OK)
+                        return;
+                    if (frm.ReadAllSettingsBeforeUpdate)
+                        ctrlSettingsCmds1.PerformReadAll();
+                    if (frm.ReadAllJournalsBeforeUpdate)
+                        ctrlLogCmds1.PerformReadAll(false);
+                    fwVers = frm.GetSelectedFwVersToUpload();
+                    ctrlCmd_OnCommand(new OnCommandEventArgs(eCMTaskTypes.UpdateFirmware, frm.SelectedFirmwarePack.Path, fwVers));
+                }
+            }
+
+            using (var progressForm = new frmRC5FwUploadProgress(session, fwVers, Meta, DevMode, Lang))
+            {
+                progressForm.OnUserAbort += (s, a) => ctrlCmd_OnCommand(new OnCommandEventArgs(eCMTaskTypes.CancelUpdateFirmware, null, null));
+                progressForm.ShowDialog();
+            }
         }
 
         private void llConnectionHistory_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)

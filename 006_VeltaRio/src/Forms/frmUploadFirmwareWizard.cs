@@ -711,7 +711,7 @@ namespace VeltaRio.Forms
         private string CheckSysStateValue(ICMSysState sysState, string nodeFullPath, string mustEqualsToAlias)
         {
             var tree = StructTreeCache.GetPreloded(eSysStructs.StructTree, Recloser.Series);
-            var node = tree.GetNodeByFullPath(nodeFullPath);
+            var node = tree.GetNodeByFullPath(tree.StructAlias + "." + nodeFullPath); // tree paths start with the root alias
             if (node != null)
             {
                 // The state object is read through ICMSettings to look up the tree node.

@@ -30,7 +30,6 @@ namespace OBDETO.AllDevices.Base
         ReadOnly,
         /// <summary>Подготовка настроек к записи в устройство</summary>
         Upload,
-        Mirroring,
         CopyLimit,
         CopyAll1,
         Preview1,
@@ -56,5 +55,6 @@ namespace OBDETO.AllDevices.Base
         SETTINGS = ReadOnly,
         CV_1binary = ReadOnly,
         PrepareToUpload = Upload,
+        Mirroring = Import,
     }
 }

@@ -58,12 +58,12 @@ namespace OBDETO.AllDevices.Loaders
                         {
                             // Devices without stored feeder protection settings are skipped and
                             // are not changed.
-                            if (RecloserHelper.SettingsExists(rc, eCMSettingsKinds.ReadFromRecloser, eWellknownObjects.FeederProtectionSettings))
+                            if (RecloserHelper.SettingsExists(rc, eCMSettingsKinds.Current, eWellknownObjects.FeederProtectionSettings))
                             {
-                                var cm = RecloserHelper.LoadSettings(rc, eCMSettingsKinds.ReadFromRecloser, null);
+                                var cm = RecloserHelper.LoadSettings(rc, eCMSettingsKinds.Current, null);
                                 if (cm != null)
                                 {
-                                    var cmFc = rc.LoadCMFuncConf(eCMSettingsKinds.ReadFromRecloser);
+                                    var cmFc = rc.LoadCMFuncConf(eCMSettingsKinds.Current);
                                     RecloserHelper.AddInfo(rcsCMInfos, rc, cm, cmFc);
                                     worker.ReportProgress(20);
                                 }

@@ -166,7 +166,7 @@ namespace OBDETO.AllDevices.Loaders
         }
 
         /// <summary>
-        /// Writes the new recloser type, the CM type for RC6 and the sub-function into the system
+        /// Writes the new recloser type, the CM type for CM15 and the sub-function into the system
         /// settings table. The system settings must exist, otherwise this throws.
         /// </summary>
         private void ConvertSysSettings()
@@ -195,8 +195,8 @@ namespace OBDETO.AllDevices.Loaders
 
             if (Recloser.RCType != OldRCtype)
             {
-                // Only RC5 and RC6 can have their type changed.
-                if (series.In(eDevSeries.RC5, eDevSeries.RC6))
+                // Only RC5 and CM15 can have their type changed.
+                if (series.In(eDevSeries.RC5, eDevSeries.CM15))
                 {
                     var alias = "RecloserType";
                     var cell = _cells.FirstOrDefault(o => o.Node.Alias == alias) as vEditCell;
@@ -211,7 +211,7 @@ namespace OBDETO.AllDevices.Loaders
                     throw new UnsupportedDevSeriesException(series);
                 }
 
-                if (series == eDevSeries.RC6)
+                if (series == eDevSeries.CM15)
                 {
                     const String alias = "CMType";
                     var cell = _cells.FirstOrDefault(o => o.Node.Alias == alias) as vEditCell;
@@ -219,7 +219,7 @@ namespace OBDETO.AllDevices.Loaders
                     {
                         throw new Exception("{0} cell was not found for CM={1}".Fill(alias, cmInfo));
                     }
-                    // On RC6 the CM type is derived from the recloser type, so the two are kept
+                    // On CM15 the CM type is derived from the recloser type, so the two are kept
                     // consistent.
                     var val = (Int32)CM15Helper.GetCMtype((eCM15RecloserType)Recloser.RCType, true);
                     dt.SetUserVal(cell, val);
@@ -228,10 +228,10 @@ namespace OBDETO.AllDevices.Loaders
 
             if (OldSubFunc != Recloser.SubFunctionality)
             {
-                // A sub-function that was cleared to null is not written. Only RC6 stores it.
+                // A sub-function that was cleared to null is not written. Only CM15 stores it.
                 if (Recloser.SubFunctionality != null)
                 {
-                    if (series == eDevSeries.RC6)
+                    if (series == eDevSeries.CM15)
                     {
                         const String alias = "SubFunc";
                         var cell = _cells.FirstOrDefault(o => o.Node.Alias == alias) as vEditCell;
@@ -250,7 +250,7 @@ namespace OBDETO.AllDevices.Loaders
         /// <summary>
         /// Order matters. The changes file is remapped first, and the system settings, which carry
         /// the new type, are converted before the tables that depend on it. Any failure is wrapped
-        /// in one error.
+        /// in one error. Progress goes to the worker when one is given (the automation API passes none).
         /// </summary>
         public override void Load(BackgroundWorker worker)
         {
@@ -259,22 +259,22 @@ namespace OBDETO.AllDevices.Loaders
                 if ((Recloser.Series == eDevSeries.RC5) && (OldFunctionality != NewFunctionality))
                 {
                     ConvertChangesFileRC5();
-                    worker.ReportProgress(20);
+                    worker?.ReportProgress(20);
                 }
                 ConvertSysSettings();
-                worker.ReportProgress(30);
+                worker?.ReportProgress(30);
                 ConvertSettings(eWellknownObjects.ProtDT);
-                worker.ReportProgress(50);
+                worker?.ReportProgress(50);
                 ConvertSettings(eWellknownObjects.FuncsDT);
-                worker.ReportProgress(60);
+                worker?.ReportProgress(60);
                 ConvertSettings(eWellknownObjects.SetpointsDT);
-                worker.ReportProgress(70);
+                worker?.ReportProgress(70);
                 // Current-adjustment settings are converted only when the recloser supports them.
                 if (RecloserHelper.IsCASupported(Recloser))
                 {
                     ConvertSettings(eWellknownObjects.CurAdjDT);
                 }
-                worker.ReportProgress(100);
+                worker?.ReportProgress(100);
             }
             catch (Exception ex)
             {

@@ -980,7 +980,7 @@ namespace OBDETO.AllDevices.RC5
                         else if (task.TaskType == eCMTaskTypes.Disconnect)
                         {
                             // Отсоединились нормально
-                            State = eSessionState.Disconnected;
+                            SetDisconnected(reclosers);
                         }
                         else
                         {
@@ -1769,6 +1769,16 @@ namespace OBDETO.AllDevices.RC5
             else if (response is RC5CombinedSettings && response.DataType == fileTypes_LastVer.fileDeviceSetting)
             {
                 wko = eWellknownObjects.SysStngs;
+                this.SaveResponse<RC5CombinedSettings>(response, recloser, wko, worker, meta, lang, devMode, buildType);
+            }
+            else if (response is RC5CombinedSettings && response.DataType == fileTypes_LastVer.ProtSettings_V)
+            {
+                wko = eWellknownObjects.ProtStngs;
+                this.SaveResponse<RC5CombinedSettings>(response, recloser, wko, worker, meta, lang, devMode, buildType);
+            }
+            else if (response is RC5CombinedSettings && response.DataType == fileTypes_LastVer.CommsSettings_V)
+            {
+                wko = eWellknownObjects.CommsStngs;
                 this.SaveResponse<RC5CombinedSettings>(response, recloser, wko, worker, meta, lang, devMode, buildType);
             }
             else if (response is RC5CombinedSettings && response.DataType == fileTypes_LastVer.fileUDTCISetting)

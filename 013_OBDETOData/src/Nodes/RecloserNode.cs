@@ -227,6 +227,7 @@ namespace OBDETO.Data.Nodes
                 case eWellknownObjects.Setting_CLOCK:
                 case eWellknownObjects.Setting_CM_FUNCTIONS:
                 case eWellknownObjects.Setting_PROTOCOL:
+                case eWellknownObjects.SensorSimSettings:
                     // All setting kinds share a single Settings folder. File names from CMFilename
                     // keep them apart.
                     result = SettingsDir;

@@ -161,12 +161,29 @@ namespace OBDETO.UI.CMBoard
                     var src = Recloser.GetCmdBlock(row.Block.Id);
                     if (src != null)
                         row.Block.AssignChangebleProps(src);
+                    row.Block.DataExists = DataFileExists(row.Block.Wko);
                     row.Block.SetFwVer(Recloser.GetFwVer());
                 }
                 else
+                {
                     row.Block.Reset();
+                    row.Block.DataExists = false;
+                }
                 RefreshRow(row);
             }
+        }
+
+        /// <summary>Whether the recloser has the block's data on disk (as ctrlLinkCmds.ActualizeLinks decides).</summary>
+        private bool DataFileExists(eWellknownObjects wko)
+        {
+            string path = null;
+            if (wko == eWellknownObjects.CMResSysStatus)
+                path = Recloser.GetLastSysStatePath();
+            else if (Recloser.GetJournalWKOs().Contains(wko))
+                path = Recloser.GetLastJournalPath(wko);
+            else if (Recloser.GetSettingsWKOs().Contains(wko))
+                path = Recloser.GetSettingPath(wko, eCMSettingsKinds.Settings, false);
+            return !Helper.IsEmpty(path) && System.IO.File.Exists(path);
         }
 
         public void SetDevMode(bool mode)

@@ -217,6 +217,8 @@ namespace DevExpress.XtraEditors
         public virtual void ClosePopup() { }
         public new bool Focus() { return Inner != null ? Inner.Focus() : base.Focus(); }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (Inner != null && !Inner.Focused) Inner.Focus(); }
+        protected override void OnEnter(EventArgs e) { base.OnEnter(e); Properties?.RaiseEnterLeave(this, true); }
+        protected override void OnLeave(EventArgs e) { base.OnLeave(e); Properties?.RaiseEnterLeave(this, false); }
         protected override void OnEnabledChanged(EventArgs e) { base.OnEnabledChanged(e); if (Inner != null) Inner.Enabled = Enabled; }
         protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); if (Inner != null) Inner.Font = Font; }
         protected override void OnBackColorChanged(EventArgs e) { base.OnBackColorChanged(e); if (Inner != null) SetBack(Inner, BackColor); }
@@ -649,7 +651,7 @@ namespace DevExpress.XtraEditors
         protected override void UpdateInnerCore()
         {
             var c = (CheckBox)Inner;
-            c.Text = Properties.Caption ?? "";
+            c.Text = Properties.AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(Properties.Caption ?? "", "<[^<>]*>", "") : Properties.Caption ?? "";
             c.ThreeState = Properties.AllowGrayed;
             c.AutoCheck = !Properties.ReadOnly;
             c.CheckState = CheckState;
@@ -836,7 +838,8 @@ namespace DevExpress.XtraEditors
             var h = Appearance.TextOptions.HAlignment; var v = Appearance.TextOptions.VAlignment;
             if (Appearance.Options.UseTextOptions)
                 TextAlign = (ContentAlignment)((v == VertAlignment.Bottom ? 256 : v == VertAlignment.Top ? 1 : 16) * (h == HorzAlignment.Far ? 4 : h == HorzAlignment.Center ? 2 : 1));
-            base.OnPaint(e);
+            if (!AllowHtmlString) base.OnPaint(e); // HTML-style markup (<b>, <color=..>, <br>) is drawn as its plain text
+            else TextRenderer.DrawText(e.Graphics, System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(Text ?? "", "<br/?>", "\n"), "<[^<>]*>", ""), Font, ClientRectangle, ForeColor, TextFormatFlags.WordBreak);
             if (LineVisible && string.IsNullOrEmpty(Text))
                 e.Graphics.DrawLine(SystemPens.ControlDark, 0, Height / 2, Width, Height / 2);
         }

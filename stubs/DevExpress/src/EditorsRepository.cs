@@ -469,7 +469,9 @@ namespace DevExpress.XtraEditors.Repository
             Name = item.Name; Tag = item.Tag;
             EditValueChanged = item.EditValueChanged; EditValueChanging = item.EditValueChanging; CustomDisplayText = item.CustomDisplayText;
             KeyDown = item.KeyDown; Click = item.Click; DoubleClick = item.DoubleClick; Validating = item.Validating;
+            Enter = item.Enter; Leave = item.Leave;
         }
+        internal void RaiseEnterLeave(object sender, bool enter) { (enter ? Enter : Leave)?.Invoke(sender, EventArgs.Empty); }
         public void BeginUpdate() { }
         public void EndUpdate() { fOwner?.OnPropertiesChanged(); PropertiesChanged?.Invoke(this, EventArgs.Empty); }
         public void CancelUpdate() { }

@@ -649,7 +649,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var t = dataSource as DataTable ?? (dataSource as DataView)?.Table;
             if (t == null) return;
             BeginUpdate();
-            foreach (DataColumn c in t.Columns) if (Columns.ColumnByFieldName(c.ColumnName) == null) Columns.AddVisible(c.ColumnName);
+            foreach (DataColumn c in t.Columns) if (Columns.ColumnByFieldName(c.ColumnName) == null) { var col = Columns.AddVisible(c.ColumnName); (this as BandedGridView)?.Bands[0]?.Columns.Add((BandedGridColumn)col); } // a banded view puts new columns in its first band
             EndUpdate();
         }
         public void PopulateColumns()
@@ -657,7 +657,7 @@ namespace DevExpress.XtraGrid.Views.Base
             var t = GridControl?.DataSource as DataTable ?? (GridControl?.DataSource as DataView)?.Table;
             if (t == null) return;
             BeginUpdate();
-            foreach (DataColumn c in t.Columns) if (Columns.ColumnByFieldName(c.ColumnName) == null) Columns.AddVisible(c.ColumnName);
+            foreach (DataColumn c in t.Columns) if (Columns.ColumnByFieldName(c.ColumnName) == null) { var col = Columns.AddVisible(c.ColumnName); (this as BandedGridView)?.Bands[0]?.Columns.Add((BandedGridColumn)col); } // a banded view puts new columns in its first band
             EndUpdate();
         }
 
@@ -716,7 +716,7 @@ namespace DevExpress.XtraGrid.Views.Base
                     {
                         DataGridViewColumn dc = c.ColumnEdit is RepositoryItemCheckEdit ? (DataGridViewColumn)new DataGridViewCheckBoxColumn { CellTemplate = new ItemCheckBoxCell() } : new DataGridViewTextBoxColumn { CellTemplate = new ItemTextBoxCell() };
                         dc.DataPropertyName = c.FieldName;
-                        dc.HeaderText = HeaderTextOf(c);
+                        dc.HeaderText = (this as DevExpress.XtraGrid.Views.Grid.GridView)?.OptionsView.AllowHtmlDrawHeaders == true ? System.Text.RegularExpressions.Regex.Replace(HeaderTextOf(c), "<[^<>]*>", "") : HeaderTextOf(c); // HTML-style markup (<b>, <color=..>) is drawn as its plain text
                         dc.Name = c.Name ?? c.FieldName;
                         dc.Tag = c;
                         dc.MinimumWidth = Math.Max(2, c.MinWidth);
@@ -736,7 +736,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 }
                 var src = GridControl.DataSource;
                 object bind = src is DataTable t ? t.DefaultView : src;
-                if (!ReferenceEquals(g.DataSource, bind)) { g.DataSource = null; g.DataSource = bind; }
+                if (!ReferenceEquals(g.DataSource, bind)) { g.DataSource = null; HookListPosition(bind); g.DataSource = bind; }
                 ApplySortCore();
                 ApplyFilterCore();
                 ApplyOptions();
@@ -745,6 +745,27 @@ namespace DevExpress.XtraGrid.Views.Base
             finally { Rebuilding = false; }
         }
         private int FirstVisibleCol() { return 0; }
+        // A BindingSource over a plain list (no change notices) can move its position to a row the grid
+        // has not read yet (list.Add, then MoveLast): the grid re-reads the list first, as the real grid
+        // does, where the DataGridView alone would throw (handled before the DataGridView's own handler).
+        private CurrencyManager fHookedCm;
+        private void HookListPosition(object bind)
+        {
+            var cm = (bind as ICurrencyManagerProvider)?.CurrencyManager;
+            if (cm == null || ReferenceEquals(cm, fHookedCm)) return;
+            if (fHookedCm != null) fHookedCm.PositionChanged -= OnListPositionChanged;
+            fHookedCm = cm;
+            cm.PositionChanged += OnListPositionChanged;
+        }
+        private void OnListPositionChanged(object sender, EventArgs e)
+        {
+            var g = Dgv;
+            var cm = (CurrencyManager)sender;
+            if (g == null || !ReferenceEquals(cm, fHookedCm) || cm.Position < g.Rows.Count) return;
+            var bind = g.DataSource;
+            g.DataSource = null;
+            g.DataSource = bind;
+        }
         private void PopulateColumnsSilently()
         {
             var t = GridControl?.DataSource as DataTable ?? (GridControl?.DataSource as DataView)?.Table;

@@ -116,7 +116,7 @@ namespace DevExpress.XtraLayout
         internal Rectangle ScaledBounds(LayoutControl owner, Point origin, int dy, int dh)
         {
             double sx = owner.ScaleX;
-            int w = (int)Math.Round(Size.Width * sx), h = Size.Height + dh;
+            int w = (int)Math.Round(Size.Width * sx), h = Math.Max(0, Size.Height + dh);
             if (SizeConstraintsType == SizeConstraintsType.Custom)
             {
                 if (MaxSize.Width > 0) w = Math.Min(w, Math.Max(MaxSize.Width, Size.Width));
@@ -290,11 +290,11 @@ namespace DevExpress.XtraLayout
         }
         internal override bool Stretchable { get { foreach (var i in Items) if (LayoutVisibilityConvertor.ToBoolean(i.Visibility) && i.Stretchable) return true; return false; } }
 
-        /// <summary>Lays out items; extra height goes to the stretchable items of the lowest stretchable row, and items below move down.</summary>
+        /// <summary>Lays out items; extra (or missing) height goes to the stretchable items of the lowest stretchable row, and items below move down (or up).</summary>
         internal static void ArrangeChildren(LayoutControl owner, IEnumerable<BaseLayoutItem> items, Point origin, bool shown, int extraH)
         {
             int split = -1;
-            if (extraH > 0)
+            if (extraH != 0)
                 foreach (var i in items)
                     if (LayoutVisibilityConvertor.ToBoolean(i.Visibility) && i.Stretchable) split = Math.Max(split, i.Location.Y + i.Size.Height);
             foreach (var i in items)
@@ -460,7 +460,8 @@ namespace DevExpress.XtraLayout
             if (fUpdate > 0 || fRoot == null || IsDisposed) return;
             var rs = fRoot.Size;
             ScaleX = rs.Width > 0 && ClientSize.Width > rs.Width ? ClientSize.Width / (double)rs.Width : 1;
-            int extraH = rs.Height > 0 ? Math.Max(0, ClientSize.Height - rs.Height) : 0;
+            // A control smaller than designed shrinks its stretchable row, as a dialog sized below its designer height needs.
+            int extraH = rs.Height > 0 ? Math.Max(-rs.Height / 2, ClientSize.Height - rs.Height) : 0;
             SuspendLayout();
             try { fRoot.ArrangeIn(this, Point.Empty, true, 0, extraH); }
             finally { ResumeLayout(false); }

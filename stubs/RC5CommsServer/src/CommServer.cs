@@ -26,6 +26,8 @@ namespace RC5CommsServer
         readonly Queue<string> queue = new Queue<string>();
         /// <summary>Request ids of the server's own requests (the programmer's), apart from the clients' RIDs.</summary>
         int lastSrvRID = 100000;
+        /// <summary>Running sensor simulations: start time and the time of each test (s).</summary>
+        readonly Dictionary<Unit, KeyValuePair<DateTime, double[]>> sims = new Dictionary<Unit, KeyValuePair<DateTime, double[]>>();
 
         public bool ShutdownRequested { get; private set; }
 
@@ -72,6 +74,11 @@ namespace RC5CommsServer
                         return WriteSettings(unit, rid, type, cmd.Value);
                     case "OpCommand":
                         unit.OpCommands.Add(string.Format("{0}:{1}:{2}", type, (int)cmd.Attribute("Arg1"), (int)cmd.Attribute("Arg2")));
+                        // a log reset (cmdRstLogChMsg 32 .. cmdRstLogSys 38) erases log file type 1 .. 7, cmdRstLogs all
+                        if (type >= (int)COpCtrl_cmdTypes_LastVer.cmdRstLogChMsg && type <= (int)COpCtrl_cmdTypes_LastVer.cmdRstLogSys)
+                            unit.Logs.Remove(type - (int)COpCtrl_cmdTypes_LastVer.cmdRstLogChMsg + (int)fileTypes_LastVer.fileLogChMsg);
+                        else if (type == (int)COpCtrl_cmdTypes_LastVer.cmdRstLogs)
+                            unit.Logs.Clear();
                         QueueReq(unit, rid, (int)fileTypes_LastVer.fileOpCtrl, requestStateTypes.requestStateExecOk);
                         return Success(rid, serial);
                     case "SetPassword":
@@ -186,6 +193,10 @@ namespace RC5CommsServer
                 return Error(ERR_WRONG_INPUT_XML);
             }
             unit.Data[type] = e.ToString();
+            if (type == (int)fileTypes_LastVer.fileStngsSensorSim)
+            {
+                StartSim(unit, e);
+            }
             QueueReq(unit, rid, type, requestStateTypes.requestStateExecStarted);
             QueueReq(unit, rid, type, requestStateTypes.requestStateExecOk);
             return Success(rid, unit.Serial);
@@ -211,6 +222,10 @@ namespace RC5CommsServer
                 var vals = e.Element("Values") ?? new XElement("Values");
                 if (vals.Parent == null) e.Add(vals);
                 vals.Add(XElement.Parse(DefaultSysState(unit)).Element("Values").Elements());
+            }
+            if (type == (int)fileTypes_LastVer.fileStateSys)
+            {
+                AddSimState(unit, e);
             }
             e.SetAttributeValue("ObjType", type);
             e.SetAttributeValue("DevSerialNo", (int)unit.Serial);
@@ -263,6 +278,41 @@ namespace RC5CommsServer
             vals.Add(Val(13, Item(module + "VerStr", str), VT_BSTR, ver));
             vals.Add(Val(13, Item(module + "MainVer", major), VT_I4, v.Major.ToString()));
             vals.Add(Val(13, Item(module + "AssyVer", minor), VT_I4, v.Minor.ToString()));
+        }
+
+        /// <summary>Sensor simulator settings with Mode Active="true" start the tests one after the
+        /// other (each for its Time in hundredths of a second, an untimed test for 1 s); any other
+        /// settings stop the simulation.</summary>
+        void StartSim(Unit unit, XElement e)
+        {
+            sims.Remove(unit);
+            var mode = e.Element("Mode");
+            if (mode != null && (string)mode.Attribute("Active") == "true")
+            {
+                var times = e.Elements("Tests").Elements("Test").Select(o => Math.Max((double?)o.Attribute("Time") ?? 0, 100) / 100).ToArray();
+                sims[unit] = new KeyValuePair<DateTime, double[]>(DateTime.Now, times);
+            }
+        }
+
+        /// <summary>Simulator state (state section 3, stateMon): valSim (12) active, 58 the running test
+        /// number (1 up; the last one once the simulation has ended).</summary>
+        void AddSimState(Unit unit, XElement e)
+        {
+            int active = 0, testN = 0;
+            KeyValuePair<DateTime, double[]> sim;
+            if (sims.TryGetValue(unit, out sim))
+            {
+                double t = (DateTime.Now - sim.Key).TotalSeconds, end = 0;
+                testN = sim.Value.Length;
+                for (int i = 0; i < sim.Value.Length; i++)
+                {
+                    end += sim.Value[i];
+                    if (t < end) { active = 1; testN = i + 1; break; }
+                }
+            }
+            var vals = e.Element("Values") ?? new XElement("Values");
+            if (vals.Parent == null) e.Add(vals);
+            vals.Add(Val(3, 12, VT_I4, active.ToString()), Val(3, 58, VT_I4, testN.ToString()));
         }
 
         static int Item(string name, CStateIdent_valTypes_LastVer fallback)

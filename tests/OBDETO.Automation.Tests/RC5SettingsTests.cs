@@ -1,0 +1,49 @@
+using System.Linq;
+using CYDENOR.Common;
+using OBDETO.AllDevices;
+using OBDETO.Data;
+using OBDETO.Data.Nodes;
+using Xunit;
+
+namespace OBDETO.Automation.Tests
+{
+    public sealed partial class RC5Script
+    {
+        const string RatedFrequency = "Sys.Sets.RatedFrequency";
+
+        /// <summary>Downloads all settings of the unit, sets its rated frequency to 60 Hz in the
+        /// database and uploads the system settings: the rated frequency read from the unit before, and
+        /// after the upload (its read-back, from the last-read file and through GetLastReadSetting).</summary>
+        public int[] ChangeRatedFrequency()
+        {
+            _conn.DownloadAllSettings(30);
+            var read = LastReadRatedFrequency();
+            _conn.Recloser.ChangeSetting(RatedFrequency, 60);
+            _conn.UploadSettings(SettingsType.Sys, 30);
+            return new[] { read, LastReadRatedFrequency(), System.Convert.ToInt32(_conn.Recloser.GetLastReadSetting(RatedFrequency)) };
+        }
+
+        int LastReadRatedFrequency()
+        {
+            var rec = FeederDatabase.Load(_dbDir).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == "6336");
+            var node = StructTreeCache.GetPreloadedStngsTree(rec.RCType, eDevSeries.RC5).Nodes.Find(o => o.Alias == "RatedFrequency");
+            return RecloserHelper.LoadSettings(rec, eCMSettingsKinds.LastRead).GetVal(node, null).AsInt;
+        }
+    }
+
+    [Collection("ObdetoDB")]
+    public class RC5SettingsTests
+    {
+        [Fact]
+        public void DownloadsAllSettingsAndUploadsTheSystemSettings()
+        {
+            using (var host = new RC5ScriptHost(true))
+            {
+                host.Script.ConnectUsb();
+                // the unit's own 50 Hz, then the changed 60 Hz read back after the upload
+                Assert.Equal(new[] { 50, 60, 60 }, host.Script.ChangeRatedFrequency());
+                host.Script.Disconnect();
+            }
+        }
+    }
+}
