@@ -731,9 +731,9 @@ namespace OBDETO.AllDevices
             {
                 // The patch values come from the stored history copy of the system configuration,
                 // so without it the caller gets an error text and a null dictionary.
-                if (recloser.SettingsExists(eCMSettingsKinds.History, eWellknownObjects.SystemConfiguration))
+                if (recloser.SettingsExists(eCMSettingsKinds.History, eWellknownObjects.SysStngs))
                 {
-                    var stngs = recloser.LoadSettings(eCMSettingsKinds.History, eWellknownObjects.SystemConfiguration);
+                    var stngs = recloser.LoadSettings(eCMSettingsKinds.History, eWellknownObjects.SysStngs);
                     var ver = recloser.GetFwVer();
                     var tree = StructTreeCache.GetPreloadedStngsTree(recloser.RCType, recloser.Series);
 
@@ -796,7 +796,7 @@ namespace OBDETO.AllDevices
                         error = Helper.Fill("The current connection IP address (<b>{0}</b>) differs from the data read " +
                             "from the device (<u><color=green>{1}</color></u> = «<b>{2}</b>», <u><color=green>{3}</color></u> = «<b>{4}</b>») at {5}.\r\n" +
                             "Please, download system settings again",
-                            connIP, eDspValType.SatPrimIP, satPrimIP, eDspValType.GprsPrimIP, gprsPrimIP, stngs.GetTime(eWellknownObjects.SystemConfiguration));
+                            connIP, eDspValType.SatPrimIP, satPrimIP, eDspValType.GprsPrimIP, gprsPrimIP, stngs.GetTime(eWellknownObjects.SysStngs));
                     }
                 }
                 else

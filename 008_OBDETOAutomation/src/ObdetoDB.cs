@@ -1507,20 +1507,17 @@ namespace OBDETO.Automation
 
 		#region Get enums
 		/// <summary>
-		/// FirmwareType and eSoftTypes number their members differently, so they are paired by
-		/// name (FirmwareType.MPM is eSoftTypes.MPM, which is FW_MPM); a value without a pair is
-		/// cast.
+		/// These conversions cast the numeric value directly, so the paired enums must keep the
+		/// same numbers.
 		/// </summary>
 		internal static FirmwareType ToFirmwareType(eSoftTypes value)
 			{
-			return Enum.GetValues(typeof(FirmwareType)).Cast<FirmwareType>().Where(o => ToSoftType(o) == value)
-				.DefaultIfEmpty((FirmwareType)value).First();
+			return (FirmwareType)value;
 			}
 
 		internal static eSoftTypes ToSoftType(FirmwareType value)
 			{
-			eSoftTypes result;
-			return Enum.TryParse(value.ToString(), out result) ? result : (eSoftTypes)value;
+			return (eSoftTypes)value;
 			}
 
 		internal static LogType ToLogType(eWellknownObjects value)

@@ -742,8 +742,7 @@ namespace OBDETO.CM15
         {
             switch (type)
             {
-                case eSoftTypes.Assembly:
-                case eSoftTypes.Firmware: return this.Version != null ? this.Version.ToString() : null;
+                case eSoftTypes.Assembly: return this.Version != null ? this.Version.ToString() : null;
 
                 case eSoftTypes.DSP: return this.MPMver;
                 case eSoftTypes.Protection: return this.PSMver;
@@ -754,6 +753,7 @@ namespace OBDETO.CM15
                 case eSoftTypes.Host: return this.HostVer;
                 case eSoftTypes.Menu: return this.MenuVer;
                 case eSoftTypes.Comms: return this.CommsVer;
+                case eSoftTypes.SoftLinux: return null; // a pack carries no Linux image
 
                 default: throw new Exception(Helper.Fill("Can't get version of {0}", type));
             }

@@ -127,9 +127,9 @@ namespace OBDETO.Data
 		/// otherwise.
 		/// </summary>
 		public UIValInfo GetUIValFormat(Dto.StructTreeNode node, Version fwVer) {
-			// Choice, address and IEC61850 editors get the raw text with no format, so later cases
-			// for Rb and Combo are never reached.
-			if(node.EditorTypeId.In(eEditorTypes.Rb, eEditorTypes.Combo, eEditorTypes.Ip, eEditorTypes.Mac, eEditorTypes.IEC61850) ) {
+			// Address and IEC61850 editors get the raw text with no format; choice editors get the
+			// int of the chosen item (whatever the atom), as the combo holds it.
+			if(node.EditorTypeId.In(eEditorTypes.Ip, eEditorTypes.Mac, eEditorTypes.IEC61850) ) {
 				return new UIValInfo(null, this.AsString);
 			}
 			if(Val != null) {
@@ -137,7 +137,7 @@ namespace OBDETO.Data
 				switch(node.EditorTypeId.Value) {
 				case eEditorTypes.Rb:
 				case eEditorTypes.Combo:
-					break;
+					return new UIValInfo("D", this.ValToInt());
 				case eEditorTypes.DateTime:
 					if(node.EditorConfig != null && node.EditorConfig.DateTimeEditor != null) {
 						// An unparsable date shows as DateTime.MinValue instead of failing.

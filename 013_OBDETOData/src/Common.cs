@@ -306,11 +306,11 @@ namespace OBDETO.Data
 		// Names 022 (OBDETO.UI) uses: the recloser's stored settings, the draft being prepared for upload, the copy read from the device, the stored history
 		Settings = Current, Saved = Current, CM = Current, cmCurrent = Current, Preparing = Prepared, cmEDR = LastRead, cmDataBase = History,
 		// Names 007 (OBDETO.AllDevices) and 006 (VeltaRio) use: the copy read from the controller (downloaded, cached); the copy kept on disk,
-		// modified, edited or loaded for the recloser; the copy prepared for upload; factory defaults made from no source (Factory)
+		// modified, edited, loaded or to be uploaded (Upload: the copy DeleteSettings removes with the downloaded one); factory defaults made from no source (Factory)
 		Controller = LastRead, ReadFromRecloser = LastRead, From_CM = LastRead, CachedRcSettings = LastRead, Download = LastRead,
 		Disk = Current, Modified = Current, RC5Edit = Current, System = Current, All = Current, Export = Current,
 		CydenorSettings = Current, ReclRecloser = Current, Base = Current, ThreePhase = Current,
-		Upload = Prepared, None = Undefined, SrcFile = Undefined
+		Upload = Current, None = Undefined, SrcFile = Undefined
 	}
 
 	public enum eDateRange

@@ -223,8 +223,8 @@ namespace OBDETO.Data
 
         /// <summary>
         /// Keys are "LastDS.LastDP" with no Side2 '+' swap, so overrides whose Path was composed
-        /// with the swap do not match here. Duplicate keys among nodes, or two overrides on one
-        /// node, make Add throw.
+        /// with the swap do not match here. A point that several nodes share (protection groups,
+        /// sides) keys the last of them; two overrides on one node make Add throw.
         /// </summary>
         public static Dictionary<StructTreeNode, DataPointOverride> CreateHashTable(StructTreeNode[] nodes, IEnumerable<DataPointOverride> overrides)
         {
@@ -236,7 +236,7 @@ namespace OBDETO.Data
                     if (!Helper.IsEmpty(node.LastDS) && !Helper.IsEmpty(node.LastDP))
                     {
                         string key = node.LastDS + "." + node.LastDP;
-                        dpHash.Add(key, node);
+                        dpHash[key] = node;
                     }
 
             StructTreeNode dp;

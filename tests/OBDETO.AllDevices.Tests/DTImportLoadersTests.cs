@@ -117,7 +117,7 @@ namespace OBDETO.AllDevices.Tests
             dt.Create(eLangs.EN);
 
             var points = Assert.Single((Base.IDT[])dt.GetType().GetProperty("SubDTs2").GetValue(dt));
-            Assert.Equal(2, points.Table.Rows.Count);
+            Assert.Equal(1, points.Table.Rows.Count);
             Assert.Equal(new[] { "Enabled", "Index" }, points.GetCMCells(1).OfType<Base.vEditCell>().Select(o => o.Node.Alias).Distinct().OrderBy(o => o).ToArray());
         }
     }

@@ -53,7 +53,7 @@ namespace OBDETO.Automation.Tests
             return path;
         }
 
-        [Fact(Skip = "the unit reports its modules as SoftIOM, SoftHost, ... (009 CM15Data), the pack as IOM, Host, ...; 007 CM15UpdateFirmwareTask.GetFwType maps only CM15_*/RecBase_* types")]
+        [Fact]
         public void UpdatesTheIomFirmwareOfTheUnit()
         {
             var pack = WritePack();
@@ -61,6 +61,18 @@ namespace OBDETO.Automation.Tests
             conn.WaitHardwareInfo(30);
             conn.UpdateFirmware(pack, false, new[] { FirmwareType.IOM }, 2);
             Assert.False(conn.IsAlive); // the session is closed after the update
+        }
+
+        [Fact]
+        public void AModuleThePackLacksIsRefusedBeforeAnythingIsSent()
+        {
+            var pack = WritePack();
+            var conn = _connector.ConnectIP(eDevSeries.CM15, "127.0.0.1:" + _device.Port, Serial, null, 30);
+            conn.WaitHardwareInfo(30);
+            var e = Assert.Throws<Exception>(() => conn.UpdateFirmware(pack, false, new[] { FirmwareType.Host }, 2));
+            Assert.StartsWith("Firmware pack does not contains", e.Message);
+            Assert.True(conn.IsAlive);
+            conn.Disconnect(20);
         }
     }
 }

@@ -246,7 +246,7 @@ namespace OBDETO.UI.Tests
         /// the merger: the blocks of the first page are selected and OK saves the file's values
         /// as the second recloser's settings.
         /// </summary>
-        [Fact(Skip = "Blocked in 007/013: the file's combo values come as raw text (CMVal.GetUIValFormat gives AsString for the combo editor) and vEditCell casts them with (int) (IsValueNotEquals via IsValueNotAsCM, GetComboBoxText when the grid draws the cell); see the report")]
+        [Fact]
         public void SettingsImport_MergesTheSelectedBlocksOfTheFileIntoTheRecloser()
         {
             var src = Recloser(eDevSeries.CM15, "R1");
@@ -255,8 +255,9 @@ namespace OBDETO.UI.Tests
             using (var ed = UiHelper.CreateDataViewer(src, eWellknownObjects.Sys, Meta, eLangs.EN, false, eBuildTypes.Release, null))
             {
                 ed.Show();
-                Pump(300);
-                var dt = (IDT)Get(Find<Control>(ed).First(c => c.GetType().Name == "ctrlSysEditor"), "DT");
+                var sys = Find<Control>(ed).First(c => c.GetType().Name == "ctrlSysEditor");
+                PumpUntil(() => !((System.ComponentModel.BackgroundWorker)Get(sys, "worker")).IsBusy);
+                var dt = (IDT)Get(sys, "DT");
                 export = (CMExport)dt.GetType().GetMethod("Export", new[] { typeof(vCMInfo) }).Invoke(dt, new object[] { dt.CMs[0] });
                 ((ISettingsEditorForm)ed).ForceClose();
             }
@@ -292,8 +293,9 @@ namespace OBDETO.UI.Tests
             using (var ed = UiHelper.CreateDataViewer(rec, eWellknownObjects.Sys, Meta, eLangs.EN, false, eBuildTypes.Release, null))
             {
                 ed.Show();
-                Pump(200);
-                var dt = (IDT)Get(Find<Control>(ed).First(c => c.GetType().Name == "ctrlSysEditor"), "DT");
+                var sys = Find<Control>(ed).First(c => c.GetType().Name == "ctrlSysEditor");
+                PumpUntil(() => !((System.ComponentModel.BackgroundWorker)Get(sys, "worker")).IsBusy);
+                var dt = (IDT)Get(sys, "DT");
                 var value = dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>().First(c => c.Node.Alias == alias).Value;
                 ((ISettingsEditorForm)ed).ForceClose();
                 return value;
@@ -332,7 +334,7 @@ namespace OBDETO.UI.Tests
         /// A downloaded load profile opened in its journal viewer as 006 opens it; the journal's
         /// "Graph" shows its columns as series with one point per record.
         /// </summary>
-        [Fact(Skip = "the journal shows both records and the chart window opens, but its chart gets no series from LogSeries.Create for the CM15 load profile")]
+        [Fact]
         public void LogChart_ShowsTheRecordsOfADownloadedLoadProfile()
         {
             var rec = Recloser(eDevSeries.CM15);
@@ -346,6 +348,7 @@ namespace OBDETO.UI.Tests
                 BitConverter.GetBytes((uint)i + 1).CopyTo(bytes, i * size + 4);
                 var now = DateTime.Now.AddHours(i - 2);
                 new byte[] { (byte)(now.Year - 2000), (byte)now.Month, (byte)now.Day, (byte)now.Hour, (byte)now.Minute, 0, 0, 0 }.CopyTo(bytes, i * size + 8);
+                BitConverter.GetBytes(12000f + 3000f * i).CopyTo(bytes, i * size + 16); // Ia in mA: 12 A, then 15 A
             }
             var journal = new OBDETO.CM15.Logs.CM15LoadProfile(bytes, 1);
             var path = rec.GetLastJournalPath(journal.Wko);

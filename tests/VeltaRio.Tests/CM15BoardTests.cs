@@ -27,7 +27,7 @@ namespace VeltaRio.Tests
         [Fact]
         public void ConnectsReadsStateAndShowsMonitorHardwareInfoAndHistory() { Ui.RunInOwnDomain(typeof(CM15BoardTests), nameof(Connect)); }
 
-        static Process StartStandIn(out int port)
+        internal static Process StartStandIn(out int port)
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();

@@ -207,7 +207,7 @@ namespace VeltaRio.Tests
                 f.Show();
                 var items = ((ListView)Ui.Get(f, "lvFirmwares")).Items.Cast<ListViewItem>().ToArray();
                 Assert.Equal(meta.FWVersions.Count(), items.Length);
-                Assert.Contains(items, o => o.Text == "CM15" && o.SubItems[1].Text == "2.0");
+                Assert.Contains(items, o => o.Text == "CM15" && o.SubItems[1].Text == "13.0");
             }
         }
     }

@@ -92,7 +92,8 @@ namespace VeltaRio.Tests
                 while (cmd == null && sw.Elapsed.TotalSeconds < 10)
                     foreach (var p in Children().Except(before))
                     {
-                        try { cmd = File.ReadAllText("/proc/" + p + "/cmdline").Replace('\0', ' '); pid = p; }
+                        // A child between fork and exec shows no command line yet.
+                        try { var c = File.ReadAllText("/proc/" + p + "/cmdline").Replace('\0', ' '); if (c.Contains("VALVIZO")) { cmd = c; pid = p; } }
                         catch (IOException) { }
                     }
                 Assert.Contains(Path.Combine(OBDETO.Data.PathService.VALVIZODir, "VALVIZO.exe") + " lang:en", cmd);

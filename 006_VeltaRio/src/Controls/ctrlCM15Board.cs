@@ -1055,7 +1055,7 @@ namespace VeltaRio.Controls
                 RecloserHelper.GetValuesToPatchDspFw(Recloser, out dummy, Lang);
                 if (dummy != null)
                 {
-                    var setCmd = Recloser.GetSettingsCmdBlock(eWellknownObjects.CM15Settings);
+                    var setCmd = Recloser.GetSettingsCmdBlock(eWellknownObjects.SysStngs);
                     session.EnqueueTaskOnCommand(setCmd.CreateReadArgs(), Recloser, Lang, true);
                 }
             }

@@ -1,8 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using CYDENOR.Common;
 using MellaVan.Data;
+using OBDETO.AllDevices;
+using OBDETO.AllDevices.Base;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using OBDETO.Localization;
@@ -12,7 +15,8 @@ namespace VeltaRio.Forms
     /// <summary>
     /// Prepares default settings for a recloser: the user picks the firmware version the settings
     /// are for (the recloser's own version first, otherwise the newest one the metabase knows for
-    /// its series). On OK, Settings are the settings given and FwVer the chosen version.
+    /// its series). On OK, Settings are the settings given, holding as changes the default values
+    /// their editors put in (factory-defaults mode), and FwVer the chosen version.
     /// </summary>
     public class frmDefaultSettingsWizard : frmDialogBase
     {
@@ -20,11 +24,17 @@ namespace VeltaRio.Forms
         private readonly Label lFwVer = new Label();
         private readonly ComboBox cbFwVer = new ComboBox();
         private readonly RecloserNode Recloser;
+        private readonly Metabase Meta;
+        private readonly bool DevMode;
+        private readonly eBuildTypes BuildType;
 
         public frmDefaultSettingsWizard(Metabase meta, RecloserNode recloser, ICMSettings settings, object template, eLangs lang, bool devMode, eBuildTypes buildType)
         {
             Recloser = recloser;
             Settings = settings;
+            Meta = meta;
+            DevMode = devMode;
+            BuildType = buildType;
             Culture = lang.ToCulture();
 
             cbFwVer.DropDownStyle = ComboBoxStyle.DropDownList;
@@ -67,6 +77,9 @@ namespace VeltaRio.Forms
                 errors.SetError(cbFwVer, T.Default_firmware_version_is_not_specified.Get(Lang));
                 return false;
             }
+            var infos = new List<vCMInfo>().AddInfo(Recloser, Settings);
+            foreach (var wko in Recloser.GetSettingsWKOs().Where(Settings.Exists))
+                DTFactory.Create(Recloser.Series, wko, infos, Meta, DevMode, BuildType, eStngsEditMode.FactoryDefaultsWizard).Create(Lang);
             return true;
         }
     }

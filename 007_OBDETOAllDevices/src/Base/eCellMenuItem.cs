@@ -29,9 +29,9 @@ namespace OBDETO.AllDevices.Base
         InvalidSelect,
         CopyCMValuesToFlash,
         CopyCMValuesFromFlash,
-        RemoveValues_CMBranch,
-        MergeInCMBranch,
-        MergeOutCMBranch,
+        RemoveValues_CMBranch = UndoChange, // the merger drops a block's merged values from the recloser's column
+        MergeInCMBranch = Paste,            // ... pastes a block of the file's column (MergeOut, a copy) into it
+        MergeOutCMBranch = Copy,
         PasteCopyCM,
         ExportCopyCM,
         EnergomeraCEv3_LoadFileToDT,

@@ -23,7 +23,7 @@ namespace OBDETO.AllDevices.Base
         /// <summary>Просмотр импортируемого файла</summary>
         Import,
         /// <summary>Слияние текущих настроек с импортом</summary>
-        MergeWithImport,
+        MergeWithImport = Import, // the import form: with the recloser's settings beside the file it merges them
         /// <summary>Мастер заводских настроек</summary>
         FactoryDefaultsWizard,
         /// <summary>Только просмотр</summary>

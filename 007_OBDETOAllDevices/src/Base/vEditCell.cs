@@ -897,16 +897,14 @@ namespace OBDETO.AllDevices.Base
 		internal object ParseValue(object value)
 		{
 			object result = value;
-			// Strings for numeric editors are converted to decimal, and for choice editors (the
-			// raw text an import gives) to the int the combo holds. All other values are stored as given.
+			// Only strings for numeric editors are converted, to decimal. All other values are
+			// stored as given.
 			if (value is string)
 			{
 				switch (Node.EditorTypeId)
 				{
 					case MellaVan.Data.DAL.eEditorTypes.MksDouble:
 						return ParseDecimalValue(value);
-					case MellaVan.Data.DAL.eEditorTypes.MksTList:
-						return Convert.ToInt32(value);
 				}
 			}
 			return result;

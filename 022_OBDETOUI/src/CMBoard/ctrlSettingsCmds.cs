@@ -11,7 +11,8 @@ namespace OBDETO.UI.CMBoard
     /// <summary>
     /// Settings panel of a recloser board: one row per settings object (state, name opening the
     /// settings editor, info, Read) and, under them, the commands on the whole settings profile:
-    /// create default, upload, export, import, delete. Those are handed to the host as events.
+    /// create default, upload, export, import, delete. Those are handed to the host as events
+    /// (Delete after deleting the settings files).
     /// </summary>
     public class ctrlSettingsCmds : ctrlDataCmdsBase
     {
@@ -32,7 +33,7 @@ namespace OBDETO.UI.CMBoard
             bUpload = AddButton("bUpload", (s, e) => Raise(OnUploadSettings));
             bExport = AddButton("bExport", (s, e) => Raise(OnExport));
             bImport = AddButton("bImport", (s, e) => Raise(OnImport));
-            bDelete = AddButton("bDelete", (s, e) => Raise(OnDelete));
+            bDelete = AddButton("bDelete", bDelete_Click);
             Controls.Add(pCommands);
             LocalizeButtons(Lang);
         }
@@ -43,6 +44,19 @@ namespace OBDETO.UI.CMBoard
             b.Click += click;
             pCommands.Controls.Add(b);
             return b;
+        }
+
+        /// <summary>
+        /// Deletes the recloser's settings files once the user confirms, then tells the host, which
+        /// shows the node anew.
+        /// </summary>
+        private void bDelete_Click(object sender, EventArgs e)
+        {
+            if (Recloser == null || DevExpress.XtraEditors.XtraMessageBox.Show(T.Existing_recloser_settings_will_be_deleted.Get(Lang), T.Delete.Get(Lang),
+                MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
+                return;
+            RecloserHelper.DeleteSettings(Recloser, false);
+            Raise(OnDelete);
         }
 
         private void Raise(EventHandler handler)

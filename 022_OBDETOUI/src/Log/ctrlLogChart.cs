@@ -65,7 +65,13 @@ namespace OBDETO.UI.Log
         {
             Table = table;
             Data = LogSeries.Create(logType, table, visibleColumns, visibleSeries, reclosers, 0, !(invocationNode is RecloserNode), Lang, worker);
+            // Series without a saved colour take the next one of the palette.
+            var k = 0;
+            foreach (var s in Data.Series.Where(o => !o.IsGroup && o.AutoColor))
+                s.Color = Palette[k++ % Palette.Length];
         }
+
+        private static readonly Color[] Palette = { Color.Blue, Color.Red, Color.Green, Color.DarkOrange, Color.Purple, Color.Teal, Color.Brown, Color.Magenta };
 
         /// <summary>Reads the points of series made visible since the last call.</summary>
         public void CreatePointsForVisibleSeriesIsNeeded(BackgroundWorker worker)

@@ -206,8 +206,8 @@ namespace CM15Controller
         }
 
         /// <summary>
-        /// Hardware and module versions (0x0308): the host, CPM, SBM and DRVM modules at the software
-        /// version (main version as a number and as text, menu text), IOM and ArcNet absent, the flash,
+        /// Hardware and module versions (0x0308): the host, CPM, SBM, DRVM and IOM modules at the software
+        /// version (main version as a number and as text, menu text), ArcNet absent, the flash,
         /// Linux and MPM board texts.
         /// </summary>
         byte[] VerInfo(DSDP dsdp)
@@ -218,7 +218,7 @@ namespace CM15Controller
                 return Encoding.ASCII.GetBytes("x4.9-rt\0");
             if (dsdp == DSDP.MPM_Info)
                 return Encoding.ASCII.GetBytes("hw:A12 rev\0");
-            bool absent = dsdp == DSDP.IOM1_verInfo || dsdp == DSDP.ArcNet_verInfo;
+            bool absent = dsdp == DSDP.ArcNet_verInfo;
             var rec = new byte[2 + 2 * VER_TEXT_SIZE];
             BitConverter.GetBytes((ushort)(absent ? 0 : int.Parse(SoftwareVersion.Replace(".", "")))).CopyTo(rec, 0);
             Encoding.ASCII.GetBytes(absent ? "Not detected" : SoftwareVersion).CopyTo(rec, 2);

@@ -102,7 +102,8 @@ namespace DevExpress.XtraLayout
         public bool Visible { get { return LayoutVisibilityConvertor.ToBoolean(Visibility) && !IsHidden && (Parent == null || Parent.IsItemShown); } }
         public virtual bool IsGroup { get { return false; } }
         public SizeConstraintsType SizeConstraintsType { get; set; }
-        public bool ContentVisible { get; set; } = true;
+        private bool fContentVisible = true;
+        public bool ContentVisible { get { return fContentVisible; } set { if (fContentVisible == value) return; fContentVisible = value; Owner?.Arrange(); } }
         public void BeginInit() { }
         public void EndInit() { }
         public void RestoreFromCustomization() { RestoreFromCustomization(null, InsertType.Bottom); }

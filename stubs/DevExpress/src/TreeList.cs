@@ -377,7 +377,7 @@ namespace DevExpress.XtraTreeList
             }
         }
 
-        /// <summary>Rebuilds the nodes from DataSource (KeyFieldName/ParentFieldName), keeping expanded and focused keys.</summary>
+        /// <summary>Rebuilds the nodes from DataSource (KeyFieldName/ParentFieldName), keeping expanded, checked and focused keys.</summary>
         public void RefreshDataSource()
         {
             if (fUpdate > 0) return;
@@ -385,7 +385,8 @@ namespace DevExpress.XtraTreeList
             if (recs != null && BindingContext?[fDataSource] is CurrencyManager rcm) rcm.Refresh(); // the source list may have changed without notice (rows removed): its current record follows
             if (recs == null) { if (fDataSource == null && Nodes.Count > 0 && Nodes[0].DataRecord == null) { SyncView(); return; } Nodes.ClearCore(); SyncView(); return; }
             var expanded = new HashSet<object>(); object focusedKey = fFocused != null ? fFocused.GetValue(KeyFieldName) : null;
-            NodesIterator.DoOperation(n => { if (n.Expanded) { var k = n.GetValue(KeyFieldName); if (k != null) expanded.Add(k); } });
+            var checks = new Dictionary<object, CheckState>();
+            NodesIterator.DoOperation(n => { var k = n.GetValue(KeyFieldName); if (k == null) return; if (n.Expanded) expanded.Add(k); if (n.CheckState != CheckState.Unchecked) checks[k] = n.CheckState; });
             if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns) PopulateColumns();
             Nodes.ClearCore();
             var byKey = new Dictionary<object, TreeListNode>();
@@ -405,7 +406,7 @@ namespace DevExpress.XtraTreeList
                 if (pk != null && pk != DBNull.Value && byKey.TryGetValue(pk, out parent) && parent != n) parent.Nodes.AddCore(n);
                 else Nodes.AddCore(n);
             }
-            foreach (var n in all) { var k = n.GetValue(KeyFieldName); n.ExpandedCore = k != null && expanded.Contains(k); }
+            foreach (var n in all) { var k = n.GetValue(KeyFieldName); n.ExpandedCore = k != null && expanded.Contains(k); CheckState c; if (k != null && checks.TryGetValue(k, out c)) n.CheckStateCore = c; }
             fFocused = null;
             SyncView();
             if (focusedKey != null) { var f = FindNodeByKeyID(focusedKey); if (f != null) FocusedNode = f; }

@@ -72,6 +72,12 @@ namespace OBDETO.AllDevices.CM15.Task
                 case eSoftTypes.CM15_MainCodeFirmware:  return eCM15FwType.CmMainCode;
                 case eSoftTypes.CM15_DSPFirmware:       return eCM15FwType.CmDspFw;
                 case eSoftTypes.CM15_FirstDSPFirmware:  return eCM15FwType.CmFirstDspFw;
+                case eSoftTypes.Protection:             return eCM15FwType.SBM;
+                case eSoftTypes.DRVM:                   return eCM15FwType.DRVM;
+                case eSoftTypes.IOM:                    return eCM15FwType.IOM;
+                case eSoftTypes.CPM:                    return eCM15FwType.CPM;
+                case eSoftTypes.Menu:                   return eCM15FwType.Menu;
+                case eSoftTypes.Comms:                  return eCM15FwType.Comms;
                 default: throw new System.Exception(Helper.Fill("Unknown fwType for {0}", type));
             }
         }

@@ -1,0 +1,181 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CYDENOR.Common;
+using OBDETO.AllDevices;
+using OBDETO.CM15.Structs;
+using OBDETO.Data;
+using OBDETO.Data.Nodes;
+using VeltaRio.Forms;
+using Xunit;
+
+namespace VeltaRio.Tests
+{
+    /// <summary>
+    /// The settings and journal panels of the CM15 board against the CM15 controller stand-in,
+    /// driven through the board's buttons and handlers. Run under Xvfb and `flock /tmp/rc5.lock`.
+    /// </summary>
+    [Collection("ui")]
+    public class CM15BoardCommandsTests
+    {
+        const string Serial = "CM15-006-01";
+
+        [Fact] public void SettingsCommandsCreateUploadExportImportAndDelete() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(SettingsCommands)); }
+        [Fact] public void LogCommandsDownloadOpenAndEraseTheJournal() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(LogCommands)); }
+
+        /// <summary>frmMain showing the board of a CM15 recloser connected with its Connect button.</summary>
+        static frmMain Connected(int port, out RecloserNode r, out object board)
+        {
+            var dir = Path.Combine(Ui.TempDir(), "Grid");
+            FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
+            var db = FeederDatabase.Load(dir);
+            var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
+            db.Nodes.Add(feeder);
+            var rec = db.NewRecloser(new RecloserNode("R1", eDevSeries.CM15, (int)eCM15RecloserType.RLE6) { DeviceId = Serial }, feeder);
+            db.Nodes.Add(rec);
+            rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = eCMConnectionTypes.Ethernet, IPAddress = "127.0.0.1:" + port, UsePassword = true, Password = "4321", TimeoutSec = 10 };
+            db.Save();
+
+            var f = Ui.StartMain(dir);
+            r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
+            var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
+            tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
+            board = Ui.Get(f, "ctrlCM15Board1");
+            Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
+            var rr = r;
+            Ui.WaitFor(() => rr.Online && rr.HwInfos != null && rr.LastSysState != null, 60);
+            Ui.Pump(500);
+            return f;
+        }
+
+        static string Log(RecloserNode r)
+        {
+            return string.Join(" | ", r.ConnLog.ToArray().Select(o => o.RecType + " " + o.Wko + " " + o.Message + " " + o.ExceptionMessage));
+        }
+
+        static void Click(object panel, string button)
+        {
+            var b = ((Control)panel).Controls.Find(button, true).Single();
+            Ui.WaitFor(() => b.Enabled, 10);
+            ((Button)b).PerformClick();
+        }
+
+        static void Finish(frmMain f, Process device)
+        {
+            var mgr = (CMSessionManager)Ui.Get(f, "SessMgr");
+            if (mgr.GetActiveCount() > 0)
+            {
+                mgr.EnqueueDisconnectAll();
+                try { Ui.WaitFor(() => mgr.GetActiveCount() == 0, 30); }
+                catch (TimeoutException) { }
+            }
+            Ui.Close(f);
+            device.Kill();
+        }
+
+        /// <summary>
+        /// The settings panel's commands as a user gives them: Create new (the wizard's OK), Upload
+        /// (every block of the dialog checked, OK; the board writes each settings object to the
+        /// controller, which reads it back), Export to a file (then the success dialog), Import of
+        /// that file (the merger's OK) and Delete (confirmed), after which Export and Delete are
+        /// disabled again.
+        /// </summary>
+        static void SettingsCommands()
+        {
+            int port;
+            var device = CM15BoardTests.StartStandIn(out port);
+            RecloserNode r; object board;
+            var f = Connected(port, out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var panel = (Control)Ui.Get(board, "ctrlSettingsCmds1");
+                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
+                Click(panel, "bCreateDefault");
+                Assert.True(r.SettingsExists(eCMSettingsKinds.Current, eWellknownObjects.ProtStngs));
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+
+                string uploadMessage = null;
+                Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
+                {
+                    Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
+                    ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
+                    Ui.Invoke(d, "OnAfterCheckNodes");
+                    uploadMessage = ((Control)Ui.Get(d, "lMessage")).Text;
+                    UiDialogs.Shot("cm15-upload-settings");
+                    if (((Control)Ui.Get(d, "bOK")).Enabled) Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty); else d.Close();
+                });
+                Click(panel, "bUpload");
+                var written = new[] { eWellknownObjects.SysStngs, eWellknownObjects.ProtStngs, eWellknownObjects.CommsStngs };
+                try { Ui.WaitFor(() => written.All(w => r.ConnLog.ToArray().Any(o => o.Wko == w && (o.Message ?? "").Contains("ReadSettings") && o.Message.Contains("SUCCESS"))), 60); }
+                catch (TimeoutException) { throw new TimeoutException(uploadMessage + ": " + Log(r)); }
+                Assert.DoesNotContain(r.ConnLog.ToArray(), o => o.IsError);
+
+                var file = Path.Combine(Ui.TempDir(), "R1.cmexp");
+                UiDialogs.WhenFileDialog((SaveFileDialog)Ui.Get(board, "saveFileDialog1"), file);
+                Form done = null;
+                Ui.WhenOpen<OBDETO.UI.dlgExportSuccess>(d => { done = d; d.Close(); });
+                Click(panel, "bExport");
+                Assert.NotNull(done);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+
+                UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(board, "openFileDialog1"), file);
+                Form merger = null;
+                Ui.WhenOpen<OBDETO.UI.frmCMSettingsImport>(d => { merger = d; UiDialogs.Shot("cm15-settings-import"); Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty); });
+                Click(panel, "bImport");
+                Assert.NotNull(merger);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+
+                UiDialogs.WhenMessageBox(DialogResult.Yes);
+                Click(panel, "bDelete");
+                Ui.Pump(300);
+                Assert.False(r.SettingsExists(eCMSettingsKinds.Current, eWellknownObjects.ProtStngs));
+                Assert.False(panel.Controls.Find("bExport", true).Single().Enabled);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Finish(f, device); }
+        }
+
+        /// <summary>
+        /// The journal panel: a journal's Read downloads its records from the controller, its name
+        /// opens it in the journal viewer, and Erase all (Yes: the copies on this computer too)
+        /// erases the controller's journals and deletes the downloaded file.
+        /// </summary>
+        static void LogCommands()
+        {
+            int port;
+            var device = CM15BoardTests.StartStandIn(out port);
+            RecloserNode r; object board;
+            var f = Connected(port, out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var panel = (Control)Ui.Get(board, "ctrlLogCmds1");
+                var wko = eWellknownObjects.FaultProfile;
+                Click(panel, "bRead" + wko);
+                try { Ui.WaitFor(() => File.Exists(r.GetLastJournalPath(wko) ?? ""), 60); }
+                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                Ui.Pump(500);
+
+                var link = (LinkLabel)panel.Controls.Find("hl" + wko, true).Single();
+                Ui.WaitFor(() => link.Enabled, 10);
+                Ui.Invoke(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+                Ui.Pump(1000);
+                var viewer = Assert.Single(Application.OpenForms.OfType<OBDETO.UI.Log.frmJournal>());
+                UiDialogs.Shot("cm15-journal");
+                viewer.Close();
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+
+                UiDialogs.WhenMessageBox(DialogResult.Yes);
+                Click(panel, "bEraseAll");
+                try { Ui.WaitFor(() => r.ConnLog.ToArray().Any(o => (o.Message ?? "").Contains("EraseLogs") && o.Message.Contains("SUCCESS")), 30); }
+                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                Assert.False(File.Exists(r.GetLastJournalPath(wko) ?? ""));
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Finish(f, device); }
+        }
+    }
+}
