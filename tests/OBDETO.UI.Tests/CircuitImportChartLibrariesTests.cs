@@ -519,5 +519,60 @@ namespace OBDETO.UI.Tests
             }
             finally { File.Delete(lib); }
         }
+
+        /// <summary>A function configuration that switches the overcurrent function on or off.</summary>
+        static CMFuncConf FuncConf(string name, string ocOn)
+        {
+            return new CMFuncConf { Name = name, ProtConf = new[] { new CMVal { DS = "Prot.Conf.OC", DP = "switchOn", Atom = eAtomTypes.atLong, Val = ocOn } } };
+        }
+
+        /// <summary>
+        /// A preset of the library, chosen in the selector (shown modally, the preset focused in
+        /// its tree, OK pressed), becomes the recloser's function configuration, and the
+        /// recloser's settings, loaded as the settings editor loads them, carry its values.
+        /// </summary>
+        [Fact]
+        public void PresetChosenInTheSelector_IsCarriedByTheRecloserSettings()
+        {
+            Assert.NotNull(Meta);
+            var rec = db.NewRecloser(new RecloserNode("R1", eDevSeries.CM18, 0) { FirmwareVersion = "2.0" }, feeder);
+            db.Nodes.Add(rec);
+            var own = FuncConf("Own", "0");
+            rec.SaveCMFuncConf(own, eCMSettingsKinds.Settings);
+            new OBDETO.CM18.CM18Settings(50, 10.0, "2.0", Meta, own, eCMSettingsKinds.Settings).Save(rec, "2.0");
+
+            var tree = new CMFuncConfTree(eLangs.EN);
+            tree.AddNode(tree.NewFuncConf(new CMFuncConfPreset(FuncConf("Feeder A", "1"), eDevSeries.CM18), tree.GetMyCircuitsFolder(true)));
+            var lib = PathService.SystemFuncConfLibraryPath;
+            Assert.False(File.Exists(lib));
+            tree.Save(lib);
+            try
+            {
+                using (var watch = new ModalWatch())
+                using (var frm = new frmCMFuncConfPresetSelector(rec.Series, rec.GetFwVer(), Meta, eLangs.EN, false))
+                using (var t = new System.Windows.Forms.Timer { Interval = 200 })
+                {
+                    t.Tick += (s, e) =>
+                    {
+                        var tl = (DevExpress.XtraTreeList.TreeList)frm.Controls.Find("tlNodes", true).Single();
+                        DevExpress.XtraTreeList.Nodes.TreeListNode preset = null;
+                        tl.NodesIterator.DoOperation(n => { if (tl.GetDataRecordByNode(n) is CMFuncConfPreset) preset = n; });
+                        if (preset == null) return;
+                        t.Stop();
+                        tl.FocusedNode = preset;
+                        ((Button)frm.Controls.Find("bOK", true).Single()).PerformClick();
+                    };
+                    t.Start();
+                    Assert.Equal(DialogResult.OK, frm.ShowDialog());
+                    Assert.Empty(watch.Seen);
+                    rec.SaveCMFuncConf(frm.Result.FuncConf, eCMSettingsKinds.Settings);
+                }
+            }
+            finally { File.Delete(lib); }
+
+            var settings = RecloserHelper.LoadSettings(rec, eCMSettingsKinds.Settings, eWellknownObjects.FuncConf);
+            var ocOn = StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM18).Nodes.Single(o => o.FullPath.EndsWith(".ProtConf.OC.switchOn"));
+            Assert.Equal(1, settings.GetVal(ocOn, rec.GetFwVer()).AsInt);
+        }
     }
 }

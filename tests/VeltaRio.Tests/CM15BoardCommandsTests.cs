@@ -25,31 +25,6 @@ namespace VeltaRio.Tests
         [Fact] public void SettingsCommandsCreateUploadExportImportAndDelete() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(SettingsCommands)); }
         [Fact] public void LogCommandsDownloadOpenAndEraseTheJournal() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(LogCommands)); }
 
-        /// <summary>frmMain showing the board of a CM15 recloser connected with its Connect button.</summary>
-        static frmMain Connected(int port, out RecloserNode r, out object board)
-        {
-            var dir = Path.Combine(Ui.TempDir(), "Grid");
-            FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
-            var db = FeederDatabase.Load(dir);
-            var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
-            db.Nodes.Add(feeder);
-            var rec = db.NewRecloser(new RecloserNode("R1", eDevSeries.CM15, (int)eCM15RecloserType.RLE6) { DeviceId = Serial }, feeder);
-            db.Nodes.Add(rec);
-            rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = eCMConnectionTypes.Ethernet, IPAddress = "127.0.0.1:" + port, UsePassword = true, Password = "4321", TimeoutSec = 10 };
-            db.Save();
-
-            var f = Ui.StartMain(dir);
-            r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
-            var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
-            tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
-            board = Ui.Get(f, "ctrlCM15Board1");
-            Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
-            var rr = r;
-            Ui.WaitFor(() => rr.Online && rr.HwInfos != null && rr.LastSysState != null, 60);
-            Ui.Pump(500);
-            return f;
-        }
-
         static string Log(RecloserNode r)
         {
             return string.Join(" | ", r.ConnLog.ToArray().Select(o => o.RecType + " " + o.Wko + " " + o.Message + " " + o.ExceptionMessage));
@@ -87,7 +62,7 @@ namespace VeltaRio.Tests
             int port;
             var device = CM15BoardTests.StartStandIn(out port);
             RecloserNode r; object board;
-            var f = Connected(port, out r, out board);
+            var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board);
             var errors = UiDialogs.CatchErrors();
             try
             {
@@ -148,7 +123,7 @@ namespace VeltaRio.Tests
             int port;
             var device = CM15BoardTests.StartStandIn(out port);
             RecloserNode r; object board;
-            var f = Connected(port, out r, out board);
+            var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board);
             var errors = UiDialogs.CatchErrors();
             try
             {

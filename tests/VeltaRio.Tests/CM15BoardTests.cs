@@ -47,35 +47,43 @@ namespace VeltaRio.Tests
             return p;
         }
 
+        /// <summary>frmMain showing the board of a CM15 recloser connected with its Connect button on the given link.</summary>
+        internal static frmMain Connected(int port, eCMConnectionTypes link, out RecloserNode r, out object board)
+        {
+            var dir = Path.Combine(Ui.TempDir(), "Grid");
+            FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
+            var db = FeederDatabase.Load(dir);
+            var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
+            db.Nodes.Add(feeder);
+            var rec = db.NewRecloser(new RecloserNode("R1", eDevSeries.CM15, (int)eCM15RecloserType.RLE6) { DeviceId = Serial }, feeder);
+            db.Nodes.Add(rec);
+            rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = link, IPAddress = "127.0.0.1:" + port, UsePassword = true, Password = "4321", TimeoutSec = 10 };
+            db.Save();
+
+            var f = Ui.StartMain(dir);
+            r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
+            var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
+            tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
+            board = Ui.Get(f, "ctrlCM15Board1");
+            Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
+            var rr = r;
+            Ui.WaitFor(() => rr.Online && rr.HwInfos != null && rr.LastSysState != null, 60);
+            Ui.Pump(500);
+            return f;
+        }
+
         static void Connect()
         {
             int port;
             using (var device = StartStandIn(out port))
             {
-                var dir = Path.Combine(Ui.TempDir(), "Grid");
-                FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
-                var db = FeederDatabase.Load(dir);
-                var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
-                db.Nodes.Add(feeder);
-                var rec = db.NewRecloser(new RecloserNode("R1", eDevSeries.CM15, (int)eCM15RecloserType.RLE6) { DeviceId = Serial }, feeder);
-                db.Nodes.Add(rec);
-                rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = eCMConnectionTypes.Ethernet, IPAddress = "127.0.0.1:" + port, UsePassword = true, Password = "4321", TimeoutSec = 10 };
-                db.Save();
-
-                var f = Ui.StartMain(dir);
                 var errors = UiDialogs.CatchErrors();
+                RecloserNode r; object board;
+                var f = Connected(port, eCMConnectionTypes.Ethernet, out r, out board);
                 try
                 {
-                    var r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
-                    var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
-                    tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
                     Assert.Same(Ui.Get(f, "pageCM15Recloser"), ((DevExpress.XtraTab.XtraTabControl)Ui.Get(f, "xtraTabControl1")).SelectedTabPage);
-                    var board = Ui.Get(f, "ctrlCM15Board1");
                     var connect = Ui.Get(board, "ctrlConnect1");
-
-                    // Connect as the user does: the board's Connect button with the saved settings.
-                    Ui.Invoke(connect, "bConnect_Click", null, EventArgs.Empty);
-                    Ui.WaitFor(() => r.Online && r.HwInfos != null, 60);
                     Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                     UiDialogs.Shot("cm15-connected");
 

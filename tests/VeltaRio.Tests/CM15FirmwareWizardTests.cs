@@ -59,28 +59,12 @@ namespace VeltaRio.Tests
             int port;
             using (var device = CM15BoardTests.StartStandIn(out port))
             {
-                var dir = Path.Combine(Ui.TempDir(), "Grid");
-                FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
-                var db = FeederDatabase.Load(dir);
-                var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
-                db.Nodes.Add(feeder);
-                var rec = db.NewRecloser(new RecloserNode("R1", eDevSeries.CM15, (int)eCM15RecloserType.RLE6) { DeviceId = "CM15-006-01" }, feeder);
-                db.Nodes.Add(rec);
-                rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = eCMConnectionTypes.GSM, IPAddress = "127.0.0.1:" + port, UsePassword = true, Password = "4321", TimeoutSec = 10 };
-                db.Save();
                 var pack = WritePack(Ui.TempDir());
-
-                var f = Ui.StartMain(dir);
-                RecloserNode r = null; object board = null;
                 var errors = UiDialogs.CatchErrors();
+                RecloserNode r; object board;
+                var f = CM15BoardTests.Connected(port, eCMConnectionTypes.GSM, out r, out board);
                 try
                 {
-                    r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
-                    var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
-                    tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
-                    board = Ui.Get(f, "ctrlCM15Board1");
-                    Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
-                    Ui.WaitFor(() => r.Online && r.HwInfos != null && r.LastSysState != null, 60);
                     var meta = (MellaVan.Data.Metabase)Ui.Get(f, "Meta");
 
                     FwVerPair[] upload = null;
