@@ -185,9 +185,8 @@ namespace VeltaRio.Tests
 
         /// <summary>
         /// Create default (wizard), export (then the success dialog), import of that file (merger
-        /// dialog) and delete: the board's handlers of the settings panel's commands; Export with its
-        /// button, enabled once the settings exist. (Upload stops in 013 RecloserNode.GetSpecialDir,
-        /// which has no folder for the RC5 SensorSimSettings.)
+        /// dialog) and delete (confirmed, with the panel's button): the board's handlers of the settings
+        /// panel's commands; Export with its button, enabled once the settings exist.
         /// </summary>
         static void SettingsCommands()
         {
@@ -216,9 +215,13 @@ namespace VeltaRio.Tests
                 Ui.Invoke(board, "ctrlSettingsCmds1_OnImport", null, EventArgs.Empty);
                 Assert.NotNull(merger);
 
-                Ui.Invoke(board, "ctrlSettingsCmds1_OnDelete", null, EventArgs.Empty);
-                // Not asserted after the import: the merger's settings table reports an
-                // InvalidCastException from 007 vEditCell.IsValueNotEquals for these RC5 values.
+                // Not asserted after the import: the merger's RC5 system-settings table finds none of
+                // its rows in the export file and stops in 007 DTBase.CalcCellBindings (README).
+
+                UiDialogs.WhenMessageBox(DialogResult.Yes);
+                Click(Ui.Get(board, "ctrlSettingsCmds1"), "bDelete");
+                Ui.Pump(300);
+                Assert.False(r.SettingsExists(eCMSettingsKinds.Current, eWellknownObjects.SysStngs));
             }
             finally { Finish(f, r, board); }
         }
