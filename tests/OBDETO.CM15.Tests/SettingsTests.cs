@@ -22,10 +22,7 @@ namespace OBDETO.CM15.Tests
             // and a rated frequency enum named by Hz)
             string xml = File.ReadAllText(Path.Combine(dir, "Metabase.xml"));
             int dev = xml.IndexOf("<Dev Alias=\"CM15\">");
-            xml = xml.Substring(0, dev) + xml.Substring(dev)
-                // the constant incoming signals of UDDG schemes
-                .ReplaceFirst("<i Alias=\"Item1\" AtomType=\"int\" DS=\"7\"", "<i Alias=\"False\" UDDGSignalId=\"1\" AtomType=\"int\" DS=\"7\"")
-                .ReplaceFirst("<i Alias=\"Item2\" AtomType=\"int\" DS=\"7\"", "<i Alias=\"True\" UDDGSignalId=\"2\" AtomType=\"int\" DS=\"7\"");
+            xml = xml.Substring(0, dev) + xml.Substring(dev);
             _tmp = Path.Combine(Path.GetTempPath(), "cm15meta-" + Guid.NewGuid().ToString("N") + ".xml");
             File.WriteAllText(_tmp, xml);
             Meta = Metabase.LoadFromXml(_tmp);
