@@ -26,6 +26,11 @@ namespace OBDETO.RC5.Logs
             return eSysStructs.LoadProfileRec;
         }
 
+        protected override StructTree GetRecTree(Metabase meta)
+        {
+            return StructTreeCache.Get(GetRecStructType(), eDevSeries.RC5, meta);
+        }
+
         public override void ToVisualTableRow(DataRow dr, int rcType, Version fwVer, Metabase meta, eLangs lang, bool devMode, eBuildTypes buildType, LogRecCache cache)
         {
             base.ToVisualTableRow(dr, rcType, fwVer, meta, lang, devMode, buildType, cache);
