@@ -1146,8 +1146,9 @@ ca-verification-mode	CA. Verification mode	/21	4	ca-vermod-indication
                     var screenName = $"{screenId}-settings";
                     var subFolder = $@"settings\{screenId}";
 
-                    // UDDG and ProtConf get no settings screens and no link.
-                    if (!child.Alias.In("UDDG", "ProtConf"))
+                    // UDDG (UDDGShapesGroup, the settings root's name of it that 007's UDDG table
+                    // reads) and ProtConf get no settings screens and no link.
+                    if (!child.Alias.In("UDDG", "UDDGShapesGroup", "ProtConf"))
                     {
                         if (child.Alias == "Prot")
                         {
