@@ -120,7 +120,7 @@ namespace OBDETO.AllDevices.Tests
         [Fact]
         public void CmdBlockMaker_MakesBlocksOfMetabase_PerSeries()
         {
-            var log = Assert.Single(CmdBlockMaker.CreateLogCmds(meta, eDevSeries.CM15, eLangs.EN));
+            var log = CmdBlockMaker.CreateLogCmds(meta, eDevSeries.CM15, eLangs.EN).Single(o => o.Wko == eWellknownObjects.LogFltProf); // beside the event and change logs
             // The log block's second command (Cmd1) is its erase command.
             Assert.Equal(eCMTaskTypes.ReadLog, log.TaskType);
             Assert.NotNull(log.CmdErase);
