@@ -309,6 +309,13 @@ namespace OBDETO.CM18
                 return null;
             }
 
+            // The points of a tabulated curve are kept apart from the values and read as a point string.
+            if (baseSettings is CM18ProtGroupSettings && CM18ProtGroupSettings.DSIn_OC1_OC2_EF1_EF2_SEF(lastDS) && Helper.In(alias, "TabulatedTELA", "TabulatedTELI"))
+            {
+                var points = ((CM18ProtGroupSettings)baseSettings).GetTabulatedTCCPoints(lastDS, lastDP);
+                return new CM18Val(lastDS, lastDP, TCCLibraryTabular.PointsToString(points));
+            }
+
             var val = baseSettings.GetVal(path, alias, lastDS, lastDP, throwExcp);
             return val;
         }
@@ -598,7 +605,12 @@ namespace OBDETO.CM18
 
             foreach (var chng in changedVals)
             {
-                CM18ProtGroupSettings.DSIn_OC1_OC2_EF1_EF2_SEF(chng.DS);
+                // Tabulated curves are edited as a point string and written as points.
+                if (CM18ProtGroupSettings.DSIn_OC1_OC2_EF1_EF2_SEF(chng.DS) && Helper.In(chng.Alias, "TabulatedTELI", "TabulatedTELA"))
+                {
+                    settings.SetTabulatedTCCPoints(TCCLibraryTabular.PointsFromString(chng.Val), chng.DS, chng.DP);
+                    toDel.Add(chng);
+                }
             }
 
             if (toDel.Count > 0)

@@ -46,7 +46,7 @@ namespace OBDETO.AllDevices.Tests
             IDT dt = DTFactory.Create(eDevSeries.CM18, eWellknownObjects.RM_Prot_Stngs, cms, meta, false, eBuildTypes.Release, eStngsEditMode.RecloserCompare);
             dt.Create(eLangs.EN);
 
-            var side2 = dt.GetCMCells(2).OfType<vEditCell>().Where(o => o.Node.FullPath.Contains(".Side2.OC.")).ToArray();
+            var side2 = dt.GetCMCells(2).OfType<vEditCell>().Where(o => o.Node.FullPath.EndsWith(".Side2.OC.Pickup")).ToArray();
             Assert.NotEmpty(side2);
             Assert.All(side2, c => Assert.Equal(100, System.Convert.ToInt32(c.Value)));
             Assert.DoesNotContain(dt.GetDiffs(), o => o.Alias == "Pickup");

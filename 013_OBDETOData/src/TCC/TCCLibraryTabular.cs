@@ -146,7 +146,7 @@ namespace OBDETO.Data.TCC
         {
             var result = new List<TCCPoint>();
 
-            var pointTexts = str.Split(new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
+            var pointTexts = str.Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries); // PointsToString ends its lines with Environment.NewLine
 
             foreach (var pointText in pointTexts)
             {
