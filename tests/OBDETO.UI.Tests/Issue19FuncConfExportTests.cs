@@ -23,8 +23,9 @@ namespace OBDETO.UI.Tests
             {
                 if (!PathService.IsInitialized)
                     PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(Issue19FuncConfExportTests).Assembly.Location), "OBDETO.exe"));
-                try { return PathService.LoadMetabase(null, eLangs.EN, loadCache: true); }
-                catch (Exception ex) when (ex.Message.Contains("already initialized")) { return PathService.LoadMetabase(null, eLangs.EN, loadCache: false); }
+                // the shipped Metabase and the structure trees built from it (another test may have built them from its own)
+                StructTreeCache.Clear();
+                return PathService.LoadMetabase(null, eLangs.EN, loadCache: true);
             }
         }
 
