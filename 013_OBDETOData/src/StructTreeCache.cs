@@ -209,6 +209,10 @@ namespace OBDETO.Data
             if (devSeries == eDevSeries.RC5 && rootStruct == eSysStructs.IncomingSignalList) {
                 rootStruct = eSysStructs.ProtTranslationTable;
             }
+            // SystemStatus (022's field selector of the system-state presets) is the preset table's root of each series.
+            if (rootStruct == eSysStructs.SystemStatus) {
+                rootStruct = devSeries == eDevSeries.CM15 ? eSysStructs.SysState_CM15 : eSysStructs.AM4;
+            }
             StructTree el = null;
             if (Cache[devSeries].TryGetValue(rootStruct, out el)) {
                 return el;

@@ -753,9 +753,18 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             var cm = (bind as ICurrencyManagerProvider)?.CurrencyManager;
             if (cm == null || ReferenceEquals(cm, fHookedCm)) return;
-            if (fHookedCm != null) fHookedCm.PositionChanged -= OnListPositionChanged;
+            if (fHookedCm != null) { fHookedCm.PositionChanged -= OnListPositionChanged; fHookedCm.ListChanged -= OnListReplaced; }
             fHookedCm = cm;
             cm.PositionChanged += OnListPositionChanged;
+            cm.ListChanged += OnListReplaced; // runs before the DataGridView's own handler
+        }
+        // A BindingSource given a new, shorter list still points past its rows when it tells the DataGridView
+        // (which would raise SelectionChanged, and read the current row, at that position); the real grid keeps
+        // its focused row within the new list: the position is brought back into the list first.
+        private void OnListReplaced(object sender, ListChangedEventArgs e)
+        {
+            var cm = (CurrencyManager)sender;
+            if (cm.Count > 0 && cm.Position >= cm.Count) cm.Refresh();
         }
         private void OnListPositionChanged(object sender, EventArgs e)
         {
