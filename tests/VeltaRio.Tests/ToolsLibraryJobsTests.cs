@@ -5,8 +5,11 @@ using System.Windows.Forms;
 using CYDENOR.Common;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
+using OBDETO.AllDevices.Base;
+using OBDETO.AllDevices.SysState;
 using OBDETO.Data.TCC;
 using OBDETO.UI;
+using OBDETO.UI.SysState;
 using OBDETO.UI.TCC;
 using VeltaRio.Forms;
 using Xunit;
@@ -21,6 +24,7 @@ namespace VeltaRio.Tests
     public class ToolsLibraryJobsTests
     {
         [Fact] public void TccEditor_FourthIecCurveSavedThenTypeSwitchedToTeliAndBack() { Ui.RunInOwnDomain(typeof(ToolsLibraryJobsTests), nameof(TccTypeSwitch)); }
+        [Fact] public void SysStatePresets_PresetWithFieldsChosenThroughCustomizeIsFoundAfterReopening() { Ui.RunInOwnDomain(typeof(ToolsLibraryJobsTests), nameof(SysStatePreset)); }
 
         static List<string> errors;
 
@@ -65,6 +69,70 @@ namespace VeltaRio.Tests
                 Ui.Pump(300);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 Assert.True(tcc.IsDisposed);
+            }
+            finally { Ui.Close(f); }
+        }
+
+        /// <summary>The library window opened from the menu, once its libraries are loaded.</summary>
+        static T OpenLibrary<T>(frmMain f, string handler) where T : Form
+        {
+            var w = OpenTool<T>(f, handler);
+            Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(w, "worker")).IsBusy, 30);
+            Ui.Pump(300);
+            return w;
+        }
+
+        /// <summary>A new preset of the series under the focused folder, its fields chosen with Customize (the first field of the selector).</summary>
+        static string[] NewPreset(frmSysStatePresetLibrary lib, eDevSeries series)
+        {
+            ((BarItem)Ui.Get(lib, "bbiNewSample")).PerformClick();
+            Ui.Pump(300);
+            var editor = Ui.Get(lib, "ctrlEditor");
+            ((ImageComboBoxEdit)Ui.Get(editor, "icbDevSeries")).EditValue = series;
+            Ui.WhenOpen<frmSysStateNodesSelector>(dlg =>
+            {
+                UiDialogs.Shot("sysstate-customize-" + series);
+                var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(dlg, "tlNodes");
+                DevExpress.XtraTreeList.Nodes.TreeListNode leaf = null;
+                tl.NodesIterator.DoOperation(n => { if (leaf == null && !n.HasChildren) leaf = n; });
+                // checked as a click on its box checks it (the tree view's node)
+                tl.ExpandAll();
+                ((TreeNode)Ui.Get(leaf, "ViewNode")).Checked = true;
+                ((SimpleButton)Ui.Get(dlg, "bOK")).PerformClick();
+            });
+            Ui.Invoke(editor, "llCustomize_LinkClicked");
+            Ui.Pump(300);
+            return ((SysStatePreset)Ui.Get(editor, "EditValue")).NodePaths;
+        }
+
+        static void SysStatePreset()
+        {
+            var f = Ui.StartMain();
+            errors = UiDialogs.CatchErrors();
+            try
+            {
+                var lib = OpenLibrary<frmSysStatePresetLibrary>(f, "bbiSysStatePresetLibrary_ItemClick");
+                var rc5 = NewPreset(lib, eDevSeries.RC5);
+                Assert.Equal(new[] { "AM4.Main.Position" }, rc5);
+                ((SimpleButton)Ui.Get(Ui.Get(lib, "ctrlEditor"), "bSave")).PerformClick();
+                Ui.Pump(300);
+                UiDialogs.Shot("sysstate-rc5-saved");
+                // CM15's fields come from its own preset root; the editor saves RC5 presets only
+                // (ValidateEditors), so this one is cancelled.
+                Assert.Equal(new[] { "SysState_CM15.Main.Position" }, NewPreset(lib, eDevSeries.CM15));
+                ((SimpleButton)Ui.Get(Ui.Get(lib, "ctrlEditor"), "bCancel")).PerformClick();
+                Ui.Pump(300);
+
+                lib.Close();
+                Ui.Pump(300);
+                lib = OpenLibrary<frmSysStatePresetLibrary>(f, "bbiSysStatePresetLibrary_ItemClick");
+                var tree = (SamplesTree)Ui.Get(lib, "Tree");
+                var found = Assert.Single(tree.GetAll<SysStatePreset>(), o => o.DevSeries == eDevSeries.RC5);
+                Assert.Equal(rc5, found.NodePaths);
+                UiDialogs.Shot("sysstate-reopened");
+                lib.Close();
+                Ui.Pump(300);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { Ui.Close(f); }
         }
