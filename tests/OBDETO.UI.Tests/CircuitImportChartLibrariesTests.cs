@@ -393,7 +393,7 @@ namespace OBDETO.UI.Tests
             var tree = new UDDGSamplesTree(eLangs.EN);
             tree.AddNode(tree.NewUDDGSample(new UDDGSample { Name = new MellaVan.Data.DAL.Translation("Delayed trip"), Circuit = circuit }, tree.GetMyCircuitsFolder(true)));
             var lib = PathService.SystemUDDGLibraryPath;
-            Assert.False(File.Exists(lib));
+            var shipped = File.ReadAllText(lib);
             tree.Save(lib);
             try
             {
@@ -429,7 +429,7 @@ namespace OBDETO.UI.Tests
                     Assert.Empty(watch.Seen);
                 }
             }
-            finally { File.Delete(lib); }
+            finally { File.WriteAllText(lib, shipped); }
         }
 
         /// <summary>

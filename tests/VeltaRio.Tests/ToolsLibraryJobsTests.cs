@@ -1,16 +1,27 @@
 using System;
 using System.Collections.Generic;
+using System.Drawing;
+using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using CYDENOR.Common;
 using DevExpress.XtraBars;
 using DevExpress.XtraEditors;
 using OBDETO.AllDevices.Base;
 using OBDETO.AllDevices.SysState;
+using OBDETO.AllDevices.UDDG;
+using OBDETO.Data;
 using OBDETO.Data.TCC;
+using OBDETO.Data.UDDG;
+using OBDETO.Diagram;
+using OBDETO.Diagram.Controllers;
+using OBDETO.Diagram.UI;
+using OBDETO.UDDGShapes;
 using OBDETO.UI;
 using OBDETO.UI.SysState;
 using OBDETO.UI.TCC;
+using OBDETO.UI.UDDG;
 using VeltaRio.Forms;
 using Xunit;
 
@@ -24,6 +35,7 @@ namespace VeltaRio.Tests
     public class ToolsLibraryJobsTests
     {
         [Fact] public void TccEditor_FourthIecCurveSavedThenTypeSwitchedToTeliAndBack() { Ui.RunInOwnDomain(typeof(ToolsLibraryJobsTests), nameof(TccTypeSwitch)); }
+        [Fact] public void UddgLibrary_SampleWithACircuitIsFoundWithItsElementsAndLinksAfterReopening() { Ui.RunInOwnDomain(typeof(ToolsLibraryJobsTests), nameof(UddgSample)); }
         [Fact] public void SysStatePresets_PresetWithFieldsChosenThroughCustomizeIsFoundAfterReopening() { Ui.RunInOwnDomain(typeof(ToolsLibraryJobsTests), nameof(SysStatePreset)); }
 
         static List<string> errors;
@@ -130,6 +142,100 @@ namespace VeltaRio.Tests
                 var found = Assert.Single(tree.GetAll<SysStatePreset>(), o => o.DevSeries == eDevSeries.RC5);
                 Assert.Equal(rc5, found.NodePaths);
                 UiDialogs.Shot("sysstate-reopened");
+                lib.Close();
+                Ui.Pump(300);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Ui.Close(f); }
+        }
+
+        static IEnumerable<T> Find<T>(Control c) where T : Control
+        {
+            foreach (Control o in c.Controls)
+            {
+                if (o is T t) yield return t;
+                foreach (var d in Find<T>(o)) yield return d;
+            }
+        }
+
+        /// <summary>A mouse button event on the circuit editor's display at a diagram point.</summary>
+        static void Mouse(Display display, string on, Point p)
+        {
+            float f = display.ZoomLevel / 100f;
+            var e = new MouseEventArgs(MouseButtons.Left, 1, (int)(p.X * f) + display.AutoScrollPosition.X, (int)(p.Y * f) + display.AutoScrollPosition.Y, 0);
+            typeof(Control).GetMethod(on, BindingFlags.Instance | BindingFlags.NonPublic).Invoke(display, new object[] { e });
+        }
+
+        /// <summary>The connection point of a shape farthest to the right (its output) or to the left (its input).</summary>
+        static Point Port(Shape s, bool output)
+        {
+            var ps = s.GetControlPointIds(ControlPointCapabilities.Connect).Select(id => s.GetControlPointPosition(id)).OrderBy(o => o.X).ToArray();
+            return output ? ps.Last() : ps.First();
+        }
+
+        /// <summary>
+        /// In the circuit editor: a delay and an output placed from the tool box, a link drawn from
+        /// the delay to the output; the circuit saved and its editor closed.
+        /// </summary>
+        static void DrawCircuit(frmUDDGCircuit circuit)
+        {
+            var display = (Display)Ui.Get(circuit, "display1");
+            var tools = ((ToolSetController)Ui.Get(circuit, "toolSetController1")).Tools.OfType<TemplateTool>().ToArray();
+            var props = new Timer { Interval = 100 };
+            props.Tick += (s, e) =>
+            {
+                var f = Application.OpenForms.Cast<Form>().FirstOrDefault(o => o.GetType().Name == "frmDelayProps" && o.Visible);
+                if (f == null) return;
+                props.Stop();
+                Find<MySpinEdit>(f).First(o => o.Name == "mseDelayTime").Value = 2.5m;
+                Find<SimpleButton>(f).First(b => b.DialogResult == DialogResult.None).PerformClick();
+            };
+            props.Start();
+            display.DiagramSetController.ActiveTool = tools.First(t => t.Template.Shape is DelaySymbol);
+            Mouse(display, "OnMouseDown", new Point(60, 60));
+            props.Dispose();
+            display.DiagramSetController.ActiveTool = tools.First(t => t.Template.Shape is OutSymbol);
+            Mouse(display, "OnMouseDown", new Point(300, 60));
+            var delay = display.Diagram.Shapes.OfType<DelaySymbol>().Single();
+            var output = display.Diagram.Shapes.OfType<OutSymbol>().Single();
+            display.DiagramSetController.ActiveTool = tools.First(t => t.Template.Shape is Polyline);
+            Mouse(display, "OnMouseDown", Port(delay, true));
+            Mouse(display, "OnMouseUp", Port(output, false));
+            Ui.Pump(300);
+            UiDialogs.Shot("uddg-circuit-drawn");
+            ((BarItem)Ui.Get(circuit, "bbiSave")).PerformClick();
+            circuit.Close();
+        }
+
+        static void UddgSample()
+        {
+            var f = Ui.StartMain();
+            errors = UiDialogs.CatchErrors();
+            try
+            {
+                var lib = OpenLibrary<frmUDDGSamplesLibrary>(f, "bbiUDDGLibraryEditor_ItemClick");
+                ((BarItem)Ui.Get(lib, "bbiNewSample")).PerformClick();
+                Ui.Pump(300);
+                var editor = Ui.Get(lib, "ctrlEditor");
+                ((ImageComboBoxEdit)Ui.Get(editor, "icbDevSeries")).EditValue = eDevSeries.AT20;
+                Ui.WhenOpen<frmUDDGCircuit>(DrawCircuit);
+                Ui.Invoke(editor, "llEditCircuit_LinkClicked");
+                Ui.Pump(300);
+                ((SimpleButton)Ui.Get(editor, "bSave")).PerformClick();
+                Ui.Pump(300);
+                UiDialogs.Shot("uddg-sample-saved");
+                Assert.True(File.Exists(PathService.UserUDDGLibraryPath));
+                lib.Close();
+                Ui.Pump(300);
+
+                // Opened again: the shipped library and the user's, the sample with its circuit.
+                lib = OpenLibrary<frmUDDGSamplesLibrary>(f, "bbiUDDGLibraryEditor_ItemClick");
+                var tree = (SamplesTree)Ui.Get(lib, "Tree");
+                var sample = Assert.Single(tree.GetAll<UDDGSample>());
+                Assert.Equal(2.5, sample.Circuit.Elements.OfType<UDDGDelay>().Single().DelayTime);
+                Assert.Single(sample.Circuit.Elements.OfType<UDDGOutSignal>());
+                Assert.Equal(1, sample.Circuit.LinkCount);
+                UiDialogs.Shot("uddg-reopened");
                 lib.Close();
                 Ui.Pump(300);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
