@@ -40,11 +40,14 @@ namespace VeltaRio.Tests
 
         static List<string> errors;
 
-        static T OpenTool<T>(frmMain f, string handler) where T : Form
+        /// <summary>The library window opened from the menu, once its libraries are loaded.</summary>
+        static T OpenLibrary<T>(frmMain f, string handler) where T : Form
         {
             Ui.Invoke(f, handler);
-            Ui.Pump(500);
-            return Application.OpenForms.OfType<T>().Single();
+            var w = Application.OpenForms.OfType<T>().Single();
+            Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(w, "worker")).IsBusy, 30);
+            Ui.Pump(300);
+            return w;
         }
 
         static void TccTypeSwitch()
@@ -53,8 +56,7 @@ namespace VeltaRio.Tests
             errors = UiDialogs.CatchErrors();
             try
             {
-                var tcc = OpenTool<frmTCCLibrary>(f, "bbiTCCLibraryEditor_ItemClick");
-                Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(tcc, "worker")).IsBusy, 30);
+                var tcc = OpenLibrary<frmTCCLibrary>(f, "bbiTCCLibraryEditor_ItemClick");
                 var type = (BarEditItem)Ui.Get(tcc, "beiTCCType");
                 type.EditValue = eTCCTypes.UserDefinedIec;
                 Ui.Pump(200);
@@ -66,7 +68,7 @@ namespace VeltaRio.Tests
                 ((MySpinEdit)Ui.Get(iec, "mseA")).Value = 0.5m;
                 ((SimpleButton)Ui.Get(tcc, "bSave")).PerformClick();
                 Ui.Pump(300);
-                Assert.Equal(4, tcc.Libraries().Count(o => o.Type == eTCCTypes.UserDefinedIec));
+                Assert.Equal(4, ((List<TCCLibrary>)Ui.Get(tcc, "Libraries")).Count(o => o.Type == eTCCTypes.UserDefinedIec));
                 Assert.Equal(0.5, ((TCCLibraryIEC)tcc.Library).A);
                 UiDialogs.Shot("tcc-iec-4th-saved");
 
@@ -85,15 +87,6 @@ namespace VeltaRio.Tests
             finally { Ui.Close(f); }
         }
 
-        /// <summary>The library window opened from the menu, once its libraries are loaded.</summary>
-        static T OpenLibrary<T>(frmMain f, string handler) where T : Form
-        {
-            var w = OpenTool<T>(f, handler);
-            Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(w, "worker")).IsBusy, 30);
-            Ui.Pump(300);
-            return w;
-        }
-
         /// <summary>A new preset of the series under the focused folder, its fields chosen with Customize (the first field of the selector).</summary>
         static string[] NewPreset(frmSysStatePresetLibrary lib, eDevSeries series)
         {
@@ -107,7 +100,7 @@ namespace VeltaRio.Tests
                 var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(dlg, "tlNodes");
                 DevExpress.XtraTreeList.Nodes.TreeListNode leaf = null;
                 tl.NodesIterator.DoOperation(n => { if (leaf == null && !n.HasChildren) leaf = n; });
-                // checked as a click on its box checks it (the tree view's node)
+                // checked as a click on its box does (on the tree view's node)
                 tl.ExpandAll();
                 ((TreeNode)Ui.Get(leaf, "ViewNode")).Checked = true;
                 ((SimpleButton)Ui.Get(dlg, "bOK")).PerformClick();
@@ -217,7 +210,7 @@ namespace VeltaRio.Tests
                 ((BarItem)Ui.Get(lib, "bbiNewSample")).PerformClick();
                 Ui.Pump(300);
                 var editor = Ui.Get(lib, "ctrlEditor");
-                ((ImageComboBoxEdit)Ui.Get(editor, "icbDevSeries")).EditValue = eDevSeries.AT20;
+                ((ImageComboBoxEdit)Ui.Get(editor, "icbDevSeries")).EditValue = eDevSeries.AT20; // the sample editor takes AT20 and AT80
                 Ui.WhenOpen<frmUDDGCircuit>(DrawCircuit);
                 Ui.Invoke(editor, "llEditCircuit_LinkClicked");
                 Ui.Pump(300);
@@ -242,10 +235,5 @@ namespace VeltaRio.Tests
             }
             finally { Ui.Close(f); }
         }
-    }
-
-    static class ToolsLibraryJobsExt
-    {
-        public static List<TCCLibrary> Libraries(this frmTCCLibrary f) { return (List<TCCLibrary>)Ui.Get(f, "Libraries"); }
     }
 }
