@@ -15,8 +15,8 @@ namespace OBDETO.Automation
 		SensorSim = 32,
 		ProtConf = 30,
 		FuncConf = 31,
-		Communication = Comms,
-		Standard = Sys,
+		Communication = Sys,
+		Standard = Comms,
 		ProtectionN1 = Prot,
 		IndicationSignalsN1 = UDDG,
 	}

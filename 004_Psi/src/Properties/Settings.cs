@@ -6,7 +6,7 @@ namespace Psi.Properties
     /// <summary>
     /// Psi's settings. Application-scoped ones (database, device series) come from Psi.exe.config;
     /// user-scoped ones (language, workplace, log folder, developer mode) are changed in Options
-    /// and About and saved per user. The defaults stand in App.config as well.
+    /// and About and saved per user.
     /// </summary>
     internal sealed partial class Settings : ApplicationSettingsBase
     {

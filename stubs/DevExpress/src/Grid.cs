@@ -583,6 +583,10 @@ namespace DevExpress.XtraGrid.Views.Base
     {
         protected override object GetValue(int rowIndex) { object v; return ItemCell.TryGetValue(this, rowIndex, out v) ? v : base.GetValue(rowIndex); }
     }
+    internal class ItemImageCell : DataGridViewImageCell
+    {
+        protected override object GetValue(int rowIndex) { object v; return ItemCell.TryGetValue(this, rowIndex, out v) ? v : base.GetValue(rowIndex); }
+    }
 
     /// <summary>A view with columns over the rows of the grid's DataSource.</summary>
     public abstract class ColumnView : BaseView
@@ -714,7 +718,9 @@ namespace DevExpress.XtraGrid.Views.Base
                     g.Columns.Clear();
                     foreach (var c in GetVisibleColumnsOrdered())
                     {
-                        DataGridViewColumn dc = c.ColumnEdit is RepositoryItemCheckEdit ? (DataGridViewColumn)new DataGridViewCheckBoxColumn { CellTemplate = new ItemCheckBoxCell() } : new DataGridViewTextBoxColumn { CellTemplate = new ItemTextBoxCell() };
+                        DataGridViewColumn dc = c.ColumnEdit is RepositoryItemCheckEdit ? (DataGridViewColumn)new DataGridViewCheckBoxColumn { CellTemplate = new ItemCheckBoxCell() }
+                            : c.ColumnEdit is RepositoryItemPictureEdit ? new DataGridViewImageColumn { CellTemplate = new ItemImageCell(), DefaultCellStyle = { NullValue = null } } // the picture itself
+                            : new DataGridViewTextBoxColumn { CellTemplate = new ItemTextBoxCell() };
                         dc.DataPropertyName = c.FieldName;
                         dc.HeaderText = (this as DevExpress.XtraGrid.Views.Grid.GridView)?.OptionsView.AllowHtmlDrawHeaders == true ? System.Text.RegularExpressions.Regex.Replace(HeaderTextOf(c), "<[^<>]*>", "") : HeaderTextOf(c); // HTML-style markup (<b>, <color=..>) is drawn as its plain text
                         dc.Name = c.Name ?? c.FieldName;
@@ -1041,7 +1047,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (e.RowIndex < 0 || e.ColumnIndex < 0) return;
             var col = Dgv.Columns[e.ColumnIndex].Tag as GridColumn;
             if (col == null) return;
-            if (!(Dgv.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn))
+            if (!(Dgv.Columns[e.ColumnIndex] is DataGridViewCheckBoxColumn || Dgv.Columns[e.ColumnIndex] is DataGridViewImageColumn))
             {
                 object v = GetRowCellValue(e.RowIndex, col);
                 e.Value = DisplayTextOf(e.RowIndex, col, v);

@@ -620,6 +620,21 @@ namespace DevExpress.XtraEditors.Controls
     public class Localizer : XtraLocalizer<StringId>
     {
         public Localizer() { }
+        /// <summary>The library's own texts of the message box buttons (under both id spellings); other ids as the base gives them.</summary>
+        public override string GetLocalizedString(StringId id)
+        {
+            switch (id)
+            {
+                case StringId.XtraMsgBoxOkButton: case StringId.XtraMessageBoxOkButtonText: return "&OK";
+                case StringId.XtraMsgBoxCancelButton: case StringId.XtraMessageBoxCancelButtonText: return "&Cancel";
+                case StringId.XtraMsgBoxYesButton: case StringId.XtraMessageBoxYesButtonText: return "&Yes";
+                case StringId.XtraMsgBoxNoButton: case StringId.XtraMessageBoxNoButtonText: return "&No";
+                case StringId.XtraMsgBoxAbortButton: case StringId.XtraMessageBoxAbortButtonText: return "&Abort";
+                case StringId.XtraMsgBoxRetryButton: case StringId.XtraMessageBoxRetryButtonText: return "&Retry";
+                case StringId.XtraMsgBoxIgnoreButton: case StringId.XtraMessageBoxIgnoreButtonText: return "&Ignore";
+            }
+            return base.GetLocalizedString(id);
+        }
     }
 }
 

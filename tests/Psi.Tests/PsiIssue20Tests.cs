@@ -1,0 +1,170 @@
+using System;
+using System.ComponentModel;
+using System.Configuration;
+using System.Drawing;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using CYDENOR.Common;
+using MellaVan.Data;
+using OBDETO.AllDevices;
+using OBDETO.Data;
+using OBDETO.Data.Nodes;
+using Xunit;
+
+namespace Psi.Tests
+{
+    /// <summary>
+    /// Workplace 2's sensor coefficients, a firmware pack with its version string, the options kept
+    /// over a restart, and the run page (its buttons at the window's size, the state icons, the
+    /// message box buttons).
+    /// </summary>
+    [Collection("Psi station")]
+    public class PsiIssue20Tests : IClassFixture<Rc5Station>, IClassFixture<AisuikStandIn>
+    {
+        readonly Rc5Station _st;
+
+        public PsiIssue20Tests(Rc5Station st, AisuikStandIn db)
+        {
+            _st = st;
+        }
+
+        PsiStartArgs Args(int workplace, string fwVer, string fwDir)
+        {
+            var product = new CswProductInfo
+            {
+                SerialNum = "RC5-0001", FwVer = fwVer, FwDir = fwDir, VPart = 10, UmbL = 7,
+                IX1 = 2.5, IX2 = 2.5, IX3 = 2.5, IXn = 1.5, UX1 = 0.25, UX2 = 0.25, UX3 = 0.25, UX4 = 0.25, UX5 = 0.25, UX6 = 0.25,
+            };
+            return new PsiStartArgs(eDevSeries.RC5, workplace, product, new CswUser { ShortName = "Ivanov" }, null);
+        }
+
+        static string Trace(StepProgress[] log)
+        {
+            return string.Join("\n", log.Select(o => o.StepType + " " + o.State + " " + o.Message + " " + o.Error));
+        }
+
+        // Workplace 2 writes the product's coefficients (Ia 2.5 where the default settings hold 1)
+        // into the unit: the system settings read back after the upload hold them.
+        [Fact]
+        public void Workplace2_CoefficientsReadBackFromTheUnit()
+        {
+            var log = _st.Run(Args(2, "2.76", _st.FwDir), (m, b) => DialogResult.OK, new System.Collections.Generic.List<string>());
+            Assert.True(log.Last().Final && log.Last().State == eCMTaskState.Success, Trace(log));
+            var rec = OBDETO.Automation.ObdetoDB.Create(Path.Combine(_st.Dir, "psi_db"), null, eLangs.EN).GetAllReclosers().Single();
+            Assert.Equal(2.5, Convert.ToDouble(rec.GetLastReadSetting("Sys.System.ME.IaCoefficient")));
+        }
+
+        // A pack whose header carries its MPM version string (2.77.0.0) is flashed once and
+        // confirmed on the next attempt, as the unit then reports the pack's version.
+        [Fact]
+        public void Workplace1_PackWithVersionString_ConfirmedAfterTheFirstFlash()
+        {
+            string dir = Path.Combine(_st.Dir, "Firmwares-2.77");
+            Directory.CreateDirectory(dir);
+            CMFwUpdater.Tests.FirmwarePackFile.Write(Path.Combine(dir, "RC5_2.77.bin"), new Version(2, 77), new Version(1, 5), new Version(1, 3));
+            var log = _st.Run(Args(1, "2.77", dir), (m, b) => DialogResult.OK, new System.Collections.Generic.List<string>());
+            Assert.True(log.Any(o => o.StepType == eStepType.UploadFirmware && o.State == eCMTaskState.Success && o.Attempt == 2), Trace(log));
+            Assert.True(log.Last().Final && log.Last().State == eCMTaskState.Success, Trace(log));
+        }
+
+        // Tools > Options, OK: the workplace, language and log folder are read back from the user's
+        // settings file, as the next start reads them.
+        [Fact]
+        public void ToolsOptions_KeptOverARestart()
+        {
+            var s = Properties.Settings.Default;
+            int wp = s.Workplace; string lang = s.Language; string logDir = s.LogDir; object db = s["ConnectionStringAISUiK"];
+            var ops = AisuikDb.GetProductionOperations();
+            // Psi's settings are read and written with Psi.exe.config as the program's own
+            // configuration (the file provider takes the entry assembly's, here the runner's).
+            var impl = typeof(LocalFileSettingsProvider).GetField("impl", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(s.Providers.Cast<SettingsProvider>().Single());
+            s.Reload();
+            var map = (ExeConfigurationFileMap)impl.GetType().GetField("exeMapCurrent", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(impl);
+            string exeConfig = map.ExeConfigFilename;
+            map.ExeConfigFilename = Path.Combine(Rc5Station.InstalledDir, "Psi.exe.config");
+            try
+            {
+                using (var f = new frmOptions(ops, eLangs.EN))
+                {
+                    f.Show();
+                    Get<ComboBox>(f, "cbWorkplace").SelectedIndex = 2;
+                    Get<ComboBox>(f, "cbLanguage").SelectedItem = eLangs.EN;
+                    Get<TextBox>(f, "teLogDir").Text = "/tmp/psi-logs-kept";
+                    Get<Button>(f, "bOK").PerformClick();
+                }
+                s.Reload();
+                Assert.Equal(3, s.Workplace);
+                Assert.Equal("EN", s.Language);
+                Assert.Equal("/tmp/psi-logs-kept", s.LogDir);
+            }
+            finally
+            {
+                s.Workplace = wp; s.Language = lang; s.LogDir = logDir;
+                s.Save();
+                map.ExeConfigFilename = exeConfig;
+                s["ConnectionStringAISUiK"] = db;
+            }
+        }
+
+        /// <summary>
+        /// ctrlPsi on the run tab of a main window of its designed size, after the run's last record
+        /// (a success): Finish is shown.
+        /// </summary>
+        void WithFinishedRun(Action<ctrlPsi> check)
+        {
+            using (var form = new Form { ClientSize = new Size(784, 660) })
+            {
+                var ctrl = new ctrlPsi { Dock = DockStyle.Fill };
+                form.Controls.Add(ctrl);
+                form.Show();
+                ctrl.Init(Args(1, "2.76", _st.FwDir), Path.Combine(_st.Dir, "Logs"), Path.Combine(_st.Dir, "psi_db"), _st.Meta, eLangs.EN, false);
+                var step = new Step(eStepType.UploadAllSettings, 1);
+                step.SetInProgress(); step.SetSuccess();
+                var handler = typeof(ctrlPsi).GetMethod("worker_ProgressChanged", BindingFlags.Instance | BindingFlags.NonPublic);
+                handler.Invoke(ctrl, new object[] { null, new ProgressChangedEventArgs(100, new StepProgress(step, null, null, true)) });
+                Application.DoEvents();
+                check(ctrl);
+            }
+        }
+
+        [Fact]
+        public void RunPage_FinishInsideTheWindow()
+        {
+            WithFinishedRun(ctrl =>
+            {
+                var bFinish = Get<Control>(ctrl, "bFinish");
+                Assert.True(bFinish.Visible);
+                Assert.True(ctrl.ClientRectangle.Contains(ctrl.RectangleToClient(bFinish.RectangleToScreen(bFinish.ClientRectangle))));
+            });
+        }
+
+        [Fact]
+        public void RunPage_StepStateShownAsItsIcon()
+        {
+            WithFinishedRun(ctrl =>
+            {
+                var grid = Get<Control>(ctrl, "gcStep").Controls.OfType<DataGridView>().Single();
+                var cell = grid.Rows[0].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == "StateImg");
+                Assert.IsAssignableFrom<Image>(cell.FormattedValue);
+            });
+        }
+
+        [Fact]
+        public void MessageBox_ButtonsReadOk()
+        {
+            DevExpress.XtraEditors.Controls.Localizer.Active = new OBDETO.UI.DevExLocalizers.MyEditorsLocalizer(eLangs.EN);
+            using (var f = new MyMessageBoxForm())
+            {
+                var text = typeof(MyMessageBoxForm).GetMethod("GetButtonText", BindingFlags.Instance | BindingFlags.NonPublic);
+                Assert.Equal("&OK", text.Invoke(f, new object[] { DialogResult.OK }));
+            }
+        }
+
+        static T Get<T>(object o, string field)
+        {
+            return (T)o.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
+        }
+    }
+}
