@@ -145,6 +145,8 @@ namespace DevExpress.XtraLayout
             {
                 var c = fControl;
                 if (c == null) return false;
+                // a height its constraints hold (a button row with its maximum height) takes no extra height
+                if (SizeConstraintsType == SizeConstraintsType.Custom && MaxSize.Height > 0 && MaxSize.Height <= Size.Height) return false;
                 if (c is DevExpress.XtraEditors.MemoEdit || c is DevExpress.XtraEditors.MemoExEdit) return true;
                 if (c is DevExpress.XtraEditors.BaseEdit || c is ButtonBase || c is Label || c is DevExpress.XtraEditors.LabelControl || c is TextBox || c is ComboBox) return false;
                 return true;
