@@ -7,10 +7,7 @@ using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CYDENOR.Common;
-using MellaVan.Data;
-using OBDETO.AllDevices;
 using OBDETO.Data;
-using OBDETO.Data.Nodes;
 using Xunit;
 
 namespace Psi.Tests
@@ -21,13 +18,24 @@ namespace Psi.Tests
     /// message box buttons).
     /// </summary>
     [Collection("Psi station")]
-    public class PsiIssue20Tests : IClassFixture<Rc5Station>, IClassFixture<AisuikStandIn>
+    public class PsiIssue20Tests : IClassFixture<PsiIssue20Tests.Station>, IClassFixture<AisuikStandIn>
     {
+        /// <summary>
+        /// The Psi station of these tests; the structure cache that its metabase load fills is
+        /// cleared before and after, as the station of another class loads it again in this process.
+        /// </summary>
+        public sealed class Station : IDisposable
+        {
+            public readonly Rc5Station St;
+            public Station() { StructTreeCache.Clear(); St = new Rc5Station(); }
+            public void Dispose() { St.Dispose(); StructTreeCache.Clear(); }
+        }
+
         readonly Rc5Station _st;
 
-        public PsiIssue20Tests(Rc5Station st, AisuikStandIn db)
+        public PsiIssue20Tests(Station st, AisuikStandIn db)
         {
-            _st = st;
+            _st = st.St;
         }
 
         PsiStartArgs Args(int workplace, string fwVer, string fwDir)
@@ -45,8 +53,8 @@ namespace Psi.Tests
             return string.Join("\n", log.Select(o => o.StepType + " " + o.State + " " + o.Message + " " + o.Error));
         }
 
-        // Workplace 2 writes the product's coefficients (Ia 2.5 where the default settings hold 1)
-        // into the unit: the system settings read back after the upload hold them.
+        // Workplace 2 writes the product's sensor coefficients into the unit: the system settings
+        // read back after the step's upload hold Ia 2.5.
         [Fact]
         public void Workplace2_CoefficientsReadBackFromTheUnit()
         {
