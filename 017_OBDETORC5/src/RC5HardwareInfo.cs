@@ -65,8 +65,7 @@ namespace OBDETO.RC5
         }
 
         /// <summary>
-        /// MPM firmware version as major.minor.build, the form the object version history uses,
-        /// with the revision where the string carries one (a pack's version string has four parts);
+        /// MPM firmware version as major.minor.build, the form the object version history uses;
         /// null for an empty or unparsable string.
         /// </summary>
         public static Version GetMPMVer(string verStr)
@@ -77,7 +76,7 @@ namespace OBDETO.RC5
             try
             {
                 var ver = Parse(eSoftTypes.Mpm, verStr).Ver;
-                return ver.Revision >= 0 ? ver : new Version(ver.Major, ver.Minor, ver.Build < 0 ? 0 : ver.Build);
+                return new Version(ver.Major, ver.Minor, ver.Build < 0 ? 0 : ver.Build);
             }
             catch (FormatException)
             {

@@ -13,9 +13,8 @@ using Xunit;
 namespace Psi.Tests
 {
     /// <summary>
-    /// Workplace 2's sensor coefficients, a firmware pack with its version string, the options kept
-    /// over a restart, and the run page (its buttons at the window's size, the state icons, the
-    /// message box buttons).
+    /// Workplace 2's sensor coefficients, the options kept over a restart, and the run page (its
+    /// buttons at the window's size, the state icons, the message box buttons).
     /// </summary>
     [Collection("Psi station")]
     public class PsiIssue20Tests : IClassFixture<PsiIssue20Tests.Station>, IClassFixture<AisuikStandIn>
@@ -62,19 +61,6 @@ namespace Psi.Tests
             Assert.True(log.Last().Final && log.Last().State == eCMTaskState.Success, Trace(log));
             var rec = OBDETO.Automation.ObdetoDB.Create(Path.Combine(_st.Dir, "psi_db"), null, eLangs.EN).GetAllReclosers().Single();
             Assert.Equal(2.5, Convert.ToDouble(rec.GetLastReadSetting("Sys.System.ME.IaCoefficient")));
-        }
-
-        // A pack whose header carries its MPM version string (2.77.0.0) is flashed once and
-        // confirmed on the next attempt, as the unit then reports the pack's version.
-        [Fact]
-        public void Workplace1_PackWithVersionString_ConfirmedAfterTheFirstFlash()
-        {
-            string dir = Path.Combine(_st.Dir, "Firmwares-2.77");
-            Directory.CreateDirectory(dir);
-            CMFwUpdater.Tests.FirmwarePackFile.Write(Path.Combine(dir, "RC5_2.77.bin"), new Version(2, 77), new Version(1, 5), new Version(1, 3));
-            var log = _st.Run(Args(1, "2.77", dir), (m, b) => DialogResult.OK, new System.Collections.Generic.List<string>());
-            Assert.True(log.Any(o => o.StepType == eStepType.UploadFirmware && o.State == eCMTaskState.Success && o.Attempt == 2), Trace(log));
-            Assert.True(log.Last().Final && log.Last().State == eCMTaskState.Success, Trace(log));
         }
 
         // Tools > Options, OK: the workplace, language and log folder are read back from the user's

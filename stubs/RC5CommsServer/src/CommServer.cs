@@ -321,24 +321,17 @@ namespace RC5CommsServer
             return Enum.TryParse(name, out r) ? (int)r : (int)fallback;
         }
 
-        /// <summary>MPM version in the header of an RC5 firmware pack: after the "TEL" ident and
-        /// header version, the MPM entry's size and offset, then its version bytes (major.minor.0),
-        /// then its version string when the pack carries one (hex fields "0.major.minor.button.build",
-        /// giving major.minor.button.build).</summary>
+        /// <summary>MPM version (major.minor.0) in the header of an RC5 firmware pack: after the
+        /// "TEL" ident and header version, the MPM entry's size and offset, then its version bytes.</summary>
         static string PackMPM(string path)
         {
-            var b = new byte[15 + 256];
+            var b = new byte[15];
             using (var f = System.IO.File.OpenRead(path))
             {
                 if (f.Read(b, 0, b.Length) < b.Length || b[0] != 'T' || b[1] != 'E' || b[2] != 'L')
                 {
                     return null;
                 }
-            }
-            var str = System.Text.Encoding.ASCII.GetString(b, 15, 256).Split('\0')[0].Trim().Split('.');
-            if (str.Length >= 5)
-            {
-                return string.Join(".", str.Skip(1).Take(4).Select(o => Convert.ToInt32(o, 16)));
             }
             return string.Format("{0}.{1}.0", b[13], b[14]);
         }
