@@ -321,17 +321,26 @@ namespace RC5CommsServer
             return Enum.TryParse(name, out r) ? (int)r : (int)fallback;
         }
 
-        /// <summary>MPM version (major.minor.0) in the header of an RC5 firmware pack: after the
-        /// "TEL" ident and header version, the MPM entry's size and offset, then its version bytes.</summary>
+        /// <summary>MPM version in the header of an RC5 firmware pack: after the "TEL" ident and header
+        /// version, the MPM entry's size and offset, then its version bytes (major.minor.0) and the
+        /// version string the pack may carry in the entry's reserved bytes ("x.major.minor.button.build",
+        /// hex fields), which the flashed unit then reports as major.minor.button.build.</summary>
         static string PackMPM(string path)
         {
-            var b = new byte[15];
+            var b = new byte[15 + 256];
             using (var f = System.IO.File.OpenRead(path))
             {
-                if (f.Read(b, 0, b.Length) < b.Length || b[0] != 'T' || b[1] != 'E' || b[2] != 'L')
+                if (f.Read(b, 0, 15) < 15 || b[0] != 'T' || b[1] != 'E' || b[2] != 'L')
                 {
                     return null;
                 }
+                f.Read(b, 15, 256);
+            }
+            int len = Array.IndexOf(b, (byte)0, 15) - 15;
+            string[] vs = System.Text.Encoding.ASCII.GetString(b, 15, len < 0 ? 256 : len).Trim().Split('.');
+            if (vs.Length >= 5)
+            {
+                return string.Join(".", vs.Skip(1).Take(4).Select(o => Convert.ToInt32(o, 16).ToString()));
             }
             return string.Format("{0}.{1}.0", b[13], b[14]);
         }
