@@ -672,6 +672,9 @@ namespace OBDETO.AllDevices
 					{
 						return false;
 					}
+					// An ended session of this recloser (a refused login) gives way to the new one,
+					// so the connect task below goes to the new session, not to the dead one.
+					_sessions.RemoveAll(o => o.Recloser_vId == task.Recloser_vId);
 
 					var newSession = connTask.CreateSession();
 

@@ -1009,6 +1009,11 @@ namespace OBDETO.Automation
 				throw new Exception(Helper.Fill("{0} {1} not found. Download settings from device or create default first", kind, metaPath.Wko));
 
 			var dt = GetDT(recloser, metaPath.Wko, kind, true);
+			// The read settings carry the recloser type of their file (CreateSettingsDT), whose
+			// settings tree may have another root than the recloser's own type.
+			var cm = dt.CMs.FirstOrDefault(o => o.Data.Kind == kind);
+			if (cm != null && cm.Recloser.RCType != recloser.RCType)
+				metaPath = new MetaPath(path, recloser.Series, cm.Recloser.RCType);
 			vEditCell cell = metaPath.FindCell(dt, kind);
 			return new DB.ValEx(cell, dt.Wko, Lang);
 			}
@@ -1168,11 +1173,12 @@ namespace OBDETO.Automation
 				wkos.Add(wko);
 				}
 
-			// Building each table in Import mode fills the factory settings object with every
-			// settings group before it is cloned.
+			// Building each table in the factory defaults mode (as the board's Create new does) fills
+			// the factory settings object with every settings group and its Metabase defaults before
+			// it is cloned.
 			foreach (var wko in wkos)
 				{
-				var dt = DTFactory.Create(sewrie, wko, cmInfos, this.Meta, this.DevMode, this.BuildType, eStngsEditMode.Import);
+				var dt = DTFactory.Create(sewrie, wko, cmInfos, this.Meta, this.DevMode, this.BuildType, eStngsEditMode.FactoryDefaultsWizard);
 				dt.Create(Lang);
 				}
 

@@ -150,6 +150,8 @@ namespace OBDETO.Data
 					// Unlike the date case, a bad time span throws here.
 					return new UIValInfo(format, this.ValToTimeSpan());
 				case eEditorTypes.DecNum:
+					// a decimal number (a rated voltage of 6.6) keeps its fraction, as in the Txt case
+					if(Atom == eAtomTypes.Float) { return new UIValInfo("F4", this.AsDouble); }
 					return new UIValInfo("D", this.AsInt);
 				case eEditorTypes.HexNum:
 					return new UIValInfo("X", this.AsInt);
