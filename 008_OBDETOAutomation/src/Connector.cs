@@ -817,17 +817,14 @@ namespace OBDETO.Automation
                 }
 
                 // On timeout, a session still alive (connected, or still connecting after a
-                // refused login) is asked to disconnect and given 400 ms before the exception.
-                // This keeps the session from staying open with no Connection object and lets the
-                // next connect run.
+                // refused login) is disconnected before the exception. This keeps the session
+                // from staying open with no Connection object and lets the next connect run.
                 if (DateTime.Now.Subtract(timeMark) > timeout)
                 {
                     var sess = _sessManager.GetSession(recloser.vId, true);
                     if (sess != null && sess.IsAlive)
                     {
-                        sess.EnqueueTask_Disconnect();
-
-                        Thread.Sleep(400);
+                        Disconnect(sess, 30);
                     }
 
                     throw new TimeoutExpiredException(Helper.Fill("Connection timeout {0} expired", timeout), timeout);

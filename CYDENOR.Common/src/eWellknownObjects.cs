@@ -37,7 +37,6 @@ namespace CYDENOR.Common
         [XmlIgnore] systemSettings = SysStngs,
         [XmlIgnore] wkoRecloserSysSettings = SysStngs,
         [XmlIgnore] SysSettings = SysStngs,
-        [XmlIgnore] RatedFrequency = SysStngs, // 001's check for the rated values in a settings export: they stand in its system settings
         [XmlIgnore] Settings_Protection = ProtStngs,
         [XmlIgnore] CMSettingsProtect = ProtStngs,
         [XmlIgnore] CYDENOR_PROTECTIONSETTINGS = ProtStngs,
@@ -356,6 +355,7 @@ namespace CYDENOR.Common
         ProtectionGroup = 197,
         [XmlIgnore] RP = ProtStngs,
         RadioDevices = 199,
+        RatedFrequency = 200,
         RawResponses = 201,
         Rc5Cllog = 202,
         Rc5Ssh = 203,

@@ -81,9 +81,10 @@ namespace CMFwUpdater
 
                 double? ratedVoltage;
                 uint? ratedFreq;
-                // Rated values come from the settings file only when it holds a rated frequency.
-                // Otherwise the feeder gets the defaults of 60 Hz and 13.8 kV.
-                if (!Helper.IsEmpty(cmdLineArgs.SettingsPath) && settingsToUpload.Exists(eWellknownObjects.RatedFrequency))
+                // Rated values come from the settings file only when it holds the system settings
+                // (where the exporter puts the rated frequency and voltage). Otherwise the feeder
+                // gets the defaults of 60 Hz and 13.8 kV.
+                if (!Helper.IsEmpty(cmdLineArgs.SettingsPath) && settingsToUpload.Exists(eWellknownObjects.SysStngs))
                 {
                     var strTree = StructTreeCache.GetPreloadedStngsTree(settingsToUpload.RecloserType, cmdLineArgs.DevSeries);
                     // Both values are read by alias from the preloaded settings tree for the
