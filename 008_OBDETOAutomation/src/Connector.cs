@@ -817,14 +817,19 @@ namespace OBDETO.Automation
                 }
 
                 // On timeout, a session still alive (connected, or still connecting after a
-                // refused login) is disconnected before the exception. This keeps the session
-                // from staying open with no Connection object and lets the next connect run.
+                // refused login) is asked to disconnect and given up to 10 s to end before the
+                // exception. This keeps the session from staying open with no Connection object
+                // and lets the next connect run.
                 if (DateTime.Now.Subtract(timeMark) > timeout)
                 {
                     var sess = _sessManager.GetSession(recloser.vId, true);
                     if (sess != null && sess.IsAlive)
                     {
-                        Disconnect(sess, 30);
+                        sess.EnqueueTask_Disconnect();
+
+                        var until = DateTime.Now.AddSeconds(10);
+                        while (sess.IsAlive && DateTime.Now < until)
+                            Thread.Sleep(200);
                     }
 
                     throw new TimeoutExpiredException(Helper.Fill("Connection timeout {0} expired", timeout), timeout);

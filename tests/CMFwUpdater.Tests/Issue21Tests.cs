@@ -25,6 +25,7 @@ namespace CMFwUpdater.Tests
 
         public void Dispose()
         {
+            StructTreeCache.Clear(); // the metabase is loaded once per test: other tests load it again
             try { Directory.Delete(_dir, true); } catch (IOException) { }
         }
 
@@ -32,6 +33,7 @@ namespace CMFwUpdater.Tests
         {
             if (!PathService.IsInitialized)
                 PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(Issue21Tests).Assembly.Location), "CMFwUpdater.Tests.exe"));
+            StructTreeCache.Clear();
             var meta = PathService.LoadMetabase(null, eLangs.EN, true, null, null);
             var dbDir = Path.Combine(_dir, "src");
             FeederDatabase.CreateEmptyAndSave(dbDir);

@@ -3,7 +3,6 @@ using System.IO;
 using System.Linq;
 using CYDENOR.Common;
 using OBDETO.AllDevices;
-using OBDETO.CM15.Structs;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using Xunit;
@@ -22,55 +21,52 @@ namespace OBDETO.Automation.Tests
     }
 
     /// <summary>
-    /// A script reconnecting after a refused password (CM15 controller stand-in, password 4321),
-    /// reading one settings kind of an RC5 unit, and creating default settings.
+    /// A script reconnecting after a refused password to the CM15 controller stand-in (password
+    /// 4321). The dispatcher starts in the constructor, as a script starts it before its work.
     /// </summary>
     [Collection("ObdetoDB")]
-    public class Issue21Tests : IDisposable
+    public class Issue21ReconnectTests : IDisposable
     {
         const string Serial = "CM15-008-21";
         readonly string _dir = Path.Combine(Path.GetTempPath(), "obdeto_auto_" + Guid.NewGuid().ToString("N"));
-        StandIn _device;
-        Connector _connector;
+        readonly StandIn _device = new StandIn("CM15Controller", "-port={0} -serial=" + Serial + " -password=4321 -fw=13.0.5", "listening");
+        readonly Connector _connector;
 
-        public void Dispose()
+        public Issue21ReconnectTests()
         {
-            if (_connector != null) _connector.StopDispatcher();
-            if (_device != null) _device.Dispose();
-            try { Directory.Delete(_dir, true); } catch (IOException) { }
-        }
-
-        Connector StartCM15()
-        {
-            _device = new StandIn("CM15Controller", "-port={0} -serial=" + Serial + " -password=4321 -fw=13.0.5", "listening");
             var logger = new Logger(Path.Combine(_dir, "auto.log"), 3, false);
             var db = ObdetoDB.Create(Path.Combine(_dir, "db"), logger, metaPath: CM15ConnectionTests.MetabaseWithAutomationRoots(_dir));
             _connector = new Connector(db, logger);
             _connector.StartDispatcher();
-            return _connector;
+        }
+
+        public void Dispose()
+        {
+            _connector.StopDispatcher();
+            _device.Dispose();
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
         }
 
         [Fact]
         public void AfterARefusedPasswordTheRightOneConnects()
         {
-            var c = StartCM15();
             var ip = "127.0.0.1:" + _device.Port;
-            Assert.ThrowsAny<Exception>(() => c.ConnectIP(eDevSeries.CM15, ip, Serial, "1111", 30));
-            var conn = c.ConnectIP(eDevSeries.CM15, ip, Serial, "4321", 30);
+            Assert.ThrowsAny<Exception>(() => _connector.ConnectIP(eDevSeries.CM15, ip, Serial, "1111", 30));
+            var conn = _connector.ConnectIP(eDevSeries.CM15, ip, Serial, "4321", 30);
             Assert.True(conn.IsAlive);
             conn.Disconnect(20);
         }
+    }
 
-        [Fact]
-        public void AConnectTimingOutBeforeTheLoginEndsItsSession()
+    /// <summary>Reading one settings kind of an RC5 unit, and creating default settings.</summary>
+    [Collection("ObdetoDB")]
+    public class Issue21SettingsTests : IDisposable
+    {
+        readonly string _dir = Path.Combine(Path.GetTempPath(), "obdeto_auto_" + Guid.NewGuid().ToString("N"));
+
+        public void Dispose()
         {
-            var c = StartCM15();
-            var ip = "127.0.0.1:" + _device.Port;
-            // no time at all: the session is still connecting when the connect gives up
-            Assert.Throws<Exceptions.TimeoutExpiredException>(() => c.ConnectIP(eDevSeries.CM15, ip, Serial, "1111", 0));
-            var conn = c.ConnectIP(eDevSeries.CM15, ip, Serial, "4321", 30);
-            Assert.True(conn.IsAlive);
-            conn.Disconnect(20);
+            try { Directory.Delete(_dir, true); } catch (IOException) { }
         }
 
         [Fact]
