@@ -36,7 +36,7 @@ namespace CMFwUpdater.Tests
 
         const int IMAGE = 16;
 
-        public static void Write(string path, Version mpm, Version psm, Version drvm)
+        public static void Write(string path, Version mpm, Version psm, Version drvm, bool withVersionString = true)
         {
             int len = Marshal.SizeOf(typeof(Header));
             Func<int, Version, string, FwInfo> info = (i, v, s) =>
@@ -49,7 +49,7 @@ namespace CMFwUpdater.Tests
             {
                 Ident = Encoding.ASCII.GetBytes("TEL"),
                 Version = new Ver { Major = 1, Minor = 2 },
-                MPM = info(0, mpm, string.Format("0.{0:x}.{1:x}.{2:x}.0", mpm.Major, mpm.Minor, Math.Max(mpm.Build, 0))),
+                MPM = info(0, mpm, withVersionString ? string.Format("0.{0:x}.{1:x}.{2:x}.0", mpm.Major, mpm.Minor, Math.Max(mpm.Build, 0)) : null),
                 PSM = info(1, psm, null),
                 DRVMWork = info(2, drvm, null),
                 DRVMReserv = info(3, drvm, null),

@@ -33,9 +33,9 @@ namespace CMFwUpdater.Tests
             Copy(Bin, app);
             var cfg = Path.Combine(app, "CMFwUpdater.exe.config");
             File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("127.0.0.1:8540", "127.0.0.1:" + FreePort()));
-            // the unit of the comms server stand-in has MPM 2.76.0
+            // the unit of the comms server stand-in has MPM 2.76.0, as a pack 2.76 without a version string gives
             var pack = Path.Combine(_dir, "RC5_2.76.bin");
-            FirmwarePackFile.Write(pack, new Version(2, 76, 0), new Version(1, 5), new Version(1, 3));
+            FirmwarePackFile.Write(pack, new Version(2, 76, 0), new Version(1, 5), new Version(1, 3), false);
             var logDir = Path.Combine(_dir, "logs");
 
             var cmd = string.Format("mono CMFwUpdater.exe /logdir={0} /series=rc5 /dbdir={1} /fw={2} /forceUpdate", logDir, Path.Combine(_dir, "db"), pack);

@@ -263,7 +263,7 @@ namespace OBDETO.Automation.Tests
                 s.UpdateFirmware(Path.Combine(host.Dir, "RC5_2.77.bin"));
                 Assert.False(s.IsAlive); // the unit restarts with the new firmware
                 s.ConnectUsb("6336");
-                Assert.Contains("2.77.0", s.HardwareInfo());
+                Assert.Contains("2.77.0.0", s.HardwareInfo());
             }
         }
 

@@ -154,7 +154,8 @@ namespace Psi.Tests
             {
                 var grid = Get<Control>(ctrl, "gcStep").Controls.OfType<DataGridView>().Single();
                 var cell = grid.Rows[0].Cells.Cast<DataGridViewCell>().Single(c => c.OwningColumn.DataPropertyName == "StateImg");
-                Assert.IsAssignableFrom<Image>(cell.FormattedValue);
+                var icon = Assert.IsAssignableFrom<Bitmap>(cell.FormattedValue);
+                Assert.Contains(Enumerable.Range(0, 16 * 16), i => icon.GetPixel(i % 16, i / 16).A > 0); // drawn, not blank
             });
         }
 

@@ -94,19 +94,7 @@ namespace Psi.Tests
         /// </summary>
         static void WritePackWithoutVersionString(string path, Version mpm)
         {
-            CMFwUpdater.Tests.FirmwarePackFile.Write(path, mpm, new Version(1, 5), new Version(1, 3));
-            var b = File.ReadAllBytes(path);
-            int len = b.Length - 4 * 16; // the header, then four 16-byte images
-            Array.Clear(b, 15, 256);     // "TEL", header version, MPM size and offset, MPM version: the version string follows
-            ulong crc = ulong.MaxValue;
-            for (int i = 0; i < len - 8; i++)
-            {
-                ulong c = (byte)(crc ^ b[i]);
-                for (int k = 0; k < 8; k++) c = (c & 1) != 0 ? (c >> 1) ^ 0x95AC9329AC4BC9B5UL : c >> 1;
-                crc = c ^ (crc >> 8);
-            }
-            BitConverter.GetBytes(crc).CopyTo(b, len - 8);
-            File.WriteAllBytes(path, b);
+            CMFwUpdater.Tests.FirmwarePackFile.Write(path, mpm, new Version(1, 5), new Version(1, 3), false);
         }
 
         static int FreePort()
