@@ -350,8 +350,12 @@ namespace OBDETO.CM15.Structs {
         /// <returns>Functionality.</returns>
         public static eCMFunctionality GetFunctionality(this eCM15RecloserType type) {
             // Types without a case, such as OF4, FMI3, SRMU, MT and TF, give NOT_SUPPORTED.
-            // GetCMtype still maps OF4, FMI3 and FMI5 to a CM type.
+            // GetCMtype still maps OF4, FMI3 and FMI5 to a CM type. No type yet (autodetect, or -1
+            // of a node whose type is not known) is no functionality yet.
             switch (type) {
+                case eCM15RecloserType.Undefined:
+                case eCM15RecloserType._Template:
+                    return eCMFunctionality.Undefined;
                 case eCM15RecloserType.RRE4:
                 case eCM15RecloserType.RRE5:
                 case eCM15RecloserType.RRE6:

@@ -46,6 +46,10 @@ namespace OBDETO.CM15.Structs
         [XmlTag("RRE6")] RRE6,
         [XmlTag("RLE6")] RLE6,
         [XmlTag("RLE5")] RLE5,
+        // The models RealV2/RealV3 are CM_15_4/CM_15_5 (eCM15Type), so their LBS is RLE4/RLE5 (CM15Helper
+        // GetCMtype, GetFunctionality). Placed here, where Mono's Enum.GetName keeps the own names; RLE4
+        // stays 4 (RLE5 + 1).
+        RealV2LBS = RLE4, RealV3LBS = RLE5,
         [XmlTag("RLE4")] RLE4,
         [XmlTag("OF2")] OF2,
         [XmlTag("MI3")] MI3,
@@ -111,8 +115,8 @@ namespace OBDETO.CM15.Structs
         TwoPhaseIN1 = 115, TwoPhaseDIN1 = 116,
         CASectionalizerV2 = 120, CALBSV2, CADisconnector,
         RealRecloserV2 = 123, RealDisconnector, RealLBSV2, RealSectionalizerV2,
-        RealV2LBS = 127, RealV2Sectionalizer, RealV2Recloser, RealV2Disconnector, RealV2LBSV2,
-        RealV3LBS = 132, RealV3Sectionalizer, RealV3Recloser, RealV3Disconnector, RealV3RecloserV2, RealV3SectionalizerV2, RealV3LBSV2,
+        RealV2Sectionalizer = 128, RealV2Recloser, RealV2Disconnector, RealV2LBSV2,
+        RealV3Sectionalizer = 133, RealV3Recloser, RealV3Disconnector, RealV3RecloserV2, RealV3SectionalizerV2, RealV3LBSV2,
         RealV4Sectionalizer = 139, RealV4Recloser, RealV4Disconnector,
         RealV7RecloserV2 = 142, RealV7SectionalizerV2, RealV7LBSV2,
         REC_MainIncomer = 145, REC_MainIncomer_IOI, REC_MainIncomer_55,
@@ -187,6 +191,14 @@ namespace OBDETO.CM15.Structs
     /// </summary>
     public enum eCM15Type
     {
+        // The models RecloserHelper.GetRCType names, as the New-recloser dialog offers them (see
+        // README); first, where Mono's Enum.GetName gives the own names.
+        CA = CM_15_2,
+        Real = CM_15_3,
+        RealV2 = CM_15_4,
+        RealV3 = CM_15_5,
+        RealV4 = CM_15_6,
+        RealV7 = CM15_CYDENOR_Power_B1,
         [XmlTag("CM 15-2A", eTagFlags.Draft)] CM_15_2 = 0,
         [XmlTag("CM 15-3A", eTagFlags.Draft)] CM_15_3 = 1,
         [XmlTag("CM 15-4A", eTagFlags.Draft)] CM_15_4 = 2,
@@ -203,12 +215,6 @@ namespace OBDETO.CM15.Structs
         CM15_6 = CM_15_6,
         /// <summary>Flavor value (system settings 901.5) of the two-phase variants.</summary>
         Type1 = 8,
-        CA = 9,
-        Real = 10,
-        RealV2 = 11,
-        RealV3 = 12,
-        RealV4 = 13,
-        RealV7 = 14,
         CM15_CYDENOR_Power_B1 = 15,
         _Unknown = -1,
     }

@@ -393,14 +393,20 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInnerControl()
         {
             var cb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown, FlatStyle = FlatStyle.Flat };
-            cb.SelectedIndexChanged += (s, e) => { if (!fFilling) { SetValueFromInner(ItemValue(cb.SelectedItem)); OnSelectedIndexChanged(); } };
+            cb.SelectedIndexChanged += (s, e) => { if (!fFilling) { fPicking = true; try { SetValueFromInner(ItemValue(cb.SelectedItem)); } finally { fPicking = false; } OnSelectedIndexChanged(); } };
             cb.TextChanged += (s, e) => { if (!fFilling && cb.SelectedIndex < 0 && cb.DropDownStyle == ComboBoxStyle.DropDown) SetValueFromInner(cb.Text); };
             cb.DropDown += (s, e) => RaisePopup();
             cb.DropDownClosed += (s, e) => RaiseCloseUp();
             return cb;
         }
-        private bool fFilling;
+        private bool fFilling, fPicking;
         protected ComboBox ComboBox { get { return (ComboBox)Inner; } }
+        /// <summary>A value set in code that moves the selection raises SelectedIndexChanged too, as DevExpress does.</summary>
+        protected override void OnEditValueChanged()
+        {
+            base.OnEditValueChanged();
+            if (!fPicking && IndexOfValue(OldEditValue) != IndexOfValue(EditValue)) OnSelectedIndexChanged();
+        }
         public new RepositoryItemComboBox Properties { get { return (RepositoryItemComboBox)base.Properties; } }
         protected override RepositoryItem CreateStockProperties() { return new RepositoryItemComboBox(); }
         public event EventHandler SelectedIndexChanged;
