@@ -365,6 +365,12 @@ namespace VeltaRio.Controls
         {
             if (Recloser == null || Feeder == null || Meta == null)
                 return;
+            // An Autodetect recloser has no type yet, so no settings structure (as the CM15 board says).
+            if (Recloser.RCType < 0)
+            {
+                DevExpress.XtraEditors.XtraMessageBox.Show(T.UnableCreateSettings.Get(Lang), T.Error.Get(Lang), MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                return;
+            }
 
             var settings = new RC5Settings((int)Feeder.RatedFrequency, Feeder.RatedVoltage, (eRC5RecloserType)Recloser.RCType, Meta, eCMSettingsKinds.Default);
             using (var frm = new frmDefaultSettingsWizard(Meta, Recloser, settings, null, Lang, DevMode, BuildType))

@@ -178,6 +178,10 @@ namespace RC5CommsServer
             QueueReq(unit, rid, type, requestStateTypes.requestStateExecStarted);
             Queue(data);
             QueueReq(unit, rid, type, requestStateTypes.requestStateExecOk);
+            if (unit.Logs.ContainsKey(type))
+            {
+                unit.ReadLogs.Add(type);
+            }
             return Success(rid, unit.Serial);
         }
 
@@ -226,6 +230,7 @@ namespace RC5CommsServer
             if (type == (int)fileTypes_LastVer.fileStateSys)
             {
                 AddSimState(unit, e);
+                AddLogState(unit, e);
             }
             e.SetAttributeValue("ObjType", type);
             e.SetAttributeValue("DevSerialNo", (int)unit.Serial);
@@ -313,6 +318,29 @@ namespace RC5CommsServer
             var vals = e.Element("Values") ?? new XElement("Values");
             if (vals.Parent == null) e.Add(vals);
             vals.Add(Val(3, 12, VT_I4, active.ToString()), Val(3, 58, VT_I4, testN.ToString()));
+        }
+
+        /// <summary>Records a log holds before it wraps (its filling is 100 %).</summary>
+        const int LogCapacity = 100;
+
+        /// <summary>Filling (%) and unread flag of the event log and the fault profile in state section
+        /// 12 (IDC), from the records the unit holds and whether the client has read them since.</summary>
+        static void AddLogState(Unit unit, XElement e)
+        {
+            var vals = e.Element("Values") ?? new XElement("Values");
+            if (vals.Parent == null) e.Add(vals);
+            foreach (var log in new[]
+            {
+                new { Type = fileTypes_LastVer.fileLogEvent, Filling = CStateIDC_valTypes_LastVer.valFillingLogEvent, Unread = CStateIDC_valTypes_LastVer.valUnreadRecsLogEvent },
+                new { Type = fileTypes_LastVer.fileLogFltProf, Filling = CStateIDC_valTypes_LastVer.valFillingLogFltProf, Unread = CStateIDC_valTypes_LastVer.valUnreadRecsLogFltProf },
+            })
+            {
+                string xml;
+                int count = unit.Logs.TryGetValue((int)log.Type, out xml) ? XElement.Parse(xml).Descendants("r").Count() : 0;
+                bool unread = count > 0 && !unit.ReadLogs.Contains((int)log.Type);
+                vals.Add(Val(12, (int)log.Filling, VT_I4, Math.Min(100, count * 100 / LogCapacity).ToString()),
+                    Val(12, (int)log.Unread, VT_I4, unread ? "1" : "0"));
+            }
         }
 
         static int Item(string name, CStateIdent_valTypes_LastVer fallback)

@@ -28,6 +28,8 @@ namespace RC5CommsServer
         public Dictionary<int, string> Data = new Dictionary<int, string>();
         /// <summary>Log type (1..8, same numbers as the log file types) to log XML.</summary>
         public Dictionary<int, string> Logs = new Dictionary<int, string>();
+        /// <summary>Log types whose records the client has read since the unit started.</summary>
+        public HashSet<int> ReadLogs = new HashSet<int>();
         public List<int> FwSteps = new List<int> { 0, 25, 50, 75, 100 };
         public int? FwFailAt;
         public int FwFailReason;
