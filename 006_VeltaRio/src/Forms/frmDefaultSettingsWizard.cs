@@ -78,7 +78,9 @@ namespace VeltaRio.Forms
                 return false;
             }
             var infos = new List<vCMInfo>().AddInfo(Recloser, Settings);
-            foreach (var wko in Recloser.GetSettingsWKOs().Where(Settings.Exists))
+            // Every settings table of the recloser gets its defaults: a fresh settings object's
+            // protection groups and comms are empty (Exists is false) until they are filled here.
+            foreach (var wko in Recloser.GetSettingsWKOs())
                 DTFactory.Create(Recloser.Series, wko, infos, Meta, DevMode, BuildType, eStngsEditMode.FactoryDefaultsWizard).Create(Lang);
             return true;
         }
