@@ -235,10 +235,12 @@ namespace DevExpress.XtraTreeList
             View.AfterLabelEdit += View_AfterLabelEdit;
             View.ItemDrag += View_ItemDrag;
             View.NodeMouseClick += (s, e) => { if (e.Button == MouseButtons.Right && Map.TryGetValue(e.Node, out var n)) FocusedNode = n; };
-            View.MouseDown += (s, e) => OnMouseDown(e);
-            View.MouseUp += (s, e) => OnMouseUp(e);
-            View.MouseMove += (s, e) => { OnMouseMove(e); ToolTipController?.ProcessMouseMove(this, e.Location, CalcHitInfo(e.Location)); };
-            View.MouseDoubleClick += (s, e) => OnMouseDoubleClick(e);
+            // The view's mouse events reach the tree list's handlers in the tree list's own
+            // coordinates (the rows start below the header), as CalcHitInfo takes them.
+            View.MouseDown += (s, e) => OnMouseDown(ToOwn(e));
+            View.MouseUp += (s, e) => OnMouseUp(ToOwn(e));
+            View.MouseMove += (s, e) => { e = ToOwn(e); OnMouseMove(e); ToolTipController?.ProcessMouseMove(this, e.Location, CalcHitInfo(e.Location)); };
+            View.MouseDoubleClick += (s, e) => OnMouseDoubleClick(ToOwn(e));
             View.DoubleClick += (s, e) => OnDoubleClick(e);
             View.Click += (s, e) => OnClick(e);
             View.KeyDown += (s, e) => { OnKeyDown(e); if (!e.Handled && e.KeyCode == Keys.F2) ShowEditor(); };
@@ -250,7 +252,7 @@ namespace DevExpress.XtraTreeList
             View.DragLeave += (s, e) => OnDragLeave(e);
             View.GotFocus += (s, e) => OnGotFocus(e);
             View.LostFocus += (s, e) => OnLostFocus(e);
-            View.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) RaiseShowMenu(e.Location); };
+            View.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) RaiseShowMenu(ToOwn(e).Location); };
             Size = new Size(200, 200);
         }
 
@@ -710,6 +712,7 @@ namespace DevExpress.XtraTreeList
         public TreeListNode GetNodeAt(int x, int y) { return GetNodeAt(new Point(x, y)); }
         public TreeListNode GetNodeByVisibleIndex(int index) { var l = GetNodeList(); return index >= 0 && index < l.Count ? l[index] : null; }
         public int GetVisibleIndexByNode(TreeListNode node) { return GetNodeList().IndexOf(node); }
+        private MouseEventArgs ToOwn(MouseEventArgs e) { var p = PointToClient(View.PointToScreen(e.Location)); return new MouseEventArgs(e.Button, e.Clicks, p.X, p.Y, e.Delta); }
         public TreeListHitInfo CalcHitInfo(Point pt)
         {
             var h = new TreeListHitInfo { MousePoint = pt };
@@ -826,7 +829,7 @@ namespace DevExpress.XtraTreeList
             var a = new TreeListMenuEventArgs(menu, pt, true) { HitInfo = hit, Column = hit.Column, MenuType = hit.HitInfoType == HitInfoType.Column ? TreeListMenuType.Column : TreeListMenuType.Node };
             ShowTreeListMenu?.Invoke(this, a);
             PopupMenuShowing?.Invoke(this, a);
-            if (a.Allow && menu.Items.Count > 0) menu.Show(View, pt);
+            if (a.Allow && menu.Items.Count > 0) menu.Show(this, pt);
         }
 
         /// <summary>Drawing resources of the tree (drag images).</summary>
