@@ -27,7 +27,9 @@ namespace CYDENOR.Common
         public static string SerializeToString<T>(this T obj, bool addDefaultNamespaces = true,
             bool omitEmptyNamespace = false, bool omitEncodingXmlAttribute = false, bool forceEmptyNode = false)
         {
-            var ser = new XmlSerializer(obj == null ? typeof(T) : obj.GetType());
+            // A type that lists its derived types (XmlInclude) is written as itself, a derived
+            // object with xsi:type, so it reads back as T (e.g. a connection log's records).
+            var ser = new XmlSerializer(obj == null || typeof(T).IsDefined(typeof(XmlIncludeAttribute), false) ? typeof(T) : obj.GetType());
             XmlSerializerNamespaces ns = null;
             if (!addDefaultNamespaces)
             {

@@ -41,7 +41,8 @@ namespace OBDETO.UI.SessLog
 			// whole.
 			foreach (var rcNd in Reclosers)
 			{
-				string path = rcNd.GetSpecialDir(eWellknownObjects.CommsLog);
+				// The session logs are where the sessions write them (RecloserNode.GetConnLogPath).
+				string path = rcNd.GetSpecialDir(eWellknownObjects.ConnLog);
 				if (Directory.Exists(path))
 				{
 					string[] files = Directory.GetFiles(path, Helper.Fill("*.{0}", "connlog.xml"));
