@@ -186,7 +186,7 @@ namespace OBDETO.UI.Tests
                 var feeder = db.NewFeeder(new FeederNode { Name = "F" }, db.GetRootNode());
                 db.Nodes.Add(feeder);
                 var rec = db.NewRecloser(new RecloserNode("RC", eDevSeries.RC5, 1), feeder);
-                var logDir = rec.GetSpecialDir(eWellknownObjects.CommsLog);
+                var logDir = rec.GetSpecialDir(eWellknownObjects.ConnLog);
                 Directory.CreateDirectory(logDir);
                 File.WriteAllText(Path.Combine(logDir, "1.connlog.xml"),
                     new ConnLogRec(eConnLogRecTypes.Connected).SerializeToString() + new ConnLogRec(eConnLogRecTypes.Disconnected).SerializeToString());

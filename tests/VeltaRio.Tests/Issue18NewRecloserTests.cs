@@ -31,9 +31,10 @@ namespace VeltaRio.Tests
         /// said Cancel; returns whether OK closed it.</summary>
         static bool New(frmMain f, Action<frmRecloserEditor> fill)
         {
-            var closed = false;
+            bool closed = false, opened = false;
             Ui.WhenOpen<frmRecloserEditor>(d =>
             {
+                opened = true;
                 fill(d);
                 if (d.DialogResult != DialogResult.Cancel)
                     Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
@@ -41,7 +42,10 @@ namespace VeltaRio.Tests
                 if (!closed)
                     d.Close();
             });
+            var bs = (BindingSource)Ui.Get(f, "bsDBNodes");
+            bs.Position = bs.IndexOf(((FeederTree)Ui.Get(f, "Tree")).GetAll<FeederNode>().Single());
             Ui.Invoke(f, "bbiNewRecloser_ItemClick");
+            Assert.True(opened, "New recloser did not open");
             return closed;
         }
 
@@ -65,15 +69,13 @@ namespace VeltaRio.Tests
                 {
                     // every functionality the dialog offers (Autodetect first), each with every model it offers
                     object[] funcs = null;
-                    tl.FocusedNode = tl.FindNodeByKeyID(feeder.vId);
+                    New(f, d => { ((ImageComboBoxEdit)Ui.Get(d, "icbDevSeries")).EditValue = series; funcs = Values(Ui.Get(d, "icbFunctionality")); ((CheckEdit)Ui.Get(d, "ceAutodetectDeviceId")).Checked = true; });
                     foreach (var func in funcs)
                     {
                         object[] models = null;
-                        tl.FocusedNode = tl.FindNodeByKeyID(feeder.vId);
                         New(f, d => { ((ImageComboBoxEdit)Ui.Get(d, "icbFunctionality")).EditValue = func; models = Values(Ui.Get(d, "icbModel")); d.DialogResult = DialogResult.Cancel; });
                         foreach (var model in models.Length == 0 || (eCMFunctionality)func == eCMFunctionality.Undefined ? new object[] { null } : models)
                         {
-                            tl.FocusedNode = tl.FindNodeByKeyID(feeder.vId);
                             var deviceId = (++id).ToString();
                             Assert.True(New(f, d =>
                             {
@@ -92,7 +94,6 @@ namespace VeltaRio.Tests
                 }
                 UiDialogs.Shot("issue18-new-recloser-board");
                 // a CM15 model that does not match its numeric ID's range (CM_15_5 range) is refused on the model row
-                tl.FocusedNode = tl.FindNodeByKeyID(feeder.vId);
                 string modelError = null;
                 Assert.False(New(f, d =>
                 {
