@@ -393,7 +393,7 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInnerControl()
         {
             var cb = new ComboBox { DropDownStyle = ComboBoxStyle.DropDown, FlatStyle = FlatStyle.Flat };
-            cb.SelectedIndexChanged += (s, e) => { if (!fFilling) { fPicking = true; try { SetValueFromInner(ItemValue(cb.SelectedItem)); } finally { fPicking = false; } OnSelectedIndexChanged(); } };
+            cb.SelectedIndexChanged += (s, e) => { if (!fFilling) { fPicking = true; try { SetValueFromInner(ItemValue(cb.SelectedItem is ItemBox b ? b.Item : cb.SelectedItem)); } finally { fPicking = false; } OnSelectedIndexChanged(); } };
             cb.TextChanged += (s, e) => { if (!fFilling && cb.SelectedIndex < 0 && cb.DropDownStyle == ComboBoxStyle.DropDown) SetValueFromInner(cb.Text); };
             cb.DropDown += (s, e) => RaisePopup();
             cb.DropDownClosed += (s, e) => RaiseCloseUp();
