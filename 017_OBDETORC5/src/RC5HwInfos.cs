@@ -139,7 +139,7 @@ namespace OBDETO.RC5
                     else if (typ == eSoftTypes.Mpm)
                     {
                         // With no main offset, the Mpm version is replaced by the one parsed from
-                        // the module string, but only when that parse yields Build > 0. Parse
+                        // the module string (the string stays), but only when that parse yields Build > 0. Parse
                         // failures are ignored and the numeric version stays.
                         if (mainOff == null)//Если проверяемая версия с признаком mainOff == null значит это версия ведущего модуля
                         {
@@ -148,7 +148,7 @@ namespace OBDETO.RC5
                             {
                                 RC5HardwareInfo rc5hi = RC5HardwareInfo.Parse(eSoftTypes.Mpm, drv.VerStr);
                                 if (rc5hi.Ver != null && rc5hi.Ver.Build > 0)// rc5hi.Ver.Build > 0 - проверка на совпадение возвращаемой версии ведомым модулем с нашей версией
-                                    drv = new RC5HardwareInfo(rc5hi.Ver, proj, sign, eSoftTypes.Mpm);
+                                    drv = new RC5HardwareInfo(rc5hi.Ver, proj, sign, eSoftTypes.Mpm) { VerStr = drv.VerStr };
                             }
                             catch (Exception)
                             {
