@@ -139,8 +139,8 @@ namespace OBDETO.RC5
                     else if (typ == eSoftTypes.Mpm)
                     {
                         // With no main offset, the Mpm version is replaced by the one parsed from
-                        // the module string (the string stays), but only when that parse yields Build > 0. Parse
-                        // failures are ignored and the numeric version stays.
+                        // the module string (the string stays), but only when that parse yields
+                        // Build > 0. Parse failures are ignored and the numeric version stays.
                         if (mainOff == null)//Если проверяемая версия с признаком mainOff == null значит это версия ведущего модуля
                         {
                             //Если ведомый модуль выпушен под нашу версию ведущего модуля, тогда мы создаем объект версии ведущего модуля анализируя строковую версию возвращаемую ведомым модулем, иначе ничего не делаем(сохраняется изначальная версия)

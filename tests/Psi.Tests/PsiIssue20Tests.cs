@@ -63,14 +63,14 @@ namespace Psi.Tests
             Assert.Equal(2.5, Convert.ToDouble(rec.GetLastReadSetting("Sys.System.ME.IaCoefficient")));
         }
 
-        // Workplace 1 with a pack that carries its version string (2.77.0.0): flashed once, and the
+        // Workplace 1 with a pack that carries its version string (2.77.1.0): flashed once, and the
         // unit that comes back reports that version, so the step confirms on its second attempt.
         [Fact]
         public void Workplace1_PackWithVersionStringConfirmedAfterOneFlash()
         {
             var dir = Path.Combine(_st.Dir, "FwWithString");
             Directory.CreateDirectory(dir);
-            CMFwUpdater.Tests.FirmwarePackFile.Write(Path.Combine(dir, "RC5_2.77.bin"), new Version(2, 77, 0), new Version(1, 5), new Version(1, 3));
+            CMFwUpdater.Tests.FirmwarePackFile.Write(Path.Combine(dir, "RC5_2.77.1.bin"), new Version(2, 77, 1), new Version(1, 5), new Version(1, 3));
             var log = _st.Run(Args(1, "2.77", dir), (m, b) => DialogResult.OK, new System.Collections.Generic.List<string>());
             Assert.True(log.Last().Final && log.Last().State == eCMTaskState.Success, Trace(log));
             Assert.Contains(log, o => o.StepType == eStepType.UploadFirmware && o.State == eCMTaskState.Success && o.Attempt == 2);
