@@ -84,7 +84,7 @@ namespace VeltaRio.Tests
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 Assert.True(tcc.IsDisposed);
             }
-            finally { Ui.Close(f); }
+            finally { Ui.Close(f); File.Delete(PathService.UserTCCStoragePath); } // the library the job wrote
         }
 
         /// <summary>A new preset of the series under the focused folder, its fields chosen with Customize (the first field of the selector).</summary>
@@ -139,7 +139,7 @@ namespace VeltaRio.Tests
                 Ui.Pump(300);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
-            finally { Ui.Close(f); }
+            finally { Ui.Close(f); File.Delete(PathService.UserSSPresetsLibraryPath); } // the library the job wrote
         }
 
         static IEnumerable<T> Find<T>(Control c) where T : Control
@@ -233,7 +233,7 @@ namespace VeltaRio.Tests
                 Ui.Pump(300);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
-            finally { Ui.Close(f); }
+            finally { Ui.Close(f); File.Delete(PathService.UserUDDGLibraryPath); } // the library the job wrote
         }
     }
 }
