@@ -15,7 +15,8 @@ namespace CMFwUpdater.Tests
 {
     /// <summary>
     /// /stngs with a settings export of a radial RC5 recloser, made as the desktop manager exports
-    /// one: the program imports it into the found unit's recloser and prepares the files to upload.
+    /// one: the program imports it into the found unit's recloser, takes both rated values from the
+    /// file and writes them to the unit as given.
     /// </summary>
     public class SettingsUploadTests : IDisposable
     {
@@ -29,7 +30,7 @@ namespace CMFwUpdater.Tests
             try { Directory.Delete(_dir, true); } catch (IOException) { }
         }
 
-        /// <summary>The settings of a radial recloser (rated 60 Hz, 10 kV, one UDDG scheme) exported to a file.</summary>
+        /// <summary>The settings of a radial recloser (rated 50 Hz, 6.6 kV, one UDDG scheme) exported to a file.</summary>
         string WriteExport()
         {
             if (!PathService.IsInitialized)
@@ -43,7 +44,7 @@ namespace CMFwUpdater.Tests
             var rec = db.NewRecloser(new RecloserNode("R1", eDevSeries.RC5, (int)eRC5RecloserType.Radial) { DeviceId = "11", FirmwareVersion = "2.76.0" }, feeder);
             db.Nodes.Add(rec);
             db.Save();
-            var stngs = new RC5Settings(60, 10.0, eRC5RecloserType.Radial, meta, eCMSettingsKinds.Current);
+            var stngs = new RC5Settings(50, 6.6, eRC5RecloserType.Radial, meta, eCMSettingsKinds.Current);
             stngs.MergeChanges((int)eRC5RecloserType.Radial, rec.FirmwareVersion);
             var uddg = new UDDGData();
             uddg.AddScheme(new UDDGSchema { Id = 0, Name = "Feeder logic", Circuit = UDDGCircuit.Create() });
@@ -82,15 +83,18 @@ namespace CMFwUpdater.Tests
                     p.Kill();
                 Assert.True(p.ExitCode == 0, output.Result);
             }
-            Assert.Contains("Uploading settings", string.Concat(Array.ConvertAll(Directory.GetFiles(logDir, "*.log"), File.ReadAllText)));
+            var log = string.Concat(Array.ConvertAll(Directory.GetFiles(logDir, "*.log"), File.ReadAllText));
+            Assert.Contains("Uploading settings", log);
+            Assert.Contains("-->RatedFrequency : 50", log);
+            Assert.Contains("-->RatedVoltage   : 6.6", log);
             // the unit's recloser takes the exported type and its settings
             var unit = FeederDatabase.Load(dbDir).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == "6336");
             Assert.Equal((int)eRC5RecloserType.Radial, unit.RCType);
             // the system settings were written to the unit: reading them back gives the exported
-            // rated frequency (60 Hz) instead of the unit's own 50 Hz
+            // rated voltage, as given
             var sys = (RC5Settings)RecloserHelper.LoadSettings(unit, eCMSettingsKinds.LastRead);
-            var freq = StructTreeCache.GetPreloadedStngsTree(unit.RCType, eDevSeries.RC5).Nodes.Find(o => o.Alias == "RatedFrequency");
-            Assert.Equal(60, ((ICMSettings)sys).GetVal(freq, null).AsInt);
+            var voltage = StructTreeCache.GetPreloadedStngsTree(unit.RCType, eDevSeries.RC5).Nodes.Find(o => o.Alias == "RatedVoltage");
+            Assert.Equal(6.6, ((ICMSettings)sys).GetVal(voltage, null).AsDouble);
         }
 
         static int FreePort()
