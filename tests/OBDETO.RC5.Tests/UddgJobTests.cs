@@ -12,27 +12,19 @@ namespace OBDETO.RC5.Tests
 {
     /// <summary>
     /// UDDG circuits to the RC5 settings form, through the settings XML the comms service sends,
-    /// and back to circuits; incoming signals are two protection translation items of the Metabase
-    /// given UDDG signal ids.
+    /// and back to circuits; incoming signals are the first two of the Metabase's protection
+    /// translation table (the RC5 incoming signals).
     /// </summary>
     [Collection("structtree")]
     public class UddgJobTests : IDisposable
     {
-        readonly string _tmp = Path.Combine(Path.GetTempPath(), "rc5meta-" + Guid.NewGuid().ToString("N") + ".xml");
-
         public UddgJobTests()
         {
-            var xml = File.ReadAllText(Path.Combine(Path.GetDirectoryName(new Uri(typeof(UddgJobTests).Assembly.CodeBase).LocalPath), "Metabase.xml"));
-            int dev = xml.IndexOf("<Dev Alias=\"RC5\">");
-            xml = xml.Substring(0, dev) + xml.Substring(dev)
-                .Replace("<i Alias=\"Item1\" AtomType=\"int\" DS=\"6\" DP=\"1\">", "<i Alias=\"Item1\" UDDGSignalId=\"1\" AtomType=\"int\" DS=\"6\" DP=\"1\">")
-                .Replace("<i Alias=\"Item2\" AtomType=\"int\" DS=\"6\" DP=\"2\">", "<i Alias=\"Item2\" UDDGSignalId=\"2\" AtomType=\"int\" DS=\"6\" DP=\"2\">");
-            File.WriteAllText(_tmp, xml);
             StructTreeCache.Clear();
-            StructTreeCache.Init(Metabase.LoadFromXml(_tmp), eLangs.EN, null, null);
+            StructTreeCache.Init(Metabase.LoadFromXml(Path.Combine(Path.GetDirectoryName(new Uri(typeof(UddgJobTests).Assembly.CodeBase).LocalPath), "Metabase.xml")), eLangs.EN, null, null);
         }
 
-        public void Dispose() { StructTreeCache.Clear(); File.Delete(_tmp); }
+        public void Dispose() { StructTreeCache.Clear(); }
 
         [Fact]
         public void Circuit_ToSettings_ThroughServiceXml_AndBack()

@@ -36,6 +36,7 @@ namespace VeltaRio.Tests
     {
         [Fact] public void TccEditor_FourthIecCurveSavedThenTypeSwitchedToTeliAndBack() { Ui.RunInOwnDomain(typeof(ToolsLibraryJobsTests), nameof(TccTypeSwitch)); }
         [Fact] public void UddgLibrary_SampleWithACircuitIsFoundWithItsElementsAndLinksAfterReopening() { Ui.RunInOwnDomain(typeof(ToolsLibraryJobsTests), nameof(UddgSample)); }
+        [Fact] public void UddgLibrary_IncomingSignalChosenForCM15AndRC5IsFoundAfterReopening() { Ui.RunInOwnDomain(typeof(ToolsLibraryJobsTests), nameof(UddgInputSignal)); }
         [Fact] public void SysStatePresets_PresetWithFieldsChosenThroughCustomizeIsFoundAfterReopening() { Ui.RunInOwnDomain(typeof(ToolsLibraryJobsTests), nameof(SysStatePreset)); }
 
         static List<string> errors;
@@ -198,6 +199,79 @@ namespace VeltaRio.Tests
             UiDialogs.Shot("uddg-circuit-drawn");
             ((BarItem)Ui.Get(circuit, "bbiSave")).PerformClick();
             circuit.Close();
+        }
+
+        static uint chosenSignal;
+
+        /// <summary>
+        /// In the circuit editor: an incoming signal placed from the tool box, the first signal the
+        /// selector offers chosen with OK; the circuit saved and its editor closed.
+        /// </summary>
+        static void PlaceInputSignal(frmUDDGCircuit circuit)
+        {
+            var display = (Display)Ui.Get(circuit, "display1");
+            var tools = ((ToolSetController)Ui.Get(circuit, "toolSetController1")).Tools.OfType<TemplateTool>().ToArray();
+            var choose = new Timer { Interval = 100 };
+            choose.Tick += (s, e) =>
+            {
+                var sel = Application.OpenForms.OfType<frmSignalSelector>().FirstOrDefault(o => o.Visible);
+                if (sel == null || (errors.Count == 0 && !((Control)Ui.Get(sel, "layoutControl1")).Visible)) return;
+                choose.Stop();
+                var view = (DevExpress.XtraGrid.Views.BandedGrid.BandedGridView)Ui.Get(sel, "bgvView");
+                for (int h = 0; h < view.RowCount && sel.SelectedSignalId == null; h++)
+                    view.FocusedRowHandle = h;
+                if (sel.SelectedSignalId == null) { sel.Close(); return; }
+                chosenSignal = (uint)sel.SelectedSignalId.Value;
+                UiDialogs.Shot("uddg-signal-selector-" + chosenSignal);
+                ((SimpleButton)Ui.Get(sel, "bOK")).PerformClick();
+            };
+            choose.Start();
+            display.DiagramSetController.ActiveTool = tools.First(t => t.Template.Shape is IncomingSignalSymbol);
+            Mouse(display, "OnMouseDown", new Point(60, 60));
+            choose.Dispose();
+            Ui.Pump(300);
+            ((BarItem)Ui.Get(circuit, "bbiSave")).PerformClick();
+            circuit.Close();
+        }
+
+        static void UddgInputSignal()
+        {
+            var f = Ui.StartMain();
+            errors = UiDialogs.CatchErrors();
+            var chosen = new Dictionary<eDevSeries, uint>();
+            try
+            {
+                foreach (var series in new[] { eDevSeries.AT20, eDevSeries.AT80 }) // CM15 and RC5 in the sample editor
+                {
+                    var lib = OpenLibrary<frmUDDGSamplesLibrary>(f, "bbiUDDGLibraryEditor_ItemClick");
+                    ((BarItem)Ui.Get(lib, "bbiNewSample")).PerformClick();
+                    Ui.Pump(300);
+                    var editor = Ui.Get(lib, "ctrlEditor");
+                    ((ImageComboBoxEdit)Ui.Get(editor, "icbDevSeries")).EditValue = series;
+                    chosenSignal = uint.MaxValue;
+                    Ui.WhenOpen<frmUDDGCircuit>(PlaceInputSignal);
+                    Ui.Invoke(editor, "llEditCircuit_LinkClicked");
+                    Ui.Pump(300);
+                    Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                    Assert.NotEqual(uint.MaxValue, chosenSignal);
+                    chosen[series] = chosenSignal;
+                    ((SimpleButton)Ui.Get(editor, "bSave")).PerformClick();
+                    Ui.Pump(300);
+                    lib.Close();
+                    Ui.Pump(300);
+                }
+
+                // Opened again: each sample's incoming signal is the one chosen.
+                var again = OpenLibrary<frmUDDGSamplesLibrary>(f, "bbiUDDGLibraryEditor_ItemClick");
+                var samples = ((SamplesTree)Ui.Get(again, "Tree")).GetAll<UDDGSample>().ToArray();
+                Assert.Equal(2, samples.Length);
+                foreach (var sample in samples)
+                    Assert.Equal(chosen[sample.DevSeries.Value], sample.Circuit.Elements.OfType<UDDGInSignal>().Single().SignalId);
+                again.Close();
+                Ui.Pump(300);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Ui.Close(f); File.Delete(PathService.UserUDDGLibraryPath); } // the library the job wrote
         }
 
         static void UddgSample()
