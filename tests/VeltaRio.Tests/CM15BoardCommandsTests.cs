@@ -51,7 +51,8 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>
-        /// The settings panel's commands as a user gives them: Create new (the wizard's OK), Upload
+        /// The settings panel's commands as a user gives them, on an RLE4 recloser (its board names
+        /// its model): Create new (the wizard's OK), Upload
         /// (every block of the dialog checked, OK; the board writes each settings object to the
         /// controller, which reads it back), Export to a file (then the success dialog), Import of
         /// that file (the merger's OK) and Delete (confirmed), after which Export and Delete are
@@ -60,12 +61,13 @@ namespace VeltaRio.Tests
         static void SettingsCommands()
         {
             int port;
-            var device = CM15BoardTests.StartStandIn(out port);
+            var device = CM15BoardTests.StartStandIn(out port, eCM15RecloserType.RLE4);
             RecloserNode r; object board;
-            var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board);
+            var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board, eCM15RecloserType.RLE4);
             var errors = UiDialogs.CatchErrors();
             try
             {
+                Assert.Equal("CM 15-4A", ((Control)Ui.Get(board, "teModel")).Text);
                 var panel = (Control)Ui.Get(board, "ctrlSettingsCmds1");
                 Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
                 Click(panel, "bCreateDefault");

@@ -27,14 +27,14 @@ namespace VeltaRio.Tests
         [Fact]
         public void ConnectsReadsStateAndShowsMonitorHardwareInfoAndHistory() { Ui.RunInOwnDomain(typeof(CM15BoardTests), nameof(Connect)); }
 
-        internal static Process StartStandIn(out int port)
+        internal static Process StartStandIn(out int port, eCM15RecloserType type = eCM15RecloserType.RLE6)
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             var exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(CM15BoardTests).Assembly.Location), "..", "..", "..", "..", "stubs", "CM15Controller", "bin", "Debug", "CM15Controller.exe"));
-            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -port=" + port + " -serial=" + Serial + " -password=4321")
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -port=" + port + " -serial=" + Serial + " -password=4321 -type=" + type)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,
@@ -47,15 +47,15 @@ namespace VeltaRio.Tests
             return p;
         }
 
-        /// <summary>frmMain showing the board of a CM15 recloser connected with its Connect button on the given link.</summary>
-        internal static frmMain Connected(int port, eCMConnectionTypes link, out RecloserNode r, out object board)
+        /// <summary>frmMain showing the board of a CM15 recloser (of the stand-in's type) connected with its Connect button on the given link.</summary>
+        internal static frmMain Connected(int port, eCMConnectionTypes link, out RecloserNode r, out object board, eCM15RecloserType type = eCM15RecloserType.RLE6)
         {
             var dir = Path.Combine(Ui.TempDir(), "Grid");
             FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
             var db = FeederDatabase.Load(dir);
             var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
             db.Nodes.Add(feeder);
-            var rec = db.NewRecloser(new RecloserNode("R1", eDevSeries.CM15, (int)eCM15RecloserType.RLE6) { DeviceId = Serial }, feeder);
+            var rec = db.NewRecloser(new RecloserNode("R1", eDevSeries.CM15, (int)type) { DeviceId = Serial }, feeder);
             db.Nodes.Add(rec);
             rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = link, IPAddress = "127.0.0.1:" + port, UsePassword = true, Password = "4321", TimeoutSec = 10 };
             db.Save();
