@@ -94,15 +94,21 @@ namespace OBDETO.UI.Tests
             try { Directory.Delete(dir, true); } catch (IOException) { }
         }
 
-        /// <summary>A recloser of the feeder with default settings saved, as the board's "create default settings" saves them.</summary>
-        RecloserNode Recloser(eDevSeries series, string name = "R1")
+        /// <summary>
+        /// A recloser of the feeder with default settings saved, as the board's "create default settings" saves them
+        /// (with <paramref name="wizard"/>, every settings table filled with its defaults as the board's wizard fills them).
+        /// </summary>
+        RecloserNode Recloser(eDevSeries series, string name = "R1", bool wizard = false)
         {
             var rc5 = series == eDevSeries.RC5;
             var rec = db.NewRecloser(new RecloserNode(name, series, rc5 ? (int)eRC5RecloserType.Radial : (int)eCM15RecloserType.RLE6) { FirmwareVersion = "2.0" }, feeder);
             db.Nodes.Add(rec);
             ICMSettings settings = rc5
-                ? (ICMSettings)new RC5Settings(50, 10.0, eRC5RecloserType.Radial, Meta)
+                ? (ICMSettings)new RC5Settings(50, 10.0, eRC5RecloserType.Radial, Meta, wizard ? eCMSettingsKinds.Default : 0)
                 : new OBDETO.CM15.CM15Settings(50, 10.0, eCM15RecloserType.RLE6, "2.0", null, Meta, eCMSettingsKinds.Default);
+            if (wizard)
+                foreach (var wko in rec.GetSettingsWKOs())
+                    DTFactory.Create(series, wko, new List<vCMInfo>().AddInfo(rec, settings), Meta, false, eBuildTypes.Release, eStngsEditMode.FactoryDefaultsWizard).Create(eLangs.EN);
             var s = settings.CloneForMergeChanges();
             s.MergeChanges(rec.RCType, "2.0");
             s.Save(rec, "2.0");
@@ -189,6 +195,35 @@ namespace OBDETO.UI.Tests
                 Assert.Contains(Find<GridControl>(frm).Select(g => g.MainView as GridView).Where(v => v != null), v => v.RowCount > 0);
                 Assert.Empty(watch.Seen);
                 Close(frm);
+            }
+        }
+
+        /// <summary>
+        /// The protection editor of an RC5 recloser's fresh default settings (the board's Create new:
+        /// its groups' curve type is the Metabase default, Definite time) closes without asking to
+        /// save changes.
+        /// </summary>
+        [Fact]
+        public void ProtectionEditor_OfFreshDefaultSettingsClosesWithoutAskingToSave()
+        {
+            var rec = Recloser(eDevSeries.RC5, wizard: true);
+            var asked = new List<string>();
+            using (var frm = UiHelper.CreateDataViewer(rec, eWellknownObjects.Prot, Meta, eLangs.EN, false, eBuildTypes.Release, null))
+            using (var t = new Timer { Interval = 100 })
+            {
+                t.Tick += (s, e) =>
+                {
+                    foreach (var d in Application.OpenForms.OfType<dlgSaveSettings>().ToList())
+                    {
+                        asked.AddRange(((ListBox)d.Controls.Find("lbChanges", true).Single()).Items.Cast<string>().Select(o => o.Trim()));
+                        d.DialogResult = DialogResult.No;
+                    }
+                };
+                frm.Show();
+                Pump(1000);
+                t.Start();
+                frm.Close();
+                Assert.Empty(asked);
             }
         }
 
