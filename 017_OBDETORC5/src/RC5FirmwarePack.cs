@@ -720,7 +720,9 @@ namespace OBDETO.RC5
               {
                 throw new Exception(Helper.Fill("MPM version mismatch: str=\"{0}\", header=\"{1}.{2}\"", v, this.MPM.Version.Major, this.MPM.Version.Minor));
               }
-              return new Version(Convert.ToInt32(major), Convert.ToInt32(minor), Convert.ToInt32(button), Convert.ToInt32(build));
+              // A build of 0 is left out, so the version reads as that of a pack without the string.
+              return build > 0 ? new Version(Convert.ToInt32(major), Convert.ToInt32(minor), Convert.ToInt32(button), Convert.ToInt32(build))
+                : new Version(Convert.ToInt32(major), Convert.ToInt32(minor), Convert.ToInt32(button));
             }
           }
         }

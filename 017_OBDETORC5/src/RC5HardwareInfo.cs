@@ -66,7 +66,7 @@ namespace OBDETO.RC5
 
         /// <summary>
         /// MPM firmware version as major.minor.build, the form the object version history uses, with
-        /// the revision kept when the string gives one; null for an empty or unparsable string.
+        /// the revision kept when the string gives a positive one; null for an empty or unparsable string.
         /// </summary>
         public static Version GetMPMVer(string verStr)
         {
@@ -76,7 +76,7 @@ namespace OBDETO.RC5
             try
             {
                 var ver = Parse(eSoftTypes.Mpm, verStr).Ver;
-                return ver.Revision >= 0 ? ver : new Version(ver.Major, ver.Minor, ver.Build < 0 ? 0 : ver.Build);
+                return ver.Revision > 0 ? ver : new Version(ver.Major, ver.Minor, ver.Build < 0 ? 0 : ver.Build);
             }
             catch (FormatException)
             {

@@ -14,7 +14,7 @@ namespace OBDETO.RC5
 
         /// <summary>
         /// Version as shown to the user: MPM as major.minor.build, other modules as major.minor
-        /// (plus the build when it is positive); withRev adds the revision where the version has one. Null for null.
+        /// (plus the build when it is positive); withRev adds a positive revision. Null for null.
         /// </summary>
         public static string VerToUIString(eSoftTypes type, Version ver, bool withRev)
         {
@@ -24,7 +24,7 @@ namespace OBDETO.RC5
             int fields = 2;
             if (IsMPM(type) || ver.Build > 0)
                 fields = 3;
-            if (withRev && ver.Revision >= 0)
+            if (withRev && ver.Revision > 0)
                 fields = 4;
 
             int defined = 2 + (ver.Build >= 0 ? 1 : 0) + (ver.Revision >= 0 ? 1 : 0);

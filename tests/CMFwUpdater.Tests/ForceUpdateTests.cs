@@ -28,28 +28,8 @@ namespace CMFwUpdater.Tests
         [Fact]
         public void AsksWhenVersionsMatchAndUpdatesOnYes()
         {
-            // An installed copy of the program whose RC5 data service listens on a free port.
-            var app = Path.Combine(_dir, "app");
-            Copy(Bin, app);
-            var cfg = Path.Combine(app, "CMFwUpdater.exe.config");
-            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("127.0.0.1:8540", "127.0.0.1:" + FreePort()));
-            // the unit of the comms server stand-in has MPM 2.76.0, as a pack 2.76 without a version string gives
-            var pack = Path.Combine(_dir, "RC5_2.76.bin");
-            FirmwarePackFile.Write(pack, new Version(2, 76, 0), new Version(1, 5), new Version(1, 3), false);
-            var logDir = Path.Combine(_dir, "logs");
-
-            var cmd = string.Format("mono CMFwUpdater.exe /logdir={0} /series=rc5 /dbdir={1} /fw={2} /forceUpdate", logDir, Path.Combine(_dir, "db"), pack);
-            var psi = new ProcessStartInfo("script", "-qec \"" + cmd + "\" /dev/null")
-            {
-                UseShellExecute = false,
-                RedirectStandardInput = true,
-                RedirectStandardOutput = true,
-                WorkingDirectory = app,
-            };
-            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
-            psi.EnvironmentVariables["TERM"] = "xterm";
-            psi.EnvironmentVariables["TELCOMMS_PORT"] = FreePort().ToString();
-            using (var p = Process.Start(psi))
+            // the unit of the comms server stand-in has MPM 2.76.0, as does this pack, which carries its version string (0.2.4c.0.0)
+            using (var p = Start(true, true))
             {
                 string line;
                 while ((line = p.StandardOutput.ReadLine()) != null && !line.Contains("Update anyway? (y/n)"))
@@ -64,7 +44,56 @@ namespace CMFwUpdater.Tests
                     p.Kill();
                 Assert.True(p.ExitCode == 0, rest.Result);
             }
-            Assert.Contains("Updating firmware", string.Concat(Array.ConvertAll(Directory.GetFiles(logDir, "*.log"), File.ReadAllText)));
+            Assert.Contains("Updating firmware", Logs());
+        }
+
+        // Without /forceUpdate the pack of the unit's version (here one without its version string) is not written.
+        [Fact]
+        public void LeavesTheSameVersionWithoutForceUpdate()
+        {
+            using (var p = Start(false, false))
+            {
+                var output = p.StandardOutput.ReadToEndAsync();
+                if (!p.WaitForExit(240000))
+                    p.Kill();
+                Assert.True(p.ExitCode == 0, output.Result);
+                Assert.DoesNotContain("Update anyway?", output.Result);
+            }
+            Assert.DoesNotContain("Updating firmware", Logs());
+        }
+
+        /// <summary>
+        /// An installed copy of the program whose RC5 data service listens on a free port, run on a
+        /// terminal with a pack of MPM 2.76 (the RC5 series, the given log and database folders).
+        /// </summary>
+        Process Start(bool withVersionString, bool force)
+        {
+            var app = Path.Combine(_dir, "app");
+            Copy(Bin, app);
+            var cfg = Path.Combine(app, "CMFwUpdater.exe.config");
+            File.WriteAllText(cfg, File.ReadAllText(cfg).Replace("127.0.0.1:8540", "127.0.0.1:" + FreePort()));
+            var pack = Path.Combine(_dir, "RC5_2.76.bin");
+            FirmwarePackFile.Write(pack, new Version(2, 76, 0), new Version(1, 5), new Version(1, 3), withVersionString);
+
+            var cmd = string.Format("mono CMFwUpdater.exe /logdir={0} /series=rc5 /dbdir={1} /fw={2}{3}", LogDir, Path.Combine(_dir, "db"), pack, force ? " /forceUpdate" : "");
+            var psi = new ProcessStartInfo("script", "-qec \"" + cmd + "\" /dev/null")
+            {
+                UseShellExecute = false,
+                RedirectStandardInput = true,
+                RedirectStandardOutput = true,
+                WorkingDirectory = app,
+            };
+            psi.EnvironmentVariables["MONO_IOMAP"] = "all";
+            psi.EnvironmentVariables["TERM"] = "xterm";
+            psi.EnvironmentVariables["TELCOMMS_PORT"] = FreePort().ToString();
+            return Process.Start(psi);
+        }
+
+        string LogDir { get { return Path.Combine(_dir, "logs"); } }
+
+        string Logs()
+        {
+            return string.Concat(Array.ConvertAll(Directory.GetFiles(LogDir, "*.log"), File.ReadAllText));
         }
 
         static int FreePort()
