@@ -159,15 +159,21 @@ namespace Psi.Tests
             });
         }
 
+        // Psi in Russian: the message box buttons read the texts of the editors' localizer that Psi activates.
         [Fact]
-        public void MessageBox_ButtonsReadOk()
+        public void MessageBox_ButtonsReadTheLocalizersTexts()
         {
-            DevExpress.XtraEditors.Controls.Localizer.Active = new OBDETO.UI.DevExLocalizers.MyEditorsLocalizer(eLangs.EN);
-            using (var f = new MyMessageBoxForm())
+            DevExpress.XtraEditors.Controls.Localizer.Active = new OBDETO.UI.DevExLocalizers.MyEditorsLocalizer(eLangs.RU);
+            try
             {
-                var text = typeof(MyMessageBoxForm).GetMethod("GetButtonText", BindingFlags.Instance | BindingFlags.NonPublic);
-                Assert.Equal("&OK", text.Invoke(f, new object[] { DialogResult.OK }));
+                using (var f = new MyMessageBoxForm())
+                {
+                    var text = typeof(MyMessageBoxForm).GetMethod("GetButtonText", BindingFlags.Instance | BindingFlags.NonPublic);
+                    Assert.Equal(new[] { "&\u041e\u041a", "\u041e\u0442\u043c\u0435\u043d\u0430", "&\u0414\u0430", "&\u041d\u0435\u0442" },
+                        new[] { DialogResult.OK, DialogResult.Cancel, DialogResult.Yes, DialogResult.No }.Select(o => (string)text.Invoke(f, new object[] { o })));
+                }
             }
+            finally { DevExpress.XtraEditors.Controls.Localizer.Active = new OBDETO.UI.DevExLocalizers.MyEditorsLocalizer(eLangs.EN); }
         }
 
         static T Get<T>(object o, string field)

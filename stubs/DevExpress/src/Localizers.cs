@@ -608,30 +608,31 @@ namespace DevExpress.XtraEditors.Controls
         XtraMessageBoxOkButtonText,
         XtraMessageBoxRetryButtonText,
         XtraMessageBoxYesButtonText,
-        XtraMsgBoxAbortButton,
-        XtraMsgBoxCancelButton,
-        XtraMsgBoxIgnoreButton,
-        XtraMsgBoxNoButton,
-        XtraMsgBoxOkButton,
-        XtraMsgBoxRetryButton,
-        XtraMsgBoxYesButton
+        // the message box button ids under their shorter spelling are the same ids
+        XtraMsgBoxAbortButton = XtraMessageBoxAbortButtonText,
+        XtraMsgBoxCancelButton = XtraMessageBoxCancelButtonText,
+        XtraMsgBoxIgnoreButton = XtraMessageBoxIgnoreButtonText,
+        XtraMsgBoxNoButton = XtraMessageBoxNoButtonText,
+        XtraMsgBoxOkButton = XtraMessageBoxOkButtonText,
+        XtraMsgBoxRetryButton = XtraMessageBoxRetryButtonText,
+        XtraMsgBoxYesButton = XtraMessageBoxYesButtonText
     }
     /// <summary>Localizer for StringId; the active one answers the control texts.</summary>
     public class Localizer : XtraLocalizer<StringId>
     {
         public Localizer() { }
-        /// <summary>The library's own texts of the message box buttons (under both id spellings); other ids as the base gives them.</summary>
+        /// <summary>The library's own texts of the message box buttons; other ids as the base gives them.</summary>
         public override string GetLocalizedString(StringId id)
         {
             switch (id)
             {
-                case StringId.XtraMsgBoxOkButton: case StringId.XtraMessageBoxOkButtonText: return "&OK";
-                case StringId.XtraMsgBoxCancelButton: case StringId.XtraMessageBoxCancelButtonText: return "&Cancel";
-                case StringId.XtraMsgBoxYesButton: case StringId.XtraMessageBoxYesButtonText: return "&Yes";
-                case StringId.XtraMsgBoxNoButton: case StringId.XtraMessageBoxNoButtonText: return "&No";
-                case StringId.XtraMsgBoxAbortButton: case StringId.XtraMessageBoxAbortButtonText: return "&Abort";
-                case StringId.XtraMsgBoxRetryButton: case StringId.XtraMessageBoxRetryButtonText: return "&Retry";
-                case StringId.XtraMsgBoxIgnoreButton: case StringId.XtraMessageBoxIgnoreButtonText: return "&Ignore";
+                case StringId.XtraMessageBoxOkButtonText: return "&OK";
+                case StringId.XtraMessageBoxCancelButtonText: return "&Cancel";
+                case StringId.XtraMessageBoxYesButtonText: return "&Yes";
+                case StringId.XtraMessageBoxNoButtonText: return "&No";
+                case StringId.XtraMessageBoxAbortButtonText: return "&Abort";
+                case StringId.XtraMessageBoxRetryButtonText: return "&Retry";
+                case StringId.XtraMessageBoxIgnoreButtonText: return "&Ignore";
             }
             return base.GetLocalizedString(id);
         }
