@@ -7,6 +7,7 @@ using CYDENOR.Common;
 using OBDETO.AllDevices;
 using OBDETO.CM15.Structs;
 using OBDETO.Data;
+using OBDETO.Data.ConnectionLog;
 using OBDETO.Data.Nodes;
 using VeltaRio.Forms;
 using Xunit;
@@ -28,6 +29,23 @@ namespace VeltaRio.Tests
         static string Log(RecloserNode r)
         {
             return string.Join(" | ", r.ConnLog.ToArray().Select(o => o.RecType + " " + o.Wko + " " + o.Message + " " + o.ExceptionMessage));
+        }
+
+        /// <summary>
+        /// The task records the recloser's sessions have written to their log files (each record is
+        /// written there before the dispatcher thread adds it to r.ConnLog, unlocked), read without
+        /// keeping a session from appending; a record not yet written to its end is left out.
+        /// </summary>
+        static ConnLogCMTaskRec[] SessionLogTasks(RecloserNode r)
+        {
+            return Directory.GetFiles(r.GetSpecialDir(eWellknownObjects.ConnLog), "*.connlog.xml").SelectMany(path =>
+            {
+                using (var s = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                {
+                    var recs = s.ReadToEnd().Split(new[] { "</ConnLogRec>" }, StringSplitOptions.None);
+                    return recs.Take(recs.Length - 1).Select(o => Helper.DeserializeFromString<ConnLogRec>(o.Trim() + "</ConnLogRec>")).OfType<ConnLogCMTaskRec>().ToArray();
+                }
+            }).ToArray();
         }
 
         static void Click(object panel, string button)
@@ -145,8 +163,8 @@ namespace VeltaRio.Tests
 
                 UiDialogs.WhenMessageBox(DialogResult.Yes);
                 Click(panel, "bEraseAll");
-                try { Ui.WaitFor(() => r.ConnLog.ToArray().Any(o => (o.Message ?? "").Contains("EraseLogs") && o.Message.Contains("SUCCESS")), 30); }
-                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                try { Ui.WaitFor(() => SessionLogTasks(r).Any(o => o.CmdAlias == "EraseLogs" && o.TaskState == eCMTaskState.Success), 30); }
+                catch (TimeoutException) { throw new TimeoutException(string.Join(" | ", SessionLogTasks(r).Select(o => o.TaskType + " " + o.CmdAlias + " " + o.TaskState))); }
                 Assert.False(File.Exists(r.GetLastJournalPath(wko) ?? ""));
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
