@@ -26,26 +26,14 @@ namespace VeltaRio.Tests
         [Fact] public void SettingsCommandsCreateUploadExportImportAndDelete() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(SettingsCommands)); }
         [Fact] public void LogCommandsDownloadOpenAndEraseTheJournal() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(LogCommands)); }
 
-        static string Log(RecloserNode r)
-        {
-            return string.Join(" | ", r.ConnLog.ToArray().Select(o => o.RecType + " " + o.Wko + " " + o.Message + " " + o.ExceptionMessage));
-        }
-
-        /// <summary>
-        /// The task records the recloser's sessions have written to their log files (each record is
-        /// written there before the dispatcher thread adds it to r.ConnLog, unlocked), read without
-        /// keeping a session from appending; a record not yet written to its end is left out.
-        /// </summary>
         static ConnLogCMTaskRec[] SessionLogTasks(RecloserNode r)
         {
-            return Directory.GetFiles(r.GetSpecialDir(eWellknownObjects.ConnLog), "*.connlog.xml").SelectMany(path =>
-            {
-                using (var s = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
-                {
-                    var recs = s.ReadToEnd().Split(new[] { "</ConnLogRec>" }, StringSplitOptions.None);
-                    return recs.Take(recs.Length - 1).Select(o => Helper.DeserializeFromString<ConnLogRec>(o.Trim() + "</ConnLogRec>")).OfType<ConnLogCMTaskRec>().ToArray();
-                }
-            }).ToArray();
+            return Ui.SessionLog(r).OfType<ConnLogCMTaskRec>().ToArray();
+        }
+
+        static string Log(RecloserNode r)
+        {
+            return string.Join(" | ", SessionLogTasks(r).Select(o => o.TaskType + " " + o.Wko + " " + o.CmdAlias + " " + o.TaskState));
         }
 
         static void Click(object panel, string button)
@@ -104,9 +92,9 @@ namespace VeltaRio.Tests
                 });
                 Click(panel, "bUpload");
                 var written = new[] { eWellknownObjects.SysStngs, eWellknownObjects.ProtStngs, eWellknownObjects.CommsStngs };
-                try { Ui.WaitFor(() => written.All(w => r.ConnLog.ToArray().Any(o => o.Wko == w && (o.Message ?? "").Contains("ReadSettings") && o.Message.Contains("SUCCESS"))), 60); }
+                try { Ui.WaitFor(() => written.All(w => SessionLogTasks(r).Any(o => o.Wko == w && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success)), 60); }
                 catch (TimeoutException) { throw new TimeoutException(uploadMessage + ": " + Log(r)); }
-                Assert.DoesNotContain(r.ConnLog.ToArray(), o => o.IsError);
+                Assert.DoesNotContain(Ui.SessionLog(r), o => o.IsError);
 
                 var file = Path.Combine(Ui.TempDir(), "R1.cmexp");
                 UiDialogs.WhenFileDialog((SaveFileDialog)Ui.Get(board, "saveFileDialog1"), file);
@@ -166,7 +154,7 @@ namespace VeltaRio.Tests
                 UiDialogs.WhenMessageBox(DialogResult.Yes);
                 Click(panel, "bEraseAll");
                 try { Ui.WaitFor(() => SessionLogTasks(r).Any(o => o.CmdAlias == "EraseLogs" && o.TaskState == eCMTaskState.Success), 30); }
-                catch (TimeoutException) { throw new TimeoutException(string.Join(" | ", SessionLogTasks(r).Select(o => o.TaskType + " " + o.CmdAlias + " " + o.TaskState))); }
+                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
                 Assert.False(File.Exists(r.GetLastJournalPath(wko) ?? ""));
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }

@@ -108,7 +108,7 @@ namespace VeltaRio.Tests
                 UiDialogs.Shot("issue18-rc5-autodetect-usb-logs");
                 UiDialogs.WhenMessageBox(DialogResult.No);
                 erase.PerformClick();
-                Ui.WaitFor(() => r.ConnLog.ToArray().Any(o => (o.Message ?? "").Contains("EraseAllLogs") && o.Message.Contains("SUCCESS")), 30);
+                Ui.WaitFor(() => Ui.SessionLog(r).OfType<OBDETO.Data.ConnectionLog.ConnLogCMTaskRec>().Any(o => o.CmdAlias == "EraseAllLogs" && o.TaskState == eCMTaskState.Success), 30);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally

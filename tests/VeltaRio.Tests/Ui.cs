@@ -8,6 +8,8 @@ using System.Threading;
 using System.Windows.Forms;
 using CYDENOR.Common;
 using OBDETO.Data;
+using OBDETO.Data.ConnectionLog;
+using OBDETO.Data.Nodes;
 using VeltaRio.Forms;
 
 namespace VeltaRio.Tests
@@ -31,6 +33,23 @@ namespace VeltaRio.Tests
         public static object Settings
         {
             get { return App.GetType("VeltaRio.Properties.Settings").GetProperty("Default").GetValue(null); }
+        }
+
+        /// <summary>
+        /// The records the recloser's sessions have written to their log files (each record is written
+        /// there before the dispatcher thread adds it to r.ConnLog, unlocked), read without keeping a
+        /// session from appending; a record not yet written to its end is left out.
+        /// </summary>
+        public static ConnLogRec[] SessionLog(RecloserNode r)
+        {
+            return Directory.GetFiles(r.GetSpecialDir(eWellknownObjects.ConnLog), "*." + RecloserNode.CONNLOG_EXT).SelectMany(path =>
+            {
+                using (var s = new StreamReader(new FileStream(path, FileMode.Open, FileAccess.Read, FileShare.ReadWrite | FileShare.Delete)))
+                {
+                    var recs = s.ReadToEnd().Split(new[] { "</ConnLogRec>" }, StringSplitOptions.None);
+                    return recs.Take(recs.Length - 1).Select(o => Helper.DeserializeFromString<ConnLogRec>(o.Trim() + "</ConnLogRec>"));
+                }
+            }).ToArray();
         }
 
         public static void SetSetting(string name, object value)
