@@ -269,15 +269,15 @@ namespace OBDETO.CM15
         }
 
         /// <summary>
-        /// Computes values for the TCCType, TCCLibrary and tabulated TCC aliases on OC/EF/SEF data
-        /// sets, converting firmware codes to UI TCC types. TCCLibrary returns a key only for
+        /// Computes values for the TCCType and TCCLibrary aliases on OC/EF/SEF data sets, and for the
+        /// tabulated TCC aliases (the group's curve array), converting firmware codes to UI TCC types. TCCLibrary returns a key only for
         /// library types that are present in the TCC library cache. Returns null otherwise, so that
         /// the caller falls back to the stored value.
         /// </summary>
         private ICMVal GetVirtualVal(CM15ProtGroupSettings settings, string path, string alias, int ds, int? dp, bool throwExcp)
         {
             //PROT: set/get TCCLibrary and TCCType alias
-            if (CM15ProtGroupSettings.DSIn_OC1_OC2_EF1_EF2_SEF(ds))
+            if (CM15ProtGroupSettings.DSIn_OC1_OC2_EF1_EF2_SEF(ds) || alias.In("TabulatedTELA", "TabulatedTELI"))
             {
                 if (alias == "TCCType")
                 {
@@ -712,7 +712,7 @@ namespace OBDETO.CM15
             var toDel = new List<CM15ValChange>();
             foreach (var chng in changedVals)
             {
-                if (CM15ProtGroupSettings.DSIn_OC1_OC2_EF1_EF2_SEF(chng.DS))
+                if (CM15ProtGroupSettings.DSIn_OC1_OC2_EF1_EF2_SEF(chng.DS) || chng.Alias.In("TabulatedTELI", "TabulatedTELA"))
                 {
                     if (chng.Alias == "TCCLibrary" && CM15ProtGroupSettings.DPIsTCCLibrary(chng.DP))
                     {

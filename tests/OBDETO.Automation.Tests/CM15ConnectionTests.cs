@@ -93,6 +93,28 @@ namespace OBDETO.Automation.Tests
             conn.Disconnect(20);
         }
 
+        /// <summary>The points of a TELI curve entered in the protection table of the settings read from
+        /// the unit (as the protection editor saves them), uploaded and read back from the unit.</summary>
+        [Fact]
+        public void TeliCurvePointsWrittenToTheUnitReadBackEqual()
+        {
+            const string path = "Prot.Group1.OC1.TabulatedTELI";
+            var points = OBDETO.Data.TCC.TCCLibraryTabular.PointsToString(new[] { new OBDETO.Data.TCC.TCCPoint(2, 10), new OBDETO.Data.TCC.TCCPoint(20, 0.1) });
+            var conn = Connect();
+            conn.DownloadSettings(SettingsType.Sys, 30);
+            conn.DownloadSettings(SettingsType.Prot, 30);
+            var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
+            var cms = new System.Collections.Generic.List<OBDETO.AllDevices.Base.vCMInfo>().AddInfo(rec, RecloserHelper.LoadSettings(rec, eCMSettingsKinds.Device, null), null);
+            var dt = DTFactory.Create(eDevSeries.CM15, eWellknownObjects.RM_Prot_Stngs, cms, MellaVan.Data.Metabase.LoadFromXml(Path.Combine(_dir, "Metabase.xml")), false, eBuildTypes.Release, OBDETO.AllDevices.Base.eStngsEditMode.Recloser);
+            dt.Create(eLangs.EN);
+            dt.SetUserVal(dt.GetCMCells(cms[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().First(o => o.Node.FullPath.EndsWith(".Group1.OC1.TabulatedTELI")), points);
+            dt.SaveChanges(dt.GetChangesTree());
+
+            conn.UploadSettings(SettingsType.Prot, 30);
+            Assert.Equal(points, conn.Recloser.GetLastReadSetting(path));
+            conn.Disconnect(20);
+        }
+
         [Fact]
         public void UnitThatNeverAnswersEndsInTimeoutExpired()
         {

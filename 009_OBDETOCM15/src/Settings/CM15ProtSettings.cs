@@ -152,8 +152,9 @@ namespace OBDETO.CM15.Settings
 						////
 						var points = new List<CM15TccPoint>();
 						// The array holds times in its first 64 slots and currents from slot 64
-						// on, so slot i pairs with slot i+64; a 128-float array gives 64 points.
-						for (int i = 0; i < floats.Length/2; i++)
+						// on, so slot i pairs with slot i+64; the points end at the first slot
+						// without a current (ToBinaryStruct leaves the unused slots 0).
+						for (int i = 0; i < floats.Length/2 && floats[i + 64] != 0; i++)
 						{
 							var p = new CM15TccPoint(floats[i + 64], floats[i]);
 							points.Add(p);
