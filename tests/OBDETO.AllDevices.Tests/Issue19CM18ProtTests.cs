@@ -17,7 +17,8 @@ namespace OBDETO.AllDevices.Tests
         public Issue19CM18ProtTests(MetaFixture f) { meta = f.Meta; }
 
         // Two CM18 reclosers whose function configuration has a bidirectional OC (two sides):
-        // the protection table fills their default settings and compares them, side by side.
+        // the protection table fills their default settings and compares them, side by side, and finds
+        // a changed side-2 pickup.
         [Fact]
         public void TwoSidedProtection_DefaultsFilledAndCompared()
         {
@@ -50,6 +51,11 @@ namespace OBDETO.AllDevices.Tests
             Assert.NotEmpty(side2);
             Assert.All(side2, c => Assert.Equal(100, System.Convert.ToInt32(c.Value)));
             Assert.DoesNotContain(dt.GetDiffs(), o => o.Alias == "Pickup");
+
+            // a changed side-2 pickup of the second recloser is the one difference (the table has 4 groups)
+            dt.SetUserVal(side2.First(o => o.Node.FullPath.Contains(".Group1.")), 250);
+            var diff = Assert.Single(dt.GetDiffs(), o => o.Alias == "Pickup");
+            Assert.Equal(new[] { 100, 250 }, diff.Values.Select(System.Convert.ToInt32));
         }
     }
 }
