@@ -269,10 +269,10 @@ namespace OBDETO.CM15
         }
 
         /// <summary>
-        /// Computes values for the TCCType and TCCLibrary aliases on OC/EF/SEF data sets, and for the
-        /// tabulated TCC aliases (the group's curve array), converting firmware codes to UI TCC types. TCCLibrary returns a key only for
-        /// library types that are present in the TCC library cache. Returns null otherwise, so that
-        /// the caller falls back to the stored value.
+        /// Computes values for the TCCType and TCCLibrary aliases on OC/EF/SEF data sets and for the
+        /// tabulated TCC aliases (the group's curve array), converting firmware codes to UI TCC
+        /// types. TCCLibrary returns a key only for library types that are present in the TCC
+        /// library cache. Returns null otherwise, so that the caller falls back to the stored value.
         /// </summary>
         private ICMVal GetVirtualVal(CM15ProtGroupSettings settings, string path, string alias, int ds, int? dp, bool throwExcp)
         {
