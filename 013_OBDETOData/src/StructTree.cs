@@ -752,8 +752,8 @@ namespace OBDETO.Data
 			var result = new List<StructTreeNode>(Nodes.Count);
 			var excludeNodeIds = new HashSet<Int32>();
 
-			var side2StructAlias = Metabase.GetAlias(eSysStructs.Side2); 
-			var groupStructAlias = Metabase.GetAlias(eSysStructs.Group); 
+			var side2StructAlias = Metabase.GetAlias(eSysStructs.Struct_Prot_sett_side); 
+			var groupStructAlias = Metabase.GetAlias(eSysStructs.Struct_Prot_sett_gen); 
 			var protConfStructAlias = Metabase.GetAlias(eSysStructs.ProtConf);
 
 			foreach (var node in this.Nodes)
