@@ -50,5 +50,18 @@ namespace OBDETO.Automation.Tests
             Assert.True(rec.Time > DateTime.Now.AddHours(-1));
             conn.Disconnect(20);
         }
+
+        [Fact]
+        public void SettingsUpload_FoundInTheChangeLog()
+        {
+            var conn = _connector.ConnectIP(eDevSeries.CM15, "127.0.0.1:" + _device.Port, Serial, "4321", 30);
+            conn.DownloadSettings(SettingsType.Sys, 30);
+            var upload = DateTime.Now;
+            conn.UploadSettings(SettingsType.Sys, 30);
+            // the unit records the upload in its change log, after the records it holds
+            var rec = conn.WaitChangeLogRec("System settings uploaded", 30);
+            Assert.True(rec.Time >= upload.AddSeconds(-1));
+            conn.Disconnect(20);
+        }
     }
 }

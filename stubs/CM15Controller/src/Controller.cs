@@ -70,9 +70,20 @@ namespace CM15Controller
         /// <summary>Settings objects by read address, as last written.</summary>
         readonly Dictionary<DSDP, byte[]> _settings = new Dictionary<DSDP, byte[]>();
 
+        /// <summary>Change log event (011 eChangeLogMsg) a settings write records: system, protection, comms settings uploaded.</summary>
+        static readonly Dictionary<DSDP, ushort> Write_x_ChangeEvent = new Dictionary<DSDP, ushort>
+        {
+            {DSDP.Write_Sys_Stngs, 1}, {DSDP.Write_Prot_Stngs, 2}, {DSDP.Write_Comms_Stngs, 3},
+        };
+
+        /// <summary>Change log records the writes made (event, written address, time), after the fixed records.</summary>
+        readonly List<Tuple<ushort, DSDP, DateTime>> _changes = new List<Tuple<ushort, DSDP, DateTime>>();
+
         /// <summary>Firmware upload steps in the order they came (also printed).</summary>
         public readonly List<string> FwSteps = new List<string>();
 
+        /// <summary>When the unit started: the fixed log records are the last minutes before it.</summary>
+        readonly DateTime _started = DateTime.Now;
         DateTime _clockOffsetBase = DateTime.Now;
         TimeSpan _clockOffset = TimeSpan.Zero;
 
@@ -150,6 +161,9 @@ namespace CM15Controller
             if (Write_x_Read.TryGetValue(dsdp, out readDsdp))
             {
                 _settings[readDsdp] = body ?? new byte[0];
+                ushort changeEvent;
+                if (Write_x_ChangeEvent.TryGetValue(dsdp, out changeEvent))
+                    _changes.Add(Tuple.Create(changeEvent, dsdp, DateTime.Now + _clockOffset));
                 return 0;
             }
             if (dsdp == DSDP.Activate_TariffSchedule_Stngs)
@@ -234,7 +248,9 @@ namespace CM15Controller
 
         /// <summary>
         /// A few records of the log, each starting with its id (generation 1, records 1..3, one
-        /// minute apart); only those after the asked id (Gn, Ni) are given.
+        /// minute apart up to the unit's start; the change log then has one record per settings
+        /// write, its event and address after the id and time); only those after the asked id
+        /// (Gn, Ni) are given.
         /// </summary>
         byte[] LogRecords(eWellknownObjects log, byte[] body)
         {
@@ -248,16 +264,24 @@ namespace CM15Controller
                 afterNi = BitConverter.ToUInt32(body, 4);
             }
 
-            var now = DateTime.Now + _clockOffset;
             var records = new List<byte>();
-            for (uint ni = 1; ni <= LOG_RECORDS; ni++)
+            int count = LOG_RECORDS + (log == eWellknownObjects.ChangeLog ? _changes.Count : 0);
+            for (uint ni = 1; ni <= count; ni++)
             {
                 if (afterGn == 1 && ni <= afterNi || afterGn > 1)
                     continue;
                 var rec = new byte[size];
                 BitConverter.GetBytes(1u).CopyTo(rec, 0);
                 BitConverter.GetBytes(ni).CopyTo(rec, 4);
-                var t = now.AddMinutes((int)ni - LOG_RECORDS);
+                var t = _started.AddMinutes((int)ni - LOG_RECORDS);
+                if (ni > LOG_RECORDS)
+                {
+                    var change = _changes[(int)ni - LOG_RECORDS - 1];
+                    t = change.Item3;
+                    BitConverter.GetBytes(change.Item1).CopyTo(rec, 16);
+                    BitConverter.GetBytes(change.Item2.DS).CopyTo(rec, 18);
+                    BitConverter.GetBytes(change.Item2.DP).CopyTo(rec, 20);
+                }
                 new byte[] { (byte)(t.Year - 2000), (byte)t.Month, (byte)t.Day, (byte)t.Hour, (byte)t.Minute, (byte)t.Second,
                     (byte)(t.Millisecond >> 8), (byte)(t.Millisecond & 0xFF) }.CopyTo(rec, 8);
                 records.AddRange(rec);
