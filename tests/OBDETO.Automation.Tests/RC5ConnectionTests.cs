@@ -117,6 +117,14 @@ namespace OBDETO.Automation.Tests
             return n;
         }
 
+        /// <summary>Downloads the load profile: the records downloaded, then Ia, Ic (A) and Uab (kV) of the first as its table shows them.</summary>
+        public decimal[] DownloadLoadProfile()
+        {
+            int n = _conn.DownloadLog(LogType.LoadProfile, true, 30);
+            var row = _conn.Recloser.GetLog(LogType.LoadProfile).Rows[0];
+            return new[] { n, Convert.ToDecimal(row["Ia"]), Convert.ToDecimal(row["Ic"]), Convert.ToDecimal(row["Uab"]) };
+        }
+
         /// <summary>Log checks on the downloaded event log, as a test script runs them: the ids found.</summary>
         public int[] CheckEventLog(string first, string second, double seconds, double deviation)
         {
@@ -236,6 +244,19 @@ namespace OBDETO.Automation.Tests
                 var s = host.Script;
                 s.ConnectUsb();
                 Assert.Equal(2, s.DownloadAndEraseEventLog()); // the unit's two event log records
+                s.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void ReadsTheLoadProfileWithItsCurrentsAndVoltages()
+        {
+            using (var host = new RC5ScriptHost(true))
+            {
+                var s = host.Script;
+                s.ConnectUsb();
+                // the unit's two load profile records; the first: Ia 120 A, Ic 121 A, Uab 10 kV
+                Assert.Equal(new[] { 2m, 120m, 121m, 10m }, s.DownloadLoadProfile());
                 s.Disconnect();
             }
         }

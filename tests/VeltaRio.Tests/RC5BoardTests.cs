@@ -145,16 +145,18 @@ namespace VeltaRio.Tests
             {
                 UiDialogs.Shot("rc5-connected");
 
-                // "Load logs" on connect reads the journals; the system settings are read with their row's Read button.
-                try { Ui.WaitFor(() => r.LogCmdBlocks.Any(o => o.NewRecordsCount > 0), 30); }
+                // "Load logs" on connect reads the journals (the load profile among them); the system settings are read with their row's Read button.
+                var log = r.GetLogCmdBlock(eWellknownObjects.LoadProfile);
+                try { Ui.WaitFor(() => log.NewRecordsCount > 0, 30); }
                 catch (TimeoutException) { throw new TimeoutException(string.Join(", ", r.LogCmdBlocks.Select(o => o.Wko + " " + o.DataExists)) + ": " + Log(r)); }
-                var log = r.LogCmdBlocks.First(o => o.NewRecordsCount > 0);
                 Click(Ui.Get(board, "ctrlSettingsCmds1"), "bReadSysStngs");
                 Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs), 60);
 
-                // The journal opens from its row.
+                // The journal opens from its row, with the unit's currents and voltages.
                 Ui.Invoke(board, "ctrlLinks_OnShowDataViewer", new OBDETO.UI.OnShowDataViewerEventArgs(log.Wko, r));
-                Ui.Pump(1000);
+                var grid = (DevExpress.XtraGrid.GridControl)Ui.Get(Assert.Single(Application.OpenForms.OfType<OBDETO.UI.Log.frmJournal>()), "gcLog");
+                Ui.WaitFor(() => grid.DataSource is System.Data.DataTable, 30);
+                Assert.Single(((System.Data.DataTable)grid.DataSource).Select("Ia = 120 AND Ic = 121 AND Uab = 10"));
                 UiDialogs.Shot("rc5-journal");
                 foreach (var j in Application.OpenForms.OfType<OBDETO.UI.Log.frmJournal>().ToArray()) j.Close();
 

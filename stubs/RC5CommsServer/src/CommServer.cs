@@ -323,8 +323,8 @@ namespace RC5CommsServer
         /// <summary>Records a log holds before it wraps (its filling is 100 %).</summary>
         const int LogCapacity = 100;
 
-        /// <summary>Filling (%) and unread flag of the event log and the fault profile in state section
-        /// 12 (IDC), from the records the unit holds and whether the client has read them since.</summary>
+        /// <summary>Filling (%) and unread flag of the event log, the load profile and the fault profile in state
+        /// section 12 (IDC), from the records the unit holds and whether the client has read them since.</summary>
         static void AddLogState(Unit unit, XElement e)
         {
             var vals = e.Element("Values") ?? new XElement("Values");
@@ -332,6 +332,7 @@ namespace RC5CommsServer
             foreach (var log in new[]
             {
                 new { Type = fileTypes_LastVer.fileLogEvent, Filling = CStateIDC_valTypes_LastVer.valFillingLogEvent, Unread = CStateIDC_valTypes_LastVer.valUnreadRecsLogEvent },
+                new { Type = fileTypes_LastVer.fileLogLdProf, Filling = CStateIDC_valTypes_LastVer.valFillingLogLdProf, Unread = CStateIDC_valTypes_LastVer.valUnreadRecsLogLdProf },
                 new { Type = fileTypes_LastVer.fileLogFltProf, Filling = CStateIDC_valTypes_LastVer.valFillingLogFltProf, Unread = CStateIDC_valTypes_LastVer.valUnreadRecsLogFltProf },
             })
             {
