@@ -126,8 +126,8 @@ namespace OBDETO.AllDevices.Tests
             Assert.NotNull(log.CmdErase);
             Assert.Equal(5, CmdBlockMaker.CreateSettingsCmds(meta, eDevSeries.RC5, eLangs.EN).Count()); // Sys, Prot, Comms, UDDG, SensorSim
             // Together: RC5's logs, CM15's energy meter logs only, RC6 (CM18) logs of a kind not yet
-            // listed; all three series have the same fault profile log, so it and RC5's event log are left.
-            Assert.Equal(2, CmdBlockMaker.CreateLogCmds(meta, eLangs.EN).Count());
+            // listed; all three series have the same fault profile log, so it and RC5's event log and load profile are left.
+            Assert.Equal(3, CmdBlockMaker.CreateLogCmds(meta, eLangs.EN).Count());
             // A series without blocks gives none, without the series check.
             Assert.Empty(CmdBlockMaker.CreateLogCmds(meta, eDevSeries.UNKNOWN, eLangs.EN));
         }
