@@ -153,7 +153,7 @@ namespace OBDETO.AllDevices.Tests
                 var infos = new List<Base.vCMInfo>().AddInfo(rec, settings);
                 var dt = DTFactory.Create(eDevSeries.CM15, eWellknownObjects.RM_Sys_Stngs, infos, meta, false, eBuildTypes.Release, Base.eStngsEditMode.PrepareToUpload);
                 dt.Create(eLangs.EN);
-                var written = settings.SavePreparedFiles(rec, new[] { "AnalogInputsSettings.SysStngs" }, dt.GetNodesSupportedByFw(), meta);
+                var written = settings.SavePreparedFiles(rec, new[] { "AnalogInputsSettings.Sys" }, dt.GetNodesSupportedByFw(), meta);
                 Assert.Contains(eWellknownObjects.SysStngs, written);
                 Assert.True(File.Exists(rec.GetSettingPath(eWellknownObjects.SysStngs, eCMSettingsKinds.Prepared, false)));
 

@@ -29,7 +29,7 @@ namespace OBDETO.CM15.Tests
         public void Dispose() { if (Directory.Exists(_dir)) Directory.Delete(_dir, true); }
 
         StructTreeNode Node(string path) => _tree.Nodes.Single(o => o.Path + "." + o.Alias == path);
-        StructTreeNode SysPickup => Node("AnalogInputsSettings.SysStngs.Sys.Gen.Pickup");
+        StructTreeNode SysPickup => Node("AnalogInputsSettings.Sys.Gen.Pickup");
         StructTreeNode Grp(int n) => Node("AnalogInputsSettings.Prot.Group" + n + ".Gen.Pickup");
 
         CM15Settings New(eCMSettingsKinds kind) => new CM15Settings(60, 18d, eCM15RecloserType.RRE4, "2.0", null, _meta, kind);
