@@ -214,9 +214,7 @@ namespace VeltaRio.Tests
                 Ui.WhenOpen<OBDETO.UI.frmCMSettingsImport>(d => { merger = d; UiDialogs.Shot("rc5-settings-import"); Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty); });
                 Ui.Invoke(board, "ctrlSettingsCmds1_OnImport", null, EventArgs.Empty);
                 Assert.NotNull(merger);
-
-                // Not asserted after the import: the merger's RC5 system-settings table finds none of
-                // its rows in the export file and stops in 007 DTBase.CalcCellBindings (README).
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
 
                 UiDialogs.WhenMessageBox(DialogResult.Yes);
                 Click(Ui.Get(board, "ctrlSettingsCmds1"), "bDelete");

@@ -336,7 +336,7 @@ namespace OBDETO.AllDevices.Base
         /// The path of the block tree with its root struct named as the profile root's member of
         /// that struct. Unchanged when the profile names the member after the struct or has none.
         /// </summary>
-        private string GetProfileMemberPath(StructTree tree, string path)
+        internal string GetProfileMemberPath(StructTree tree, string path)
         {
             var rootAlias = RootStructTree.StructAlias;
             if (path == null || !(path == rootAlias || path.StartsWith(rootAlias + "."))
@@ -1036,7 +1036,11 @@ namespace OBDETO.AllDevices.Base
 
         internal virtual bool ImportDataExists(CMExport data, vBlock block)
         {
-            bool exists = data.NodeExists(block.Member as StructTreeNode, true, false);
+            // The export holds the profile's nodes: the block is looked up there under the name the
+            // profile gives its root (Sys for SysStngs), else by its own path.
+            var tree = GetProfileTree(data.RecloserType);
+            var node = tree.GetNodeByFullPath("{0}.{1}".Fill(tree.StructAlias, GetProfileMemberPath(tree, (block.Member as StructTreeNode).FullPath)));
+            bool exists = data.NodeExists(node ?? block.Member as StructTreeNode, true, node != null);
             return exists;
         }
 

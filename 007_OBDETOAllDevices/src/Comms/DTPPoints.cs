@@ -178,13 +178,14 @@ namespace OBDETO.AllDevices.Comms
                     fwVer = GetUIFwVer(cm.Id);
 
                     // The node is first sought under "<root>.Comms.<path without Comms.>.<alias>";
-                    // if the profile lacks it, the point set path is used unchanged.
+                    // if the profile lacks it, under the point set path with its table root named
+                    // as the profile names it (Comms for CommsStngs).
                     stngsPath = Helper.Fill("{0}.Comms.{1}.{2}", sys.StructAlias, Helper.RemovePrefix(PointsetNode.Path, "Comms."), PointsetNode.Alias);
                     stngsNode = sys.GetNodeByFullPath(stngsPath);
 
                     if (stngsNode == null)
                     {
-                        stngsPath = Helper.Fill("{0}.{1}.{2}", sys.StructAlias, PointsetNode.Path, PointsetNode.Alias);
+                        stngsPath = Helper.Fill("{0}.{1}.{2}", sys.StructAlias, ((DTBase)ParentDT).GetProfileMemberPath(sys, PointsetNode.Path), PointsetNode.Alias);
                         stngsNode = sys.GetNodeByFullPath(stngsPath);
                     }
 
