@@ -1146,9 +1146,8 @@ ca-verification-mode	CA. Verification mode	/21	4	ca-vermod-indication
                     var screenName = $"{screenId}-settings";
                     var subFolder = $@"settings\{screenId}";
 
-                    // UDDG (UDDGShapesGroup, the settings root's name of it that 007's UDDG table
-                    // reads) and ProtConf get no settings screens and no link.
-                    if (!child.Alias.In("UDDG", "UDDGShapesGroup", "ProtConf"))
+                    // UDDG and ProtConf get no settings screens and no link.
+                    if (!child.Alias.In("UDDG", "ProtConf"))
                     {
                         if (child.Alias == "Prot")
                         {
