@@ -989,15 +989,18 @@ namespace OBDETO.Automation
                     throw new Exception(task.ErrorInfo);
                 if (task.State == eCMTaskState.Completed)
                 {
-                    // For clear and range-read tasks, reaching Completed is not enough. The loop
-                    // also waits until the database receive time for that object is at or after
-                    // the task end time, so the data is stored before returning.
+                    // For clear, range-read and settings-read tasks, reaching Completed is not
+                    // enough. The loop also waits until the database receive time for that object
+                    // is at or after the task end time, so the data is stored before returning. A
+                    // settings read is completed before its reply is stored, and the unit's later
+                    // completion notice moves the end time on, so it compares the sent time.
                     if ((task.TaskType == eCMTaskTypes.ClearEvents ||
                          task.TaskType == eCMTaskTypes.ClearJournal ||
-                         task.TaskType == eCMTaskTypes.RangeRead) && task.Wko != null)
+                         task.TaskType == eCMTaskTypes.RangeRead ||
+                         task.TaskType == eCMTaskTypes.ReadSettings) && task.Wko != null)
                     {
                         var dt = _db.GetReceiveTime(recloser, task.Wko.Value);
-                        if (dt >= task.Time_End)
+                        if (dt >= (task.TaskType == eCMTaskTypes.ReadSettings ? task.Time_Sent : task.Time_End))
                             break;
                     }
                     else

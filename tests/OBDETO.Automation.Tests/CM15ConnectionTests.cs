@@ -83,12 +83,8 @@ namespace OBDETO.Automation.Tests
         {
             var conn = Connect();
             conn.DownloadSettings(SettingsType.Sys, 30);
-            // the settings as read from the unit are stored with the recloser in the database (the
-            // session marks the read done just before it writes the file)
+            // the settings as read from the unit are stored with the recloser in the database
             var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
-            var until = DateTime.Now.AddSeconds(10);
-            while (!rec.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs) && DateTime.Now < until)
-                System.Threading.Thread.Sleep(100);
             Assert.True(rec.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs));
             conn.Disconnect(20);
         }

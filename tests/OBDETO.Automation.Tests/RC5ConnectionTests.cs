@@ -95,9 +95,6 @@ namespace OBDETO.Automation.Tests
         {
             _conn.DownloadSettings(SettingsType.Sys, 30);
             var rec = FeederDatabase.Load(_dbDir).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == "6336");
-            var until = DateTime.Now.AddSeconds(10);
-            while (!rec.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs) && DateTime.Now < until)
-                System.Threading.Thread.Sleep(100);
             return rec.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs);
         }
 
