@@ -156,6 +156,30 @@ namespace OBDETO.Automation.Tests
             conn.Disconnect(20);
         }
 
+        /// <summary>Every settings type of the series read from the unit, the energy meter's too (CM15
+        /// counts as CA-supported), and the energy meter settings written back and read back.</summary>
+        [Fact]
+        public void DownloadsAllSettingsAndUploadsTheEnergyMeterSettings()
+        {
+            var conn = Connect();
+            conn.DownloadAllSettings(30);
+            var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
+            var lastRead = rec.GetSettingsWKOs().Select(o => rec.GetSettingPath(o, eCMSettingsKinds.LastRead, false)).ToArray();
+            var until = DateTime.Now.AddSeconds(10);
+            while (!lastRead.All(File.Exists) && DateTime.Now < until)
+                System.Threading.Thread.Sleep(100);
+            Assert.All(lastRead, o => Assert.True(File.Exists(o), o));
+
+            var meter = rec.GetSettingPath(eWellknownObjects.EnergyMeterStngs, eCMSettingsKinds.LastRead, false);
+            var before = File.GetLastWriteTimeUtc(meter);
+            conn.UploadSettings(SettingsType.EnergyMeter, 30);
+            until = DateTime.Now.AddSeconds(10);
+            while (File.GetLastWriteTimeUtc(meter) == before && DateTime.Now < until)
+                System.Threading.Thread.Sleep(100);
+            Assert.NotEqual(before, File.GetLastWriteTimeUtc(meter));
+            conn.Disconnect(20);
+        }
+
         [Fact]
         public void UnitThatNeverAnswersEndsInTimeoutExpired()
         {
