@@ -3,6 +3,7 @@ using CYDENOR.Common;
 using OBDETO.AllDevices;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
+using OBDETO.Data.UDDG;
 using Xunit;
 
 namespace OBDETO.Automation.Tests
@@ -29,6 +30,35 @@ namespace OBDETO.Automation.Tests
             var node = StructTreeCache.GetPreloadedStngsTree(rec.RCType, eDevSeries.RC5).Nodes.Find(o => o.Alias == "RatedFrequency");
             return RecloserHelper.LoadSettings(rec, eCMSettingsKinds.LastRead).GetVal(node, null).AsInt;
         }
+
+        /// <summary>Downloads the unit's UDDG, puts two schemes (ids 0 and 1, out = AND(signal 1,
+        /// signal 2)) into the settings on the computer and uploads the UDDG: the scheme ids read back.</summary>
+        public int[] UploadUddgSchemes0And1()
+        {
+            _conn.DownloadSettings(SettingsType.UDDG, 30);
+            var rec = FeederDatabase.Load(_dbDir).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == "6336");
+            var stngs = (OBDETO.RC5.RC5Settings)RecloserHelper.LoadSettings(rec, eCMSettingsKinds.OnComputer);
+            var data = new UDDGData();
+            foreach (byte id in new byte[] { 0, 1 })
+            {
+                var circuit = UDDGCircuit.Create();
+                circuit.Elements.Add(new UDDGOutSignal(1, 1000, 500));
+                circuit.Elements.Add(new UDDGInSignal(1, 2, 0, 0));
+                circuit.Elements.Add(new UDDGInSignal(2, 3, 0, 100));
+                var and = new UDDGLogicGate { ID = 4, Type = eUDDGGates.AND };
+                and.SetInputCount(2);
+                circuit.Elements.Add(and);
+                circuit.Links.Add(new UDDGLink(2, 4, 0, 0));
+                circuit.Links.Add(new UDDGLink(3, 4, 0, 1));
+                circuit.Links.Add(new UDDGLink(4, 1, 2, 0));
+                data.AddScheme(new UDDGSchema { Id = id, Name = "S" + id, Circuit = circuit });
+            }
+            stngs.SetUDDG(data);
+            stngs.Save(rec, rec.FirmwareVersion);
+            _conn.UploadSettings(SettingsType.UDDG, 30);
+            var back = RecloserHelper.LoadSettings(rec, eCMSettingsKinds.LastRead).GetUDDG();
+            return back.Schemes.Where(o => o.Circuit != null).Select(o => (int)o.Id).OrderBy(o => o).ToArray();
+        }
     }
 
     [Collection("ObdetoDB")]
@@ -42,6 +72,17 @@ namespace OBDETO.Automation.Tests
                 host.Script.ConnectUsb();
                 // the unit's own 50 Hz, then the changed 60 Hz read back after the upload
                 Assert.Equal(new[] { 50, 60, 60 }, host.Script.ChangeRatedFrequency());
+                host.Script.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void UploadsUddgSchemes0And1AndReadsBothBack()
+        {
+            using (var host = new RC5ScriptHost(true))
+            {
+                host.Script.ConnectUsb();
+                Assert.Equal(new[] { 0, 1 }, host.Script.UploadUddgSchemes0And1());
                 host.Script.Disconnect();
             }
         }
