@@ -113,21 +113,16 @@ namespace OBDETO.Automation.Tests
             conn.Disconnect(20);
         }
 
-        [Fact]
-        public void UploadsUddgSchemes0And1AndReadsBothBack()
+        /// <summary>Two UDDG schemes, ids 0 and 1, each out = AND(incoming signals in1, in2).</summary>
+        internal static UDDGData TwoSchemes(uint in1, uint in2)
         {
-            var conn = Connect();
-            conn.DownloadSettings(SettingsType.UDDG, 30);
-            // the UDDG settings on the computer: two schemes, out = AND(Ia, Closed), ids 0 and 1
-            var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
-            var stngs = (CM15Settings)RecloserHelper.LoadSettings(rec, eCMSettingsKinds.OnComputer);
             var data = new UDDGData();
             foreach (byte id in new byte[] { 0, 1 })
             {
                 var circuit = UDDGCircuit.Create();
                 circuit.Elements.Add(new UDDGOutSignal(1, 1000, 500));
-                circuit.Elements.Add(new UDDGInSignal(3, 2, 0, 0));
-                circuit.Elements.Add(new UDDGInSignal(4, 3, 0, 100));
+                circuit.Elements.Add(new UDDGInSignal(in1, 2, 0, 0));
+                circuit.Elements.Add(new UDDGInSignal(in2, 3, 0, 100));
                 var and = new UDDGLogicGate { ID = 4, Type = eUDDGGates.AND };
                 and.SetInputCount(2);
                 circuit.Elements.Add(and);
@@ -136,17 +131,22 @@ namespace OBDETO.Automation.Tests
                 circuit.Links.Add(new UDDGLink(4, 1, 2, 0));
                 data.AddScheme(new UDDGSchema { Id = id, Name = "S" + id, Circuit = circuit });
             }
-            stngs.SetUDDG(data);
+            return data;
+        }
+
+        [Fact]
+        public void UploadsUddgSchemes0And1AndReadsBothBack()
+        {
+            var conn = Connect();
+            conn.DownloadSettings(SettingsType.UDDG, 30);
+            // the UDDG settings on the computer: two schemes, out = AND(Ia, Closed), ids 0 and 1
+            var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
+            var stngs = (CM15Settings)RecloserHelper.LoadSettings(rec, eCMSettingsKinds.OnComputer);
+            stngs.SetUDDG(TwoSchemes(3, 4));
             stngs.Save(rec, rec.FirmwareVersion);
 
-            var lastRead = rec.GetSettingPath(eWellknownObjects.UDDGStngs, eCMSettingsKinds.LastRead, false);
-            var before = File.GetLastWriteTimeUtc(lastRead);
             conn.UploadSettings(SettingsType.UDDG, 30);
-            // both schemes were written to the unit and read back from it (the session writes the
-            // read-back file just after it marks the read done)
-            var until = DateTime.Now.AddSeconds(10);
-            while (File.GetLastWriteTimeUtc(lastRead) == before && DateTime.Now < until)
-                System.Threading.Thread.Sleep(100);
+            // both schemes were written to the unit and read back from it
             var back = RecloserHelper.LoadSettings(rec, eCMSettingsKinds.LastRead).GetUDDG();
             Assert.Equal(new[] { 0, 1 }, back.Schemes.Select(o => (int)o.Id).OrderBy(o => o).ToArray());
             conn.Disconnect(20);

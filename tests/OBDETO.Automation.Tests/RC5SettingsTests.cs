@@ -38,22 +38,7 @@ namespace OBDETO.Automation.Tests
             _conn.DownloadSettings(SettingsType.UDDG, 30);
             var rec = FeederDatabase.Load(_dbDir).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == "6336");
             var stngs = (OBDETO.RC5.RC5Settings)RecloserHelper.LoadSettings(rec, eCMSettingsKinds.OnComputer);
-            var data = new UDDGData();
-            foreach (byte id in new byte[] { 0, 1 })
-            {
-                var circuit = UDDGCircuit.Create();
-                circuit.Elements.Add(new UDDGOutSignal(1, 1000, 500));
-                circuit.Elements.Add(new UDDGInSignal(1, 2, 0, 0));
-                circuit.Elements.Add(new UDDGInSignal(2, 3, 0, 100));
-                var and = new UDDGLogicGate { ID = 4, Type = eUDDGGates.AND };
-                and.SetInputCount(2);
-                circuit.Elements.Add(and);
-                circuit.Links.Add(new UDDGLink(2, 4, 0, 0));
-                circuit.Links.Add(new UDDGLink(3, 4, 0, 1));
-                circuit.Links.Add(new UDDGLink(4, 1, 2, 0));
-                data.AddScheme(new UDDGSchema { Id = id, Name = "S" + id, Circuit = circuit });
-            }
-            stngs.SetUDDG(data);
+            stngs.SetUDDG(CM15ConnectionTests.TwoSchemes(1, 2));
             stngs.Save(rec, rec.FirmwareVersion);
             _conn.UploadSettings(SettingsType.UDDG, 30);
             var back = RecloserHelper.LoadSettings(rec, eCMSettingsKinds.LastRead).GetUDDG();
