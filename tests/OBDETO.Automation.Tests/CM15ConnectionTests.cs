@@ -113,6 +113,23 @@ namespace OBDETO.Automation.Tests
             conn.Disconnect(20);
         }
 
+        /// <summary>A system and a comms value by the paths scripts name under the settings root, found
+        /// as read from the unit (whose system and comms layouts hold no value of these) and changed.</summary>
+        [Fact]
+        public void SystemAndCommsValuesAreReadAndChangedByTheirPaths()
+        {
+            var conn = Connect();
+            conn.DownloadSettings(SettingsType.Sys, 30);
+            conn.DownloadSettings(SettingsType.Comms, 30);
+            foreach (var path in new[] { "Sys.Gen.Pickup", "Comms.Net.Pickup" })
+            {
+                conn.Recloser.GetLastReadSetting(path);
+                conn.Recloser.ChangeSetting(path, 250.5);
+                Assert.Equal(250.5m, Convert.ToDecimal(conn.Recloser.GetSetting(path)));
+            }
+            conn.Disconnect(20);
+        }
+
         /// <summary>Two UDDG schemes, ids 0 and 1, each out = AND(incoming signals in1, in2).</summary>
         internal static UDDGData TwoSchemes(uint in1, uint in2)
         {
