@@ -157,6 +157,9 @@ namespace OBDETO.Data
 					return new UIValInfo("X", this.AsInt);
 				case eEditorTypes.BitNum:
 					return new UIValInfo("D", this.AsBool);
+				case eEditorTypes.Default: // CM15's text (a UDDG scheme's name and XML)
+				case eEditorTypes.String: // RC5's text
+					return new UIValInfo(null, this.AsString);
 				case eEditorTypes.Txt:
 					switch(Atom) {
 					case eAtomTypes.U32: return new UIValInfo("D", this.AsInt);

@@ -16,7 +16,7 @@ namespace CMFwUpdater.Tests
     /// <summary>
     /// /stngs with a settings export of a radial RC5 recloser, made as the desktop manager exports
     /// one: the program imports it into the found unit's recloser, takes both rated values from the
-    /// file and writes them to the unit as given.
+    /// file and writes them to the unit as given, with its UDDG schemes.
     /// </summary>
     public class SettingsUploadTests : IDisposable
     {
@@ -30,7 +30,7 @@ namespace CMFwUpdater.Tests
             try { Directory.Delete(_dir, true); } catch (IOException) { }
         }
 
-        /// <summary>The settings of a radial recloser (rated 50 Hz, 6.6 kV, one UDDG scheme) exported to a file.</summary>
+        /// <summary>The settings of a radial recloser (rated 50 Hz, 6.6 kV, UDDG schemes 0 and 1) exported to a file.</summary>
         string WriteExport()
         {
             if (!PathService.IsInitialized)
@@ -48,6 +48,7 @@ namespace CMFwUpdater.Tests
             stngs.MergeChanges((int)eRC5RecloserType.Radial, rec.FirmwareVersion);
             var uddg = new UDDGData();
             uddg.AddScheme(new UDDGSchema { Id = 0, Name = "Feeder logic", Circuit = UDDGCircuit.Create() });
+            uddg.AddScheme(new UDDGSchema { Id = 1, Name = "Tie logic", Circuit = UDDGCircuit.Create() });
             stngs.SetUDDG(uddg);
             stngs.Save(rec, rec.FirmwareVersion);
             var path = Path.Combine(_dir, "R1.cmexp");
@@ -95,6 +96,8 @@ namespace CMFwUpdater.Tests
             var sys = (RC5Settings)RecloserHelper.LoadSettings(unit, eCMSettingsKinds.LastRead);
             var voltage = StructTreeCache.GetPreloadedStngsTree(unit.RCType, eDevSeries.RC5).Nodes.Find(o => o.Alias == "RatedVoltage");
             Assert.Equal(6.6, ((ICMSettings)sys).GetVal(voltage, null).AsDouble);
+            // and so were the UDDG schemes: the unit gives both back
+            Assert.Equal(new[] { 0, 1 }, ((ICMSettings)sys).GetUDDG().Schemes.Select(o => (int)o.Id));
         }
 
         static int FreePort()

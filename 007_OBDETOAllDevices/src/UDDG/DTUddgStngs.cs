@@ -152,7 +152,7 @@ namespace OBDETO.AllDevices.UDDG {
         }
 
         internal override bool ImportDataExists(CMExport data, vBlock block) {
-            return data.NodeExists(block.Member as StructTreeNode, true, false);
+            return data.FindUddgScheme(block.Member as StructTreeNode) != null;
         }
 
         protected override void CreateBlocks(eLangs lang) {
