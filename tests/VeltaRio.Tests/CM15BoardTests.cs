@@ -72,6 +72,15 @@ namespace VeltaRio.Tests
             return f;
         }
 
+        /// <summary>The board's Connect button lies inside the visible client area of every control holding it, so the mouse reaches it.</summary>
+        internal static void AssertConnectReachable(object board)
+        {
+            var b = (Control)Ui.Get(Ui.Get(board, "ctrlConnect1"), "bConnect");
+            Assert.True(b.Visible);
+            for (var c = b.Parent; c != null; c = c.Parent)
+                Assert.True(c.ClientRectangle.Contains(c.RectangleToClient(b.RectangleToScreen(b.ClientRectangle))), c.Name + " hides bConnect");
+        }
+
         static void Connect()
         {
             int port;
@@ -86,6 +95,7 @@ namespace VeltaRio.Tests
                     var connect = Ui.Get(board, "ctrlConnect1");
                     Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                     UiDialogs.Shot("cm15-connected");
+                    AssertConnectReachable(board);
 
                     // The state the session reads shows in the status monitor.
                     Ui.Invoke(board, "bStatusMonitor_Click", null, EventArgs.Empty);

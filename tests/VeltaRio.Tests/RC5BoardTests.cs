@@ -144,6 +144,7 @@ namespace VeltaRio.Tests
             try
             {
                 UiDialogs.Shot("rc5-connected");
+                CM15BoardTests.AssertConnectReachable(board);
 
                 // "Load logs" on connect reads the journals (the load profile among them); the system settings are read with their row's Read button.
                 var log = r.GetLogCmdBlock(eWellknownObjects.LoadProfile);

@@ -6,6 +6,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Drawing;
+using System.Linq;
 using System.Windows.Forms;
 using DevExpress.Utils;
 using DevExpress.XtraLayout.Utils;
@@ -293,13 +294,19 @@ namespace DevExpress.XtraLayout
         }
         internal override bool Stretchable { get { foreach (var i in Items) if (LayoutVisibilityConvertor.ToBoolean(i.Visibility) && i.Stretchable) return true; return false; } }
 
-        /// <summary>Lays out items; extra (or missing) height goes to the stretchable items of the lowest stretchable row, and items below move down (or up).</summary>
+        /// <summary>Lays out items; extra (or missing) height goes to the stretchable items of the lowest stretchable row, and items below move down (or up).
+        /// Without a stretchable row, missing height is given up by rows holding only a hidden item, then only empty space, and items below move up.</summary>
         internal static void ArrangeChildren(LayoutControl owner, IEnumerable<BaseLayoutItem> items, Point origin, bool shown, int extraH)
         {
             int split = -1;
             if (extraH != 0)
                 foreach (var i in items)
                     if (LayoutVisibilityConvertor.ToBoolean(i.Visibility) && i.Stretchable) split = Math.Max(split, i.Location.Y + i.Size.Height);
+            int need = split < 0 ? -extraH : 0;
+            var given = new List<KeyValuePair<int, int>>();
+            foreach (var g in items.Where(g => need > 0 && (g is EmptySpaceItem || !LayoutVisibilityConvertor.ToBoolean(g.Visibility) || g.IsHidden)
+                && !items.Any(o => o != g && o.Location.Y < g.Location.Y + g.Size.Height && o.Location.Y + o.Size.Height > g.Location.Y)).OrderBy(g => g is EmptySpaceItem).ToList())
+            { int t = Math.Max(0, Math.Min(need, g.Size.Height)); need -= t; given.Add(new KeyValuePair<int, int>(g.Location.Y + g.Size.Height, t)); }
             foreach (var i in items)
             {
                 int dy = 0, dh = 0;
@@ -308,6 +315,7 @@ namespace DevExpress.XtraLayout
                     if (i.Location.Y >= split - 1) dy = extraH;
                     else if (i.Location.Y + i.Size.Height >= split - 1) dh = extraH;
                 }
+                foreach (var g in given) if (i.Location.Y >= g.Key) dy -= g.Value;
                 i.ArrangeIn(owner, origin, shown, dy, dh);
             }
         }
