@@ -100,12 +100,21 @@ namespace CMFwUpdater.Tests
             Assert.Equal(new[] { 0, 1 }, ((ICMSettings)sys).GetUDDG().Schemes.Select(o => (int)o.Id));
         }
 
+        // Each port once in this process: two ports asked for in a row may otherwise be the same, just released.
+        static readonly System.Collections.Generic.HashSet<int> GivenPorts = new System.Collections.Generic.HashSet<int>();
         static int FreePort()
         {
-            var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
-            l.Start();
-            int port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port;
+            bool given;
+            do
+            {
+                var l = new System.Net.Sockets.TcpListener(System.Net.IPAddress.Loopback, 0);
+                l.Start();
+                port = ((System.Net.IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                lock (GivenPorts) given = !GivenPorts.Add(port);
+            }
+            while (given);
             return port;
         }
 

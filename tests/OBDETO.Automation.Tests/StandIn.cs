@@ -14,12 +14,21 @@ namespace OBDETO.Automation.Tests
         readonly Process _process;
         public readonly int Port;
 
+        // Each port once in this process: two ports asked for in a row may otherwise be the same, just released.
+        static readonly System.Collections.Generic.HashSet<int> GivenPorts = new System.Collections.Generic.HashSet<int>();
         public static int FreePort()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            var port = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int port;
+            bool given;
+            do
+            {
+                var l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                port = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                lock (GivenPorts) given = !GivenPorts.Add(port);
+            }
+            while (given);
             return port;
         }
 

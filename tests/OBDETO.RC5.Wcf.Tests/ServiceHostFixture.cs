@@ -103,12 +103,21 @@ namespace OBDETO.RC5.Wcf.Tests
             return new ChannelFactory<IRC5DataService>(b, new EndpointAddress(string.Format("http://127.0.0.1:{0}/RC5/service", port)));
         }
 
+        // Each port once in this process: two ports asked for in a row may otherwise be the same, just released.
+        static readonly System.Collections.Generic.HashSet<int> GivenPorts = new System.Collections.Generic.HashSet<int>();
         public static int FreePort()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int p = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int p;
+            bool given;
+            do
+            {
+                var l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                p = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                lock (GivenPorts) given = !GivenPorts.Add(p);
+            }
+            while (given);
             return p;
         }
 

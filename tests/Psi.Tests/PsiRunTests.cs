@@ -97,12 +97,21 @@ namespace Psi.Tests
             CMFwUpdater.Tests.FirmwarePackFile.Write(path, mpm, new Version(1, 5), new Version(1, 3), false);
         }
 
+        // Each port once in this process: two ports asked for in a row may otherwise be the same, just released.
+        static readonly System.Collections.Generic.HashSet<int> GivenPorts = new System.Collections.Generic.HashSet<int>();
         static int FreePort()
         {
-            var l = new TcpListener(IPAddress.Loopback, 0);
-            l.Start();
-            int p = ((IPEndPoint)l.LocalEndpoint).Port;
-            l.Stop();
+            int p;
+            bool given;
+            do
+            {
+                var l = new TcpListener(IPAddress.Loopback, 0);
+                l.Start();
+                p = ((IPEndPoint)l.LocalEndpoint).Port;
+                l.Stop();
+                lock (GivenPorts) given = !GivenPorts.Add(p);
+            }
+            while (given);
             return p;
         }
 
