@@ -5,6 +5,7 @@ using CYDENOR.Common;
 using OBDETO.AllDevices;
 using OBDETO.Automation.Exceptions;
 using OBDETO.CM15;
+using OBDETO.CM15.Settings;
 using OBDETO.CM15.Structs;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
@@ -190,6 +191,28 @@ namespace OBDETO.Automation.Tests
             while (File.GetLastWriteTimeUtc(meter) == before && DateTime.Now < until)
                 System.Threading.Thread.Sleep(100);
             Assert.NotEqual(before, File.GetLastWriteTimeUtc(meter));
+            conn.Disconnect(20);
+        }
+
+        /// <summary>All settings read from the unit, a DNP3 binary input (slot OCflagOn, DP 1) mapped in the
+        /// comms settings on the computer, all uploaded and the point map read back from the unit (its Enable
+        /// is cleared on upload: the Metabase holds no TCI slot node for the point, see README).</summary>
+        [Fact]
+        public void UploadsAllSettingsWithAPointMapAndReadsItBack()
+        {
+            var conn = Connect();
+            conn.DownloadAllSettings(30);
+            var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
+            var path = rec.GetSettingPath(eWellknownObjects.CommsStngs, eCMSettingsKinds.OnComputer, false);
+            var comms = CMFilename.Load<CM15CommsSettings>(path, eWellknownObjects.CommsStngs);
+            comms.SCADAPointProtocols.Single(o => o.Protocol == eCM15ScadaProtocol.DNP3).PointSets.Single(o => o.Type == eCM15ScadaPointSet.BinInput)
+                .Points.Add(new CM15PointCfg(1) { Protocol = eCM15ScadaProtocol.DNP3, PointSet = eCM15ScadaPointSet.BinInput, Enable = true, LogN = 7, Class = 2 });
+            CMFilename.Save(comms, path, eWellknownObjects.CommsStngs);
+
+            conn.UploadAllSettings(30);
+            var back = CMFilename.Load<CM15CommsSettings>(rec.GetSettingPath(eWellknownObjects.CommsStngs, eCMSettingsKinds.LastRead, false), eWellknownObjects.CommsStngs).SCADAPointProtocols;
+            var p = back.Single(o => o.Protocol == eCM15ScadaProtocol.DNP3).PointSets.Single(o => o.Type == eCM15ScadaPointSet.BinInput).Points.Single(o => o.DP == 1);
+            Assert.Equal(new object[] { "OCflagOn", 7, 2 }, new object[] { p.Alias, p.LogN, p.Class });
             conn.Disconnect(20);
         }
 
