@@ -7,7 +7,7 @@ namespace OBDETO.CM15.Settings.TCI
     // Modbus input registers with Low/High parts and holding registers with Low/Medium/High parts
     // interleave their devices (fillers miL/miH, mhL/mhM/mhH), as PointsConverter's strides expect.
     // A point's name is the firmware name of PointsConverter's alias tables where one fits, else a
-    // plain numbered one; the Metabase's CM15ScadaPointSlots holds a slot for each device-0 point.
+    // plain numbered one; the Metabase's CM15Scada*Slots structs hold a slot for each device-0 point.
     // The IEC101 tables stay empty: IEC101 maps are not parsed back into points.
 
     #region MODBUS.XSD TYPES
