@@ -113,20 +113,30 @@ namespace OBDETO.Automation.Tests
             conn.Disconnect(20);
         }
 
-        /// <summary>A system and a comms value by the paths scripts name under the settings root, found
-        /// as read from the unit (whose system and comms layouts hold no value of these) and changed.</summary>
+        /// <summary>A rated voltage and a modem address changed by the paths scripts name under the settings
+        /// root, uploaded to the unit and read back from it.</summary>
         [Fact]
-        public void SystemAndCommsValuesAreReadAndChangedByTheirPaths()
+        public void SystemValuesChangedByTheirPathsAreWrittenAndReadBack()
         {
             var conn = Connect();
             conn.DownloadSettings(SettingsType.Sys, 30);
-            conn.DownloadSettings(SettingsType.Comms, 30);
-            foreach (var path in new[] { "Sys.Gen.Pickup", "Comms.Net.Pickup" })
-            {
-                conn.Recloser.GetLastReadSetting(path);
-                conn.Recloser.ChangeSetting(path, 250.5);
-                Assert.Equal(250.5m, Convert.ToDecimal(conn.Recloser.GetSetting(path)));
-            }
+            conn.Recloser.ChangeSetting("Sys.Feeder.RatedVoltage", 15.5);
+            conn.Recloser.ChangeSetting("Sys.Modem.GprsPrimIP", "10.1.2.3");
+            conn.UploadSettings(SettingsType.Sys, 30);
+            Assert.Equal(15.5m, Convert.ToDecimal(conn.Recloser.GetLastReadSetting("Sys.Feeder.RatedVoltage")));
+            Assert.Equal("10.1.2.3", conn.Recloser.GetLastReadSetting("Sys.Modem.GprsPrimIP"));
+            conn.Disconnect(20);
+        }
+
+        /// <summary>A comms value changed by its path, uploaded to the unit and read back from it.</summary>
+        [Fact]
+        public void CommsValueChangedByItsPathIsWrittenAndReadBack()
+        {
+            var conn = Connect();
+            conn.DownloadSettings(SettingsType.Sys, 30);
+            conn.Recloser.ChangeSetting("Comms.IOI.RatedInputVoltage", 220);
+            conn.UploadSettings(SettingsType.Comms, 30);
+            Assert.Equal(220, Convert.ToInt32(conn.Recloser.GetLastReadSetting("Comms.IOI.RatedInputVoltage")));
             conn.Disconnect(20);
         }
 

@@ -29,7 +29,7 @@ namespace OBDETO.CM15.Tests
         public void Dispose() { if (Directory.Exists(_dir)) Directory.Delete(_dir, true); }
 
         StructTreeNode Node(string path) => _tree.Nodes.Single(o => o.Path + "." + o.Alias == path);
-        StructTreeNode SysPickup => Node("AnalogInputsSettings.Sys.Gen.Pickup");
+        StructTreeNode SysSubFunc => Node("AnalogInputsSettings.Sys.Settings.SubFunc");
         StructTreeNode Grp(int n) => Node("AnalogInputsSettings.Prot.Group" + n + ".Gen.Pickup");
 
         CM15Settings New(eCMSettingsKinds kind) => new CM15Settings(60, 18d, eCM15RecloserType.RRE4, "2.0", null, _meta, kind);
@@ -41,18 +41,18 @@ namespace OBDETO.CM15.Tests
             New(eCMSettingsKinds.Current).Save(storage, "2.0");
             var stngs = CM15Settings.Load(storage, eCMSettingsKinds.Current, null);
 
-            stngs.SetVal(SysPickup, Fw, 250m, true);
+            stngs.SetVal(SysSubFunc, Fw, 250m, true);
             stngs.SetVal(Grp(2), Fw, 300m, true);
             Assert.Equal(2, stngs.GetChanges(true).Length);
             stngs.SaveChanges(storage);
 
             var reloaded = CM15Settings.Load(storage, eCMSettingsKinds.Current, null);
             Assert.Empty(reloaded.GetChanges(true));
-            Assert.Equal(250, reloaded.GetVal(SysPickup, Fw).AsDouble);
-            Assert.Null(reloaded.GetVal(SysPickup, Fw, noCache: true));  // stored only once merged
+            Assert.Equal(250, reloaded.GetVal(SysSubFunc, Fw).AsDouble);
+            Assert.Null(reloaded.GetVal(SysSubFunc, Fw, noCache: true));  // stored only once merged
             reloaded.MergeChanges((int)eCM15RecloserType.RRE4, "2.0");
             Assert.Empty(reloaded.GetChanges(false));
-            Assert.Equal(250, reloaded.GetVal(SysPickup, Fw, noCache: true).AsDouble);
+            Assert.Equal(250, reloaded.GetVal(SysSubFunc, Fw, noCache: true).AsDouble);
             Assert.Equal(300, reloaded.GetVal(Grp(2), Fw, noCache: true).AsDouble);
             Assert.Null(reloaded.GetVal(Grp(3), Fw, noCache: true));
 
@@ -65,16 +65,16 @@ namespace OBDETO.CM15.Tests
         {
             var storage = new FolderStorage(_dir);
             var cur = New(eCMSettingsKinds.Current);
-            cur.SetVal(SysPickup, Fw, 250m, true);
+            cur.SetVal(SysSubFunc, Fw, 250m, true);
             cur.SetVal(Grp(1), Fw, 300m, true);
             var last = New(eCMSettingsKinds.LastRead);
-            last.SetVal(SysPickup, Fw, 250m, false);
+            last.SetVal(SysSubFunc, Fw, 250m, false);
             last.MergeChanges((int)eCM15RecloserType.RRE4, "2.0");
 
             cur.MergeWithLastRead(storage, eWellknownObjects.Sys, last, _tree, (int)eCM15RecloserType.RRE4);
 
             var saved = CM15Settings.Load(storage, eCMSettingsKinds.Current, null);
-            Assert.Equal(250, saved.GetVal(SysPickup, Fw).AsDouble);
+            Assert.Equal(250, saved.GetVal(SysSubFunc, Fw).AsDouble);
             // only the system subset was merged: the protection edit stays pending
             Assert.False(saved.Exists(eWellknownObjects.Prot));
         }

@@ -17,7 +17,7 @@ namespace OBDETO.Tests
     /// <summary>
     /// A program folder for the import: the test build (with LegacyImporter.exe) copied to a temp
     /// folder with a Metabase.zip made from the shipped Metabase.xml plus a legacy prop id (12651,
-    /// zero sequence CT ratio) on the CM15 system setting Sys.Gen.Pickup; PathService points there.
+    /// zero sequence CT ratio) on the CM15 system setting Sys.Settings.SubFunc; PathService points there.
     /// </summary>
     public sealed class ProgramFixture : IDisposable
     {
@@ -35,7 +35,7 @@ namespace OBDETO.Tests
             int dev = xml.IndexOf("<Dev Alias=\"CM15\">");
             int end = xml.IndexOf("</Dev>", dev);
             string cm15 = xml.Substring(dev, end - dev)
-                .Replace("DS=\"5\" DP=\"3\"", "DS=\"5\" DP=\"3\" OldPropId=\"12651\"");
+                .Replace("DS=\"901\" DP=\"4\"", "DS=\"901\" DP=\"4\" OldPropId=\"12651\"");
             xml = xml.Substring(0, dev) + cm15 + xml.Substring(end);
             string metaXml = Path.Combine(AppDir, "Metabase.xml");
             File.WriteAllText(metaXml, xml);
@@ -111,8 +111,8 @@ namespace OBDETO.Tests
             Assert.Equal(1, rec.MaxSessionId);
             Assert.False(Directory.Exists(cfg.TempDBDir));
             // the legacy system setting was saved with the recloser's settings
-            var pickup = StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM15).Nodes.Single(o => o.FullPath.EndsWith(".Sys.Gen.Pickup"));
-            Assert.Equal(250, CM15Settings.Load(rec, eCMSettingsKinds.Offline, null).GetVal(pickup, null).AsDouble);
+            var subFunc = StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM15).Nodes.Single(o => o.FullPath.EndsWith(".Sys.Settings.SubFunc"));
+            Assert.Equal(250, CM15Settings.Load(rec, eCMSettingsKinds.Offline, null).GetVal(subFunc, null).AsDouble);
         }
 
         [Fact]
@@ -163,8 +163,8 @@ namespace OBDETO.Tests
             importer.Process();
 
             var stngs = importer.Recloser_x_Settings.Single().Value;
-            var pickup = StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM15).Nodes.Single(o => o.FullPath.EndsWith(".Sys.Gen.Pickup"));
-            var val = stngs.GetVal(pickup, null);
+            var subFunc = StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM15).Nodes.Single(o => o.FullPath.EndsWith(".Sys.Settings.SubFunc"));
+            var val = stngs.GetVal(subFunc, null);
             Assert.NotNull(val);
             Assert.Equal(250, val.AsDouble);
         }

@@ -24,6 +24,7 @@ namespace VeltaRio.Tests
         const string Serial = "CM15-006-01";
 
         [Fact] public void SettingsCommandsCreateUploadExportImportAndDelete() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(SettingsCommands)); }
+        [Fact] public void SystemAndCommsValuesEditedInTheEditorsAreUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(EditedValuesUploaded)); }
         [Fact] public void LogCommandsDownloadOpenAndEraseTheJournal() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(LogCommands)); }
 
         static ConnLogCMTaskRec[] SessionLogTasks(RecloserNode r)
@@ -119,6 +120,73 @@ namespace VeltaRio.Tests
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { Finish(f, device); }
+        }
+
+        /// <summary>
+        /// Values entered in the settings editors the board's settings rows open (the rated voltage and a
+        /// modem address in the system editor, a comms value in the comms editor), saved, uploaded with the
+        /// board's Upload and read back from the controller.
+        /// </summary>
+        static void EditedValuesUploaded()
+        {
+            int port;
+            var device = CM15BoardTests.StartStandIn(out port);
+            RecloserNode r; object board;
+            var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var panel = (Control)Ui.Get(board, "ctrlSettingsCmds1");
+                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
+                Click(panel, "bCreateDefault");
+                Edit(panel, eWellknownObjects.SysStngs, "frmSysEditor", "ctrlSys1", new object[] { "RatedVoltage", 15.5, "GprsPrimIP", "10.1.2.3" });
+                Edit(panel, eWellknownObjects.CommsStngs, "frmCommsEditor", "ctrlComms1", new object[] { "RatedInputVoltage", 220 });
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+
+                Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
+                {
+                    Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
+                    ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
+                    Ui.Invoke(d, "OnAfterCheckNodes");
+                    Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
+                });
+                Click(panel, "bUpload");
+                var written = new[] { eWellknownObjects.SysStngs, eWellknownObjects.CommsStngs };
+                try { Ui.WaitFor(() => written.All(w => SessionLogTasks(r).Any(o => o.Wko == w && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success)), 60); }
+                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                // the values as the controller gives them back, once the read-back settings are stored
+                var tree = StructTreeCache.GetPreloadedStngsTree(r.RCType, r.Series);
+                Func<string> readBack = () =>
+                {
+                    var back = RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead);
+                    return string.Join(" ", new[] { "RatedVoltage", "GprsPrimIP", "RatedInputVoltage" }.Select(a => back?.GetVal(tree.Nodes.Single(o => o.Alias == a), r.GetFwVer())?.AsString));
+                };
+                try { Ui.WaitFor(() => readBack() == "15.5 10.1.2.3 220", 10); }
+                catch (TimeoutException) { }
+                Assert.Equal("15.5 10.1.2.3 220", readBack());
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Finish(f, device); }
+        }
+
+        /// <summary>Opens the editor (form and control) of a settings row by its name, enters the values (alias, value, ...) in the
+        /// recloser's cells and saves them (Save, then Yes in the save dialog).</summary>
+        static void Edit(Control panel, eWellknownObjects wko, string formType, string editor, object[] values)
+        {
+            var link = (LinkLabel)panel.Controls.Find("hl" + wko, true).Single();
+            Ui.WaitFor(() => link.Enabled, 10);
+            Ui.Invoke(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+            var form = Application.OpenForms.OfType<Form>().Single(o => o.GetType().Name == formType);
+            var ctrl = Ui.Get(form, editor);
+            Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(ctrl, "worker")).IsBusy, 30);
+            var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(ctrl, "DT");
+            for (int i = 0; i < values.Length; i += 2)
+                dt.SetUserVal(dt.GetCMCells(dt.CMs[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().Single(o => o.Node.Alias == (string)values[i]), values[i + 1]);
+            UiDialogs.Shot("cm15-editor-" + wko);
+            Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
+            Ui.Invoke(ctrl, "bbiSave_ItemClick", null, null);
+            ((OBDETO.UI.ISettingsEditorForm)form).ForceClose();
+            Ui.Pump(300);
         }
 
         /// <summary>

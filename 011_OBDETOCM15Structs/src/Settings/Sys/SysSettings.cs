@@ -4,7 +4,7 @@ using System.Runtime.InteropServices;
 namespace OBDETO.CM15.Structs.Settings.Sys
 {
     /// <summary>
-    /// System settings, object version 1 (group 901, Pack = 1, wire order).
+    /// System settings, object version 1 (groups 901 and 902, Pack = 1, wire order).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct SysSettings_v1 : IInitializable, BinarySettings
@@ -38,11 +38,15 @@ namespace OBDETO.CM15.Structs.Settings.Sys
         public byte Reserved1;
         [DataPoint(901, 5, eVT.u08, 1)]
         public byte CMType;
+        [DataPoint(902, 1, eVT.enm, 1)]
+        public byte RatedFrequency;
+        [DataPoint(902, 2, eVT.f32, 1)]
+        public float Un;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 8)]
-        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 8)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
+        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 3)]
         public byte[] Reserved;
 
         /// <summary>
@@ -53,12 +57,12 @@ namespace OBDETO.CM15.Structs.Settings.Sys
             RecloserType = (byte)rcType;
             CMType = (byte)CM15Helper.GetCMtype(rcType, false);
             if (Reserved == null)
-                Reserved = new byte[8];
+                Reserved = new byte[3];
         }
     }
 
     /// <summary>
-    /// System settings, object version 3 (group 901, Pack = 1, wire order).
+    /// System settings, object version 3 (groups 901 and 902, Pack = 1, wire order).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct SysSettings_v3 : IInitializable, BinarySettings
@@ -92,11 +96,15 @@ namespace OBDETO.CM15.Structs.Settings.Sys
         public byte Reserved1;
         [DataPoint(901, 5, eVT.u08, 1)]
         public byte CMType;
+        [DataPoint(902, 1, eVT.enm, 1)]
+        public byte RatedFrequency;
+        [DataPoint(902, 2, eVT.f32, 1)]
+        public float Un;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 24)]
-        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 24)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 19)]
+        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 19)]
         public byte[] Reserved;
 
         /// <summary>
@@ -107,12 +115,12 @@ namespace OBDETO.CM15.Structs.Settings.Sys
             RecloserType = (byte)rcType;
             CMType = (byte)CM15Helper.GetCMtype(rcType, false);
             if (Reserved == null)
-                Reserved = new byte[24];
+                Reserved = new byte[19];
         }
     }
 
     /// <summary>
-    /// System settings, object version 4 (group 901, Pack = 1, wire order).
+    /// System settings, object version 4 (groups 901 and 902, Pack = 1, wire order).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct SysSettings_v4 : IInitializable, BinarySettings
@@ -146,11 +154,15 @@ namespace OBDETO.CM15.Structs.Settings.Sys
         public byte Reserved1;
         [DataPoint(901, 5, eVT.u08, 1)]
         public byte CMType;
+        [DataPoint(902, 1, eVT.enm, 1)]
+        public byte RatedFrequency;
+        [DataPoint(902, 2, eVT.f32, 1)]
+        public float Un;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 32)]
-        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 32)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 27)]
+        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 27)]
         public byte[] Reserved;
 
         /// <summary>
@@ -161,12 +173,12 @@ namespace OBDETO.CM15.Structs.Settings.Sys
             RecloserType = (byte)rcType;
             CMType = (byte)CM15Helper.GetCMtype(rcType, false);
             if (Reserved == null)
-                Reserved = new byte[32];
+                Reserved = new byte[27];
         }
     }
 
     /// <summary>
-    /// System settings, object version 5 (group 901, Pack = 1, wire order).
+    /// System settings, object version 5 (groups 901 and 902, Pack = 1, wire order).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct SysSettings_v5 : IInitializable, BinarySettings
@@ -200,11 +212,15 @@ namespace OBDETO.CM15.Structs.Settings.Sys
         public byte Reserved1;
         [DataPoint(901, 5, eVT.u08, 1)]
         public byte CMType;
+        [DataPoint(902, 1, eVT.enm, 1)]
+        public byte RatedFrequency;
+        [DataPoint(902, 2, eVT.f32, 1)]
+        public float Un;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 40)]
-        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 40)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 35)]
+        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 35)]
         public byte[] Reserved;
 
         /// <summary>
@@ -215,12 +231,12 @@ namespace OBDETO.CM15.Structs.Settings.Sys
             RecloserType = (byte)rcType;
             CMType = (byte)CM15Helper.GetCMtype(rcType, false);
             if (Reserved == null)
-                Reserved = new byte[40];
+                Reserved = new byte[35];
         }
     }
 
     /// <summary>
-    /// System settings, object version 6 (group 901, Pack = 1, wire order).
+    /// System settings, object version 6 (groups 901 and 902, Pack = 1, wire order).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct SysSettings_v6 : IInitializable, BinarySettings
@@ -254,11 +270,15 @@ namespace OBDETO.CM15.Structs.Settings.Sys
         public byte Reserved1;
         [DataPoint(901, 5, eVT.u08, 1)]
         public byte CMType;
+        [DataPoint(902, 1, eVT.enm, 1)]
+        public byte RatedFrequency;
+        [DataPoint(902, 2, eVT.f32, 1)]
+        public float Un;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 48)]
-        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 48)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 43)]
+        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 43)]
         public byte[] Reserved;
 
         /// <summary>
@@ -269,12 +289,12 @@ namespace OBDETO.CM15.Structs.Settings.Sys
             RecloserType = (byte)rcType;
             CMType = (byte)CM15Helper.GetCMtype(rcType, false);
             if (Reserved == null)
-                Reserved = new byte[48];
+                Reserved = new byte[43];
         }
     }
 
     /// <summary>
-    /// System settings, object version 7 (group 901, Pack = 1, wire order).
+    /// System settings, object version 7 (groups 901 and 902, Pack = 1, wire order).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct SysSettings_v7 : IInitializable, BinarySettings
@@ -308,11 +328,15 @@ namespace OBDETO.CM15.Structs.Settings.Sys
         public byte Reserved1;
         [DataPoint(901, 5, eVT.u08, 1)]
         public byte CMType;
+        [DataPoint(902, 1, eVT.enm, 1)]
+        public byte RatedFrequency;
+        [DataPoint(902, 2, eVT.f32, 1)]
+        public float Un;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 56)]
-        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 56)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 51)]
+        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 51)]
         public byte[] Reserved;
 
         /// <summary>
@@ -323,12 +347,12 @@ namespace OBDETO.CM15.Structs.Settings.Sys
             RecloserType = (byte)rcType;
             CMType = (byte)CM15Helper.GetCMtype(rcType, false);
             if (Reserved == null)
-                Reserved = new byte[56];
+                Reserved = new byte[51];
         }
     }
 
     /// <summary>
-    /// System settings, object version 8 (group 901, Pack = 1, wire order).
+    /// System settings, object version 8 (groups 901 and 902, Pack = 1, wire order).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct SysSettings_v8 : IInitializable, BinarySettings
@@ -362,11 +386,15 @@ namespace OBDETO.CM15.Structs.Settings.Sys
         public byte Reserved1;
         [DataPoint(901, 5, eVT.u08, 1)]
         public byte CMType;
+        [DataPoint(902, 1, eVT.enm, 1)]
+        public byte RatedFrequency;
+        [DataPoint(902, 2, eVT.f32, 1)]
+        public float Un;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 64)]
-        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 64)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 59)]
+        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 59)]
         public byte[] Reserved;
 
         /// <summary>
@@ -377,12 +405,12 @@ namespace OBDETO.CM15.Structs.Settings.Sys
             RecloserType = (byte)rcType;
             CMType = (byte)CM15Helper.GetCMtype(rcType, false);
             if (Reserved == null)
-                Reserved = new byte[64];
+                Reserved = new byte[59];
         }
     }
 
     /// <summary>
-    /// System settings, object version 9 (group 901, Pack = 1, wire order).
+    /// System settings, object version 9 (groups 901 and 902, Pack = 1, wire order).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct SysSettings_v9 : IInitializable, BinarySettings
@@ -416,11 +444,15 @@ namespace OBDETO.CM15.Structs.Settings.Sys
         public byte Reserved1;
         [DataPoint(901, 5, eVT.u08, 1)]
         public byte CMType;
+        [DataPoint(902, 1, eVT.enm, 1)]
+        public byte RatedFrequency;
+        [DataPoint(902, 2, eVT.f32, 1)]
+        public float Un;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 72)]
-        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 72)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 67)]
+        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 67)]
         public byte[] Reserved;
 
         /// <summary>
@@ -431,12 +463,12 @@ namespace OBDETO.CM15.Structs.Settings.Sys
             RecloserType = (byte)rcType;
             CMType = (byte)CM15Helper.GetCMtype(rcType, false);
             if (Reserved == null)
-                Reserved = new byte[72];
+                Reserved = new byte[67];
         }
     }
 
     /// <summary>
-    /// System settings, object version 10 (group 901, Pack = 1, wire order).
+    /// System settings, object version 10 (groups 901 and 902, Pack = 1, wire order).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct SysSettings_v10 : IInitializable, BinarySettings
@@ -470,11 +502,15 @@ namespace OBDETO.CM15.Structs.Settings.Sys
         public byte Reserved1;
         [DataPoint(901, 5, eVT.u08, 1)]
         public byte CMType;
+        [DataPoint(902, 1, eVT.enm, 1)]
+        public byte RatedFrequency;
+        [DataPoint(902, 2, eVT.f32, 1)]
+        public float Un;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 80)]
-        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 80)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 75)]
+        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 75)]
         public byte[] Reserved;
 
         /// <summary>
@@ -485,12 +521,12 @@ namespace OBDETO.CM15.Structs.Settings.Sys
             RecloserType = (byte)rcType;
             CMType = (byte)CM15Helper.GetCMtype(rcType, false);
             if (Reserved == null)
-                Reserved = new byte[80];
+                Reserved = new byte[75];
         }
     }
 
     /// <summary>
-    /// System settings, object version 11 (group 901, Pack = 1, wire order).
+    /// System settings, object version 11 (groups 901, 902 and 908, Pack = 1, wire order).
     /// </summary>
     [StructLayout(LayoutKind.Sequential, Pack = 1)]
     internal struct SysSettings_v11 : IInitializable, BinarySettings
@@ -524,11 +560,30 @@ namespace OBDETO.CM15.Structs.Settings.Sys
         public byte Reserved1;
         [DataPoint(901, 5, eVT.u08, 1)]
         public byte CMType;
+        [DataPoint(902, 1, eVT.enm, 1)]
+        public byte RatedFrequency;
+        [DataPoint(902, 2, eVT.f32, 1)]
+        public float Un;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
+        [DataPoint(908, 1, eVT.str, 11)]
+        public string GprsSecIP;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
+        [DataPoint(908, 2, eVT.str, 11)]
+        public string GprsPrimIP;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
+        [DataPoint(908, 5, eVT.str, 11)]
+        public string SatPrimIP;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
+        [DataPoint(908, 6, eVT.str, 11)]
+        public string SatSecIP;
+        [MarshalAs(UnmanagedType.ByValTStr, SizeConst = 16)]
+        [DataPoint(908, 7, eVT.str, 11)]
+        public string SatDnsIP;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 88)]
-        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 88)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 3)]
+        [DataPoint(901, 250, eVT.Reserved, 1, ArrLen = 3)]
         public byte[] Reserved;
 
         /// <summary>
@@ -539,7 +594,7 @@ namespace OBDETO.CM15.Structs.Settings.Sys
             RecloserType = (byte)rcType;
             CMType = (byte)CM15Helper.GetCMtype(rcType, false);
             if (Reserved == null)
-                Reserved = new byte[88];
+                Reserved = new byte[3];
         }
     }
 
