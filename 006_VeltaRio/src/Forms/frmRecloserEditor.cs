@@ -710,7 +710,7 @@ namespace VeltaRio.Forms
                     foreach (eCM15Type type in types)
                     {
                         string name = Meta.GetSysEnumValName(eDevSeries.RC7, eSysEnums.CMType, (int) type, Lang, true);
-                        var item = new ImageComboBoxItem(name, (object)(int)type);
+                        var item = new ImageComboBoxItem(name, (int)type);
                         items.Add(item);
                     }
                 }
@@ -766,7 +766,7 @@ namespace VeltaRio.Forms
                         if (enumVal.Value != (int)eRecloserSubfunct.Undefined)
                         {
                             string name = enumVal.Name.GetByLang(Lang, false);
-                            var item = new ImageComboBoxItem(name, (object)enumVal.Value);
+                            var item = new ImageComboBoxItem(name, enumVal.Value);
                             items.Add(item);
                         }
                     }

@@ -132,7 +132,7 @@ namespace DevExpress.XtraEditors.Controls
         public ImageComboBoxItem(object value) { Value = value; Description = Convert.ToString(value); }
         public ImageComboBoxItem(string description) { Description = description; Value = description; }
         public ImageComboBoxItem(object value, int imageIndex) : this(value) { ImageIndex = imageIndex; }
-        public ImageComboBoxItem(string description, int imageIndex) : this(description) { ImageIndex = imageIndex; }
+        public ImageComboBoxItem(string description, int value) : this(description, (object)value) { } // every caller passes (text, value)
         public ImageComboBoxItem(string description, object value) { Description = description; Value = value; }
         public ImageComboBoxItem(string description, object value, int imageIndex) : this(description, value) { ImageIndex = imageIndex; }
         public string Description { get; set; }

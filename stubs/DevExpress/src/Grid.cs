@@ -578,6 +578,7 @@ namespace DevExpress.XtraGrid.Views.Base
     internal class ItemTextBoxCell : DataGridViewTextBoxCell
     {
         protected override object GetValue(int rowIndex) { object v; return ItemCell.TryGetValue(this, rowIndex, out v) ? v : base.GetValue(rowIndex); }
+        internal void Paint(DataGridViewCellPaintingEventArgs e, string text) { Paint(e.Graphics, e.ClipBounds, e.CellBounds, e.RowIndex, e.State, e.Value, text, e.ErrorText, e.CellStyle, e.AdvancedBorderStyle, e.PaintParts); }
     }
     internal class ItemCheckBoxCell : DataGridViewCheckBoxCell
     {
@@ -1084,6 +1085,7 @@ namespace DevExpress.XtraGrid.Views.Base
             {
                 if (a.Handled) e.Handled = true;
                 else { e.CellStyle.BackColor = app.BackColor; e.CellStyle.ForeColor = app.ForeColor; if (app.Options.UseFont) e.CellStyle.Font = app.Font; }
+                if (!a.Handled && a.DisplayText != Convert.ToString(e.FormattedValue) && Dgv.Rows.SharedRow(e.RowIndex).Cells[e.ColumnIndex] is ItemTextBoxCell tc) { tc.Paint(e, a.DisplayText); e.Handled = true; } // the text the handler gives
             }
         }
         protected virtual void RaiseCustomDrawRowIndicator(RowIndicatorCustomDrawEventArgs e) { }

@@ -1,0 +1,157 @@
+using System;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CYDENOR.Common;
+using DevExpress.XtraGrid.Views.Base;
+using DevExpress.XtraGrid.Views.Grid;
+using OBDETO.AllDevices.Base;
+using OBDETO.Data;
+using OBDETO.Data.Nodes;
+using OBDETO.RC5.Enums;
+using OBDETO.UI;
+using VeltaRio.Forms;
+using Xunit;
+
+namespace VeltaRio.Tests
+{
+    /// <summary>
+    /// The protection settings grid of an RC5 recloser, opened from its board after Create new:
+    /// values picked from a cell's list reach the settings and the cells show them as text.
+    /// </summary>
+    [Collection("ui")]
+    public class Issue29SettingsGridTests
+    {
+        [Fact] public void CurveTypePickedFromTheListIsSavedAndShownByName() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(CurveType)); }
+
+        static void CurveType()
+        {
+            var dir = Path.Combine(Ui.TempDir(), "Grid");
+            FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
+            var db = FeederDatabase.Load(dir);
+            var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
+            db.Nodes.Add(feeder);
+            db.Nodes.Add(db.NewRecloser(new RecloserNode("RC5", eDevSeries.RC5, (int)eRC5RecloserType.Radial) { DeviceId = "1" }, feeder));
+            db.Save();
+            var f = Ui.StartMain(dir);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
+                var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
+                tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
+                var board = Ui.Get(f, "ctrlRC5Board1");
+                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
+                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
+                Ui.Pump(300);
+
+                // Group 1's curve type: "IEC library" picked from the cell's list, then Save.
+                var grid = OpenProt(board, r, "Overcurrent 1");
+                var cell = Cell(grid, ".Group1.OC1.TCCType");
+                Pick(grid, cell, "IEC library");
+                UiDialogs.Shot("issue29-curve-type-picked");
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                Ui.WhenOpen<dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
+                ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
+                ((ISettingsEditorForm)grid.FindForm()).ForceClose();
+
+                // Reopened, the cell holds the value and shows its name.
+                grid = OpenProt(board, r, "Overcurrent 1");
+                cell = Cell(grid, ".Group1.OC1.TCCType");
+                Assert.Equal(1004, Convert.ToInt32(cell.Value));
+                UiDialogs.Shot("issue29-curve-type-reopened");
+                AssertShown(grid, cell, "IEC library");
+                ((ISettingsEditorForm)grid.FindForm()).ForceClose();
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Ui.Close(f); }
+        }
+
+        /// <summary>The settings editor of wko opened with the board's link, on the block named block.</summary>
+        static OBDETO.UI.Base.ctrlBandGridSettingsEditor OpenProt(object board, RecloserNode r, string block)
+        {
+            Ui.Invoke(board, "ctrlLinks_OnShowDataViewer", new OnShowDataViewerEventArgs(eWellknownObjects.ProtStngs, r));
+            Ui.Pump(500);
+            var frm = (Form)Application.OpenForms.OfType<ISettingsEditorForm>().Single();
+            var grid = Controls(frm).OfType<OBDETO.UI.Base.ctrlBandGridSettingsEditor>().Single(o => o.GetType().Name == "ctrlProtEditor");
+            var blocks = (DevExpress.XtraTreeList.TreeList)Ui.Get(grid, "tlBlocks");
+            DevExpress.XtraTreeList.Nodes.TreeListNode node = null;
+            blocks.NodesIterator.DoOperation(n => { if (node == null && n.GetDisplayText(0) == block) node = n; });
+            blocks.FocusedNode = node;
+            Ui.Pump(300);
+            return grid;
+        }
+
+        static System.Collections.Generic.IEnumerable<Control> Controls(Control root)
+        {
+            foreach (Control c in root.Controls)
+            {
+                yield return c;
+                foreach (var x in Controls(c)) yield return x;
+            }
+        }
+
+        static vEditCell Cell(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string path)
+        {
+            var dt = (IDT)Ui.Get(grid, "DT");
+            return dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>().Single(c => c.Node.FullPath.EndsWith(path));
+        }
+
+        static int Row(GridView view, vEditCell cell)
+        {
+            return Enumerable.Range(0, view.RowCount).First(h => (int)view.GetDataRow(h)["RowId"] == cell.RowId);
+        }
+
+        /// <summary>Opens the cell's editor and picks the item named text from its list, as a click in the drop-down does.</summary>
+        static void Pick(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        {
+            var view = (GridView)Ui.Get(grid, "GView");
+            view.FocusedRowHandle = Row(view, cell);
+            view.FocusedColumn = view.Columns[cell.ColumnName];
+            view.ShowEditor();
+            var list = Controls(view.ActiveEditor).OfType<ComboBox>().Single();
+            list.SelectedIndex = list.FindStringExact(text);
+            view.CloseEditor();
+            Ui.Pump(300);
+        }
+
+        /// <summary>
+        /// The cell as the grid draws it is the cell drawn with text as its display text, and not the
+        /// cell drawn with its raw value.
+        /// </summary>
+        static void AssertShown(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        {
+            var view = (GridView)Ui.Get(grid, "GView");
+            int row = Row(view, cell);
+            var drawn = Drawn(view, row, cell.ColumnName, null);
+            Assert.Equal(drawn, Drawn(view, row, cell.ColumnName, text));
+            Assert.NotEqual(drawn, Drawn(view, row, cell.ColumnName, Convert.ToString(cell.Value)));
+        }
+
+        /// <summary>The pixels of the cell as the grid paints it, its display text set to text after the program's own handler when text is given.</summary>
+        static string Drawn(GridView view, int row, string field, string text)
+        {
+            RowCellCustomDrawEventHandler h = (s, e) => { if (text != null && e.RowHandle == row && e.Column.FieldName == field) e.DisplayText = text; };
+            view.CustomDrawCell += h;
+            try
+            {
+                var dgv = view.GridControl.Controls.OfType<DataGridView>().Single();
+                var c = dgv.Columns.Cast<DataGridViewColumn>().Single(o => o.Tag == view.Columns[field]);
+                var r = dgv.GetCellDisplayRectangle(c.Index, row, false);
+                using (var all = new Bitmap(dgv.Width, dgv.Height))
+                {
+                    dgv.DrawToBitmap(all, new Rectangle(Point.Empty, dgv.Size));
+                    using (var one = all.Clone(r, all.PixelFormat))
+                    using (var ms = new MemoryStream())
+                    {
+                        one.Save(ms, ImageFormat.Png);
+                        return Convert.ToBase64String(ms.ToArray());
+                    }
+                }
+            }
+            finally { view.CustomDrawCell -= h; }
+        }
+    }
+}
