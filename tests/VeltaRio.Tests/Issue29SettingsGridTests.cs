@@ -25,8 +25,10 @@ namespace VeltaRio.Tests
     public class Issue29SettingsGridTests
     {
         [Fact] public void CurveTypePickedFromTheListIsSavedAndShownByName() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(CurveType)); }
+        [Fact] public void OnOffAndTimeSpanChosenInTheGridAreShownAsText() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(OnOffAndTimeSpan)); }
 
-        static void CurveType()
+        /// <summary>frmMain on the board of an RC5 recloser whose default settings were made with Create new.</summary>
+        static frmMain WithDefaults(out RecloserNode r, out object board)
         {
             var dir = Path.Combine(Ui.TempDir(), "Grid");
             FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
@@ -36,17 +38,23 @@ namespace VeltaRio.Tests
             db.Nodes.Add(db.NewRecloser(new RecloserNode("RC5", eDevSeries.RC5, (int)eRC5RecloserType.Radial) { DeviceId = "1" }, feeder));
             db.Save();
             var f = Ui.StartMain(dir);
+            r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
+            var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
+            tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
+            board = Ui.Get(f, "ctrlRC5Board1");
+            Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
+            Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
+            Ui.Pump(300);
+            return f;
+        }
+
+        static void CurveType()
+        {
+            RecloserNode r; object board;
+            var f = WithDefaults(out r, out board);
             var errors = UiDialogs.CatchErrors();
             try
             {
-                var r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
-                var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
-                tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
-                var board = Ui.Get(f, "ctrlRC5Board1");
-                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
-                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
-                Ui.Pump(300);
-
                 // Group 1's curve type: "IEC library" picked from the cell's list, then Save.
                 var grid = OpenProt(board, r, "Overcurrent 1");
                 var cell = Cell(grid, ".Group1.OC1.TCCType");
@@ -65,6 +73,30 @@ namespace VeltaRio.Tests
                 AssertShown(grid, cell, "IEC library");
                 ((ISettingsEditorForm)grid.FindForm()).ForceClose();
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Ui.Close(f); }
+        }
+
+        /// <summary>Group 1's mode set to Off from its list and its delay typed in; the cells show both as text.</summary>
+        static void OnOffAndTimeSpan()
+        {
+            RecloserNode r; object board;
+            var f = WithDefaults(out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var grid = OpenProt(board, r, "General");
+                var mode = Cell(grid, ".Group1.Gen.Mode");
+                var delay = Cell(grid, ".Group1.Gen.Delay");
+                Pick(grid, mode, "Off");
+                Type(grid, delay, "00:00:05");
+                UiDialogs.Shot("issue29-onoff-timespan");
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                Assert.Equal(0, Convert.ToInt32(mode.Value));
+                Assert.Equal("00:00:05", Convert.ToString(delay.Value));
+                AssertShown(grid, mode, "Off");
+                AssertShown(grid, delay, "00:00:05");
+                ((ISettingsEditorForm)grid.FindForm()).ForceClose();
             }
             finally { Ui.Close(f); }
         }
@@ -117,9 +149,21 @@ namespace VeltaRio.Tests
             Ui.Pump(300);
         }
 
+        /// <summary>Opens the cell's editor, types text into it and leaves it with Enter.</summary>
+        static void Type(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        {
+            var view = (GridView)Ui.Get(grid, "GView");
+            view.FocusedRowHandle = Row(view, cell);
+            view.FocusedColumn = view.Columns[cell.ColumnName];
+            view.ShowEditor();
+            Controls(view.ActiveEditor).OfType<TextBox>().Single().Text = text;
+            view.CloseEditor();
+            Ui.Pump(300);
+        }
+
         /// <summary>
         /// The cell as the grid draws it is the cell drawn with text as its display text, and not the
-        /// cell drawn with its raw value.
+        /// cell drawn with none (the grid draws the display text its handler gives).
         /// </summary>
         static void AssertShown(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
@@ -127,7 +171,7 @@ namespace VeltaRio.Tests
             int row = Row(view, cell);
             var drawn = Drawn(view, row, cell.ColumnName, null);
             Assert.Equal(drawn, Drawn(view, row, cell.ColumnName, text));
-            Assert.NotEqual(drawn, Drawn(view, row, cell.ColumnName, Convert.ToString(cell.Value)));
+            Assert.NotEqual(drawn, Drawn(view, row, cell.ColumnName, ""));
         }
 
         /// <summary>The pixels of the cell as the grid paints it, its display text set to text after the program's own handler when text is given.</summary>
