@@ -155,6 +155,31 @@ namespace OBDETO.UI.Tests
             }
         }
 
+        /// <summary>
+        /// The journal's recloser-type filter (shown in dev mode): a type picked from its list
+        /// becomes the filter's value, the journal reloads for it and the box shows its name.
+        /// </summary>
+        [Fact]
+        public void JournalViewer_RecloserTypePickedFromItsList()
+        {
+            var rec = Recloser(eDevSeries.RC5);
+            using (var watch = new ModalWatch())
+            using (var frm = UiHelper.CreateDataViewer(rec, eWellknownObjects.EventLog, Meta, eLangs.EN, true, eBuildTypes.Release, null))
+            {
+                frm.Show();
+                Pump(500);
+                var bei = (DevExpress.XtraBars.BarEditItem)frm.GetType().GetField("beiRecloserType", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(frm);
+                var item = ((RepositoryItemImageComboBox)bei.Edit).Items.Cast<ImageComboBoxItem>().First(o => !Equals(o.Value, rec.RCType));
+                var list = Find<ComboBox>(bei.ActiveEditor).Single();
+                list.SelectedIndex = list.FindStringExact(item.Description);
+                Pump(500);
+                Assert.Equal(item.Value, bei.EditValue);
+                Assert.Equal(item.Description, list.Text);
+                Assert.Empty(watch.Seen);
+                frm.Close();
+            }
+        }
+
         [Fact]
         public void ExtendedEventLog_OffersItsDateRangesByTheirMetabaseNames()
         {
