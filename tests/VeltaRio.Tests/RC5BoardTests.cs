@@ -27,6 +27,7 @@ namespace VeltaRio.Tests
         [Fact] public void ConnectsReadsSettingsAndJournalAndShowsMonitorHardwareInfoAndHistory() { Run(nameof(ConnectAndRead)); }
         [Fact] public void SettingsCommandsCreateExportImportAndDelete() { Run(nameof(SettingsCommands)); }
         [Fact] public void FirmwareUpgradeProgressFollowsTheUnitToCompletion() { Run(nameof(FirmwareUpgrade)); }
+        [Fact] public void CommsEditorLabelIsUploadedAndReadBack() { Run(nameof(CommsLabel)); }
 
         // Each port once in this process: two ports asked for in a row may otherwise be the same, just released.
         static readonly System.Collections.Generic.HashSet<int> GivenPorts = new System.Collections.Generic.HashSet<int>();
@@ -232,6 +233,78 @@ namespace VeltaRio.Tests
                 Click(Ui.Get(board, "ctrlSettingsCmds1"), "bDelete");
                 Ui.Pump(300);
                 Assert.False(r.SettingsExists(eCMSettingsKinds.Current, eWellknownObjects.SysStngs));
+            }
+            finally { Finish(f, r, board); }
+        }
+
+        /// <summary>
+        /// The comms settings editor opened from its row after the system and comms settings are read:
+        /// the PCI label the unit holds is shown as text, changed, uploaded with the editor's Upload
+        /// (the dialog's OK) and shown as read back from the unit.
+        /// </summary>
+        static void CommsLabel()
+        {
+            RecloserNode r; object board;
+            var f = Connected(out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var panel = Ui.Get(board, "ctrlSettingsCmds1");
+                Click(panel, "bReadSysStngs");
+                Click(panel, "bReadCommsStngs");
+                Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs) && r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.CommsStngs), 60);
+                Ui.Pump(500);
+                var link = (LinkLabel)((Control)panel).Controls.Find("hlCommsStngs", true).Single();
+                Ui.WaitFor(() => link.Enabled, 10);
+                Ui.Invoke(link, "OnLinkClicked", new LinkLabelLinkClickedEventArgs(link.Links[0]));
+                var editor = Assert.Single(Application.OpenForms.OfType<OBDETO.UI.Comms.frmCommsEditor>());
+                try
+                {
+                    var ctrl = Ui.Get(editor, "ctrlComms1");
+                    var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(ctrl, "DT");
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(ctrl, "GView");
+                    // the Label row and the value column of the settings read (LastRead) or kept on the computer (Current)
+                    Func<eCMSettingsKinds, Tuple<int, string>> labelCell = kind =>
+                    {
+                        var cm = dt.CMs.Single(o => o.Data != null && o.Data.Kind == kind);
+                        for (int h = 0; h < view.RowCount; h++)
+                            foreach (var col in dt.GetCMColumns(cm.Id))
+                            {
+                                var cell = dt.GetCell(col, view.GetDataRow(h));
+                                if (cell != null && cell.Node.Alias == "Label")
+                                    return Tuple.Create(h, col);
+                            }
+                        return null;
+                    };
+                    Func<eCMSettingsKinds, string> label = kind =>
+                    {
+                        var c = labelCell(kind);
+                        return c == null ? null : view.GetRowCellDisplayText(c.Item1, view.Columns.ColumnByFieldName(c.Item2));
+                    };
+                    var worker = (System.ComponentModel.BackgroundWorker)Ui.Get(ctrl, "worker");
+                    Ui.WaitFor(() => (bool)Ui.Get(dt, "DataCreated") && !worker.IsBusy, 30);
+                    Ui.Pump(300);
+                    Assert.Equal("PCI", label(eCMSettingsKinds.LastRead));
+                    var edit = labelCell(eCMSettingsKinds.Current);
+                    view.SetRowCellValue(edit.Item1, view.Columns.ColumnByFieldName(edit.Item2), "Feeder 7 PCI");
+                    Func<int> reads = () => Ui.SessionLog(r).OfType<OBDETO.Data.ConnectionLog.ConnLogCMTaskRec>().Count(o => o.Wko == eWellknownObjects.CommsStngs && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success);
+                    var before = reads();
+                    Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
+                    {
+                        Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
+                        ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
+                        Ui.Invoke(d, "OnAfterCheckNodes");
+                        Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
+                    });
+                    ((DevExpress.XtraBars.BarItem)Ui.Get(ctrl, "bbiUploadSettings")).PerformClick();
+                    try { Ui.WaitFor(() => reads() > before, 60); }
+                    catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                    try { Ui.WaitFor(() => label(eCMSettingsKinds.LastRead) == "Feeder 7 PCI", 10); }
+                    catch (TimeoutException) { }
+                    Assert.Equal("Feeder 7 PCI", label(eCMSettingsKinds.LastRead));
+                    Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                }
+                finally { editor.ForceClose(); }
             }
             finally { Finish(f, r, board); }
         }
