@@ -113,6 +113,26 @@ namespace OBDETO.Automation.Tests
             conn.Disconnect(20);
         }
 
+        /// <summary>OC1's curve type as read from the unit (a fresh unit's IEC NI), changed by its path to
+        /// the IEC library's VI curve, uploaded, and type and library read back from the unit.</summary>
+        [Fact]
+        public void CurveTypeAndLibraryWrittenToTheUnitReadBackEqual()
+        {
+            const string type = "Prot.Group1.OC1.TCCType", library = "Prot.Group1.OC1.Library.TCCLibrary";
+            var conn = Connect();
+            conn.DownloadSettings(SettingsType.Sys, 30);
+            conn.DownloadSettings(SettingsType.Prot, 30);
+            Assert.Equal("EMM", conn.Recloser.GetLastReadSetting(type));
+            conn.Recloser.ChangeSetting(type, "IEC");
+            conn.Recloser.ChangeSetting(library, "VI");
+
+            conn.UploadSettings(SettingsType.Prot, 30);
+            conn.DownloadSettings(SettingsType.Prot, 30);
+            Assert.Equal("IEC", conn.Recloser.GetLastReadSetting(type));
+            Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, conn.Recloser.GetLastReadSetting(library));
+            conn.Disconnect(20);
+        }
+
         /// <summary>A system and a comms value by the paths scripts name under the settings root, found
         /// as read from the unit (whose system and comms layouts hold no value of these) and changed.</summary>
         [Fact]

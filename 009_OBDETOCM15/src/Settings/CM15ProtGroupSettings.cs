@@ -184,8 +184,8 @@ namespace OBDETO.CM15.Settings
                 {
                     // Several firmware curves collapse into one GUI family; the specific curve is
                     // recovered through GetTCCLibraryKey.
-                    case eCM15TCCType.ABB_CO_8: case eCM15TCCType.ABB_CO_9: case eCM15TCCType.ABB_CO_11: return eTCCTypes.IEC;
-                    case eCM15TCCType.GE_I_2T: case eCM15TCCType.GE_I_4T: case eCM15TCCType.GE_T_6: return eTCCTypes.ANSI;
+                    case eCM15TCCType.ABB_CO_8: case eCM15TCCType.ABB_CO_9: case eCM15TCCType.ABB_CO_11: return eTCCTypes.ANSI;
+                    case eCM15TCCType.GE_I_2T: case eCM15TCCType.GE_I_4T: case eCM15TCCType.GE_T_6: return eTCCTypes.IEC;
                     case eCM15TCCType.IEC_NI: return eTCCTypes.EMM;
                     case eCM15TCCType.USER_DEF: return eTCCTypes.CM15;
                     case eCM15TCCType.S_OC: return eTCCTypes.ASEF;

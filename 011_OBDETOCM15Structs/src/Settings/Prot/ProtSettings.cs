@@ -19,23 +19,30 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// </summary>
         [DataPoint(107, 11, eVT.u16, 1)]
         public UInt16 LineCodeKind;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 14)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[14];
+                Reserved = new byte[12];
         }
     }
 
@@ -102,23 +109,30 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// </summary>
         [DataPoint(107, 11, eVT.u16, 1)]
         public UInt16 LineCodeKind;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 28)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[30];
+                Reserved = new byte[28];
         }
     }
 
@@ -185,23 +199,30 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// </summary>
         [DataPoint(107, 11, eVT.u16, 1)]
         public UInt16 LineCodeKind;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 46)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 44)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[46];
+                Reserved = new byte[44];
         }
     }
 
@@ -268,23 +289,30 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// </summary>
         [DataPoint(107, 11, eVT.u16, 1)]
         public UInt16 LineCodeKind;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 62)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 60)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[62];
+                Reserved = new byte[60];
         }
     }
 
@@ -351,23 +379,30 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// </summary>
         [DataPoint(107, 11, eVT.u16, 1)]
         public UInt16 LineCodeKind;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 78)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 76)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[78];
+                Reserved = new byte[76];
         }
     }
 
@@ -440,13 +475,18 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         public UInt16 ProtOn_Side2;
         [DataPoint(107, 139, eVT.u16, 6)]
         public UInt16 LineCodeKind_Side2;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 90)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 88)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
@@ -455,10 +495,12 @@ namespace OBDETO.CM15.Structs.Settings.Prot
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (AROCSeq_Side2 == 0)
                 AROCSeq_Side2 = 0x2211;
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[90];
+                Reserved = new byte[88];
         }
     }
 
