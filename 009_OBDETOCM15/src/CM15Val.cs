@@ -396,6 +396,7 @@ namespace OBDETO.CM15
 
                 case eEditorTypes.Default:
                 case eEditorTypes.Password:
+                case eEditorTypes.ceButtonEdit:
                     return val.AsString;
 
                 case eEditorTypes.Enum:
@@ -481,6 +482,7 @@ namespace OBDETO.CM15
                     throw new Exception("TimeSpan-edit without EditorConfig");
                 case eEditorTypes.Default:
                 case eEditorTypes.Password:
+                case eEditorTypes.ceButtonEdit:
                 case eEditorTypes.IpAddress:
                 case eEditorTypes.Mask:
                 case eEditorTypes.XMLArchiveCombo:

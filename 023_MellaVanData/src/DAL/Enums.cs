@@ -146,7 +146,7 @@ namespace MellaVan.Data.DAL
         ButtonPushButton = 45,
         cePushButton = ButtonPushButton,
         ButtonButton = 46,
-        ceButtonEdit = 47,
+        ceButtonEdit = ButtonButton,
         Custom = 48,
         ceCustomEdit = Custom,
         eeCustomEdit = Custom,
