@@ -63,10 +63,11 @@ namespace MellaVan.Data.Tests
             var tree = meta.CreateStructTree(eSysStructs.AnalogInputsSettings, eDevSeries.CM15, null);
             // root + 5 members + the table roots under the names the settings code reads with their blocks
             // (Sys 20 with the modem addresses of data set 908, Comms 11 with its one-point DNP3 set, EnergyMeter 4, UDDG 321 nodes with its 64 UDDG slots) + Prot
-            // with 4 groups of a 5-member block, the reclose sequence (AROC), side 2's (Side2.AROC) and OC1's curve type, library
-            // (Library.TCCLibrary) and TELI curve points (1 + 4 * 17; CM15 keeps no curve library slots), + ScadaPoints 31 (15 Points_*
+            // with 4 groups of a 5-member block, the reclose sequence (AROC), side 2's (Side2.AROC), OC1's curve type, library
+            // (Library.TCCLibrary) and TELI curve points, the curve type and library of OC2, EF1, EF2 and SEF's curve type on each side
+            // and side 2's OC1 curve type and library (1 + 4 * 49; CM15 keeps no curve library slots), + ScadaPoints 31 (15 Points_*
             // pointset nodes with one slot each)
-            Assert.Equal(462, tree.Count);
+            Assert.Equal(590, tree.Count);
             var group2 = tree.Single(o => o.Alias == "Group2");
             Assert.Equal("AnalogInputsSettings.Prot", group2.Path);
             Assert.Equal(5, tree.Count(o => o.Path == "AnalogInputsSettings.Prot.Group2.Gen"));

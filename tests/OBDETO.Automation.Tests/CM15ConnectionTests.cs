@@ -114,22 +114,31 @@ namespace OBDETO.Automation.Tests
         }
 
         /// <summary>OC1's curve type as read from the unit (a fresh unit's IEC NI), changed by its path to
-        /// the IEC library's VI curve, uploaded, and type and library read back from the unit.</summary>
+        /// the IEC library's VI curve, side 2's EF1 (DP 129, library at 60201) to the ANSI library's EI curve and
+        /// SEF's (its own codes) from EMM to CBEMM, uploaded, and types and libraries read back from the unit.</summary>
         [Fact]
         public void CurveTypeAndLibraryWrittenToTheUnitReadBackEqual()
         {
             const string type = "Prot.Group1.OC1.TCCType", library = "Prot.Group1.OC1.Library.TCCLibrary";
+            const string type2 = "Prot.Group1.Side2.EF1.TCCType", library2 = "Prot.Group1.Side2.EF1.Library.TCCLibrary", sef = "Prot.Group1.SEF.TCCType";
             var conn = Connect();
             conn.DownloadSettings(SettingsType.Sys, 30);
             conn.DownloadSettings(SettingsType.Prot, 30);
             Assert.Equal("EMM", conn.Recloser.GetLastReadSetting(type));
+            Assert.Equal("EMM", conn.Recloser.GetLastReadSetting(sef));
             conn.Recloser.ChangeSetting(type, "IEC");
             conn.Recloser.ChangeSetting(library, "VI");
+            conn.Recloser.ChangeSetting(type2, "ANSI");
+            conn.Recloser.ChangeSetting(library2, "EI");
+            conn.Recloser.ChangeSetting(sef, "CBEMM");
 
             conn.UploadSettings(SettingsType.Prot, 30);
             conn.DownloadSettings(SettingsType.Prot, 30);
             Assert.Equal("IEC", conn.Recloser.GetLastReadSetting(type));
             Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, conn.Recloser.GetLastReadSetting(library));
+            Assert.Equal("ANSI", conn.Recloser.GetLastReadSetting(type2));
+            Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_ANSI_EI, conn.Recloser.GetLastReadSetting(library2));
+            Assert.Equal("CBEMM", conn.Recloser.GetLastReadSetting(sef));
             conn.Disconnect(20);
         }
 

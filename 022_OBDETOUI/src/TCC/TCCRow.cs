@@ -24,7 +24,7 @@ namespace OBDETO.UI.TCC
         const double MAX_CURRENT = 12500;
 
         readonly IDT DT;
-        /// <summary>Path of the TCC node: its type and library cells lie directly under it</summary>
+        /// <summary>Path of the TCC node: its type cell lies directly under it, its library cell there or in a block of it</summary>
         readonly string Path;
         readonly List<vEditCell> Cells;
         readonly vEditCell TypeCell;
@@ -153,9 +153,10 @@ namespace OBDETO.UI.TCC
             get { return TypeCell.NotEditable || !TypeCell.Enable; }
         }
 
+        /// <summary>The library cell: next to the type (RC5) or one level below it, in a block of the TCC node (CM15, as 007 and 008 look for it)</summary>
         vEditCell LibraryCell
         {
-            get { return Cells.FirstOrDefault(o => o.Node.Path == Path && o.Node.IsTCCLibrary); }
+            get { return Cells.FirstOrDefault(o => o.Node.IsTCCLibrary && (o.Node.Path == Path || o.Node.Path.LastIndexOf('.') == Path.Length)); }
         }
 
         /// <summary>The curve comes from a library (a library cell exists)</summary>

@@ -28,9 +28,21 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 12)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
@@ -39,10 +51,16 @@ namespace OBDETO.CM15.Structs.Settings.Prot
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (OC1_TCCType == 0)
                 OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[12];
+                Reserved = new byte[4];
         }
     }
 
@@ -118,9 +136,21 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 28)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
@@ -129,10 +159,16 @@ namespace OBDETO.CM15.Structs.Settings.Prot
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (OC1_TCCType == 0)
                 OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[28];
+                Reserved = new byte[20];
         }
     }
 
@@ -208,9 +244,21 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 44)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 36)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
@@ -219,10 +267,16 @@ namespace OBDETO.CM15.Structs.Settings.Prot
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (OC1_TCCType == 0)
                 OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[44];
+                Reserved = new byte[36];
         }
     }
 
@@ -298,9 +352,21 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 60)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 52)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
@@ -309,10 +375,16 @@ namespace OBDETO.CM15.Structs.Settings.Prot
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (OC1_TCCType == 0)
                 OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[60];
+                Reserved = new byte[52];
         }
     }
 
@@ -388,9 +460,21 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 76)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 68)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
@@ -399,10 +483,16 @@ namespace OBDETO.CM15.Structs.Settings.Prot
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (OC1_TCCType == 0)
                 OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[76];
+                Reserved = new byte[68];
         }
     }
 
@@ -484,9 +574,34 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
+        /// Side 2's curve types, each 128 above its side 1 data point.
+        /// </summary>
+        [DataPoint(101, 129, eVT.enm, 6)]
+        public UInt16 OC1_TCCType_Side2;
+        [DataPoint(102, 129, eVT.enm, 6)]
+        public UInt16 OC2_TCCType_Side2;
+        [DataPoint(104, 129, eVT.enm, 6)]
+        public UInt16 EF1_TCCType_Side2;
+        [DataPoint(105, 129, eVT.enm, 6)]
+        public UInt16 EF2_TCCType_Side2;
+        [DataPoint(110, 136, eVT.enm, 6)]
+        public UInt16 SEF_TCCType_Side2;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 88)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 70)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
@@ -497,10 +612,24 @@ namespace OBDETO.CM15.Structs.Settings.Prot
                 AROCSeq_Side2 = 0x2211;
             if (OC1_TCCType == 0)
                 OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (OC1_TCCType_Side2 == 0)
+                OC1_TCCType_Side2 = (UInt16)eCM15TCCType.IEC_NI;
+            if (OC2_TCCType_Side2 == 0)
+                OC2_TCCType_Side2 = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType_Side2 == 0)
+                EF1_TCCType_Side2 = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType_Side2 == 0)
+                EF2_TCCType_Side2 = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[88];
+                Reserved = new byte[70];
         }
     }
 
