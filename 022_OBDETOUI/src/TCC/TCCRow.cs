@@ -123,7 +123,7 @@ namespace OBDETO.UI.TCC
             {
                 vEditCell cell = LibraryCell;
                 if (cell != null)
-                    cell.SetValue(value == null ? null : value.MMIName, true);
+                    cell.SetValue(value == null ? null : value.UniqueKey, true);
             }
         }
 
