@@ -19,23 +19,48 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// </summary>
         [DataPoint(107, 11, eVT.u16, 1)]
         public UInt16 LineCodeKind;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 14)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 4)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[14];
+                Reserved = new byte[4];
         }
     }
 
@@ -102,23 +127,48 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// </summary>
         [DataPoint(107, 11, eVT.u16, 1)]
         public UInt16 LineCodeKind;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 30)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 20)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[30];
+                Reserved = new byte[20];
         }
     }
 
@@ -185,23 +235,48 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// </summary>
         [DataPoint(107, 11, eVT.u16, 1)]
         public UInt16 LineCodeKind;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 46)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 36)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[46];
+                Reserved = new byte[36];
         }
     }
 
@@ -268,23 +343,48 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// </summary>
         [DataPoint(107, 11, eVT.u16, 1)]
         public UInt16 LineCodeKind;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 62)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 52)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[62];
+                Reserved = new byte[52];
         }
     }
 
@@ -351,23 +451,48 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         /// </summary>
         [DataPoint(107, 11, eVT.u16, 1)]
         public UInt16 LineCodeKind;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 78)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 68)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
         {
             if (AROCSeq == 0)
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[78];
+                Reserved = new byte[68];
         }
     }
 
@@ -440,13 +565,43 @@ namespace OBDETO.CM15.Structs.Settings.Prot
         public UInt16 ProtOn_Side2;
         [DataPoint(107, 139, eVT.u16, 6)]
         public UInt16 LineCodeKind_Side2;
+        /// <summary>
+        /// Curve type of OC1 (data set 101), the firmware's eCM15TCCType code.
+        /// </summary>
+        [DataPoint(101, 1, eVT.enm, 1)]
+        public UInt16 OC1_TCCType;
         [MarshalAs(UnmanagedType.ByValArray, SizeConst = 128)]
         [DataPoint(107, 100, eVT.FloatArray, 1, ArrLen = 128)]
         public float[] UserTCC;
         /// <summary>
+        /// Curve types of OC2, EF1, EF2 (data sets 102, 104, 105: eCM15TCCType codes, as OC1) and of SEF
+        /// (data set 110 DP 8: SEF's own codes 0..2).
+        /// </summary>
+        [DataPoint(102, 1, eVT.enm, 1)]
+        public UInt16 OC2_TCCType;
+        [DataPoint(104, 1, eVT.enm, 1)]
+        public UInt16 EF1_TCCType;
+        [DataPoint(105, 1, eVT.enm, 1)]
+        public UInt16 EF2_TCCType;
+        [DataPoint(110, 8, eVT.enm, 1)]
+        public UInt16 SEF_TCCType;
+        /// <summary>
+        /// Side 2's curve types, each 128 above its side 1 data point.
+        /// </summary>
+        [DataPoint(101, 129, eVT.enm, 6)]
+        public UInt16 OC1_TCCType_Side2;
+        [DataPoint(102, 129, eVT.enm, 6)]
+        public UInt16 OC2_TCCType_Side2;
+        [DataPoint(104, 129, eVT.enm, 6)]
+        public UInt16 EF1_TCCType_Side2;
+        [DataPoint(105, 129, eVT.enm, 6)]
+        public UInt16 EF2_TCCType_Side2;
+        [DataPoint(110, 136, eVT.enm, 6)]
+        public UInt16 SEF_TCCType_Side2;
+        /// <summary>
         /// Bytes of the layout this code does not interpret; they travel unchanged.
         /// </summary>
-        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 90)]
+        [MarshalAs(UnmanagedType.ByValArray, SizeConst = 70)]
         public byte[] Reserved;
 
         public void Init(eCM15RecloserType rcType)
@@ -455,10 +610,26 @@ namespace OBDETO.CM15.Structs.Settings.Prot
                 AROCSeq = 0x2211; // F F D D: two fast trips, two delayed
             if (AROCSeq_Side2 == 0)
                 AROCSeq_Side2 = 0x2211;
+            if (OC1_TCCType == 0)
+                OC1_TCCType = (UInt16)eCM15TCCType.IEC_NI; // a fresh unit's curve
+            if (OC2_TCCType == 0)
+                OC2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType == 0)
+                EF1_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType == 0)
+                EF2_TCCType = (UInt16)eCM15TCCType.IEC_NI;
+            if (OC1_TCCType_Side2 == 0)
+                OC1_TCCType_Side2 = (UInt16)eCM15TCCType.IEC_NI;
+            if (OC2_TCCType_Side2 == 0)
+                OC2_TCCType_Side2 = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF1_TCCType_Side2 == 0)
+                EF1_TCCType_Side2 = (UInt16)eCM15TCCType.IEC_NI;
+            if (EF2_TCCType_Side2 == 0)
+                EF2_TCCType_Side2 = (UInt16)eCM15TCCType.IEC_NI;
             if (UserTCC == null)
                 UserTCC = new float[128];
             if (Reserved == null)
-                Reserved = new byte[90];
+                Reserved = new byte[70];
         }
     }
 
