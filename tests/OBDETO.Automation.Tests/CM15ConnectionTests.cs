@@ -135,6 +135,7 @@ namespace OBDETO.Automation.Tests
         {
             var conn = Connect();
             conn.DownloadSettings(SettingsType.Sys, 30);
+            conn.DownloadSettings(SettingsType.Comms, 30);
             conn.Recloser.ChangeSetting("Comms.IOI.RatedInputVoltage", 220);
             conn.UploadSettings(SettingsType.Comms, 30);
             Assert.Equal(220, Convert.ToInt32(conn.Recloser.GetLastReadSetting("Comms.IOI.RatedInputVoltage")));
@@ -204,25 +205,23 @@ namespace OBDETO.Automation.Tests
             conn.Disconnect(20);
         }
 
-        /// <summary>All settings read from the unit, a DNP3 binary input (slot OCflagOn, DP 1) mapped in the
-        /// comms settings on the computer, all uploaded and the point map read back from the unit (its Enable
-        /// is cleared on upload: the Metabase holds no TCI slot node for the point, see README).</summary>
+        /// <summary>All settings read from the unit, a DNP3 binary input (slot OCflagOn, DP 1) mapped by the path of its TCI
+        /// slot (enabled, index 7), all uploaded and the point map read back from the unit.</summary>
         [Fact]
         public void UploadsAllSettingsWithAPointMapAndReadsItBack()
         {
+            const string point = "Comms.TCI.DNP3.Points_BinInput.OCflagOn.";
             var conn = Connect();
             conn.DownloadAllSettings(30);
-            var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
-            var path = rec.GetSettingPath(eWellknownObjects.CommsStngs, eCMSettingsKinds.OnComputer, false);
-            var comms = CMFilename.Load<CM15CommsSettings>(path, eWellknownObjects.CommsStngs);
-            comms.SCADAPointProtocols.Single(o => o.Protocol == eCM15ScadaProtocol.DNP3).PointSets.Single(o => o.Type == eCM15ScadaPointSet.BinInput)
-                .Points.Add(new CM15PointCfg(1) { Protocol = eCM15ScadaProtocol.DNP3, PointSet = eCM15ScadaPointSet.BinInput, Enable = true, LogN = 7, Class = 2 });
-            CMFilename.Save(comms, path, eWellknownObjects.CommsStngs);
+            conn.Recloser.ChangeSetting(point + "Mode", true);
+            conn.Recloser.ChangeSetting(point + "Index", 7);
 
             conn.UploadAllSettings(30);
+            Assert.Equal(new object[] { true, 7 }, new object[] { Convert.ToBoolean(conn.Recloser.GetLastReadSetting(point + "Mode")), Convert.ToInt32(conn.Recloser.GetLastReadSetting(point + "Index")) });
+            var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
             var back = CMFilename.Load<CM15CommsSettings>(rec.GetSettingPath(eWellknownObjects.CommsStngs, eCMSettingsKinds.LastRead, false), eWellknownObjects.CommsStngs).SCADAPointProtocols;
             var p = back.Single(o => o.Protocol == eCM15ScadaProtocol.DNP3).PointSets.Single(o => o.Type == eCM15ScadaPointSet.BinInput).Points.Single(o => o.DP == 1);
-            Assert.Equal(new object[] { "OCflagOn", 7, 2 }, new object[] { p.Alias, p.LogN, p.Class });
+            Assert.Equal(new object[] { "OCflagOn", true, 7 }, new object[] { p.Alias, p.Enable, p.LogN });
             conn.Disconnect(20);
         }
 

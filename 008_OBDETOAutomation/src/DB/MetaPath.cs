@@ -156,7 +156,8 @@ namespace OBDETO.Automation.DB
             {
                 throw new Exception("Cells is NULL");
             }
-            return vq.ToArray();
+            // The cells of a point list (Comms...Points_X) live in its block's own table.
+            return vq.Concat(dt.Blocks.Where(o => o.Member.IsPointsStruct).SelectMany(o => dt.GetBlockCells(o)).Where(o => o.CMInfoId == q.Id)).ToArray();
         }
        
         public vEditCell FindCell(IDT dt, eCMSettingsKinds kind)
