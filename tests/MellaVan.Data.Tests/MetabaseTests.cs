@@ -64,11 +64,12 @@ namespace MellaVan.Data.Tests
             // root + 5 members + the table roots under the names the settings code reads with their blocks
             // (Sys 14 with the modem addresses of data set 908, EnergyMeter 4, UDDG 321 nodes with its 64 UDDG slots) + Prot
             // with 4 groups of a 5-member block, the reclose sequence (AROC), side 2's (Side2.AROC) and OC1's TELI curve points
-            // (1 + 4 * 14; CM15 keeps no curve library slots), + Comms 5076: TCI's protocol, IOI's 2 values and TCI's point
+            // (1 + 4 * 14; CM15 keeps no curve library slots), + Comms 5478: TCI's protocol, IOI's 2 values and TCI's point
             // lists of Modbus, DNP3 and IEC 104 (15 Points_* pointsets with a slot per device-0 point of their map: binary inputs
             // 4 * 141, outputs 4 * 39, input registers 257, holding registers 10, counters and analog inputs 2 * 173 and 2 * 88,
-            // one string; each slot with its Mode and address, counters and analog inputs with a Dband too)
-            Assert.Equal(5478, tree.Count);
+            // one string; each slot with its Mode and address, DNP3's inputs, counters and analog inputs with a Class, counters
+            // and analog inputs with a Dband)
+            Assert.Equal(5880, tree.Count);
             var group2 = tree.Single(o => o.Alias == "Group2");
             Assert.Equal("AnalogInputsSettings.Prot", group2.Path);
             Assert.Equal(5, tree.Count(o => o.Path == "AnalogInputsSettings.Prot.Group2.Gen"));

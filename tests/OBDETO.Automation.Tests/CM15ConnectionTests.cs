@@ -206,7 +206,7 @@ namespace OBDETO.Automation.Tests
         }
 
         /// <summary>All settings read from the unit, a DNP3 binary input (slot OCflagOn, DP 1) mapped by the path of its TCI
-        /// slot (enabled, index 7), all uploaded and the point map read back from the unit.</summary>
+        /// slot (enabled, index 7, class 2), all uploaded and the point map read back from the unit.</summary>
         [Fact]
         public void UploadsAllSettingsWithAPointMapAndReadsItBack()
         {
@@ -215,13 +215,14 @@ namespace OBDETO.Automation.Tests
             conn.DownloadAllSettings(30);
             conn.Recloser.ChangeSetting(point + "Mode", true);
             conn.Recloser.ChangeSetting(point + "Index", 7);
+            conn.Recloser.ChangeSetting(point + "Class", 2);
 
             conn.UploadAllSettings(30);
             Assert.Equal(new object[] { true, 7 }, new object[] { Convert.ToBoolean(conn.Recloser.GetLastReadSetting(point + "Mode")), Convert.ToInt32(conn.Recloser.GetLastReadSetting(point + "Index")) });
             var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
             var back = CMFilename.Load<CM15CommsSettings>(rec.GetSettingPath(eWellknownObjects.CommsStngs, eCMSettingsKinds.LastRead, false), eWellknownObjects.CommsStngs).SCADAPointProtocols;
             var p = back.Single(o => o.Protocol == eCM15ScadaProtocol.DNP3).PointSets.Single(o => o.Type == eCM15ScadaPointSet.BinInput).Points.Single(o => o.DP == 1);
-            Assert.Equal(new object[] { "OCflagOn", true, 7 }, new object[] { p.Alias, p.Enable, p.LogN });
+            Assert.Equal(new object[] { "OCflagOn", true, 7, 2 }, new object[] { p.Alias, p.Enable, p.LogN, p.Class });
             conn.Disconnect(20);
         }
 
