@@ -25,6 +25,7 @@ namespace VeltaRio.Tests
 
         [Fact] public void SettingsCommandsCreateUploadExportImportAndDelete() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(SettingsCommands)); }
         [Fact] public void SystemAndCommsValuesEditedInTheEditorsAreUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(EditedValuesUploaded)); }
+        [Fact] public void ASCADAPointEnabledInTheCommsEditorOfSettingsReadFromTheUnitIsUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(PointEnabledUploaded)); }
         [Fact] public void LogCommandsDownloadOpenAndEraseTheJournal() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(LogCommands)); }
 
         static ConnLogCMTaskRec[] SessionLogTasks(RecloserNode r)
@@ -169,9 +170,77 @@ namespace VeltaRio.Tests
             finally { Finish(f, device); }
         }
 
+        /// <summary>
+        /// Settings read from the controller (each settings row's Read), a DNP3 binary input (slot OCflagOn) enabled in the
+        /// comms editor's point list, saved, uploaded with the board's Upload (every row checked) and read back enabled.
+        /// </summary>
+        static void PointEnabledUploaded()
+        {
+            int port;
+            var device = CM15BoardTests.StartStandIn(out port);
+            RecloserNode r; object board;
+            var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var panel = (Control)Ui.Get(board, "ctrlSettingsCmds1");
+                var rows = new[] { eWellknownObjects.SysStngs, eWellknownObjects.ProtStngs, eWellknownObjects.CommsStngs };
+                foreach (var wko in rows)
+                {
+                    Click(panel, "bRead" + wko);
+                    try { Ui.WaitFor(() => SessionLogTasks(r).Any(o => o.Wko == wko && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success), 60); }
+                    catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                }
+                Ui.Pump(500);
+                Edit(panel, eWellknownObjects.CommsStngs, "frmCommsEditor", "ctrlComms1", null, (ctrl, dt) =>
+                {
+                    // the DNP3 binary inputs' point list, shown as the user picks it in the block tree
+                    var block = dt.Blocks.Single(o => o.Member.Alias == "Points_BinInput");
+                    var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(ctrl, "tlBlocks");
+                    tl.FocusedNode = tl.FindNodeByKeyID(block.Id);
+                    Ui.Pump(500);
+                    var points = ((OBDETO.AllDevices.Base.IDT[])Ui.Get(dt, "SubDTs2")).Single(o => Ui.Get(o, "Block") == block);
+                    var cells = points.GetCMCells(points.CMs[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().ToArray();
+                    Assert.Equal(141, cells.Count(o => o.Node.Alias == "Mode"));
+                    // a click in the point's Enabled box of its list
+                    var mode = cells.Single(o => o.Node.FullPath.EndsWith(".OCflagOn.Mode"));
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(((System.Collections.IDictionary)Ui.Get(ctrl, "SubEditorBlockId_x_Editors"))[block.Id], "GView");
+                    view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(h => (int)view.GetDataRow(h)["RowId"] == mode.RowId);
+                    view.FocusedColumn = view.Columns[mode.ColumnName];
+                    view.ShowEditor();
+                    Assert.IsAssignableFrom<DevExpress.XtraEditors.CheckEdit>(view.ActiveEditor).Checked = true;
+                    view.CloseEditor();
+                    Ui.Pump(300);
+                    Assert.Equal(true, mode.Value);
+                });
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+
+                Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
+                {
+                    Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
+                    ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
+                    Ui.Invoke(d, "OnAfterCheckNodes");
+                    Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
+                });
+                var before = SessionLogTasks(r).Length;
+                Click(panel, "bUpload");
+                try { Ui.WaitFor(() => rows.All(w => SessionLogTasks(r).Skip(before).Any(o => o.Wko == w && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success)), 60); }
+                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                Assert.DoesNotContain(Ui.SessionLog(r), o => o.IsError);
+                // the point's Enable as the controller gives it back, once the read-back settings are stored
+                var node = StructTreeCache.GetPreloadedStngsTree(r.RCType, r.Series).Nodes.Single(o => o.FullPath.EndsWith(".Comms.TCI.DNP3.Points_BinInput.OCflagOn.Mode"));
+                Func<bool> enabled = () => RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead)?.GetVal(node, r.GetFwVer())?.AsBool == true;
+                try { Ui.WaitFor(enabled, 10); }
+                catch (TimeoutException) { }
+                Assert.True(enabled());
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Finish(f, device); }
+        }
+
         /// <summary>Opens the editor (form and control) of a settings row by its name, enters the values (alias, value, ...) in the
-        /// recloser's cells and saves them (Save, then Yes in the save dialog).</summary>
-        static void Edit(Control panel, eWellknownObjects wko, string formType, string editor, object[] values)
+        /// recloser's cells or makes the edit given and saves them (Save, then Yes in the save dialog).</summary>
+        static void Edit(Control panel, eWellknownObjects wko, string formType, string editor, object[] values, Action<object, OBDETO.AllDevices.Base.IDT> edit = null)
         {
             var link = (LinkLabel)panel.Controls.Find("hl" + wko, true).Single();
             Ui.WaitFor(() => link.Enabled, 10);
@@ -180,7 +249,8 @@ namespace VeltaRio.Tests
             var ctrl = Ui.Get(form, editor);
             Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(ctrl, "worker")).IsBusy, 30);
             var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(ctrl, "DT");
-            for (int i = 0; i < values.Length; i += 2)
+            edit?.Invoke(ctrl, dt);
+            for (int i = 0; values != null && i < values.Length; i += 2)
                 dt.SetUserVal(dt.GetCMCells(dt.CMs[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().Single(o => o.Node.Alias == (string)values[i]), values[i + 1]);
             UiDialogs.Shot("cm15-editor-" + wko);
             Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);

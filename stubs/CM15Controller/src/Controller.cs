@@ -99,15 +99,54 @@ namespace CM15Controller
             _settings[DSDP.Read_Prot_Stngs] = DefaultStruct(eWellknownObjects.ProtStngs);
             _settings[DSDP.Read_Comms_Stngs] = DefaultStruct(eWellknownObjects.CommsStngs);
             _settings[DSDP.Read_Meter_Stngs] = DefaultStruct(eWellknownObjects.EnergyMeterStngs);
-            // An empty point map: one old-style pointset header (pointset 0, count 0).
-            foreach (var map in new[] { DSDP.Modbus_Points, DSDP.DNP3_Points, DSDP.IEC_Points })
-                _settings[map] = new byte[4];
+            // The point maps as the unit keeps them: every slot of each pointset, none mapped.
+            foreach (var map in PointMapSlots)
+                _settings[map.Key] = UnmappedPointMap(map.Value);
             // No UDDG schemes: the object version word alone.
             _settings[DSDP.Read_UDDG_Stngs] = BitConverter.GetBytes((ushort)_objVers[eWellknownObjects.UDDGStngs]);
             foreach (var empty in new[] {
                 DSDP.Read_PassiveTariffSchedule_Stngs, DSDP.Read_ActiveTariffSchedule_Stngs })
                 _settings[empty] = new byte[0];
             _settings[DSDP.EnergyMeterPassword] = Pad(Encoding.ASCII.GetBytes("0000"), PASSWORD_SIZE);
+        }
+
+        /// <summary>
+        /// Slots per device and point struct type (0 single, 1-3 with parameters) of each pointset of a point map, by pointset
+        /// id (binary inputs, outputs, counters, analog inputs, holding registers, strings, double commands), as 009's
+        /// PointsConverter sizes them at comms object version 13 and CStngsTCIMap types them.
+        /// </summary>
+        static readonly Dictionary<DSDP, int[,]> PointMapSlots = new Dictionary<DSDP, int[,]>
+        {
+            {DSDP.Modbus_Points, new[,] {{141, 0}, {39, 0}, {0, 0}, {257, 0}, {10, 0}, {0, 0}, {0, 0}}},
+            {DSDP.DNP3_Points, new[,] {{141, 0}, {39, 0}, {173, 1}, {88, 1}, {0, 0}, {1, 0}, {0, 0}}},
+            {DSDP.IEC_Points, new[,] {{141, 0}, {39, 0}, {173, 2}, {88, 3}, {0, 0}, {141, 0}, {39, 0}}},
+        };
+        const int POINT_MAP_DEVICES = 32;
+        const int POINT_MAP_POINTSETS = 8;
+
+        /// <summary>
+        /// A point map of the given slots, every point disabled with address 0: per pointset the header that marks the new
+        /// layout (0xFFFFFFFF), the slot count and a u32 of point count (bits 0-15), pointset (16-19), point struct type
+        /// (20-21) and the full layout (bit 22 clear), then each point: a u32 of its fields with the struct type in bits
+        /// 27-28, and the deadband (u32), deadband and timeout (u16 each) or deadband and its address (u16, u32) of a
+        /// struct of type 1, 2 or 3.
+        /// </summary>
+        static byte[] UnmappedPointMap(int[,] slots)
+        {
+            var bytes = new List<byte>();
+            for (int set = 0; set < POINT_MAP_POINTSETS; set++)
+            {
+                int count = set < slots.GetLength(0) ? slots[set, 0] * POINT_MAP_DEVICES : 0, type = count > 0 ? slots[set, 1] : 0;
+                bytes.AddRange(BitConverter.GetBytes(uint.MaxValue));
+                bytes.AddRange(BitConverter.GetBytes((ushort)count));
+                bytes.AddRange(BitConverter.GetBytes((uint)(count | set << 16 | type << 20)));
+                for (int i = 0; i < count; i++)
+                {
+                    bytes.AddRange(BitConverter.GetBytes((uint)type << 27));
+                    bytes.AddRange(new byte[new[] { 0, 4, 4, 6 }[type]]);
+                }
+            }
+            return bytes.ToArray();
         }
 
         /// <summary>
