@@ -105,8 +105,8 @@ namespace OBDETO.AllDevices.Tests
             var tree = StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM18);
             Assert.Equal(visible, tree.CalcNodeVisible(Cm18Node(".GenSett.Label"), stngs, null, fc));
         }
-        // The CM15 communications table holds its protocol point set as a point table of its
-        // own (one row per point, one column per point field).
+        // The CM15 communications table holds each point set of its protocols (Modbus 4, DNP3 5,
+        // IEC 104 6) as a point table of its own (one row per point, one column per point field).
         [Fact]
         public void Cm15CommsTable_HasItsPointTable()
         {
@@ -116,9 +116,11 @@ namespace OBDETO.AllDevices.Tests
             var dt = DTFactory.Create(eDevSeries.CM15, eWellknownObjects.RM_Comms_Stngs, cms, meta, false, eBuildTypes.Release, Base.eStngsEditMode.Recloser);
             dt.Create(eLangs.EN);
 
-            var points = Assert.Single((Base.IDT[])dt.GetType().GetProperty("SubDTs2").GetValue(dt));
-            Assert.Equal(1, points.Table.Rows.Count);
-            Assert.Equal(new[] { "Enabled", "Index" }, points.GetCMCells(1).OfType<Base.vEditCell>().Select(o => o.Node.Alias).Distinct().OrderBy(o => o).ToArray());
+            var tables = (Base.IDT[])dt.GetType().GetProperty("SubDTs2").GetValue(dt);
+            Assert.Equal(15, tables.Length);
+            var points = tables.Single(o => ((Base.vBlock)o.GetType().GetProperty("Block").GetValue(o)).Member.Alias == "Points_BinInput");
+            Assert.Equal(141, points.Table.Rows.Count);
+            Assert.Equal(new[] { "Class", "Index", "Mode" }, points.GetCMCells(1).OfType<Base.vEditCell>().Select(o => o.Node.Alias).Distinct().OrderBy(o => o).ToArray());
         }
     }
 }
