@@ -77,7 +77,10 @@ namespace VeltaRio.Tests
             finally { Ui.Close(f); }
         }
 
-        /// <summary>Group 1's mode set to Off from its list and its delay typed in; the cells show both as text.</summary>
+        /// <summary>
+        /// Group 1's mode set to Off from its list and its delay typed in; the cells show both as text.
+        /// Its Enabled check box opens checked and a click clears it.
+        /// </summary>
         static void OnOffAndTimeSpan()
         {
             RecloserNode r; object board;
@@ -96,6 +99,22 @@ namespace VeltaRio.Tests
                 Assert.Equal("00:00:05", Convert.ToString(delay.Value));
                 AssertShown(grid, mode, "Off");
                 AssertShown(grid, delay, "00:00:05");
+
+                // Group 1's Enabled (1) opens as a checked box, and a click in it clears the value.
+                var enabled = Cell(grid, ".Group1.Gen.Enabled");
+                var view = (GridView)Ui.Get(grid, "GView");
+                var before = Drawn(view, Row(view, enabled), enabled.ColumnName, null);
+                view.FocusedRowHandle = Row(view, enabled);
+                view.FocusedColumn = view.Columns[enabled.ColumnName];
+                view.ShowEditor();
+                var box = Controls(view.ActiveEditor).OfType<CheckBox>().Single();
+                Assert.True(box.Checked);
+                Ui.Invoke(box, "OnClick", EventArgs.Empty);
+                view.CloseEditor();
+                Ui.Pump(300);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                Assert.Equal(0, Convert.ToInt32(enabled.Value));
+                Assert.NotEqual(before, Drawn(view, Row(view, enabled), enabled.ColumnName, null));
                 ((ISettingsEditorForm)grid.FindForm()).ForceClose();
             }
             finally { Ui.Close(f); }

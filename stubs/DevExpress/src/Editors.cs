@@ -632,7 +632,8 @@ namespace DevExpress.XtraEditors
             c.CheckStateChanged += (s, e) =>
             {
                 var p = Properties;
-                SetValueFromInner(c.CheckState == CheckState.Checked ? p.ValueChecked : c.CheckState == CheckState.Unchecked ? p.ValueUnchecked : p.ValueGrayed);
+                var v = c.CheckState == CheckState.Checked ? p.ValueChecked : c.CheckState == CheckState.Unchecked ? p.ValueUnchecked : p.ValueGrayed;
+                SetValueFromInner(EditValue != null ? To(v, EditValue.GetType()) : v);
             };
             return c;
         }
@@ -648,8 +649,8 @@ namespace DevExpress.XtraEditors
             get
             {
                 var p = Properties;
-                if (Equals(EditValue, p.ValueChecked)) return CheckState.Checked;
-                if (Equals(EditValue, p.ValueUnchecked)) return CheckState.Unchecked;
+                if (Same(EditValue, p.ValueChecked)) return CheckState.Checked;
+                if (Same(EditValue, p.ValueUnchecked)) return CheckState.Unchecked;
                 return p.AllowGrayed ? CheckState.Indeterminate : CheckState.Unchecked;
             }
             set { EditValue = value == CheckState.Checked ? Properties.ValueChecked : value == CheckState.Unchecked ? Properties.ValueUnchecked : Properties.ValueGrayed; }
@@ -665,6 +666,10 @@ namespace DevExpress.XtraEditors
         }
         public override string Text { get { return Properties.Caption ?? ""; } set { Properties.Caption = value; UpdateInner(); } }
         public void Toggle() { Checked = !Checked; }
+        // A value of another type than the state values (an RC5 check box holds 0/1 as an int) is
+        // compared in their type and a click writes it back in its own type.
+        static bool Same(object value, object state) { return Equals(value, state) || state != null && Equals(To(value, state.GetType()), state); }
+        static object To(object v, Type t) { if (v == null || t.IsInstanceOfType(v) || !(v is IConvertible)) return v; try { return Convert.ChangeType(v, t); } catch (Exception) { return v; } }
     }
 
     /// <summary>Picture editor over a PictureBox.</summary>
