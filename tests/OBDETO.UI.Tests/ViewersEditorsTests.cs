@@ -156,28 +156,59 @@ namespace OBDETO.UI.Tests
         }
 
         /// <summary>
-        /// The journal's recloser-type filter (shown in dev mode): a type picked from its list
-        /// becomes the filter's value, the journal reloads for it and the box shows its name.
+        /// The journal's recloser-type filter (shown in dev mode) shows the recloser's own type by
+        /// its Metabase name; a type picked from its list becomes the filter's value, the journal
+        /// reloads for it and the box shows its name. Then every firmware and date filter choice
+        /// (Period answered in its dialog) reloads the journal and its grid paints without an error.
         /// </summary>
-        [Fact]
-        public void JournalViewer_RecloserTypePickedFromItsList()
+        [Theory]
+        [InlineData(eDevSeries.RC5, "Radial")]
+        [InlineData(eDevSeries.CM15, "RLE6")]
+        public void JournalViewer_RecloserTypePickedFromItsList(eDevSeries series, string typeName)
         {
-            var rec = Recloser(eDevSeries.RC5);
+            var rec = Recloser(series);
             using (var watch = new ModalWatch())
+            using (var period = new Timer { Interval = 100 })
             using (var frm = UiHelper.CreateDataViewer(rec, eWellknownObjects.EventLog, Meta, eLangs.EN, true, eBuildTypes.Release, null))
             {
+                period.Tick += (s, e) =>
+                {
+                    foreach (var dlg in Application.OpenForms.OfType<dlgDateRange>().ToList())
+                        ((SimpleButton)dlg.Controls.Find("bOK", true).Single()).PerformClick();
+                };
+                period.Start();
                 frm.Show();
                 Pump(500);
-                var bei = (DevExpress.XtraBars.BarEditItem)frm.GetType().GetField("beiRecloserType", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(frm);
-                var item = ((RepositoryItemImageComboBox)bei.Edit).Items.Cast<ImageComboBoxItem>().First(o => !Equals(o.Value, rec.RCType));
+                var bei = (DevExpress.XtraBars.BarEditItem)Field(frm, "beiRecloserType");
                 var list = Find<ComboBox>(bei.ActiveEditor).Single();
+                Assert.Equal(typeName, list.Text);
+                var item = ((RepositoryItemImageComboBox)bei.Edit).Items.Cast<ImageComboBoxItem>().First(o => !Equals(o.Value, rec.RCType));
                 list.SelectedIndex = list.FindStringExact(item.Description);
                 Pump(500);
                 Assert.Equal(item.Value, bei.EditValue);
                 Assert.Equal(item.Description, list.Text);
                 Assert.Empty(watch.Seen);
+
+                var grid = (GridControl)Field(frm, "gcLog");
+                foreach (var name in new[] { "beiFwVer", "beiDateRange" })
+                {
+                    var filter = Find<ComboBox>(((DevExpress.XtraBars.BarEditItem)Field(frm, name)).ActiveEditor).Single();
+                    for (int i = 0; i < filter.Items.Count; i++)
+                    {
+                        filter.SelectedIndex = i;
+                        Pump(500);
+                        grid.Refresh();
+                        Pump(100);
+                        Assert.Empty(watch.Seen);
+                    }
+                }
                 frm.Close();
             }
+        }
+
+        static object Field(object o, string name)
+        {
+            return o.GetType().GetField(name, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(o);
         }
 
         [Fact]

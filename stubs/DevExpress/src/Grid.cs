@@ -499,7 +499,7 @@ namespace DevExpress.XtraGrid.Views.Base
                 return fViewInfo;
             }
         }
-        public DevExpress.XtraGrid.Views.Base.ViewInfo.BaseViewInfo GetViewInfo() { return ViewInfo; }
+        public DevExpress.XtraGrid.Views.Base.ViewInfo.BaseViewInfo GetViewInfo() { ViewInfo.CalcViewInfo(); return ViewInfo; }
         public virtual void BeginInit() { }
         public virtual void EndInit() { }
         internal virtual void Attach() { }

@@ -425,7 +425,24 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
         protected void AddVCellLine(GridCellInfo cell, Rectangle r, AppearanceObject appearance) { }
         protected void AddHCellLine(GridCellInfo cell, Rectangle r, AppearanceObject appearance) { }
         protected void CreateCellEditViewInfo(GridCellInfo cell, bool calc) { }
-        public override void CalcViewInfo() { }
+        /// <summary>Lays out the column headers and the rows area as the DataGridView shows them.</summary>
+        public override void CalcViewInfo()
+        {
+            ColumnsInfo.Clear();
+            var g = View?.GridControl?.InnerGrid;
+            if (g == null) return;
+            foreach (var c in View.GetVisibleColumnsOrdered())
+            {
+                DataGridViewColumn dc = null;
+                foreach (DataGridViewColumn o in g.Columns) if (o.Tag == c) dc = o;
+                ColumnsInfo.Add(new DevExpress.XtraGrid.Drawing.GridColumnInfoArgs(c) { Caption = c.GetTextCaption(), Bounds = dc != null && g.ColumnHeadersVisible ? g.GetCellDisplayRectangle(dc.Index, -1, false) : Rectangle.Empty });
+            }
+            int top = g.ColumnHeadersVisible ? g.ColumnHeadersHeight : 0;
+            ViewRects.Bounds = ViewRects.Client = g.ClientRectangle;
+            ViewRects.ColumnPanel = new Rectangle(0, 0, g.ClientSize.Width, top);
+            ViewRects.Rows = new Rectangle(0, top, g.ClientSize.Width, Math.Max(0, g.ClientSize.Height - top));
+            ViewRects.RowsTotalHeight = g.Rows.GetRowsHeight(DataGridViewElementStates.Displayed);
+        }
     }
 }
 
@@ -691,6 +708,22 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
         public GridBand FixedLeftBand { get { return View?.FixedLeftBand; } }
         public BandedGridPainterInfo Painter { get; } = new BandedGridPainterInfo();
         public new BandedGridHitInfo CalcHitInfo(Point pt) { return View?.CalcHitInfo(pt) ?? new BandedGridHitInfo(); }
+        /// <summary>Each visible band, nested ones among their parent's children, over the headers of its columns.</summary>
+        public override void CalcViewInfo()
+        {
+            base.CalcViewInfo();
+            BandsInfo.Clear();
+            if (View != null) foreach (var b in View.Bands) if (b.Visible) BandsInfo.Add(BandInfo(b));
+        }
+        private DevExpress.XtraGrid.Drawing.GridBandInfoArgs BandInfo(GridBand band)
+        {
+            var bi = new DevExpress.XtraGrid.Drawing.GridBandInfoArgs(band) { Caption = band.Caption };
+            var r = Rectangle.Empty;
+            foreach (var c in band.Columns) { var ci = ColumnsInfo[c]; if (ci != null && !ci.Bounds.IsEmpty) r = r.IsEmpty ? ci.Bounds : Rectangle.Union(r, ci.Bounds); }
+            foreach (var ch in band.Children) if (ch.Visible) { var ci = BandInfo(ch); bi.Children.Add(ci); if (!ci.Bounds.IsEmpty) r = r.IsEmpty ? ci.Bounds : Rectangle.Union(r, ci.Bounds); }
+            bi.Bounds = r;
+            return bi;
+        }
     }
 }
 
