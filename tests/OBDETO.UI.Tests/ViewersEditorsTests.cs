@@ -171,10 +171,14 @@ namespace OBDETO.UI.Tests
             using (var period = new Timer { Interval = 100 })
             using (var frm = UiHelper.CreateDataViewer(rec, eWellknownObjects.EventLog, Meta, eLangs.EN, true, eBuildTypes.Release, null))
             {
+                int asked = 0;
                 period.Tick += (s, e) =>
                 {
                     foreach (var dlg in Application.OpenForms.OfType<dlgDateRange>().ToList())
+                    {
+                        asked++;
                         ((SimpleButton)dlg.Controls.Find("bOK", true).Single()).PerformClick();
+                    }
                 };
                 period.Start();
                 frm.Show();
@@ -202,6 +206,7 @@ namespace OBDETO.UI.Tests
                         Assert.Empty(watch.Seen);
                     }
                 }
+                Assert.Equal(1, asked);
                 frm.Close();
             }
         }

@@ -385,7 +385,7 @@ namespace DevExpress.XtraBars
             {
                 if (Equals(fEditValue, value)) return;
                 fEditValue = value;
-                if (!fSync) { fSync = true; try { foreach (var e in fEditors) e.EditValue = value; } finally { fSync = false; } }
+                if (!fSync) { fSync = true; try { foreach (var e in fEditors) e.ShowValue(value); } finally { fSync = false; } } // no editor event, as a value set in code raises none
                 EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }

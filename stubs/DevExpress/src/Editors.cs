@@ -149,6 +149,8 @@ namespace DevExpress.XtraEditors
                 OnEditValueChanged();
             }
         }
+        /// <summary>Shows a value set in code on the bar item that hosts this editor, raising no editor event.</summary>
+        internal void ShowValue(object value) { if (Equals(fEditValue, value)) return; fOldEditValue = fEditValue; fEditValue = value; UpdateInner(); }
         public object OldEditValue { get { return fOldEditValue; } }
         public bool IsModified { get; set; }
         public bool IsEditorActive { get { return ContainsFocus; } }
