@@ -405,7 +405,7 @@ namespace DevExpress.XtraBars
             BaseEdit editor = fEdit != null ? fEdit.CreateEditor() : new TextEdit();
             if (fEdit != null) { editor.Properties.Assign(fEdit); }
             if (fEdit is RepositoryItemComboBox combo) { EventHandler follow = (s, e) => editor.Properties.Assign(fEdit); combo.Items.CollectionChanged += follow; editor.Disposed += (s, e) => combo.Items.CollectionChanged -= follow; } // the list filled later, as the repository item is shared
-            editor.EditValue = fEditValue;
+            editor.ShowValue(fEditValue);
             editor.EditValueChanged += (s, e) => { if (fSync) return; fSync = true; try { EditValue = editor.EditValue; foreach (var o in fEditors) if (o != editor) o.EditValue = fEditValue; } finally { fSync = false; } };
             fEditors.Add(editor);
             if (link is BarEditItemLink el) el.Editor = editor;
