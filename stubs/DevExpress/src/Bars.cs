@@ -385,7 +385,7 @@ namespace DevExpress.XtraBars
             {
                 if (Equals(fEditValue, value)) return;
                 fEditValue = value;
-                if (!fSync) { fSync = true; try { foreach (var e in fEditors) e.EditValue = value; } finally { fSync = false; } }
+                if (!fSync) { fSync = true; try { foreach (var e in fEditors) e.ShowValue(value); } finally { fSync = false; } } // no editor event, as a value set in code raises none
                 EditValueChanged?.Invoke(this, EventArgs.Empty);
             }
         }
@@ -405,7 +405,7 @@ namespace DevExpress.XtraBars
             BaseEdit editor = fEdit != null ? fEdit.CreateEditor() : new TextEdit();
             if (fEdit != null) { editor.Properties.Assign(fEdit); }
             if (fEdit is RepositoryItemComboBox combo) { EventHandler follow = (s, e) => editor.Properties.Assign(fEdit); combo.Items.CollectionChanged += follow; editor.Disposed += (s, e) => combo.Items.CollectionChanged -= follow; } // the list filled later, as the repository item is shared
-            editor.EditValue = fEditValue;
+            editor.ShowValue(fEditValue);
             editor.EditValueChanged += (s, e) => { if (fSync) return; fSync = true; try { EditValue = editor.EditValue; foreach (var o in fEditors) if (o != editor) o.EditValue = fEditValue; } finally { fSync = false; } };
             fEditors.Add(editor);
             if (link is BarEditItemLink el) el.Editor = editor;
