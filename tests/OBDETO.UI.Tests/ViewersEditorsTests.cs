@@ -289,7 +289,7 @@ namespace OBDETO.UI.Tests
         }
 
         [Fact]
-        public void TccCurveView_ListsTheCurvesOfTheRecloserByName()
+        public void TccCurveView_ListsTheCurvesOfTheRecloserByNameAndTakesAPickedType()
         {
             var rec = Recloser(eDevSeries.RC5);
             using (var editor = UiHelper.CreateDataViewer(rec, eWellknownObjects.Prot, Meta, eLangs.EN, false, eBuildTypes.Release, null))
@@ -312,6 +312,12 @@ namespace OBDETO.UI.Tests
                     Assert.NotEmpty(frm.Rows);
                     Assert.All(frm.Rows, o => Assert.Equal("R1", o.Name));
                     Assert.Equal("Definite time", Meta.GetTCCTypeValName((int)frm.Rows[0].TCCType, eLangs.EN));
+                    // A type picked in the view's grid (its handler sets the cell again) becomes the row's type.
+                    var gv = (GridView)typeof(frmTCC).GetField("gvTCC", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(frm);
+                    gv.FocusedRowHandle = 0;
+                    gv.SetFocusedRowCellValue(gv.Columns.ColumnByFieldName("TCCType"), OBDETO.Data.TCC.eTCCTypes.IEC);
+                    Pump(300);
+                    Assert.Equal(OBDETO.Data.TCC.eTCCTypes.IEC, frm.Rows[0].TCCType);
                     Assert.Empty(watch.Seen);
                     frm.Close();
                 }

@@ -935,12 +935,15 @@ namespace DevExpress.XtraGrid.Views.Base
         public string GetFocusedRowCellDisplayText(GridColumn column) { return GetRowCellDisplayText(FocusedRowHandle, column); }
         public object GetFocusedValue() { return GetFocusedRowCellValue(FocusedColumn); }
         public string GetFocusedDisplayText() { return GetFocusedRowCellDisplayText(FocusedColumn); }
+        Tuple<int, GridColumn> fChangingCell;
         public void SetRowCellValue(int rowHandle, GridColumn column, object value)
         {
             if (column == null) return;
             var row = GetRow(rowHandle);
             if (row == null) return;
-            CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
+            var cell = Tuple.Create(rowHandle, column);
+            // a CellValueChanging handler that sets the cell being changed gets no second event for it (DevExpress raises it for an editor's change)
+            if (!cell.Equals(fChangingCell)) { var outer = fChangingCell; fChangingCell = cell; try { CellValueChanging?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value)); } finally { fChangingCell = outer; } }
             SetValueOf(row, column.FieldName, value);
             Dgv?.InvalidateRow(rowHandle);
             CellValueChanged?.Invoke(this, new CellValueChangedEventArgs(rowHandle, column, value));
