@@ -313,7 +313,7 @@ namespace OBDETO.UI.Tests
                     Assert.All(frm.Rows, o => Assert.Equal("R1", o.Name));
                     Assert.Equal("Definite time", Meta.GetTCCTypeValName((int)frm.Rows[0].TCCType, eLangs.EN));
                     // A type picked in the view's grid (its handler sets the cell again) becomes the row's type.
-                    var gv = (GridView)typeof(frmTCC).GetField("gvTCC", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(frm);
+                    var gv = (GridView)Field(frm, "gvTCC");
                     gv.FocusedRowHandle = 0;
                     gv.SetFocusedRowCellValue(gv.Columns.ColumnByFieldName("TCCType"), OBDETO.Data.TCC.eTCCTypes.IEC);
                     Pump(300);

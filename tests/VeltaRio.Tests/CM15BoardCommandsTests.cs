@@ -144,17 +144,7 @@ namespace VeltaRio.Tests
                 Edit(panel, eWellknownObjects.CommsStngs, "frmCommsEditor", "ctrlComms1", new object[] { "RatedInputVoltage", 220 });
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
 
-                Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
-                {
-                    Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
-                    ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
-                    Ui.Invoke(d, "OnAfterCheckNodes");
-                    Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
-                });
-                Click(panel, "bUpload");
-                var written = new[] { eWellknownObjects.SysStngs, eWellknownObjects.CommsStngs };
-                try { Ui.WaitFor(() => written.All(w => SessionLogTasks(r).Any(o => o.Wko == w && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success)), 60); }
-                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                UploadAll(panel, r, eWellknownObjects.SysStngs, eWellknownObjects.CommsStngs);
                 // the values as the controller gives them back, once the read-back settings are stored
                 var tree = StructTreeCache.GetPreloadedStngsTree(r.RCType, r.Series);
                 Func<string> readBack = () =>
@@ -215,17 +205,7 @@ namespace VeltaRio.Tests
                 });
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
 
-                Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
-                {
-                    Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
-                    ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
-                    Ui.Invoke(d, "OnAfterCheckNodes");
-                    Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
-                });
-                var before = SessionLogTasks(r).Length;
-                Click(panel, "bUpload");
-                try { Ui.WaitFor(() => rows.All(w => SessionLogTasks(r).Skip(before).Any(o => o.Wko == w && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success)), 60); }
-                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                UploadAll(panel, r, rows);
                 Assert.DoesNotContain(Ui.SessionLog(r), o => o.IsError);
                 // the point's Enable as the controller gives it back, once the read-back settings are stored
                 var node = StructTreeCache.GetPreloadedStngsTree(r.RCType, r.Series).Nodes.Single(o => o.FullPath.EndsWith(".Comms.TCI.DNP3.Points_BinInput.OCflagOn.Mode"));
@@ -236,6 +216,23 @@ namespace VeltaRio.Tests
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { Finish(f, device); }
+        }
+
+        /// <summary>The board's Upload with every block of its dialog checked (OK), until the controller's read-back of each
+        /// settings object given has succeeded.</summary>
+        static void UploadAll(Control panel, RecloserNode r, params eWellknownObjects[] readBack)
+        {
+            Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
+            {
+                Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
+                ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
+                Ui.Invoke(d, "OnAfterCheckNodes");
+                Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
+            });
+            var before = SessionLogTasks(r).Length;
+            Click(panel, "bUpload");
+            try { Ui.WaitFor(() => readBack.All(w => SessionLogTasks(r).Skip(before).Any(o => o.Wko == w && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success)), 60); }
+            catch (TimeoutException) { throw new TimeoutException(Log(r)); }
         }
 
         /// <summary>Opens the editor (form and control) of a settings row by its name, enters the values (alias, value, ...) in the

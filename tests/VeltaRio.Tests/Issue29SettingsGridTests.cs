@@ -104,10 +104,7 @@ namespace VeltaRio.Tests
                 var enabled = Cell(grid, ".Group1.Gen.Enabled");
                 var view = (GridView)Ui.Get(grid, "GView");
                 var before = Drawn(view, Row(view, enabled), enabled.ColumnName, null);
-                view.FocusedRowHandle = Row(view, enabled);
-                view.FocusedColumn = view.Columns[enabled.ColumnName];
-                view.ShowEditor();
-                var box = Controls(view.ActiveEditor).OfType<CheckBox>().Single();
+                var box = Controls(OpenEditor(grid, enabled)).OfType<CheckBox>().Single();
                 Assert.True(box.Checked);
                 Ui.Invoke(box, "OnClick", EventArgs.Empty);
                 view.CloseEditor();
@@ -158,26 +155,28 @@ namespace VeltaRio.Tests
         /// <summary>Opens the cell's editor and picks the item named text from its list, as a click in the drop-down does.</summary>
         static void Pick(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
-            var view = (GridView)Ui.Get(grid, "GView");
-            view.FocusedRowHandle = Row(view, cell);
-            view.FocusedColumn = view.Columns[cell.ColumnName];
-            view.ShowEditor();
-            var list = Controls(view.ActiveEditor).OfType<ComboBox>().Single();
+            var list = Controls(OpenEditor(grid, cell)).OfType<ComboBox>().Single();
             list.SelectedIndex = list.FindStringExact(text);
-            view.CloseEditor();
+            ((GridView)Ui.Get(grid, "GView")).CloseEditor();
             Ui.Pump(300);
         }
 
         /// <summary>Opens the cell's editor, types text into it and leaves it with Enter.</summary>
         static void Type(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
+            Controls(OpenEditor(grid, cell)).OfType<TextBox>().Single().Text = text;
+            ((GridView)Ui.Get(grid, "GView")).CloseEditor();
+            Ui.Pump(300);
+        }
+
+        /// <summary>Focuses the cell in the grid and opens its in-place editor.</summary>
+        static Control OpenEditor(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell)
+        {
             var view = (GridView)Ui.Get(grid, "GView");
             view.FocusedRowHandle = Row(view, cell);
             view.FocusedColumn = view.Columns[cell.ColumnName];
             view.ShowEditor();
-            Controls(view.ActiveEditor).OfType<TextBox>().Single().Text = text;
-            view.CloseEditor();
-            Ui.Pump(300);
+            return view.ActiveEditor;
         }
 
         /// <summary>

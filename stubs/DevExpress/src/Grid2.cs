@@ -433,8 +433,7 @@ namespace DevExpress.XtraGrid.Views.Grid.ViewInfo
             if (g == null) return;
             foreach (var c in View.GetVisibleColumnsOrdered())
             {
-                DataGridViewColumn dc = null;
-                foreach (DataGridViewColumn o in g.Columns) if (o.Tag == c) dc = o;
+                var dc = c.DgvColumn?.DataGridView == g ? c.DgvColumn : null;
                 ColumnsInfo.Add(new DevExpress.XtraGrid.Drawing.GridColumnInfoArgs(c) { Caption = c.GetTextCaption(), Bounds = dc != null && g.ColumnHeadersVisible ? g.GetCellDisplayRectangle(dc.Index, -1, false) : Rectangle.Empty });
             }
             int top = g.ColumnHeadersVisible ? g.ColumnHeadersHeight : 0;
