@@ -28,6 +28,7 @@ namespace VeltaRio.Tests
         [Fact] public void SettingsCommandsCreateExportImportAndDelete() { Run(nameof(SettingsCommands)); }
         [Fact] public void FirmwareUpgradeProgressFollowsTheUnitToCompletion() { Run(nameof(FirmwareUpgrade)); }
         [Fact] public void CommsEditorLabelIsUploadedAndReadBack() { Run(nameof(CommsLabel)); }
+        [Fact] public void RefusedConnectAndFailedUpgradeShowTheCodesReasonNames() { Run(nameof(RefusedAndFailed)); }
 
         // Each port once in this process: two ports asked for in a row may otherwise be the same, just released.
         static readonly System.Collections.Generic.HashSet<int> GivenPorts = new System.Collections.Generic.HashSet<int>();
@@ -87,22 +88,7 @@ namespace VeltaRio.Tests
         /// <summary>frmMain showing the board of a connected RC5 recloser (connected with its Connect button).</summary>
         static frmMain Connected(out RecloserNode r, out object board)
         {
-            var dir = Path.Combine(Ui.TempDir(), "Grid");
-            FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
-            var db = FeederDatabase.Load(dir);
-            var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
-            db.Nodes.Add(feeder);
-            var rec = db.NewRecloser(new RecloserNode("R5", eDevSeries.RC5, 1) { DeviceId = Serial }, feeder);
-            db.Nodes.Add(rec);
-            rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = eCMConnectionTypes.USB, TimeoutSec = 20, LoadLogs = true };
-            db.Save();
-
-            var f = Ui.StartMain(dir);
-            r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
-            var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
-            tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
-            Assert.Same(Ui.Get(f, "pageRC5Recloser"), ((DevExpress.XtraTab.XtraTabControl)Ui.Get(f, "xtraTabControl1")).SelectedTabPage);
-            board = Ui.Get(f, "ctrlRC5Board1");
+            var f = Board(out r, out board, null);
             Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
             var rr = r;
             try { Ui.WaitFor(() => rr.Online && rr.HwInfos != null, 60); }
@@ -114,6 +100,28 @@ namespace VeltaRio.Tests
                 var blk = rec2.GetSettingsCmdBlock(eWellknownObjects.SysStngs) as OBDETO.Data.CmdBlockDto;
                 return "fw " + rec2.FirmwareVersion + " blocks " + rec2.CmdBlocks.Count() + (blk == null ? " no sys block" : " en " + blk.Enabled + " load " + blk.Loading + " fw " + blk.SupportedByFw + " hw " + blk.SupportedByHardware + " build " + blk.SupportedByBuild + " mode " + blk.SupportedByAppMode);
             };
+            return f;
+        }
+
+        /// <summary>frmMain showing the board of an RC5 recloser of unit 6336 (USB; the password given, if any).</summary>
+        static frmMain Board(out RecloserNode r, out object board, string password)
+        {
+            var dir = Path.Combine(Ui.TempDir(), "Grid");
+            FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
+            var db = FeederDatabase.Load(dir);
+            var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
+            db.Nodes.Add(feeder);
+            var rec = db.NewRecloser(new RecloserNode("R5", eDevSeries.RC5, 1) { DeviceId = Serial }, feeder);
+            db.Nodes.Add(rec);
+            rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = eCMConnectionTypes.USB, TimeoutSec = 20, LoadLogs = true, UsePassword = password != null, Password = password };
+            db.Save();
+
+            var f = Ui.StartMain(dir);
+            r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
+            var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
+            tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
+            Assert.Same(Ui.Get(f, "pageRC5Recloser"), ((DevExpress.XtraTab.XtraTabControl)Ui.Get(f, "xtraTabControl1")).SelectedTabPage);
+            board = Ui.Get(f, "ctrlRC5Board1");
             return f;
         }
 
@@ -353,6 +361,70 @@ namespace VeltaRio.Tests
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { Finish(f, r, board); }
+        }
+        /// <summary>
+        /// Unit 6336 with the password 1234 and a firmware update that fails halfway (CommSrv/RC5Units.xml,
+        /// put back afterwards): the connection log names the refused connect's reason and shows the
+        /// failed upgrade by the code's own names (CNotifySrv), no Metabase placeholder.
+        /// </summary>
+        static void RefusedAndFailed()
+        {
+            var units = Path.Combine(Path.GetDirectoryName(typeof(RC5BoardTests).Assembly.Location), "CommSrv", "RC5Units.xml");
+            var shipped = File.ReadAllText(units);
+            File.WriteAllText(units, shipped.Replace("Password=\"\"", "Password=\"1234\"").Replace("<FwSteps>", "<FwSteps FailAt=\"50\">"));
+            RecloserNode r; object board;
+            var f = Board(out r, out board, "0000");
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var connect = Ui.Get(board, "ctrlConnect1");
+                var mgr = (OBDETO.AllDevices.CMSessionManager)Ui.Get(f, "SessMgr");
+                Ui.Invoke(connect, "bConnect_Click", null, EventArgs.Empty);
+                try { Ui.WaitFor(() => r.ConnLog.Any(o => o.IsError) && mgr.GetActiveCount() == 0, 60); }
+                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                Ui.Pump(1000);
+                UiDialogs.Shot("rc5-refused-connect");
+
+                ((Control)Ui.Get(connect, "bePassword")).Text = "1234";
+                Ui.Invoke(connect, "bConnect_Click", null, EventArgs.Empty);
+                try { Ui.WaitFor(() => r.Online && r.HwInfos != null, 60); }
+                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                Ui.Pump(500);
+                var pack = Path.Combine(Ui.TempDir(), "RC5_2.77.bin");
+                CMFwUpdater.Tests.FirmwarePackFile.Write(pack, new Version(2, 77, 0), new Version(1, 5), new Version(1, 3));
+                Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
+                {
+                    ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreSysStateErrors")).Checked = true;
+                    ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 2D; // LocalFile
+                    UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(w, "openFileDialog1"), pack);
+                    Ui.Invoke(w, "beFirmwarePackPath_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton()));
+                    Ui.Invoke(w, "wizardControl1_FinishClick", null, new System.ComponentModel.CancelEventArgs());
+                });
+                string message = null;
+                Ui.WhenOpen<frmRC5FwUploadProgress>(p =>
+                {
+                    var ctrl = Ui.Get(p, "ctrlRC5FwUpload1");
+                    var close = (Control)Ui.Get(ctrl, "bClose");
+                    Ui.WaitFor(() => close.Enabled, 90);
+                    Ui.Pump(1000);
+                    message = ((Control)Ui.Get(ctrl, "lTaskMessage")).Text;
+                    UiDialogs.Shot("rc5-fw-progress-failed");
+                    ((DevExpress.XtraEditors.SimpleButton)close).PerformClick();
+                });
+                Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
+                Ui.Pump(1000);
+                UiDialogs.Shot("rc5-failed-upgrade-log");
+                Assert.StartsWith("Firmware update failed", message);
+                Assert.Contains(r.ConnLog, o => o.IsError && o.Message.EndsWith(": failedReasonAuthFailed"));
+                Assert.Contains(r.ConnLog, o => o.IsError && o.Message.Contains("UpgradeFirmware"));
+                Assert.DoesNotContain(r.ConnLog, o => System.Text.RegularExpressions.Regex.IsMatch(o.Message ?? "", "(Types|Reasons|Client) [01]\\b"));
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally
+            {
+                Finish(f, r, board);
+                File.WriteAllText(units, shipped);
+            }
         }
     }
 }
