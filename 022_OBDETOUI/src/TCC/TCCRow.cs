@@ -122,8 +122,10 @@ namespace OBDETO.UI.TCC
             set
             {
                 vEditCell cell = LibraryCell;
-                if (cell != null)
-                    cell.SetValue(value == null ? null : value.UniqueKey, true);
+                if (cell != null && value != null)
+                    DT.SetUserVal(cell, value);
+                else if (cell != null)
+                    cell.SetValue(null, true);
             }
         }
 
