@@ -123,7 +123,7 @@ namespace OBDETO.UI.TCC
             {
                 vEditCell cell = LibraryCell;
                 if (cell != null && value != null)
-                    DT.SetUserVal(cell, value);
+                    ((DTBase)DT).SetUserValEx(cell, value.UniqueKey);
                 else if (cell != null)
                     cell.SetValue(null, true);
             }
