@@ -217,7 +217,7 @@ namespace DevExpress.XtraEditors
         public virtual void Reset() { EditValue = null; }
         public virtual void ShowPopup() { }
         public virtual void ClosePopup() { }
-        public new bool Focus() { return Inner != null ? Inner.Focus() : base.Focus(); }
+        public new bool Focus() { return Inner != null && Inner.Visible ? Inner.Focus() : base.Focus(); }
         protected override void OnGotFocus(EventArgs e) { base.OnGotFocus(e); if (Inner != null && !Inner.Focused) Inner.Focus(); }
         protected override void OnEnter(EventArgs e) { base.OnEnter(e); Properties?.RaiseEnterLeave(this, true); }
         protected override void OnLeave(EventArgs e) { base.OnLeave(e); Properties?.RaiseEnterLeave(this, false); }
