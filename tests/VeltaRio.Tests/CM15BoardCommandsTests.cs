@@ -26,6 +26,7 @@ namespace VeltaRio.Tests
         [Fact] public void SettingsCommandsCreateUploadExportImportAndDelete() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(SettingsCommands)); }
         [Fact] public void SystemAndCommsValuesEditedInTheEditorsAreUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(EditedValuesUploaded)); }
         [Fact] public void ASCADAPointEnabledInTheCommsEditorOfSettingsReadFromTheUnitIsUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(PointEnabledUploaded)); }
+        [Fact] public void ALibraryPickedInTheCurveViewIsShownInTheGridUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(CurveViewLibraryUploaded)); }
         [Fact] public void LogCommandsDownloadOpenAndEraseTheJournal() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(LogCommands)); }
 
         static ConnLogCMTaskRec[] SessionLogTasks(RecloserNode r)
@@ -254,6 +255,89 @@ namespace VeltaRio.Tests
             Ui.Invoke(ctrl, "bbiSave_ItemClick", null, null);
             ((OBDETO.UI.ISettingsEditorForm)form).ForceClose();
             Ui.Pump(300);
+        }
+
+        /// <summary>
+        /// On an RLE4 recloser's new settings, OC1's curve type "IEC library" picked in the protection grid (the editor fills
+        /// the library EI), the curve view opened with the library cell's button and VI picked in its library selector: the
+        /// grid shows VI, which is saved, uploaded with the board's Upload and read back from the controller.
+        /// </summary>
+        static void CurveViewLibraryUploaded()
+        {
+            int port;
+            var device = CM15BoardTests.StartStandIn(out port, eCM15RecloserType.RLE4);
+            RecloserNode r; object board;
+            var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board, eCM15RecloserType.RLE4);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var panel = (Control)Ui.Get(board, "ctrlSettingsCmds1");
+                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
+                Click(panel, "bCreateDefault");
+                object ei = null;
+                Edit(panel, eWellknownObjects.ProtStngs, "frmProtEditor", "ctrlProtEditor1", null, (ctrl, dt) =>
+                {
+                    var grid = (OBDETO.UI.Base.ctrlBandGridSettingsEditor)ctrl;
+                    Issue29SettingsGridTests.ShowBlock(grid, "Overcurrent 1");
+                    Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
+                    var lib = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary");
+                    ei = lib.Value;
+                    Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(tcc =>
+                    {
+                        // the curve view's Library button of the row, VI focused in the selector's list and its OK
+                        Ui.WaitFor(() => tcc.Rows != null, 30);
+                        var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(tcc, "gvTCC");
+                        gv.FocusedRowHandle = tcc.Rows.FindIndex(o => o.GetCell("Library", "TCCLibrary") == lib);
+                        gv.FocusedColumn = gv.Columns.ColumnByFieldName("Library");
+                        gv.ShowEditor();
+                        Ui.WhenOpen<OBDETO.UI.TCC.frmTCCLibrary>(sel =>
+                        {
+                            var libs = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(sel, "gvTCCLibs");
+                            Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(sel, "worker")).IsBusy && libs.RowCount > 0, 30);
+                            libs.FocusedRowHandle = Enumerable.Range(0, libs.RowCount).First(h => ((OBDETO.Data.TCC.TCCLibrary)libs.GetRow(h)).UniqueKey == OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI);
+                            UiDialogs.Shot("cm15-curve-view-library-selector");
+                            Ui.Invoke(sel, "bOK_Click", null, EventArgs.Empty);
+                        });
+                        var button = (DevExpress.XtraEditors.ButtonEdit)gv.ActiveEditor;
+                        button.PerformClick(button.Properties.Buttons[0]);
+                        Ui.Pump(300);
+                        UiDialogs.Shot("cm15-curve-view-library-picked");
+                        Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
+                    });
+                    Issue29SettingsGridTests.ShowBlock(grid, "Curve library");
+                    // a click in the library cell opens its editor, a click on the editor's button the curve view
+                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(grid, "GView");
+                    var dgv = view.GridControl.Controls.OfType<DataGridView>().Single();
+                    var at = dgv.GetCellDisplayRectangle(dgv.Columns.Cast<DataGridViewColumn>().Single(o => o.Tag == view.Columns[lib.ColumnName]).Index, Issue29SettingsGridTests.Row(view, lib), false);
+                    MouseClick(dgv, new System.Drawing.Point(at.Left + 10, at.Top + at.Height / 2));
+                    var inner = Issue29SettingsGridTests.Controls(view.ActiveEditor).OfType<Button>().Single();
+                    MouseClick(inner, new System.Drawing.Point(inner.Width / 2, inner.Height / 2));
+                    Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, lib.Value);
+                    Issue29SettingsGridTests.AssertShown(grid, lib, OBDETO.Data.TCC.TCCLibraryManager.Cached[OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI].GetDisplayName(false, true, true));
+                });
+                Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_IEC_EI, ei);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+
+                UploadAll(panel, r, eWellknownObjects.ProtStngs);
+                Assert.DoesNotContain(Ui.SessionLog(r), o => o.IsError);
+                // the library as the controller gives it back, once the read-back settings are stored
+                var node = StructTreeCache.GetPreloadedStngsTree(r.RCType, r.Series).Nodes.Single(o => o.FullPath.EndsWith(".Prot.Group1.OC1.Library.TCCLibrary"));
+                Func<string> readBack = () => RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead)?.GetVal(node, r.GetFwVer())?.AsString;
+                try { Ui.WaitFor(() => readBack() == OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, 10); }
+                catch (TimeoutException) { }
+                Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, readBack());
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Finish(f, device); }
+        }
+
+        /// <summary>A real mouse click (xdotool on the Xvfb display) at the point of the control.</summary>
+        static void MouseClick(Control c, System.Drawing.Point p)
+        {
+            var at = c.PointToScreen(p);
+            using (var x = Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " mousedown 1 sleep 0.1 mouseup 1"))
+                Ui.WaitFor(() => x.HasExited, 10);
+            Ui.Pump(500);
         }
 
         /// <summary>

@@ -124,15 +124,21 @@ namespace VeltaRio.Tests
             Ui.Pump(500);
             var frm = (Form)Application.OpenForms.OfType<ISettingsEditorForm>().Single();
             var grid = Controls(frm).OfType<OBDETO.UI.Base.ctrlBandGridSettingsEditor>().Single(o => o.GetType().Name == "ctrlProtEditor");
+            ShowBlock(grid, block);
+            return grid;
+        }
+
+        /// <summary>Picks the block named block in the editor's block tree.</summary>
+        internal static void ShowBlock(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string block)
+        {
             var blocks = (DevExpress.XtraTreeList.TreeList)Ui.Get(grid, "tlBlocks");
             DevExpress.XtraTreeList.Nodes.TreeListNode node = null;
             blocks.NodesIterator.DoOperation(n => { if (node == null && n.GetDisplayText(0) == block) node = n; });
             blocks.FocusedNode = node;
             Ui.Pump(300);
-            return grid;
         }
 
-        static System.Collections.Generic.IEnumerable<Control> Controls(Control root)
+        internal static System.Collections.Generic.IEnumerable<Control> Controls(Control root)
         {
             foreach (Control c in root.Controls)
             {
@@ -141,19 +147,19 @@ namespace VeltaRio.Tests
             }
         }
 
-        static vEditCell Cell(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string path)
+        internal static vEditCell Cell(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string path)
         {
             var dt = (IDT)Ui.Get(grid, "DT");
             return dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>().Single(c => c.Node.FullPath.EndsWith(path));
         }
 
-        static int Row(GridView view, vEditCell cell)
+        internal static int Row(GridView view, vEditCell cell)
         {
             return Enumerable.Range(0, view.RowCount).First(h => (int)view.GetDataRow(h)["RowId"] == cell.RowId);
         }
 
         /// <summary>Opens the cell's editor and picks the item named text from its list, as a click in the drop-down does.</summary>
-        static void Pick(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        internal static void Pick(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
             var list = Controls(OpenEditor(grid, cell)).OfType<ComboBox>().Single();
             list.SelectedIndex = list.FindStringExact(text);
@@ -170,7 +176,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>Focuses the cell in the grid and opens its in-place editor.</summary>
-        static Control OpenEditor(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell)
+        internal static Control OpenEditor(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell)
         {
             var view = (GridView)Ui.Get(grid, "GView");
             view.FocusedRowHandle = Row(view, cell);
@@ -183,7 +189,7 @@ namespace VeltaRio.Tests
         /// The cell as the grid draws it is the cell drawn with text as its display text, and not the
         /// cell drawn with none (the grid draws the display text its handler gives).
         /// </summary>
-        static void AssertShown(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        internal static void AssertShown(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
             var view = (GridView)Ui.Get(grid, "GView");
             int row = Row(view, cell);
