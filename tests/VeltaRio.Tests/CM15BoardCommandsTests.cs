@@ -314,6 +314,7 @@ namespace VeltaRio.Tests
                     MouseClick(inner, new System.Drawing.Point(inner.Width / 2, inner.Height / 2));
                     Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, lib.Value);
                     Issue29SettingsGridTests.AssertShown(grid, lib, OBDETO.Data.TCC.TCCLibraryManager.Cached[OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI].GetDisplayName(false, true, true));
+                    UiDialogs.Shot("cm15-curve-view-library-in-grid");
                 });
                 Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_IEC_EI, ei);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
