@@ -159,10 +159,10 @@ namespace OBDETO.UI.TCC
             get { return Cells.FirstOrDefault(o => o.Node.IsTCCLibrary && (o.Node.Path == Path || o.Node.Path.LastIndexOf('.') == Path.Length)); }
         }
 
-        /// <summary>The curve comes from a library (a library cell exists)</summary>
+        /// <summary>The curve comes from a library (a library cell exists and the type has no parameter block of its own)</summary>
         public bool IsLibrary
         {
-            get { return LibraryCell != null; }
+            get { return LibraryCell != null && !Helper.In(TCCType, eTCCTypes.TD, eTCCTypes.TELA, eTCCTypes.TELI); }
         }
 
         /// <summary>Elements with a definite-time curve only (no curve type choice)</summary>
@@ -195,7 +195,7 @@ namespace OBDETO.UI.TCC
         {
             vEditCell cell = GetCell(blockAlias, fieldAlias);
             if (cell != null && !Equals(cell.Value, value))
-                cell.SetValue(value, true);
+                ((DTBase)DT).SetUserValEx(cell, value);
         }
 
         /// <summary>Copies the curve type, library and every parameter that both rows have</summary>
