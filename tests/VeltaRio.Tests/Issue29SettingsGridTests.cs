@@ -25,6 +25,7 @@ namespace VeltaRio.Tests
     public class Issue29SettingsGridTests
     {
         [Fact] public void CurveTypePickedFromTheListIsSavedAndShownByName() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(CurveType)); }
+        [Fact] public void LibraryCurveIsDrawnInTheCurveViewAndAParameterChangedInItsPanelIsKept() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(LibraryCurve)); }
         [Fact] public void OnOffAndTimeSpanChosenInTheGridAreShownAsText() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(OnOffAndTimeSpan)); }
 
         /// <summary>frmMain on the board of an RC5 recloser whose default settings were made with Create new.</summary>
@@ -78,6 +79,55 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>
+        /// Group 1's curve type "IEC library" picked in the grid (its library set through the table as the grid
+        /// sets it when the type brings none): the curve view opened from the curve cell draws the library curve
+        /// from its Library block and redraws it for a time multiplier changed in its panel, which Save keeps.
+        /// </summary>
+        static void LibraryCurve()
+        {
+            RecloserNode r; object board;
+            var f = WithDefaults(out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var grid = OpenProt(board, r, "Overcurrent 1");
+                var dt = (IDT)Ui.Get(grid, "DT");
+                Pick(grid, Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
+                var lib = Cell(grid, ".Group1.OC1.TCCLibrary");
+                if (lib.ValueIsNull)
+                    dt.SetUserVal(lib, OBDETO.Data.TCC.TCCLibraryManager.Cached.Values.First(o => o is OBDETO.Data.TCC.TCCLibraryIEC).UniqueKey);
+                System.Collections.Generic.List<double> before = null, after = null;
+                Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(v =>
+                {
+                    Ui.WaitFor(() => v.Rows != null, 30);
+                    Ui.Pump(300);
+                    var row = v.Rows.First(o => o.GroupNo == 1);
+                    var series = ((DevExpress.XtraCharts.ChartControl)Ui.Get(v, "chartControl1")).Series;
+                    Func<System.Collections.Generic.List<double>> times = () => series[row.ChartSeriesName].Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Select(o => o.Values[0]).ToList();
+                    before = times();
+                    ((MySpinEdit)Ui.Get(Ui.Get(v, "ctrlTCCStngs_Library1"), "mseTm")).Value = 2;
+                    Ui.Pump(300);
+                    after = times();
+                    UiDialogs.Shot("issue33-rc5-library");
+                    Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
+                });
+                Ui.Invoke(grid, "OnButtonEditButtonClick", lib, null);
+                Assert.NotEmpty(before);
+                Assert.NotEqual(before, after);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                Ui.WhenOpen<dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
+                ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
+                ((ISettingsEditorForm)grid.FindForm()).ForceClose();
+
+                grid = OpenProt(board, r, "Overcurrent 1");
+                Assert.Equal(2, Convert.ToDouble(Cell(grid, ".Group1.OC1.Library.Tm").Value), 3);
+                ((ISettingsEditorForm)grid.FindForm()).ForceClose();
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Ui.Close(f); }
+        }
+
+        /// <summary>
         /// Group 1's mode set to Off from its list and its delay typed in; the cells show both as text.
         /// Its Enabled check box opens checked and a click clears it.
         /// </summary>
@@ -118,7 +168,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>The settings editor of wko opened with the board's link, on the block named block.</summary>
-        static OBDETO.UI.Base.ctrlBandGridSettingsEditor OpenProt(object board, RecloserNode r, string block)
+        internal static OBDETO.UI.Base.ctrlBandGridSettingsEditor OpenProt(object board, RecloserNode r, string block)
         {
             Ui.Invoke(board, "ctrlLinks_OnShowDataViewer", new OnShowDataViewerEventArgs(eWellknownObjects.ProtStngs, r));
             Ui.Pump(500);
@@ -141,7 +191,7 @@ namespace VeltaRio.Tests
             }
         }
 
-        static vEditCell Cell(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string path)
+        internal static vEditCell Cell(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string path)
         {
             var dt = (IDT)Ui.Get(grid, "DT");
             return dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>().Single(c => c.Node.FullPath.EndsWith(path));

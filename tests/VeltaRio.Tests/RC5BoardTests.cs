@@ -28,6 +28,7 @@ namespace VeltaRio.Tests
         [Fact] public void SettingsCommandsCreateExportImportAndDelete() { Run(nameof(SettingsCommands)); }
         [Fact] public void FirmwareUpgradeProgressFollowsTheUnitToCompletion() { Run(nameof(FirmwareUpgrade)); }
         [Fact] public void CommsEditorLabelIsUploadedAndReadBack() { Run(nameof(CommsLabel)); }
+        [Fact] public void CurveViewDrawsDefiniteTimeAndTELIAndTheTabulatedCurveIsUploadedAndReadBack() { Run(nameof(CurveView)); }
 
         // Each port once in this process: two ports asked for in a row may otherwise be the same, just released.
         static readonly System.Collections.Generic.HashSet<int> GivenPorts = new System.Collections.Generic.HashSet<int>();
@@ -351,6 +352,79 @@ namespace VeltaRio.Tests
                 Assert.DoesNotContain("PSEIndicationData", welcome);
                 Assert.Equal(OBDETO.Localization.T.S31.Get(eLangs.EN), message);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Finish(f, r, board); }
+        }
+
+        /// <summary>
+        /// The curve view opened from group 1's curve cell of the protection editor (Create new defaults):
+        /// the definite-time curve is drawn from its TD block; TELI picked in the view's grid is drawn from its
+        /// TELI block and a TELI time changed in its panel redraws it; after the editor's Upload the tabulated
+        /// curve and the time read back from the unit are those sent.
+        /// </summary>
+        static void CurveView()
+        {
+            RecloserNode r; object board;
+            var f = Connected(out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
+                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
+                Ui.Pump(300);
+                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                try
+                {
+                    var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(grid, "DT");
+                    int td = 0, teli = 0;
+                    System.Collections.Generic.List<double> before = null, after = null;
+                    Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(v =>
+                    {
+                        Ui.WaitFor(() => v.Rows != null, 30);
+                        Ui.Pump(300);
+                        var row = v.Rows.First(o => o.GroupNo == 1 && o.CMInfo.Data.Kind == eCMSettingsKinds.Current);
+                        var series = ((DevExpress.XtraCharts.ChartControl)Ui.Get(v, "chartControl1")).Series;
+                        Func<System.Collections.Generic.List<double>> times = () => series[row.ChartSeriesName].Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Select(o => o.Values[0]).ToList();
+                        td = times().Count;
+                        var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(v, "gvTCC");
+                        gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == row);
+                        gv.SetFocusedRowCellValue(gv.Columns.ColumnByFieldName("TCCType"), OBDETO.Data.TCC.eTCCTypes.TELI);
+                        Ui.Pump(300);
+                        before = times();
+                        ((OBDETO.UI.MySpinEdit)Ui.Get(Ui.Get(v, "ctrlTCCStngs_TELI1"), "mseTmax")).Value = 20;
+                        Ui.Pump(300);
+                        after = times();
+                        UiDialogs.Shot("issue33-rc5-teli");
+                        Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
+                    });
+                    Ui.Invoke(grid, "OnButtonEditButtonClick", Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCLibrary"), null);
+                    Assert.Equal(3, td);
+                    Assert.NotEmpty(before);
+                    Assert.DoesNotContain(before, t => Math.Abs(t - 20) < 1e-3);
+                    Assert.Contains(after, t => Math.Abs(t - 20) < 1e-3); // the curve starts at its new Tmax
+
+                    Func<int> reads = () => Ui.SessionLog(r).OfType<OBDETO.Data.ConnectionLog.ConnLogCMTaskRec>().Count(o => o.Wko == eWellknownObjects.ProtStngs && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success);
+                    var count = reads();
+                    Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
+                    {
+                        Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
+                        ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
+                        Ui.Invoke(d, "OnAfterCheckNodes");
+                        Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
+                    });
+                    ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiUploadSettings")).PerformClick();
+                    try { Ui.WaitFor(() => reads() > count, 60); }
+                    catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                    Ui.Pump(1000);
+                    Func<string, OBDETO.AllDevices.Base.vEditCell> cell = path => dt.GetCMCells(dt.CMs[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().Single(o => o.Node.FullPath.EndsWith(path));
+                    var sent = (string)cell(".Group1.OC1.TabulatedTELI").Value;
+                    Assert.Equal(64, OBDETO.Data.TCC.TCCLibraryTabular.PointsFromString(sent).Count()); // the tabulated curve, not the retabulate mark
+                    var read = r.LoadSettings(eCMSettingsKinds.LastRead, eWellknownObjects.ProtStngs);
+                    Assert.Equal(sent, read.GetVal(cell(".Group1.OC1.TabulatedTELI").Node, null).Val);
+                    Assert.Equal(20, double.Parse(read.GetVal(cell(".Group1.OC1.TELI.Tmax").Node, null).Val, System.Globalization.CultureInfo.InvariantCulture), 3);
+                    Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                }
+                finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }
             }
             finally { Finish(f, r, board); }
         }
