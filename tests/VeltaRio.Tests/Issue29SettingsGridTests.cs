@@ -28,7 +28,7 @@ namespace VeltaRio.Tests
         [Fact] public void OnOffAndTimeSpanChosenInTheGridAreShownAsText() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(OnOffAndTimeSpan)); }
 
         /// <summary>frmMain on the board of an RC5 recloser whose default settings were made with Create new.</summary>
-        static frmMain WithDefaults(out RecloserNode r, out object board)
+        internal static frmMain WithDefaults(out RecloserNode r, out object board)
         {
             var dir = Path.Combine(Ui.TempDir(), "Grid");
             FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));

@@ -65,7 +65,12 @@ namespace OBDETO.UI.Base
 
         private void worker_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
         {
-            if (e.Cancelled == true)
+            if (_closeWhenLoadStops != null)
+            {
+                // A close came while loading (OnFormClosing): it goes on now that the load has stopped.
+                _closeWhenLoadStops.Close();
+            }
+            else if (e.Cancelled == true)
             {
             }
             else if (e.Error != null)
@@ -250,9 +255,26 @@ namespace OBDETO.UI.Base
 
             StartLoadData();
         }
+        /// <summary>
+        /// The form whose close waits for the background load to stop (see OnFormClosing).
+        /// </summary>
+        Form _closeWhenLoadStops;
+
         // внимание! метод не может выполнять что-то долго, т.к. он вызывается по пипу OnFormClosing
         public virtual void OnFormClosing(Form frm, FormClosingEventArgs e, bool askSave)
         {
+            if (worker.IsBusy)
+            {
+                // Cancellation is only requested; worker_DoWork marks the result cancelled and
+                // RunWorkerCompleted then skips LoadData_Completed. Until then the load still fills
+                // DT, the grid and the sub-editors, so the form (disposed once closed) stays open and
+                // RunWorkerCompleted closes it again.
+                worker.CancelAsync();
+                _closeWhenLoadStops = frm;
+                e.Cancel = true;
+                return;
+            }
+
             bool cancel = false;
 
             // Only a close by the user asks to save; closes by the system or application go on
@@ -263,19 +285,12 @@ namespace OBDETO.UI.Base
                     SaveChangesIfNeeded(out cancel, MessageBoxButtons.YesNoCancel);
             }
 
-            // Cancel is set before cleanup, so a cancelled close leaves the worker, timer and
-            // handlers running.
+            // Cancel is set before cleanup, so a cancelled close leaves the timer and handlers
+            // running.
             e.Cancel = cancel;
 
             if (!cancel)
             {
-                if (worker.IsBusy)
-                {
-                    // Cancellation is only requested; worker_DoWork marks the result cancelled and
-                    // RunWorkerCompleted then skips LoadData_Completed.
-                    worker.CancelAsync();
-                }
-
                 RefreshBandCaptionTimer.Stop();
 
                 UnsubscribeCMEventHandlers();
