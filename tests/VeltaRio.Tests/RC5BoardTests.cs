@@ -261,6 +261,9 @@ namespace VeltaRio.Tests
                 try
                 {
                     var ctrl = Ui.Get(editor, "ctrlComms1");
+                    // the editor's load makes DT on its own thread
+                    var worker = (System.ComponentModel.BackgroundWorker)Ui.Get(ctrl, "worker");
+                    Ui.WaitFor(() => !worker.IsBusy, 30);
                     var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(ctrl, "DT");
                     var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(ctrl, "GView");
                     // the Label row and the value column of the settings read (LastRead) or kept on the computer (Current)
@@ -281,8 +284,7 @@ namespace VeltaRio.Tests
                         var c = labelCell(kind);
                         return c == null ? null : view.GetRowCellDisplayText(c.Item1, view.Columns.ColumnByFieldName(c.Item2));
                     };
-                    var worker = (System.ComponentModel.BackgroundWorker)Ui.Get(ctrl, "worker");
-                    Ui.WaitFor(() => (bool)Ui.Get(dt, "DataCreated") && !worker.IsBusy, 30);
+                    Ui.WaitFor(() => (bool)Ui.Get(dt, "DataCreated"), 30);
                     Ui.Pump(300);
                     Assert.Equal("PCI", label(eCMSettingsKinds.LastRead));
                     var edit = labelCell(eCMSettingsKinds.Current);
