@@ -316,6 +316,7 @@ namespace OBDETO.RC5
                     return val.AsInt;
                 case eEditorTypes.XmlId:
                 case eEditorTypes.String:
+                case eEditorTypes.ceButtonEdit:
                     return val.AsString;
                 case eEditorTypes.Boool:
                     return val.AsBool;
@@ -438,6 +439,7 @@ namespace OBDETO.RC5
                     throw new Exception("TimeSpan-edit without EditorConfig");
                 case eEditorTypes.XmlId:
                 case eEditorTypes.String:
+                case eEditorTypes.ceButtonEdit:
                     return new UIValInfo(null,AsString);
                 case eEditorTypes.DateTimeOffset:
                     return new UIValInfo(null, AsString);

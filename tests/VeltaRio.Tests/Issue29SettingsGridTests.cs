@@ -26,6 +26,7 @@ namespace VeltaRio.Tests
     {
         [Fact] public void CurveTypePickedFromTheListIsSavedAndShownByName() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(CurveType)); }
         [Fact] public void OnOffAndTimeSpanChosenInTheGridAreShownAsText() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(OnOffAndTimeSpan)); }
+        [Fact] public void LibraryCurveTypePicksTheSystemCurveShownByNameWhoseButtonOpensTheCurveView() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(LibraryCurve)); }
 
         /// <summary>frmMain on the board of an RC5 recloser whose default settings were made with Create new.</summary>
         static frmMain WithDefaults(out RecloserNode r, out object board)
@@ -71,6 +72,38 @@ namespace VeltaRio.Tests
                 Assert.Equal(1004, Convert.ToInt32(cell.Value));
                 UiDialogs.Shot("issue29-curve-type-reopened");
                 AssertShown(grid, cell, "IEC library");
+                ((ISettingsEditorForm)grid.FindForm()).ForceClose();
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Ui.Close(f); }
+        }
+
+        /// <summary>
+        /// Group 1's OC1 curve type "IEC library" picked from its list: its library cell then holds the
+        /// System IEC curve, drawn by name as a button edit, and the button opens the curve view.
+        /// </summary>
+        static void LibraryCurve()
+        {
+            RecloserNode r; object board;
+            var f = WithDefaults(out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var grid = OpenProt(board, r, "Overcurrent 1");
+                Pick(grid, Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
+                var cell = Cell(grid, ".Group1.OC1.TCCLibrary");
+                var iec = OBDETO.Data.TCC.TCCLibraryManager.Cached.Values.First(o => o.StorageType == OBDETO.Data.TCC.eTCCStorages.Preset && o.Type == OBDETO.Data.TCC.eTCCTypes.IEC);
+                Assert.Equal(iec.UniqueKey, Convert.ToString(cell.Value));
+                AssertShown(grid, cell, iec.GetDisplayName(false, true, true));
+                UiDialogs.Shot("issue33-library-curve");
+
+                var edit = (DevExpress.XtraEditors.ButtonEdit)OpenEditor(grid, cell);
+                Ui.Invoke(edit, "OnEnter", EventArgs.Empty); // the editor takes the focus (no window manager here to give it)
+                Ui.Pump(100);
+                Form view = null;
+                Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(d => { view = d; Ui.Pump(500); UiDialogs.Shot("issue33-curve-view"); d.Close(); });
+                edit.PerformClick(edit.Properties.Buttons[0]);
+                Assert.NotNull(view);
                 ((ISettingsEditorForm)grid.FindForm()).ForceClose();
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
