@@ -1,6 +1,10 @@
 using System;
+using System.IO;
+using System.Linq;
 using CYDENOR.Common;
+using OBDETO.AllDevices;
 using OBDETO.Data;
+using OBDETO.Data.Nodes;
 using Xunit;
 
 namespace OBDETO.Automation.Tests
@@ -27,6 +31,25 @@ namespace OBDETO.Automation.Tests
             _conn.DownloadSettings(SettingsType.Comms, 30);
             return new[] { read, (string)_conn.Recloser.GetLastReadSetting(path) };
         }
+
+        /// <summary>Downloads all settings, sets one curve type by its path and another in the protection table
+        /// of the settings on the computer (as the protection editor saves it), uploads the protection settings:
+        /// both types as read back from the unit.</summary>
+        public string[] WriteCurveTypes(string byPath, string inTable, string type)
+        {
+            _conn.DownloadAllSettings(30);
+            _conn.Recloser.ChangeSetting(byPath, type);
+            var rec = FeederDatabase.Load(_dbDir).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == "6336");
+            var cms = new System.Collections.Generic.List<OBDETO.AllDevices.Base.vCMInfo>().AddInfo(rec, RecloserHelper.LoadSettings(rec, eCMSettingsKinds.Device, null), null);
+            var meta = MellaVan.Data.Metabase.LoadFromXml(Path.Combine(Path.GetDirectoryName(_dbDir), "Metabase.xml"));
+            var dt = DTFactory.Create(eDevSeries.RC5, eWellknownObjects.RM_Prot_Stngs, cms, meta, false, eBuildTypes.Release, OBDETO.AllDevices.Base.eStngsEditMode.Recloser);
+            dt.Create(eLangs.EN);
+            var cell = dt.GetCMCells(cms[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().Single(o => o.Node.FullPath.EndsWith("." + inTable.Substring("Prot.".Length)));
+            dt.SetUserVal(cell, cell.Node.EnumType.GetValue(type, true).Value);
+            dt.SaveChanges(dt.GetChangesTree());
+            _conn.UploadSettings(SettingsType.Prot, 30);
+            return new[] { (string)_conn.Recloser.GetLastReadSetting(byPath), (string)_conn.Recloser.GetLastReadSetting(inTable) };
+        }
     }
 
     /// <summary>
@@ -45,6 +68,19 @@ namespace OBDETO.Automation.Tests
                 host.Script.ConnectUsb();
                 Assert.Equal(new[] { 100m, 250.5m }, host.Script.ChangeByPath("Comms.PCI.Pickup", 250.5));
                 Assert.Equal(new[] { "PCI", "Feeder 7 PCI" }, host.Script.WriteCommsTextByPath("Comms.PCI.Label", "Feeder 7 PCI"));
+                host.Script.Disconnect();
+            }
+        }
+
+        /// <summary>Group 1's side 2 OC2 curve type (DS 2 at side 2's DP 688) set to TELA by its path and its SEF
+        /// one (DS 10 DP 640) in the protection table, uploaded to the unit and read back.</summary>
+        [Fact]
+        public void RC5CurveTypesByPathAndInTheTableAreWrittenAndReadBack()
+        {
+            using (var host = new RC5ScriptHost(true))
+            {
+                host.Script.ConnectUsb();
+                Assert.Equal(new[] { "TELA", "TELA" }, host.Script.WriteCurveTypes("Prot.Group1.Side2.OC2.TCCType", "Prot.Group1.SEF.TCCType", "TELA"));
                 host.Script.Disconnect();
             }
         }
