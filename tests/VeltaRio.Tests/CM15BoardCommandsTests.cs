@@ -220,7 +220,7 @@ namespace VeltaRio.Tests
 
         /// <summary>The board's Upload with every block of its dialog checked (OK), until the controller's read-back of each
         /// settings object given has succeeded.</summary>
-        static void UploadAll(Control panel, RecloserNode r, params eWellknownObjects[] readBack)
+        internal static void UploadAll(Control panel, RecloserNode r, params eWellknownObjects[] readBack)
         {
             Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
             {

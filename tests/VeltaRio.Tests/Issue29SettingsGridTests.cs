@@ -26,7 +26,6 @@ namespace VeltaRio.Tests
     {
         [Fact] public void CurveTypePickedFromTheListIsSavedAndShownByName() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(CurveType)); }
         [Fact] public void OnOffAndTimeSpanChosenInTheGridAreShownAsText() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(OnOffAndTimeSpan)); }
-        [Fact] public void LibraryCurveTypePicksTheSystemCurveShownByNameWhoseButtonOpensTheCurveView() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(LibraryCurve)); }
 
         /// <summary>frmMain on the board of an RC5 recloser whose default settings were made with Create new.</summary>
         static frmMain WithDefaults(out RecloserNode r, out object board)
@@ -79,38 +78,6 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>
-        /// Group 1's OC1 curve type "IEC library" picked from its list: its library cell then holds the
-        /// System IEC curve, drawn by name as a button edit, and the button opens the curve view.
-        /// </summary>
-        static void LibraryCurve()
-        {
-            RecloserNode r; object board;
-            var f = WithDefaults(out r, out board);
-            var errors = UiDialogs.CatchErrors();
-            try
-            {
-                var grid = OpenProt(board, r, "Overcurrent 1");
-                Pick(grid, Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
-                var cell = Cell(grid, ".Group1.OC1.TCCLibrary");
-                var iec = OBDETO.Data.TCC.TCCLibraryManager.Cached.Values.First(o => o.StorageType == OBDETO.Data.TCC.eTCCStorages.Preset && o.Type == OBDETO.Data.TCC.eTCCTypes.IEC);
-                Assert.Equal(iec.UniqueKey, Convert.ToString(cell.Value));
-                AssertShown(grid, cell, iec.GetDisplayName(false, true, true));
-                UiDialogs.Shot("issue33-library-curve");
-
-                var edit = (DevExpress.XtraEditors.ButtonEdit)OpenEditor(grid, cell);
-                Ui.Invoke(edit, "OnEnter", EventArgs.Empty); // the editor takes the focus (no window manager here to give it)
-                Ui.Pump(100);
-                Form view = null;
-                Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(d => { view = d; Ui.Pump(500); UiDialogs.Shot("issue33-curve-view"); d.Close(); });
-                edit.PerformClick(edit.Properties.Buttons[0]);
-                Assert.NotNull(view);
-                ((ISettingsEditorForm)grid.FindForm()).ForceClose();
-                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
-            }
-            finally { Ui.Close(f); }
-        }
-
-        /// <summary>
         /// Group 1's mode set to Off from its list and its delay typed in; the cells show both as text.
         /// Its Enabled check box opens checked and a click clears it.
         /// </summary>
@@ -151,7 +118,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>The settings editor of wko opened with the board's link, on the block named block.</summary>
-        static OBDETO.UI.Base.ctrlBandGridSettingsEditor OpenProt(object board, RecloserNode r, string block)
+        internal static OBDETO.UI.Base.ctrlBandGridSettingsEditor OpenProt(object board, RecloserNode r, string block)
         {
             Ui.Invoke(board, "ctrlLinks_OnShowDataViewer", new OnShowDataViewerEventArgs(eWellknownObjects.ProtStngs, r));
             Ui.Pump(500);
@@ -174,7 +141,7 @@ namespace VeltaRio.Tests
             }
         }
 
-        static vEditCell Cell(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string path)
+        internal static vEditCell Cell(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string path)
         {
             var dt = (IDT)Ui.Get(grid, "DT");
             return dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>().Single(c => c.Node.FullPath.EndsWith(path));
@@ -186,7 +153,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>Opens the cell's editor and picks the item named text from its list, as a click in the drop-down does.</summary>
-        static void Pick(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        internal static void Pick(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
             var list = Controls(OpenEditor(grid, cell)).OfType<ComboBox>().Single();
             list.SelectedIndex = list.FindStringExact(text);
@@ -203,7 +170,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>Focuses the cell in the grid and opens its in-place editor.</summary>
-        static Control OpenEditor(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell)
+        internal static Control OpenEditor(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell)
         {
             var view = (GridView)Ui.Get(grid, "GView");
             view.FocusedRowHandle = Row(view, cell);
@@ -216,7 +183,7 @@ namespace VeltaRio.Tests
         /// The cell as the grid draws it is the cell drawn with text as its display text, and not the
         /// cell drawn with none (the grid draws the display text its handler gives).
         /// </summary>
-        static void AssertShown(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        internal static void AssertShown(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
             var view = (GridView)Ui.Get(grid, "GView");
             int row = Row(view, cell);

@@ -28,6 +28,7 @@ namespace VeltaRio.Tests
         [Fact] public void SettingsCommandsCreateExportImportAndDelete() { Run(nameof(SettingsCommands)); }
         [Fact] public void FirmwareUpgradeProgressFollowsTheUnitToCompletion() { Run(nameof(FirmwareUpgrade)); }
         [Fact] public void CommsEditorLabelIsUploadedAndReadBack() { Run(nameof(CommsLabel)); }
+        [Fact] public void LibraryCurvePickedInTheCurveViewIsUploadedAndReadBack() { Run(nameof(LibraryCurve)); }
 
         // Each port once in this process: two ports asked for in a row may otherwise be the same, just released.
         static readonly System.Collections.Generic.HashSet<int> GivenPorts = new System.Collections.Generic.HashSet<int>();
@@ -305,6 +306,64 @@ namespace VeltaRio.Tests
                     Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 }
                 finally { editor.ForceClose(); }
+            }
+            finally { Finish(f, r, board); }
+        }
+
+        /// <summary>
+        /// Create new, then group 1's OC1 curve type "IEC library" picked from its list in the protection editor: its
+        /// library cell holds the System IEC curve, drawn by name as a button edit; the button opens the curve view, where
+        /// VI is given to its row as the library selector's OK gives it, then OK; saved, uploaded with the board's Upload and read back as VI.
+        /// </summary>
+        static void LibraryCurve()
+        {
+            RecloserNode r; object board;
+            var f = Connected(out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
+                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
+                Ui.Pump(300);
+                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
+                var cell = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCLibrary");
+                var presets = OBDETO.Data.TCC.TCCLibraryManager.Cached.Values.Where(o => o.StorageType == OBDETO.Data.TCC.eTCCStorages.Preset && o.Type == OBDETO.Data.TCC.eTCCTypes.IEC);
+                var iec = presets.First();
+                var vi = presets.Single(o => o.Name == "VI");
+                Assert.Equal(iec.UniqueKey, Convert.ToString(cell.Value));
+                Issue29SettingsGridTests.AssertShown(grid, cell, iec.GetDisplayName(false, true, true));
+                UiDialogs.Shot("rc5-library-curve");
+
+                var edit = (DevExpress.XtraEditors.ButtonEdit)Issue29SettingsGridTests.OpenEditor(grid, cell);
+                Ui.Invoke(edit, "OnEnter", EventArgs.Empty); // the editor takes the focus (no window manager here to give it)
+                Ui.Pump(100);
+                Form view = null;
+                Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(v =>
+                {
+                    view = v;
+                    Ui.WaitFor(() => v.Rows != null, 10);
+                    // VI as the library selector's OK gives it to the focused row's library cell
+                    var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(v, "gvTCC");
+                    gv.FocusedColumn = gv.Columns.ColumnByFieldName("Library");
+                    gv.SetFocusedValue(vi);
+                    Ui.Pump(300);
+                    UiDialogs.Shot("rc5-curve-view-vi");
+                    Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
+                });
+                edit.PerformClick(edit.Properties.Buttons[0]);
+                Assert.NotNull(view);
+                Assert.Equal(vi.UniqueKey, Convert.ToString(cell.Value));
+                Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
+                ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
+                ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose();
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+
+                CM15BoardCommandsTests.UploadAll((Control)Ui.Get(board, "ctrlSettingsCmds1"), r, eWellknownObjects.ProtStngs);
+                var read = RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead, null);
+                var node = StructTreeCache.GetPreloadedStngsTree(r.RCType, eDevSeries.RC5).Nodes.Single(o => o.FullPath.EndsWith(".Group1.OC1.TCCLibrary"));
+                Assert.Equal(vi.UniqueKey, read.GetVal(node, null).Val);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { Finish(f, r, board); }
         }

@@ -39,9 +39,9 @@ namespace OBDETO.Data.TCC
 		NA,
 		None = Undefined, Library_MIN = ANSI, Library_MAX = IEC,
 		eDfltANSI = ANSI, eDfltIEC = IEC, eCYDENORIntermountainTCC = TELI, eCYDENORIntermountainTCCCustom = TELI_Custom, eUserDefinedAB = Tabular,
-		// 017 (RC5Settings.SetActualTCCType) stores these as library curves; Definite time and TELA are plain types
-		// there (tccTD/tccTELA, the +1000 of GetVirtualVal) and no RC5 library gives them, so those two names stand for NA.
-		TimerBased = NA, SinglePointDef = TELF, TabulatedTELA = NA, TabulatedTELI = TELI,
+		// 017 (RC5Settings.SetActualTCCType) stores these as library curves: the types its reading gives the four RC5
+		// library kinds (RC5TccLib.GetTCCType: ANSI, IEC, TELI, custom TELI); Definite time and TELA are plain types there.
+		TimerBased = ANSI, SinglePointDef = IEC, TabulatedTELA = TELI_Custom, TabulatedTELI = TELI,
 		// 022 (TCC library and curve editors) names the library kinds and the definite-time curve so
 		TD = TELTD, NULL = Undefined, UserDefined = Undefined, UserDefinedAnsi = ANSI, UserDefinedIec = IEC, UserDefinedTELI = TELI_Custom, UserDefinedTabular = Tabular,
 		// 007 (CM15 protection) names the two types that have a default library (ANSI and IEC extremely inverse); 006 opens the editor with Locigal

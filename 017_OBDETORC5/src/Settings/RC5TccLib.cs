@@ -318,7 +318,7 @@ namespace OBDETO.RC5.Settings
         {
             // The key is the MD5 of the parameter text including the type, so two libraries with
             // equal parameters but different types get different keys.
-            UniqueKey = ParamsToString(true).MD5Hash();
+            UniqueKey = ParamsToString(true).Replace(Environment.NewLine, "\r\n").MD5Hash(); // as TCCLibrary.UniqueKey: CRLF text under Mono too
         }
 
         [XmlIgnore]
