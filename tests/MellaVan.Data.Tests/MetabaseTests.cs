@@ -63,20 +63,21 @@ namespace MellaVan.Data.Tests
             var tree = meta.CreateStructTree(eSysStructs.AnalogInputsSettings, eDevSeries.CM15, null);
             // root + 5 members + the table roots under the names the settings code reads with their blocks
             // (Sys 14 with the modem addresses of data set 908, EnergyMeter 4, UDDG 321 nodes with its 64 UDDG slots) + Prot
-            // with 4 groups of a 5-member block, the reclose sequence (AROC), side 2's (Side2.AROC), OC1's curve type, library
+            // with 4 groups of the reclose sequence (AROC), side 2's (Side2.AROC), OC1's curve type, library
             // (Library.TCCLibrary) and TELI curve points, the curve type and library of OC2, EF1, EF2 and SEF's curve type on each side
-            // and side 2's OC1 curve type and library (1 + 4 * 49; CM15 keeps no curve library slots), + Comms 5478: TCI's protocol,
+            // and side 2's OC1 curve type and library (1 + 4 * 43; no General block: the 011 layouts carry no DS 50; CM15 keeps no
+            // curve library slots), + Comms 5478: TCI's protocol,
             // IOI's 2 values and TCI's point lists of Modbus, DNP3 and IEC 104 (15 Points_* pointsets with a slot per device-0 point
             // of their map: binary inputs 4 * 141, outputs 4 * 39, input registers 257, holding registers 10, counters and analog
             // inputs 2 * 173 and 2 * 88, one string; each slot with its Mode and address, DNP3's inputs, counters and analog inputs
             // with a Class, counters and analog inputs with a Dband)
-            Assert.Equal(6020, tree.Count);
+            Assert.Equal(5996, tree.Count);
             var group2 = tree.Single(o => o.Alias == "Group2");
             Assert.Equal("AnalogInputsSettings.Prot", group2.Path);
-            Assert.Equal(5, tree.Count(o => o.Path == "AnalogInputsSettings.Prot.Group2.Gen"));
+            Assert.Equal(new[] { "AROC", "OC1", "OC2", "EF1", "EF2", "SEF", "Side2" }, tree.Where(o => o.Path == "AnalogInputsSettings.Prot.Group2").Select(o => o.Alias));
             // CM15 (and RC5) DS/DP are numbers, and the nodes carry them as such; CM18's are names.
-            var mode = tree.Single(o => o.Path == "AnalogInputsSettings.Prot.Group2.Gen" && o.Alias == "Mode");
-            Assert.Equal(new int?[] { 50, 2 }, new[] { mode.iLastDS, mode.iLastDP });
+            var seq = tree.Single(o => o.Path == "AnalogInputsSettings.Prot.Group2.AROC" && o.Alias == "ReclosingSequence");
+            Assert.Equal(new int?[] { 107, 8 }, new[] { seq.iLastDS, seq.iLastDP });
             Assert.Null(meta.CreateStructTree(eSysStructs.CommonDeviceSettings, eDevSeries.CM18, null).First(o => o.Alias == "Ur").iLastDS);
 
             var block = meta.GetBlocks(eDevSeries.RC5, eCmdBlockTypes.Status).Single();

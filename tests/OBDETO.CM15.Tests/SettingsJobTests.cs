@@ -30,7 +30,7 @@ namespace OBDETO.CM15.Tests
 
         StructTreeNode Node(string path) => _tree.Nodes.Single(o => o.Path + "." + o.Alias == path);
         StructTreeNode SysSubFunc => Node("AnalogInputsSettings.Sys.Settings.SubFunc");
-        StructTreeNode Grp(int n) => Node("AnalogInputsSettings.Prot.Group" + n + ".Gen.Pickup");
+        StructTreeNode Grp(int n) => Node("AnalogInputsSettings.Prot.Group" + n + ".AROC.ReclosingSequence");
 
         CM15Settings New(eCMSettingsKinds kind) => new CM15Settings(60, 18d, eCM15RecloserType.RRE4, "2.0", null, _meta, kind);
 
@@ -42,7 +42,7 @@ namespace OBDETO.CM15.Tests
             var stngs = CM15Settings.Load(storage, eCMSettingsKinds.Current, null);
 
             stngs.SetVal(SysSubFunc, Fw, 250m, true);
-            stngs.SetVal(Grp(2), Fw, 300m, true);
+            stngs.SetVal(Grp(2), Fw, 33, true);
             Assert.Equal(2, stngs.GetChanges(true).Length);
             stngs.SaveChanges(storage);
 
@@ -53,11 +53,11 @@ namespace OBDETO.CM15.Tests
             reloaded.MergeChanges((int)eCM15RecloserType.RRE4, "2.0");
             Assert.Empty(reloaded.GetChanges(false));
             Assert.Equal(250, reloaded.GetVal(SysSubFunc, Fw, noCache: true).AsDouble);
-            Assert.Equal(300, reloaded.GetVal(Grp(2), Fw, noCache: true).AsDouble);
+            Assert.Equal(33, reloaded.GetVal(Grp(2), Fw, noCache: true).AsDouble);
             Assert.Null(reloaded.GetVal(Grp(3), Fw, noCache: true));
 
             reloaded.Save(storage, "2.0");
-            Assert.Equal(300, CM15Settings.Load(storage, eCMSettingsKinds.Current, null).GetVal(Grp(2), Fw).AsDouble);
+            Assert.Equal(33, CM15Settings.Load(storage, eCMSettingsKinds.Current, null).GetVal(Grp(2), Fw).AsDouble);
         }
 
         [Fact]
@@ -66,7 +66,7 @@ namespace OBDETO.CM15.Tests
             var storage = new FolderStorage(_dir);
             var cur = New(eCMSettingsKinds.Current);
             cur.SetVal(SysSubFunc, Fw, 250m, true);
-            cur.SetVal(Grp(1), Fw, 300m, true);
+            cur.SetVal(Grp(1), Fw, 33, true);
             var last = New(eCMSettingsKinds.LastRead);
             last.SetVal(SysSubFunc, Fw, 250m, false);
             last.MergeChanges((int)eCM15RecloserType.RRE4, "2.0");

@@ -26,6 +26,7 @@ namespace VeltaRio.Tests
         [Fact] public void SettingsCommandsCreateUploadExportImportAndDelete() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(SettingsCommands)); }
         [Fact] public void SystemAndCommsValuesEditedInTheEditorsAreUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(EditedValuesUploaded)); }
         [Fact] public void ASCADAPointEnabledInTheCommsEditorOfSettingsReadFromTheUnitIsUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(PointEnabledUploaded)); }
+        [Fact] public void ProtectionReadFromTheUnitShowsNoErrorsAndIsUploadedAndReadBackUnchanged() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(ProtReadUploaded)); }
         [Fact] public void LogCommandsDownloadOpenAndEraseTheJournal() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(LogCommands)); }
 
         static ConnLogCMTaskRec[] SessionLogTasks(RecloserNode r)
@@ -213,6 +214,59 @@ namespace VeltaRio.Tests
                 try { Ui.WaitFor(enabled, 10); }
                 catch (TimeoutException) { }
                 Assert.True(enabled());
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Finish(f, device); }
+        }
+
+        /// <summary>
+        /// Protection settings read from the controller (the system and protection rows' Read) and opened in the protection editor the row's name
+        /// opens: no block counts errors and none is a General block the unit has no data for; uploaded with the board's
+        /// Upload (every block checked) and read back with the values first read.
+        /// </summary>
+        static void ProtReadUploaded()
+        {
+            int port;
+            var device = CM15BoardTests.StartStandIn(out port);
+            RecloserNode r; object board;
+            var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var panel = (Control)Ui.Get(board, "ctrlSettingsCmds1");
+                var wko = eWellknownObjects.ProtStngs;
+                foreach (var row in new[] { eWellknownObjects.SysStngs, wko })
+                {
+                    Click(panel, "bRead" + row);
+                    try { Ui.WaitFor(() => SessionLogTasks(r).Any(o => o.Wko == row && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success), 60); }
+                    catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                }
+                Ui.Pump(500);
+                Edit(panel, wko, "frmProtEditor", "ctrlProtEditor1", null, (ctrl, dt) =>
+                {
+                    var blocks = new System.Collections.Generic.List<string>();
+                    ((DevExpress.XtraTreeList.TreeList)Ui.Get(ctrl, "tlBlocks")).NodesIterator.DoOperation(n => blocks.Add(n.GetDisplayText(0)));
+                    Assert.Contains("Reclosing", blocks);
+                    Assert.DoesNotContain("General", blocks);
+                    Assert.False(((DevExpress.XtraTreeList.Columns.TreeListColumn)Ui.Get(ctrl, "colErrorsCount")).Visible);
+                });
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+
+                // the protection values as read from the controller, and as it gives them back after the upload
+                var tree = StructTreeCache.GetPreloadedStngsTree(r.RCType, r.Series);
+                Func<string> values = () =>
+                {
+                    var back = RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead);
+                    return string.Join(" ", tree.Nodes.Where(o => o.FullPath.Contains(".Prot.") && o.iLastDS != null).Select(o => o.Alias + "=" + back?.GetVal(o, r.GetFwVer())?.AsString));
+                };
+                var read = values();
+                Assert.Contains("ReclosingSequence=8721", read);
+                var before = File.GetLastWriteTimeUtc(r.GetSettingPath(wko, eCMSettingsKinds.LastRead, false));
+                UploadAll(panel, r, wko);
+                Assert.DoesNotContain(Ui.SessionLog(r), o => o.IsError);
+                try { Ui.WaitFor(() => File.GetLastWriteTimeUtc(r.GetSettingPath(wko, eCMSettingsKinds.LastRead, false)) != before, 10); }
+                catch (TimeoutException) { }
+                Assert.Equal(read, values());
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { Finish(f, device); }
