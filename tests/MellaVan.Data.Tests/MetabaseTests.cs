@@ -66,12 +66,13 @@ namespace MellaVan.Data.Tests
             // with 4 groups of the reclose sequence (AROC), side 2's (Side2.AROC), OC1's curve type, library
             // (Library.TCCLibrary) and TELI curve points, the curve type and library of OC2, EF1, EF2 and SEF's curve type on each side
             // and side 2's OC1 curve type and library (1 + 4 * 43; no General block: the 011 layouts carry no DS 50; CM15 keeps no
-            // curve library slots), + Comms 5478: TCI's protocol,
+            // curve library slots), + Comms 6903: TCI's protocol,
             // IOI's 2 values and TCI's point lists of Modbus, DNP3 and IEC 104 (15 Points_* pointsets with a slot per device-0 point
             // of their map: binary inputs 4 * 141, outputs 4 * 39, input registers 257, holding registers 10, counters and analog
             // inputs 2 * 173 and 2 * 88, one string; each slot with its Mode and address, DNP3's inputs, counters and analog inputs
-            // with a Class, counters and analog inputs with a Dband)
-            Assert.Equal(5996, tree.Count);
+            // with a Class, counters and analog inputs with a Dband, IEC 104's status points, measurements and counters with a Group
+            // and Spontaneous, its commands with a ReqSelect, measurements with a DbandAddr and counters with a Timeout)
+            Assert.Equal(7421, tree.Count);
             var group2 = tree.Single(o => o.Alias == "Group2");
             Assert.Equal("AnalogInputsSettings.Prot", group2.Path);
             Assert.Equal(new[] { "AROC", "OC1", "OC2", "EF1", "EF2", "SEF", "Side2" }, tree.Where(o => o.Path == "AnalogInputsSettings.Prot.Group2").Select(o => o.Alias));

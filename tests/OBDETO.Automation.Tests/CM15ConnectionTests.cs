@@ -235,19 +235,28 @@ namespace OBDETO.Automation.Tests
         }
 
         /// <summary>All settings read from the unit, a DNP3 binary input (slot OCflagOn, DP 1) mapped by the path of its TCI
-        /// slot (enabled, index 7, class 2), all uploaded and the point map read back from the unit.</summary>
+        /// slot (enabled, index 7, class 2) and IEC 104 fields set by theirs (a status point's group 5 and spontaneous, a
+        /// command's select before operate, a counter's timeout 300), all uploaded and the point maps read back from the unit.</summary>
         [Fact]
         public void UploadsAllSettingsWithAPointMapAndReadsItBack()
         {
             const string point = "Comms.TCI.DNP3.Points_BinInput.OCflagOn.";
+            const string iec = "Comms.TCI.IEC104.Points_";
             var conn = Connect();
             conn.DownloadAllSettings(30);
             conn.Recloser.ChangeSetting(point + "Mode", true);
             conn.Recloser.ChangeSetting(point + "Index", 7);
             conn.Recloser.ChangeSetting(point + "Class", 2);
+            conn.Recloser.ChangeSetting(iec + "1BitStatus.OCflagOn.Group", 5);
+            conn.Recloser.ChangeSetting(iec + "1BitStatus.OCflagOn.Spontaneous", true);
+            conn.Recloser.ChangeSetting(iec + "1BitCmd.BO001.ReqSelect", true);
+            conn.Recloser.ChangeSetting(iec + "IntegratedTotal.TransmittedFrames.Timeout", 300);
 
             conn.UploadAllSettings(30);
             Assert.Equal(new object[] { true, 7 }, new object[] { Convert.ToBoolean(conn.Recloser.GetLastReadSetting(point + "Mode")), Convert.ToInt32(conn.Recloser.GetLastReadSetting(point + "Index")) });
+            Assert.Equal(new object[] { 5, true, true, 300 }, new object[] {
+                Convert.ToInt32(conn.Recloser.GetLastReadSetting(iec + "1BitStatus.OCflagOn.Group")), Convert.ToBoolean(conn.Recloser.GetLastReadSetting(iec + "1BitStatus.OCflagOn.Spontaneous")),
+                Convert.ToBoolean(conn.Recloser.GetLastReadSetting(iec + "1BitCmd.BO001.ReqSelect")), Convert.ToInt32(conn.Recloser.GetLastReadSetting(iec + "IntegratedTotal.TransmittedFrames.Timeout")) });
             var rec = FeederDatabase.Load(Path.Combine(_dir, "db")).Nodes.OfType<RecloserNode>().Single(o => o.DeviceId == Serial);
             var back = CMFilename.Load<CM15CommsSettings>(rec.GetSettingPath(eWellknownObjects.CommsStngs, eCMSettingsKinds.LastRead, false), eWellknownObjects.CommsStngs).SCADAPointProtocols;
             var p = back.Single(o => o.Protocol == eCM15ScadaProtocol.DNP3).PointSets.Single(o => o.Type == eCM15ScadaPointSet.BinInput).Points.Single(o => o.DP == 1);

@@ -25,7 +25,7 @@ namespace VeltaRio.Tests
 
         [Fact] public void SettingsCommandsCreateUploadExportImportAndDelete() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(SettingsCommands)); }
         [Fact] public void SystemAndCommsValuesEditedInTheEditorsAreUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(EditedValuesUploaded)); }
-        [Fact] public void ASCADAPointEnabledInTheCommsEditorOfSettingsReadFromTheUnitIsUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(PointEnabledUploaded)); }
+        [Fact] public void SCADAPointFieldsSetInTheCommsEditorOfSettingsReadFromTheUnitAreUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(PointEnabledUploaded)); }
         [Fact] public void ProtectionReadFromTheUnitShowsNoErrorsAndIsUploadedAndReadBackUnchanged() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(ProtReadUploaded)); }
         [Fact] public void LogCommandsDownloadOpenAndEraseTheJournal() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(LogCommands)); }
 
@@ -163,7 +163,8 @@ namespace VeltaRio.Tests
 
         /// <summary>
         /// Settings read from the controller (each settings row's Read), a DNP3 binary input (slot OCflagOn) enabled in the
-        /// comms editor's point list, saved, uploaded with the board's Upload (every row checked) and read back enabled.
+        /// comms editor's point list and IEC 104 fields set in theirs (a status point's group and spontaneous, a command's
+        /// select before operate, a counter's timeout), saved, uploaded with the board's Upload (every row checked) and read back.
         /// </summary>
         static void PointEnabledUploaded()
         {
@@ -185,35 +186,52 @@ namespace VeltaRio.Tests
                 Ui.Pump(500);
                 Edit(panel, eWellknownObjects.CommsStngs, "frmCommsEditor", "ctrlComms1", null, (ctrl, dt) =>
                 {
-                    // the DNP3 binary inputs' point list, shown as the user picks it in the block tree
-                    var block = dt.Blocks.Single(o => o.Member.Alias == "Points_BinInput");
-                    var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(ctrl, "tlBlocks");
-                    tl.FocusedNode = tl.FindNodeByKeyID(block.Id);
-                    Ui.Pump(500);
-                    var points = ((OBDETO.AllDevices.Base.IDT[])Ui.Get(dt, "SubDTs2")).Single(o => Ui.Get(o, "Block") == block);
-                    var cells = points.GetCMCells(points.CMs[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().ToArray();
-                    Assert.Equal(141, cells.Count(o => o.Node.Alias == "Mode"));
-                    // a click in the point's Enabled box of its list
-                    var mode = cells.Single(o => o.Node.FullPath.EndsWith(".OCflagOn.Mode"));
-                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(((System.Collections.IDictionary)Ui.Get(ctrl, "SubEditorBlockId_x_Editors"))[block.Id], "GView");
-                    view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(h => (int)view.GetDataRow(h)["RowId"] == mode.RowId);
-                    view.FocusedColumn = view.Columns[mode.ColumnName];
-                    view.ShowEditor();
-                    Assert.IsAssignableFrom<DevExpress.XtraEditors.CheckEdit>(view.ActiveEditor).Checked = true;
-                    view.CloseEditor();
-                    Ui.Pump(300);
-                    Assert.Equal(true, mode.Value);
+                    // a point's field set in its cell of a point list (shown as the user picks it in the block tree): a click in
+                    // its box, or a number entered in its editor
+                    Func<string, string, object, OBDETO.AllDevices.Base.vEditCell[]> set = (list, field, value) =>
+                    {
+                        var block = dt.Blocks.Single(o => o.Member.Alias == list);
+                        var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(ctrl, "tlBlocks");
+                        tl.FocusedNode = tl.FindNodeByKeyID(block.Id);
+                        Ui.Pump(500);
+                        var points = ((OBDETO.AllDevices.Base.IDT[])Ui.Get(dt, "SubDTs2")).Single(o => Ui.Get(o, "Block") == block);
+                        var cells = points.GetCMCells(points.CMs[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().ToArray();
+                        var cell = cells.Single(o => o.Node.FullPath.EndsWith(field));
+                        var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(((System.Collections.IDictionary)Ui.Get(ctrl, "SubEditorBlockId_x_Editors"))[block.Id], "GView");
+                        view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(h => (int)view.GetDataRow(h)["RowId"] == cell.RowId);
+                        view.FocusedColumn = view.Columns[cell.ColumnName];
+                        view.ShowEditor();
+                        if (value is bool)
+                            Assert.IsAssignableFrom<DevExpress.XtraEditors.CheckEdit>(view.ActiveEditor).Checked = (bool)value;
+                        else
+                            view.ActiveEditor.EditValue = value;
+                        view.CloseEditor();
+                        Ui.Pump(300);
+                        Assert.Equal(Convert.ToString(value), Convert.ToString(cell.Value));
+                        return cells;
+                    };
+                    Assert.Equal(141, set("Points_BinInput", ".OCflagOn.Mode", true).Count(o => o.Node.Alias == "Mode"));
+                    set("Points_1BitStatus", ".OCflagOn.Group", 5);
+                    set("Points_1BitStatus", ".OCflagOn.Spontaneous", true);
+                    set("Points_1BitCmd", ".BO001.ReqSelect", true);
+                    set("Points_IntegratedTotal", ".TransmittedFrames.Timeout", 300);
                 });
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
 
                 UploadAll(panel, r, rows);
                 Assert.DoesNotContain(Ui.SessionLog(r), o => o.IsError);
-                // the point's Enable as the controller gives it back, once the read-back settings are stored
-                var node = StructTreeCache.GetPreloadedStngsTree(r.RCType, r.Series).Nodes.Single(o => o.FullPath.EndsWith(".Comms.TCI.DNP3.Points_BinInput.OCflagOn.Mode"));
-                Func<bool> enabled = () => RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead)?.GetVal(node, r.GetFwVer())?.AsBool == true;
-                try { Ui.WaitFor(enabled, 10); }
+                // the fields as the controller gives them back, once the read-back settings are stored
+                var tree = StructTreeCache.GetPreloadedStngsTree(r.RCType, r.Series);
+                var fields = new[] { "DNP3.Points_BinInput.OCflagOn.Mode", "IEC104.Points_1BitStatus.OCflagOn.Group", "IEC104.Points_1BitStatus.OCflagOn.Spontaneous",
+                    "IEC104.Points_1BitCmd.BO001.ReqSelect", "IEC104.Points_IntegratedTotal.TransmittedFrames.Timeout" }.Select(p => tree.Nodes.Single(o => o.FullPath.EndsWith(".Comms.TCI." + p))).ToArray();
+                Func<string> readBack = () =>
+                {
+                    var back = RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead);
+                    return string.Join(" ", fields.Select(o => back?.GetVal(o, r.GetFwVer())?.AsString));
+                };
+                try { Ui.WaitFor(() => readBack() == "1 5 1 1 300", 10); }
                 catch (TimeoutException) { }
-                Assert.True(enabled());
+                Assert.Equal("1 5 1 1 300", readBack());
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { Finish(f, device); }
