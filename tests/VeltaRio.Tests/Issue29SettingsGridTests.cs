@@ -25,10 +25,11 @@ namespace VeltaRio.Tests
     public class Issue29SettingsGridTests
     {
         [Fact] public void CurveTypePickedFromTheListIsSavedAndShownByName() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(CurveType)); }
+        [Fact] public void LibraryCurveIsDrawnInTheCurveViewAndAParameterChangedInItsPanelIsKept() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(LibraryCurve)); }
         [Fact] public void OnOffAndTimeSpanChosenInTheGridAreShownAsText() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(OnOffAndTimeSpan)); }
 
         /// <summary>frmMain on the board of an RC5 recloser whose default settings were made with Create new.</summary>
-        static frmMain WithDefaults(out RecloserNode r, out object board)
+        internal static frmMain WithDefaults(out RecloserNode r, out object board)
         {
             var dir = Path.Combine(Ui.TempDir(), "Grid");
             FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
@@ -78,6 +79,55 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>
+        /// Group 1's curve type "IEC library" picked in the grid (its library set through the table as the grid
+        /// sets it when the type brings none): the curve view opened from the curve cell draws the library curve
+        /// from its Library block and redraws it for a time multiplier changed in its panel, which Save keeps.
+        /// </summary>
+        static void LibraryCurve()
+        {
+            RecloserNode r; object board;
+            var f = WithDefaults(out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var grid = OpenProt(board, r, "Overcurrent 1");
+                var dt = (IDT)Ui.Get(grid, "DT");
+                Pick(grid, Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
+                var lib = Cell(grid, ".Group1.OC1.TCCLibrary");
+                if (lib.ValueIsNull)
+                    dt.SetUserVal(lib, OBDETO.Data.TCC.TCCLibraryManager.Cached.Values.First(o => o is OBDETO.Data.TCC.TCCLibraryIEC).UniqueKey);
+                System.Collections.Generic.List<double> before = null, after = null;
+                Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(v =>
+                {
+                    Ui.WaitFor(() => v.Rows != null, 30);
+                    Ui.Pump(300);
+                    var row = v.Rows.First(o => o.GroupNo == 1);
+                    var series = ((DevExpress.XtraCharts.ChartControl)Ui.Get(v, "chartControl1")).Series;
+                    Func<System.Collections.Generic.List<double>> times = () => series[row.ChartSeriesName].Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Select(o => o.Values[0]).ToList();
+                    before = times();
+                    ((MySpinEdit)Ui.Get(Ui.Get(v, "ctrlTCCStngs_Library1"), "mseTm")).Value = 2;
+                    Ui.Pump(300);
+                    after = times();
+                    UiDialogs.Shot("issue33-rc5-library");
+                    Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
+                });
+                Ui.Invoke(grid, "OnButtonEditButtonClick", lib, null);
+                Assert.NotEmpty(before);
+                Assert.NotEqual(before, after);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                Ui.WhenOpen<dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
+                ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
+                ((ISettingsEditorForm)grid.FindForm()).ForceClose();
+
+                grid = OpenProt(board, r, "Overcurrent 1");
+                Assert.Equal(2, Convert.ToDouble(Cell(grid, ".Group1.OC1.Library.Tm").Value), 3);
+                ((ISettingsEditorForm)grid.FindForm()).ForceClose();
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Ui.Close(f); }
+        }
+
+        /// <summary>
         /// Group 1's mode set to Off from its list and its delay typed in; the cells show both as text.
         /// Its Enabled check box opens checked and a click clears it.
         /// </summary>
@@ -118,21 +168,27 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>The settings editor of wko opened with the board's link, on the block named block.</summary>
-        static OBDETO.UI.Base.ctrlBandGridSettingsEditor OpenProt(object board, RecloserNode r, string block)
+        internal static OBDETO.UI.Base.ctrlBandGridSettingsEditor OpenProt(object board, RecloserNode r, string block)
         {
             Ui.Invoke(board, "ctrlLinks_OnShowDataViewer", new OnShowDataViewerEventArgs(eWellknownObjects.ProtStngs, r));
             Ui.Pump(500);
             var frm = (Form)Application.OpenForms.OfType<ISettingsEditorForm>().Single();
             var grid = Controls(frm).OfType<OBDETO.UI.Base.ctrlBandGridSettingsEditor>().Single(o => o.GetType().Name == "ctrlProtEditor");
+            ShowBlock(grid, block);
+            return grid;
+        }
+
+        /// <summary>Picks the block named block in the editor's block tree.</summary>
+        internal static void ShowBlock(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string block)
+        {
             var blocks = (DevExpress.XtraTreeList.TreeList)Ui.Get(grid, "tlBlocks");
             DevExpress.XtraTreeList.Nodes.TreeListNode node = null;
             blocks.NodesIterator.DoOperation(n => { if (node == null && n.GetDisplayText(0) == block) node = n; });
             blocks.FocusedNode = node;
             Ui.Pump(300);
-            return grid;
         }
 
-        static System.Collections.Generic.IEnumerable<Control> Controls(Control root)
+        internal static System.Collections.Generic.IEnumerable<Control> Controls(Control root)
         {
             foreach (Control c in root.Controls)
             {
@@ -141,19 +197,19 @@ namespace VeltaRio.Tests
             }
         }
 
-        static vEditCell Cell(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string path)
+        internal static vEditCell Cell(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string path)
         {
             var dt = (IDT)Ui.Get(grid, "DT");
             return dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>().Single(c => c.Node.FullPath.EndsWith(path));
         }
 
-        static int Row(GridView view, vEditCell cell)
+        internal static int Row(GridView view, vEditCell cell)
         {
             return Enumerable.Range(0, view.RowCount).First(h => (int)view.GetDataRow(h)["RowId"] == cell.RowId);
         }
 
         /// <summary>Opens the cell's editor and picks the item named text from its list, as a click in the drop-down does.</summary>
-        static void Pick(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        internal static void Pick(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
             var list = Controls(OpenEditor(grid, cell)).OfType<ComboBox>().Single();
             list.SelectedIndex = list.FindStringExact(text);
@@ -170,7 +226,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>Focuses the cell in the grid and opens its in-place editor.</summary>
-        static Control OpenEditor(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell)
+        internal static Control OpenEditor(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell)
         {
             var view = (GridView)Ui.Get(grid, "GView");
             view.FocusedRowHandle = Row(view, cell);
@@ -183,7 +239,7 @@ namespace VeltaRio.Tests
         /// The cell as the grid draws it is the cell drawn with text as its display text, and not the
         /// cell drawn with none (the grid draws the display text its handler gives).
         /// </summary>
-        static void AssertShown(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        internal static void AssertShown(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
             var view = (GridView)Ui.Get(grid, "GView");
             int row = Row(view, cell);

@@ -28,6 +28,8 @@ namespace VeltaRio.Tests
         [Fact] public void SettingsCommandsCreateExportImportAndDelete() { Run(nameof(SettingsCommands)); }
         [Fact] public void FirmwareUpgradeProgressFollowsTheUnitToCompletion() { Run(nameof(FirmwareUpgrade)); }
         [Fact] public void CommsEditorLabelIsUploadedAndReadBack() { Run(nameof(CommsLabel)); }
+        [Fact] public void RefusedConnectAndFailedUpgradeShowTheCodesReasonNames() { Run(nameof(RefusedAndFailed)); }
+        [Fact] public void CurveViewDrawsDefiniteTimeAndTELIAndTheTabulatedCurveIsUploadedAndReadBack() { Run(nameof(CurveView)); }
 
         // Each port once in this process: two ports asked for in a row may otherwise be the same, just released.
         static readonly System.Collections.Generic.HashSet<int> GivenPorts = new System.Collections.Generic.HashSet<int>();
@@ -87,22 +89,7 @@ namespace VeltaRio.Tests
         /// <summary>frmMain showing the board of a connected RC5 recloser (connected with its Connect button).</summary>
         static frmMain Connected(out RecloserNode r, out object board)
         {
-            var dir = Path.Combine(Ui.TempDir(), "Grid");
-            FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
-            var db = FeederDatabase.Load(dir);
-            var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
-            db.Nodes.Add(feeder);
-            var rec = db.NewRecloser(new RecloserNode("R5", eDevSeries.RC5, 1) { DeviceId = Serial }, feeder);
-            db.Nodes.Add(rec);
-            rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = eCMConnectionTypes.USB, TimeoutSec = 20, LoadLogs = true };
-            db.Save();
-
-            var f = Ui.StartMain(dir);
-            r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
-            var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
-            tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
-            Assert.Same(Ui.Get(f, "pageRC5Recloser"), ((DevExpress.XtraTab.XtraTabControl)Ui.Get(f, "xtraTabControl1")).SelectedTabPage);
-            board = Ui.Get(f, "ctrlRC5Board1");
+            var f = Board(out r, out board, null);
             Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
             var rr = r;
             try { Ui.WaitFor(() => rr.Online && rr.HwInfos != null, 60); }
@@ -114,6 +101,28 @@ namespace VeltaRio.Tests
                 var blk = rec2.GetSettingsCmdBlock(eWellknownObjects.SysStngs) as OBDETO.Data.CmdBlockDto;
                 return "fw " + rec2.FirmwareVersion + " blocks " + rec2.CmdBlocks.Count() + (blk == null ? " no sys block" : " en " + blk.Enabled + " load " + blk.Loading + " fw " + blk.SupportedByFw + " hw " + blk.SupportedByHardware + " build " + blk.SupportedByBuild + " mode " + blk.SupportedByAppMode);
             };
+            return f;
+        }
+
+        /// <summary>frmMain showing the board of an RC5 recloser of unit 6336 (USB; the password given, if any).</summary>
+        static frmMain Board(out RecloserNode r, out object board, string password)
+        {
+            var dir = Path.Combine(Ui.TempDir(), "Grid");
+            FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
+            var db = FeederDatabase.Load(dir);
+            var feeder = db.NewFeeder(new FeederNode { Name = "F1" }, db.GetRootNode());
+            db.Nodes.Add(feeder);
+            var rec = db.NewRecloser(new RecloserNode("R5", eDevSeries.RC5, 1) { DeviceId = Serial }, feeder);
+            db.Nodes.Add(rec);
+            rec.LastConnectionCfg = new CMConnectionCfg { ConnectionType = eCMConnectionTypes.USB, TimeoutSec = 20, LoadLogs = true, UsePassword = password != null, Password = password };
+            db.Save();
+
+            var f = Ui.StartMain(dir);
+            r = ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Single();
+            var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
+            tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
+            Assert.Same(Ui.Get(f, "pageRC5Recloser"), ((DevExpress.XtraTab.XtraTabControl)Ui.Get(f, "xtraTabControl1")).SelectedTabPage);
+            board = Ui.Get(f, "ctrlRC5Board1");
             return f;
         }
 
@@ -261,6 +270,9 @@ namespace VeltaRio.Tests
                 try
                 {
                     var ctrl = Ui.Get(editor, "ctrlComms1");
+                    // the editor's load makes DT on its own thread
+                    var worker = (System.ComponentModel.BackgroundWorker)Ui.Get(ctrl, "worker");
+                    Ui.WaitFor(() => !worker.IsBusy, 30);
                     var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(ctrl, "DT");
                     var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(ctrl, "GView");
                     // the Label row and the value column of the settings read (LastRead) or kept on the computer (Current)
@@ -281,8 +293,7 @@ namespace VeltaRio.Tests
                         var c = labelCell(kind);
                         return c == null ? null : view.GetRowCellDisplayText(c.Item1, view.Columns.ColumnByFieldName(c.Item2));
                     };
-                    var worker = (System.ComponentModel.BackgroundWorker)Ui.Get(ctrl, "worker");
-                    Ui.WaitFor(() => (bool)Ui.Get(dt, "DataCreated") && !worker.IsBusy, 30);
+                    Ui.WaitFor(() => (bool)Ui.Get(dt, "DataCreated"), 30);
                     Ui.Pump(300);
                     Assert.Equal("PCI", label(eCMSettingsKinds.LastRead));
                     var edit = labelCell(eCMSettingsKinds.Current);
@@ -351,6 +362,144 @@ namespace VeltaRio.Tests
                 Assert.DoesNotContain("PSEIndicationData", welcome);
                 Assert.Equal(OBDETO.Localization.T.S31.Get(eLangs.EN), message);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { Finish(f, r, board); }
+        }
+        /// <summary>
+        /// Unit 6336 with the password 1234 and a firmware update that fails halfway (CommSrv/RC5Units.xml,
+        /// put back afterwards): the connection log names the refused connect's reason and shows the
+        /// failed upgrade by the code's own names (CNotifySrv), no Metabase placeholder.
+        /// </summary>
+        static void RefusedAndFailed()
+        {
+            var units = Path.Combine(Path.GetDirectoryName(typeof(RC5BoardTests).Assembly.Location), "CommSrv", "RC5Units.xml");
+            var shipped = File.ReadAllText(units);
+            File.WriteAllText(units, shipped.Replace("Password=\"\"", "Password=\"1234\"").Replace("<FwSteps>", "<FwSteps FailAt=\"50\">"));
+            RecloserNode r; object board;
+            var f = Board(out r, out board, "0000");
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                var connect = Ui.Get(board, "ctrlConnect1");
+                var mgr = (OBDETO.AllDevices.CMSessionManager)Ui.Get(f, "SessMgr");
+                Ui.Invoke(connect, "bConnect_Click", null, EventArgs.Empty);
+                try { Ui.WaitFor(() => r.ConnLog.Any(o => o.IsError) && mgr.GetActiveCount() == 0, 60); }
+                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                Ui.Pump(1000);
+                UiDialogs.Shot("rc5-refused-connect");
+
+                ((Control)Ui.Get(connect, "bePassword")).Text = "1234";
+                Ui.Invoke(connect, "bConnect_Click", null, EventArgs.Empty);
+                try { Ui.WaitFor(() => r.Online && r.HwInfos != null, 60); }
+                catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                Ui.Pump(500);
+                var pack = Path.Combine(Ui.TempDir(), "RC5_2.77.bin");
+                CMFwUpdater.Tests.FirmwarePackFile.Write(pack, new Version(2, 77, 0), new Version(1, 5), new Version(1, 3));
+                Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
+                {
+                    ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreSysStateErrors")).Checked = true;
+                    ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 2D; // LocalFile
+                    UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(w, "openFileDialog1"), pack);
+                    Ui.Invoke(w, "beFirmwarePackPath_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton()));
+                    Ui.Invoke(w, "wizardControl1_FinishClick", null, new System.ComponentModel.CancelEventArgs());
+                });
+                string message = null;
+                Ui.WhenOpen<frmRC5FwUploadProgress>(p =>
+                {
+                    var ctrl = Ui.Get(p, "ctrlRC5FwUpload1");
+                    var close = (Control)Ui.Get(ctrl, "bClose");
+                    Ui.WaitFor(() => close.Enabled, 90);
+                    Ui.Pump(1000);
+                    message = ((Control)Ui.Get(ctrl, "lTaskMessage")).Text;
+                    UiDialogs.Shot("rc5-fw-progress-failed");
+                    ((DevExpress.XtraEditors.SimpleButton)close).PerformClick();
+                });
+                Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
+                Ui.Pump(1000);
+                UiDialogs.Shot("rc5-failed-upgrade-log");
+                Assert.StartsWith("Firmware update failed", message);
+                Assert.Contains(r.ConnLog, o => o.IsError && o.Message.EndsWith(": failedReasonAuthFailed"));
+                Assert.Contains(r.ConnLog, o => o.IsError && o.Message.Contains("UpgradeFirmware"));
+                Assert.DoesNotContain(r.ConnLog, o => System.Text.RegularExpressions.Regex.IsMatch(o.Message ?? "", "(Types|Reasons|Client) [01]\\b"));
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally
+            {
+                Finish(f, r, board);
+                File.WriteAllText(units, shipped);
+            }
+        }
+
+        /// <summary>
+        /// The curve view opened from group 1's curve cell of the protection editor (Create new defaults):
+        /// the definite-time curve is drawn from its TD block; TELI picked in the view's grid is drawn from its
+        /// TELI block and a TELI time changed in its panel redraws it; after the editor's Upload the tabulated
+        /// curve, the TELI type and the time read back from the unit are those sent.
+        /// </summary>
+        static void CurveView()
+        {
+            RecloserNode r; object board;
+            var f = Connected(out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
+                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
+                Ui.Pump(300);
+                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                try
+                {
+                    var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(grid, "DT");
+                    int td = 0, teli = 0;
+                    System.Collections.Generic.List<double> before = null, after = null;
+                    Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(v =>
+                    {
+                        Ui.WaitFor(() => v.Rows != null, 30);
+                        Ui.Pump(300);
+                        var row = v.Rows.First(o => o.GroupNo == 1 && o.CMInfo.Data.Kind == eCMSettingsKinds.Current);
+                        var series = ((DevExpress.XtraCharts.ChartControl)Ui.Get(v, "chartControl1")).Series;
+                        Func<System.Collections.Generic.List<double>> times = () => series[row.ChartSeriesName].Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Select(o => o.Values[0]).ToList();
+                        td = times().Count;
+                        var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(v, "gvTCC");
+                        gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == row);
+                        gv.SetFocusedRowCellValue(gv.Columns.ColumnByFieldName("TCCType"), OBDETO.Data.TCC.eTCCTypes.TELI);
+                        Ui.Pump(300);
+                        before = times();
+                        ((OBDETO.UI.MySpinEdit)Ui.Get(Ui.Get(v, "ctrlTCCStngs_TELI1"), "mseTmax")).Value = 20;
+                        Ui.Pump(300);
+                        after = times();
+                        UiDialogs.Shot("issue33-rc5-teli");
+                        Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
+                    });
+                    Ui.Invoke(grid, "OnButtonEditButtonClick", Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCLibrary"), null);
+                    Assert.Equal(3, td);
+                    Assert.NotEmpty(before);
+                    Assert.DoesNotContain(before, t => Math.Abs(t - 20) < 1e-3);
+                    Assert.Contains(after, t => Math.Abs(t - 20) < 1e-3); // the curve starts at its new Tmax
+
+                    Func<int> reads = () => Ui.SessionLog(r).OfType<OBDETO.Data.ConnectionLog.ConnLogCMTaskRec>().Count(o => o.Wko == eWellknownObjects.ProtStngs && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success);
+                    var count = reads();
+                    Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
+                    {
+                        Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
+                        ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
+                        Ui.Invoke(d, "OnAfterCheckNodes");
+                        Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
+                    });
+                    ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiUploadSettings")).PerformClick();
+                    try { Ui.WaitFor(() => reads() > count, 60); }
+                    catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                    Ui.Pump(1000);
+                    Func<string, OBDETO.AllDevices.Base.vEditCell> cell = path => dt.GetCMCells(dt.CMs[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().Single(o => o.Node.FullPath.EndsWith(path));
+                    var sent = (string)cell(".Group1.OC1.TabulatedTELI").Value;
+                    Assert.Equal(64, OBDETO.Data.TCC.TCCLibraryTabular.PointsFromString(sent).Count()); // the tabulated curve, not the retabulate mark
+                    var read = r.LoadSettings(eCMSettingsKinds.LastRead, eWellknownObjects.ProtStngs);
+                    Assert.Equal(sent, read.GetVal(cell(".Group1.OC1.TabulatedTELI").Node, null).Val);
+                    Assert.Equal((int)OBDETO.Data.TCC.eTCCTypes.TELI, read.GetVal(cell(".Group1.OC1.TCCType").Node, null).AsInt);
+                    Assert.Equal(20, double.Parse(read.GetVal(cell(".Group1.OC1.TELI.Tmax").Node, null).Val, System.Globalization.CultureInfo.InvariantCulture), 3);
+                    Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                }
+                finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }
             }
             finally { Finish(f, r, board); }
         }
