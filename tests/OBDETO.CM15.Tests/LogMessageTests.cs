@@ -82,9 +82,9 @@ namespace OBDETO.CM15.Tests
             // event u16, DS u16, DP u16, data type, source, old and new value (4 bytes each)
             var rows = SavedLoadedRows(typeof(CM15ChangeLog), Records(SizeOf("ChangeLog.ChangeLogRec_v1"),
                 new byte[] { 1, 0, 0, 0, 0, 0, 0, 1 }, new byte[] { 99, 0, 0, 0, 0, 0, 0, 0 }));
-            // an event without a setting shows its message; an unknown one the "unknown" message with its code
+            // an event without a setting shows its message; an unknown one the "unknown" message with its code; the source by 011 eSource
             Assert.Equal(new[] { "System settings uploaded", "Unknown event 99" }, rows.Select(r => (string)r["Message"]));
-            Assert.Equal(new[] { "Change Log Source 1", "Change Log Source 0" }, rows.Select(r => (string)r["Source"]));
+            Assert.Equal(new[] { "TDI", "Undef" }, rows.Select(r => (string)r["Source"]));
         }
 
         [Fact]
