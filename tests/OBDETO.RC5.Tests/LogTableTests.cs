@@ -37,11 +37,11 @@ namespace OBDETO.RC5.Tests
         {
             var rows = Rows(new RC5ChangeLog { ProviderVer = "2.84.1", DAL = "0.150", Records = new[]
             {
-                // system settings written at boot (fileCmbStngsSys), from command source 1
+                // system settings written at boot (fileCmbStngsSys), from command source 1 (018 cmdSrcTypes_LastVer)
                 new RC5ChangeLogRec { Id = 1, Time = T0, iFileType = 23, iCmdSrc = 1 },
             } });
             Assert.Equal("System settings uploaded", rows[0]["Message"]);
-            Assert.Equal("Change Cmd Source 1", rows[0]["Source"]);
+            Assert.Equal("cmdSrcMMI", rows[0]["Source"]);
         }
     }
 }
