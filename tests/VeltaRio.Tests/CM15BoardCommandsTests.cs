@@ -50,12 +50,14 @@ namespace VeltaRio.Tests
         static void Finish(frmMain f, Process device)
         {
             var mgr = (CMSessionManager)Ui.Get(f, "SessMgr");
+            var links = CM15BoardTests.LinkThreads(f);
             if (mgr.GetActiveCount() > 0)
             {
                 mgr.EnqueueDisconnectAll();
                 try { Ui.WaitFor(() => mgr.GetActiveCount() == 0, 30); }
                 catch (TimeoutException) { }
             }
+            CM15BoardTests.Join(links);
             Ui.Close(f);
             device.Kill();
         }

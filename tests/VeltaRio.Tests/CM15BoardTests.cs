@@ -4,6 +4,7 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Threading;
 using System.Windows.Forms;
 using CYDENOR.Common;
 using OBDETO.AllDevices;
@@ -72,6 +73,25 @@ namespace VeltaRio.Tests
             return f;
         }
 
+        /// <summary>
+        /// The threads of the CM15 links (010 LocalSession) of frmMain's recloser sessions, read before they are closed: a
+        /// closed link's thread ends by aborting itself, which Mono cannot do while its AppDomain is being unloaded.
+        /// </summary>
+        internal static Thread[] LinkThreads(frmMain f)
+        {
+            var mgr = (CMSessionManager)Ui.Get(f, "SessMgr");
+            return ((FeederTree)Ui.Get(f, "Tree")).GetReclosers().Select(o => mgr.GetSession(o.vId) as OBDETO.AllDevices.CM15.CM15Session)
+                .Select(s => s == null ? null : Ui.Get(s, "_connector")).Select(c => c == null ? null : Ui.Get(c, "_session"))
+                .Select(l => l == null ? null : (Thread)Ui.Get(l, "_thread")).Where(t => t != null).ToArray();
+        }
+
+        /// <summary>Waits for the threads of closed CM15 links to end, so that none is ending when the test's AppDomain is unloaded.</summary>
+        internal static void Join(Thread[] links)
+        {
+            foreach (var t in links)
+                Assert.True(t.Join(TimeSpan.FromSeconds(30)), "a closed CM15 link's thread did not end");
+        }
+
         /// <summary>The board's Connect button lies inside the visible client area of every control holding it, so the mouse reaches it.</summary>
         internal static void AssertConnectReachable(object board)
         {
@@ -111,8 +131,10 @@ namespace VeltaRio.Tests
                     Assert.NotNull(hw);
 
                     // Disconnect, then the connection history lists the session.
+                    var links = LinkThreads(f);
                     Ui.Invoke(connect, "bConnect_Click", null, EventArgs.Empty);
                     Ui.WaitFor(() => !r.Online, 30);
+                    Join(links);
                     Ui.Invoke(board, "llConnectionHistory_LinkClicked", null, null);
                     Ui.Pump(1000);
                     var history = Assert.Single(Application.OpenForms.OfType<OBDETO.UI.SessLog.frmConnectionHistory>());

@@ -141,11 +141,13 @@ namespace VeltaRio.Tests
                 }
                 finally
                 {
+                    var links = CM15BoardTests.LinkThreads(f);
                     if (r != null && r.Online)
                     {
                         Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
                         Ui.WaitFor(() => !r.Online, 30);
                     }
+                    CM15BoardTests.Join(links);
                     Ui.Close(f);
                     device.Kill();
                 }

@@ -34,8 +34,10 @@ namespace VeltaRio.Tests
                             Ui.WaitFor(() => r.Online && r.HwInfos != null, 60);
                             Ui.Pump(2000);
                         }
+                        var links = CM15BoardTests.LinkThreads(f);
                         Ui.Invoke(connect, "bConnect_Click", null, EventArgs.Empty);
                         Ui.WaitFor(() => !r.Online, 30);
+                        CM15BoardTests.Join(links);
                         Ui.Pump(1000);
                     }
                     Ui.Invoke(board, "llConnectionHistory_LinkClicked", null, null);
@@ -53,8 +55,10 @@ namespace VeltaRio.Tests
                 finally
                 {
                     var mgr = (OBDETO.AllDevices.CMSessionManager)Ui.Get(f, "SessMgr");
+                    var links = CM15BoardTests.LinkThreads(f);
                     mgr.EnqueueDisconnectAll();
                     Ui.WaitFor(() => mgr.GetActiveCount() == 0, 30);
+                    CM15BoardTests.Join(links);
                     Ui.Close(f);
                     device.Kill();
                 }
