@@ -356,36 +356,8 @@ namespace VeltaRio.Tests
                     Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
                     var lib = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary");
                     ei = lib.Value;
-                    Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(tcc =>
-                    {
-                        // the curve view's Library button of the row, VI focused in the selector's list and its OK
-                        Ui.WaitFor(() => tcc.Rows != null, 30);
-                        var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(tcc, "gvTCC");
-                        gv.FocusedRowHandle = tcc.Rows.FindIndex(o => o.GetCell("Library", "TCCLibrary") == lib);
-                        gv.FocusedColumn = gv.Columns.ColumnByFieldName("Library");
-                        gv.ShowEditor();
-                        Ui.WhenOpen<OBDETO.UI.TCC.frmTCCLibrary>(sel =>
-                        {
-                            var libs = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(sel, "gvTCCLibs");
-                            Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(sel, "worker")).IsBusy && libs.RowCount > 0, 30);
-                            libs.FocusedRowHandle = Enumerable.Range(0, libs.RowCount).First(h => ((OBDETO.Data.TCC.TCCLibrary)libs.GetRow(h)).UniqueKey == OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI);
-                            UiDialogs.Shot("cm15-curve-view-library-selector");
-                            Ui.Invoke(sel, "bOK_Click", null, EventArgs.Empty);
-                        });
-                        var button = (DevExpress.XtraEditors.ButtonEdit)gv.ActiveEditor;
-                        button.PerformClick(button.Properties.Buttons[0]);
-                        Ui.Pump(300);
-                        UiDialogs.Shot("cm15-curve-view-library-picked");
-                        Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
-                    });
                     Issue29SettingsGridTests.ShowBlock(grid, "Curve library");
-                    // a click in the library cell opens its editor, a click on the editor's button the curve view
-                    var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(grid, "GView");
-                    var dgv = view.GridControl.Controls.OfType<DataGridView>().Single();
-                    var at = dgv.GetCellDisplayRectangle(dgv.Columns.Cast<DataGridViewColumn>().Single(o => o.Tag == view.Columns[lib.ColumnName]).Index, Issue29SettingsGridTests.Row(view, lib), false);
-                    MouseClick(dgv, new System.Drawing.Point(at.Left + 10, at.Top + at.Height / 2));
-                    var inner = Issue29SettingsGridTests.Controls(view.ActiveEditor).OfType<Button>().Single();
-                    MouseClick(inner, new System.Drawing.Point(inner.Width / 2, inner.Height / 2));
+                    PickInCurveView(grid, lib, OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, "cm15-curve-view");
                     Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, lib.Value);
                     Issue29SettingsGridTests.AssertShown(grid, lib, OBDETO.Data.TCC.TCCLibraryManager.Cached[OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI].GetDisplayName(false, true, true));
                     UiDialogs.Shot("cm15-curve-view-library-in-grid");
@@ -404,6 +376,44 @@ namespace VeltaRio.Tests
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { Finish(f, device); }
+        }
+
+        /// <summary>
+        /// A real click in the grid's library cell opens its editor and one on the editor's button the curve view; there the
+        /// cell's row gets its Library button clicked, the library of key is focused in the selector's list and its OK and
+        /// then the curve view's OK are given (screenshots shot-library-selector and shot-library-picked).
+        /// </summary>
+        internal static void PickInCurveView(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, OBDETO.AllDevices.Base.vEditCell lib, string key, string shot)
+        {
+            Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(tcc =>
+            {
+                // the curve view's Library button of the row, the library focused in the selector's list and its OK
+                Ui.WaitFor(() => tcc.Rows != null, 30);
+                var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(tcc, "gvTCC");
+                gv.FocusedRowHandle = tcc.Rows.FindIndex(o => o.GetCell("Library", lib.Node.Alias) == lib || o.GetCell(null, lib.Node.Alias) == lib);
+                gv.FocusedColumn = gv.Columns.ColumnByFieldName("Library");
+                gv.ShowEditor();
+                Ui.WhenOpen<OBDETO.UI.TCC.frmTCCLibrary>(sel =>
+                {
+                    var libs = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(sel, "gvTCCLibs");
+                    Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(sel, "worker")).IsBusy && libs.RowCount > 0, 30);
+                    libs.FocusedRowHandle = Enumerable.Range(0, libs.RowCount).First(h => ((OBDETO.Data.TCC.TCCLibrary)libs.GetRow(h)).UniqueKey == key);
+                    UiDialogs.Shot(shot + "-library-selector");
+                    Ui.Invoke(sel, "bOK_Click", null, EventArgs.Empty);
+                });
+                var button = (DevExpress.XtraEditors.ButtonEdit)gv.ActiveEditor;
+                button.PerformClick(button.Properties.Buttons[0]);
+                Ui.Pump(300);
+                UiDialogs.Shot(shot + "-library-picked");
+                Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
+            });
+            // a click in the library cell opens its editor, a click on the editor's button the curve view
+            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(grid, "GView");
+            var dgv = view.GridControl.Controls.OfType<DataGridView>().Single();
+            var at = dgv.GetCellDisplayRectangle(dgv.Columns.Cast<DataGridViewColumn>().Single(o => o.Tag == view.Columns[lib.ColumnName]).Index, Issue29SettingsGridTests.Row(view, lib), false);
+            MouseClick(dgv, new System.Drawing.Point(at.Left + 10, at.Top + at.Height / 2));
+            var inner = Issue29SettingsGridTests.Controls(view.ActiveEditor).OfType<Button>().Single();
+            MouseClick(inner, new System.Drawing.Point(inner.Width / 2, inner.Height / 2));
         }
 
         /// <summary>A real mouse click (xdotool on the Xvfb display) at the point of the control.</summary>

@@ -323,8 +323,9 @@ namespace VeltaRio.Tests
 
         /// <summary>
         /// Create new, then group 1's OC1 curve type "IEC library" picked from its list in the protection editor: its
-        /// library cell holds the System IEC curve, drawn by name as a button edit; the button opens the curve view, where
-        /// VI is given to its row as the library selector's OK gives it, then OK; saved, uploaded with the board's Upload and read back as VI.
+        /// library cell holds the System IEC curve, drawn by name as a button edit; clicks on the cell and its button open the
+        /// curve view, where VI is picked in the library selector of the row's Library button, then OK; the grid shows VI,
+        /// which is saved, uploaded with the board's Upload and read back.
         /// </summary>
         static void LibraryCurve()
         {
@@ -346,24 +347,8 @@ namespace VeltaRio.Tests
                 Issue29SettingsGridTests.AssertShown(grid, cell, iec.GetDisplayName(false, true, true));
                 UiDialogs.Shot("rc5-library-curve");
 
-                var edit = (DevExpress.XtraEditors.ButtonEdit)Issue29SettingsGridTests.OpenEditor(grid, cell);
-                Ui.Invoke(edit, "OnEnter", EventArgs.Empty); // the editor takes the focus (no window manager here to give it)
-                Ui.Pump(100);
-                Form view = null;
-                Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(v =>
-                {
-                    view = v;
-                    Ui.WaitFor(() => v.Rows != null, 10);
-                    // VI as the library selector's OK gives it to the focused row's library cell
-                    var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(v, "gvTCC");
-                    gv.FocusedColumn = gv.Columns.ColumnByFieldName("Library");
-                    gv.SetFocusedValue(vi);
-                    Ui.Pump(300);
-                    UiDialogs.Shot("rc5-curve-view-vi");
-                    Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
-                });
-                edit.PerformClick(edit.Properties.Buttons[0]);
-                Assert.NotNull(view);
+                CM15BoardCommandsTests.PickInCurveView(grid, cell, vi.UniqueKey, "rc5-curve-view");
+                Issue29SettingsGridTests.AssertShown(grid, cell, vi.GetDisplayName(false, true, true));
                 Assert.Equal(vi.UniqueKey, Convert.ToString(cell.Value));
                 Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                 ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
