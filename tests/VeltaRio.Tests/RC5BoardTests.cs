@@ -365,6 +365,41 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>
+        /// The board's Firmware update as a user gives it: the wizard (system state errors ignored, a 2.77 pack from a
+        /// local file, Finish), then the progress window until its Close button is enabled, then Close. Gives the
+        /// progress window's last message; welcome is the wizard's first page text.
+        /// </summary>
+        static string Upgrade(object board, string shot, out string welcome)
+        {
+            var pack = Path.Combine(Ui.TempDir(), "RC5_2.77.bin");
+            CMFwUpdater.Tests.FirmwarePackFile.Write(pack, new Version(2, 77, 0), new Version(1, 5), new Version(1, 3));
+            string text = null, message = null;
+            Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
+            {
+                text = ((Control)Ui.Get(w, "lMessage")).Text;
+                UiDialogs.Shot("rc5-fw-wizard");
+                ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreSysStateErrors")).Checked = true;
+                ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 2D; // LocalFile
+                UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(w, "openFileDialog1"), pack);
+                Ui.Invoke(w, "beFirmwarePackPath_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton()));
+                Ui.Invoke(w, "wizardControl1_FinishClick", null, new System.ComponentModel.CancelEventArgs());
+            });
+            Ui.WhenOpen<frmRC5FwUploadProgress>(p =>
+            {
+                var ctrl = Ui.Get(p, "ctrlRC5FwUpload1");
+                var close = (Control)Ui.Get(ctrl, "bClose");
+                Ui.WaitFor(() => close.Enabled, 90);
+                Ui.Pump(2000); // the unit restarts and drops the link: still completed
+                message = ((Control)Ui.Get(ctrl, "lTaskMessage")).Text;
+                UiDialogs.Shot(shot);
+                ((DevExpress.XtraEditors.SimpleButton)close).PerformClick();
+            });
+            Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
+            welcome = text;
+            return message;
+        }
+
+        /// <summary>
         /// The board's firmware button: the wizard (its system-state errors ignored, a pack from a
         /// file, Finish), the upgrade the board then sends, and its progress window until the unit
         /// reports completion; the window closes with its Close button. The supply-voltage check
@@ -377,31 +412,8 @@ namespace VeltaRio.Tests
             var errors = UiDialogs.CatchErrors();
             try
             {
-                var pack = Path.Combine(Ui.TempDir(), "RC5_2.77.bin");
-                CMFwUpdater.Tests.FirmwarePackFile.Write(pack, new Version(2, 77, 0), new Version(1, 5), new Version(1, 3));
-                string welcome = null;
-                Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
-                {
-                    welcome = ((Control)Ui.Get(w, "lMessage")).Text;
-                    UiDialogs.Shot("rc5-fw-wizard");
-                    ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreSysStateErrors")).Checked = true;
-                    ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 2D; // LocalFile
-                    UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(w, "openFileDialog1"), pack);
-                    Ui.Invoke(w, "beFirmwarePackPath_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton()));
-                    Ui.Invoke(w, "wizardControl1_FinishClick", null, new System.ComponentModel.CancelEventArgs());
-                });
-                string message = null;
-                Ui.WhenOpen<frmRC5FwUploadProgress>(p =>
-                {
-                    var ctrl = Ui.Get(p, "ctrlRC5FwUpload1");
-                    var close = (Control)Ui.Get(ctrl, "bClose");
-                    Ui.WaitFor(() => close.Enabled, 90);
-                    Ui.Pump(2000); // the unit restarts and drops the link: still completed
-                    message = ((Control)Ui.Get(ctrl, "lTaskMessage")).Text;
-                    UiDialogs.Shot("rc5-fw-progress-done");
-                    ((DevExpress.XtraEditors.SimpleButton)close).PerformClick();
-                });
-                Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
+                string welcome;
+                var message = Upgrade(board, "rc5-fw-progress-done", out welcome);
                 Assert.NotNull(welcome);
                 Assert.DoesNotContain("PSEIndicationData", welcome);
                 Assert.Equal(OBDETO.Localization.T.S31.Get(eLangs.EN), message);
@@ -437,28 +449,8 @@ namespace VeltaRio.Tests
                 try { Ui.WaitFor(() => r.Online && r.HwInfos != null, 60); }
                 catch (TimeoutException) { throw new TimeoutException(Log(r)); }
                 Ui.Pump(500);
-                var pack = Path.Combine(Ui.TempDir(), "RC5_2.77.bin");
-                CMFwUpdater.Tests.FirmwarePackFile.Write(pack, new Version(2, 77, 0), new Version(1, 5), new Version(1, 3));
-                Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
-                {
-                    ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreSysStateErrors")).Checked = true;
-                    ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 2D; // LocalFile
-                    UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(w, "openFileDialog1"), pack);
-                    Ui.Invoke(w, "beFirmwarePackPath_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton()));
-                    Ui.Invoke(w, "wizardControl1_FinishClick", null, new System.ComponentModel.CancelEventArgs());
-                });
-                string message = null;
-                Ui.WhenOpen<frmRC5FwUploadProgress>(p =>
-                {
-                    var ctrl = Ui.Get(p, "ctrlRC5FwUpload1");
-                    var close = (Control)Ui.Get(ctrl, "bClose");
-                    Ui.WaitFor(() => close.Enabled, 90);
-                    Ui.Pump(1000);
-                    message = ((Control)Ui.Get(ctrl, "lTaskMessage")).Text;
-                    UiDialogs.Shot("rc5-fw-progress-failed");
-                    ((DevExpress.XtraEditors.SimpleButton)close).PerformClick();
-                });
-                Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
+                string welcome;
+                var message = Upgrade(board, "rc5-fw-progress-failed", out welcome);
                 Ui.Pump(1000);
                 UiDialogs.Shot("rc5-failed-upgrade-log");
                 Assert.StartsWith("Firmware update failed", message);
