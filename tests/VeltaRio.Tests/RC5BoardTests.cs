@@ -422,15 +422,16 @@ namespace VeltaRio.Tests
             finally { Finish(f, r, board); }
         }
         /// <summary>
-        /// Unit 6336 with the password 1234 and a firmware update that fails halfway (CommSrv/RC5Units.xml,
-        /// put back afterwards): the connection log names the refused connect's reason and shows the
-        /// failed upgrade by the code's own names (CNotifySrv), no Metabase placeholder.
+        /// Unit 6336 with the password 1234 and a firmware update that fails at 40 % for an incompatible
+        /// version (CommSrv/RC5Units.xml, put back afterwards): the connection log names the refused connect's
+        /// reason and shows the failed upgrade by the code's own names (CNotifySrv), no Metabase placeholder;
+        /// the progress window names the failure's reason.
         /// </summary>
         static void RefusedAndFailed()
         {
             var units = Path.Combine(Path.GetDirectoryName(typeof(RC5BoardTests).Assembly.Location), "CommSrv", "RC5Units.xml");
             var shipped = File.ReadAllText(units);
-            File.WriteAllText(units, shipped.Replace("Password=\"\"", "Password=\"1234\"").Replace("<FwSteps>", "<FwSteps FailAt=\"50\">"));
+            File.WriteAllText(units, shipped.Replace("Password=\"\"", "Password=\"1234\"").Replace("<FwSteps>", "<FwSteps FailAt=\"40\" Reason=\"8\">"));
             RecloserNode r; object board;
             var f = Board(out r, out board, "0000");
             var errors = UiDialogs.CatchErrors();
@@ -453,7 +454,7 @@ namespace VeltaRio.Tests
                 var message = Upgrade(board, "rc5-fw-progress-failed", out welcome);
                 Ui.Pump(1000);
                 UiDialogs.Shot("rc5-failed-upgrade-log");
-                Assert.StartsWith("Firmware update failed", message);
+                Assert.Equal("Firmware update failed: failedSoftwareVersionIncompatibility", message);
                 Assert.Contains(r.ConnLog, o => o.IsError && o.Message.EndsWith(": failedReasonAuthFailed"));
                 Assert.Contains(r.ConnLog, o => o.IsError && o.Message.Contains("UpgradeFirmware"));
                 Assert.DoesNotContain(r.ConnLog, o => System.Text.RegularExpressions.Regex.IsMatch(o.Message ?? "", "(Types|Reasons|Client) [01]\\b"));

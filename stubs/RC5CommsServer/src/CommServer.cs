@@ -412,9 +412,9 @@ namespace RC5CommsServer
             if (unit.FwFailAt != null && pct >= unit.FwFailAt.Value)
             {
                 unit.FwPending = null;
+                // the failure reason alone, while the task runs: the readers take it as the failed state
                 return Notify(unit, notifyStateChangeTypes.notifyProgrammerStateChanged, "Firmware update failed",
                     P(paramTypes.paramClientReqID, unit.FwRID),
-                    P(paramTypes.paramRCPrgTaskState, (int)rcprgTaskStates.rcprgStateTaskFailed),
                     P(paramTypes.paramRCPrgTaskFailedReason, unit.FwFailReason));
             }
             return Notify(unit, notifyStateChangeTypes.notifyProgrammerStateChanged, "Firmware update",
