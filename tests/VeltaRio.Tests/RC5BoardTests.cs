@@ -380,9 +380,12 @@ namespace VeltaRio.Tests
                 UiDialogs.Shot("rc5-fw-wizard");
                 ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreSysStateErrors")).Checked = true;
                 ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 2D; // LocalFile
+                var next = (Button)Ui.Get(Ui.Get(w, "wizardControl1"), "BtnNext");
+                next.PerformClick(); // to the file page
                 UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(w, "openFileDialog1"), pack);
                 Ui.Invoke(w, "beFirmwarePackPath_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton()));
-                Ui.Invoke(w, "wizardControl1_FinishClick", null, new System.ComponentModel.CancelEventArgs());
+                next.PerformClick(); // enabled by the pack: to the last page
+                next.PerformClick(); // Start
             });
             Ui.WhenOpen<frmRC5FwUploadProgress>(p =>
             {

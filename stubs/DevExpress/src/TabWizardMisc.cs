@@ -216,10 +216,12 @@ namespace DevExpress.XtraWizard
     public class BaseWizardPage : Panel
     {
         public BaseWizardPage() { Dock = DockStyle.Fill; }
-        public bool AllowNext { get; set; } = true;
-        public bool AllowBack { get; set; } = true;
-        public bool AllowCancel { get; set; } = true;
-        public bool AllowFinish { get; set; } = true;
+        bool fAllowNext = true, fAllowBack = true, fAllowCancel = true, fAllowFinish = true;
+        /// <summary>A change shows at once on the wizard's buttons.</summary>
+        public bool AllowNext { get { return fAllowNext; } set { fAllowNext = value; (Parent as WizardControl)?.UpdateChrome(); } }
+        public bool AllowBack { get { return fAllowBack; } set { fAllowBack = value; (Parent as WizardControl)?.UpdateChrome(); } }
+        public bool AllowCancel { get { return fAllowCancel; } set { fAllowCancel = value; (Parent as WizardControl)?.UpdateChrome(); } }
+        public bool AllowFinish { get { return fAllowFinish; } set { fAllowFinish = value; (Parent as WizardControl)?.UpdateChrome(); } }
         public event EventHandler PageInit;
         public event WizardCommandButtonClickEventHandler PageValidating;
         public event EventHandler PageCommit;
