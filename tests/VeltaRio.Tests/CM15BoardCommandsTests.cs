@@ -167,7 +167,8 @@ namespace VeltaRio.Tests
         /// <summary>
         /// Settings read from the controller (each settings row's Read), a DNP3 binary input (slot OCflagOn) enabled in the
         /// comms editor's point list and IEC 104 fields set in theirs (a status point's group and spontaneous, a command's
-        /// select before operate, a counter's timeout), saved, uploaded with the board's Upload (every row checked) and read back.
+        /// select before operate, an enabled measurement's deadband address, a counter's timeout; the numbers typed on the
+        /// keyboard), saved, uploaded with the board's Upload (every row checked) and read back.
         /// </summary>
         static void PointEnabledUploaded()
         {
@@ -190,7 +191,7 @@ namespace VeltaRio.Tests
                 Edit(panel, eWellknownObjects.CommsStngs, "frmCommsEditor", "ctrlComms1", null, (ctrl, dt) =>
                 {
                     // a point's field set in its cell of a point list (shown as the user picks it in the block tree): a click in
-                    // its box, or a number entered in its editor
+                    // its box, or a number typed in its editor
                     Func<string, string, object, OBDETO.AllDevices.Base.vEditCell[]> set = (list, field, value) =>
                     {
                         var block = dt.Blocks.Single(o => o.Member.Alias == list);
@@ -200,24 +201,26 @@ namespace VeltaRio.Tests
                         var points = ((OBDETO.AllDevices.Base.IDT[])Ui.Get(dt, "SubDTs2")).Single(o => Ui.Get(o, "Block") == block);
                         var cells = points.GetCMCells(points.CMs[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().ToArray();
                         var cell = cells.Single(o => o.Node.FullPath.EndsWith(field));
-                        var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(((System.Collections.IDictionary)Ui.Get(ctrl, "SubEditorBlockId_x_Editors"))[block.Id], "GView");
-                        view.FocusedRowHandle = Enumerable.Range(0, view.RowCount).First(h => (int)view.GetDataRow(h)["RowId"] == cell.RowId);
-                        view.FocusedColumn = view.Columns[cell.ColumnName];
-                        view.ShowEditor();
+                        var grid = (OBDETO.UI.Base.ctrlBandGridSettingsEditor)((System.Collections.IDictionary)Ui.Get(ctrl, "SubEditorBlockId_x_Editors"))[block.Id];
                         if (value is bool)
-                            Assert.IsAssignableFrom<DevExpress.XtraEditors.CheckEdit>(view.ActiveEditor).Checked = (bool)value;
+                        {
+                            Assert.IsAssignableFrom<DevExpress.XtraEditors.CheckEdit>(Issue29SettingsGridTests.OpenEditor(grid, cell)).Checked = (bool)value;
+                            ((DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(grid, "GView")).CloseEditor();
+                        }
                         else
-                            view.ActiveEditor.EditValue = value;
-                        view.CloseEditor();
+                            Issue29SettingsGridTests.Type(grid, cell, Convert.ToString(value));
                         Ui.Pump(300);
                         Assert.Equal(Convert.ToString(value), Convert.ToString(cell.Value));
                         return cells;
                     };
                     Assert.Equal(141, set("Points_BinInput", ".OCflagOn.Mode", true).Count(o => o.Node.Alias == "Mode"));
-                    set("Points_1BitStatus", ".OCflagOn.Group", 5);
+                    set("Points_1BitStatus", ".OCflagOn.Group", 13);
                     set("Points_1BitStatus", ".OCflagOn.Spontaneous", true);
                     set("Points_1BitCmd", ".BO001.ReqSelect", true);
-                    set("Points_IntegratedTotal", ".TransmittedFrames.Timeout", 300);
+                    set("Points_Measurement", ".TCIProtocol.Mode", true);
+                    set("Points_Measurement", ".TCIProtocol.DbandAddr", 123456);
+                    set("Points_IntegratedTotal", ".TransmittedFrames.Timeout", 2750);
+                    UiDialogs.Shot("cm15-iec104-typed");
                 });
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
 
@@ -226,15 +229,15 @@ namespace VeltaRio.Tests
                 // the fields as the controller gives them back, once the read-back settings are stored
                 var tree = StructTreeCache.GetPreloadedStngsTree(r.RCType, r.Series);
                 var fields = new[] { "DNP3.Points_BinInput.OCflagOn.Mode", "IEC104.Points_1BitStatus.OCflagOn.Group", "IEC104.Points_1BitStatus.OCflagOn.Spontaneous",
-                    "IEC104.Points_1BitCmd.BO001.ReqSelect", "IEC104.Points_IntegratedTotal.TransmittedFrames.Timeout" }.Select(p => tree.Nodes.Single(o => o.FullPath.EndsWith(".Comms.TCI." + p))).ToArray();
+                    "IEC104.Points_1BitCmd.BO001.ReqSelect", "IEC104.Points_Measurement.TCIProtocol.DbandAddr", "IEC104.Points_IntegratedTotal.TransmittedFrames.Timeout" }.Select(p => tree.Nodes.Single(o => o.FullPath.EndsWith(".Comms.TCI." + p))).ToArray();
                 Func<string> readBack = () =>
                 {
                     var back = RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead);
                     return string.Join(" ", fields.Select(o => back?.GetVal(o, r.GetFwVer())?.AsString));
                 };
-                try { Ui.WaitFor(() => readBack() == "1 5 1 1 300", 10); }
+                try { Ui.WaitFor(() => readBack() == "1 13 1 1 123456 2750", 10); }
                 catch (TimeoutException) { }
-                Assert.Equal("1 5 1 1 300", readBack());
+                Assert.Equal("1 13 1 1 123456 2750", readBack());
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { Finish(f, device); }
@@ -408,19 +411,30 @@ namespace VeltaRio.Tests
                 Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
             });
             // a click in the library cell opens its editor, a click on the editor's button the curve view
-            var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(grid, "GView");
-            var dgv = view.GridControl.Controls.OfType<DataGridView>().Single();
-            var at = dgv.GetCellDisplayRectangle(dgv.Columns.Cast<DataGridViewColumn>().Single(o => o.Tag == view.Columns[lib.ColumnName]).Index, Issue29SettingsGridTests.Row(view, lib), false);
-            MouseClick(dgv, new System.Drawing.Point(at.Left + 10, at.Top + at.Height / 2));
-            var inner = Issue29SettingsGridTests.Controls(view.ActiveEditor).OfType<Button>().Single();
+            var editor = Issue29SettingsGridTests.ClickCell(grid, lib);
+            var inner = Issue29SettingsGridTests.Controls(editor).OfType<Button>().Single();
             MouseClick(inner, new System.Drawing.Point(inner.Width / 2, inner.Height / 2));
         }
 
         /// <summary>A real mouse click (xdotool on the Xvfb display) at the point of the control.</summary>
-        static void MouseClick(Control c, System.Drawing.Point p)
+        internal static void MouseClick(Control c, System.Drawing.Point p)
         {
             var at = c.PointToScreen(p);
-            using (var x = Process.Start("xdotool", "mousemove " + at.X + " " + at.Y + " mousedown 1 sleep 0.1 mouseup 1"))
+            XDoTool("mousemove " + at.X + " " + at.Y + " mousedown 1 sleep 0.1 mouseup 1");
+        }
+
+        /// <summary>Keys typed (xdotool) into the focused editor: its text selected and typed over, then the key that leaves it.</summary>
+        internal static void TypeOver(string text, string leave)
+        {
+            XDoTool("key End shift+Home");
+            XDoTool("type --delay 50 " + text);
+            XDoTool("key " + leave);
+        }
+
+        /// <summary>Real mouse or key events (xdotool on the Xvfb display), handled by the program as they come.</summary>
+        internal static void XDoTool(string args)
+        {
+            using (var x = Process.Start("xdotool", args))
                 Ui.WaitFor(() => x.HasExited, 10);
             Ui.Pump(500);
         }

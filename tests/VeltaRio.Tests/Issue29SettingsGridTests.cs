@@ -217,12 +217,24 @@ namespace VeltaRio.Tests
             Ui.Pump(300);
         }
 
-        /// <summary>Opens the cell's editor, types text into it and leaves it with Enter.</summary>
-        static void Type(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        /// <summary>Types text into the cell on the keyboard (xdotool): a click in the cell opens its editor, its text is
+        /// selected and typed over, and Enter leaves it.</summary>
+        internal static void Type(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
-            Controls(OpenEditor(grid, cell)).OfType<TextBox>().Single().Text = text;
-            ((GridView)Ui.Get(grid, "GView")).CloseEditor();
-            Ui.Pump(300);
+            ClickCell(grid, cell);
+            CM15BoardCommandsTests.TypeOver(text, "Return");
+        }
+
+        /// <summary>A real click in the cell (scrolled into view) opens its in-place editor.</summary>
+        internal static Control ClickCell(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell)
+        {
+            var view = (GridView)Ui.Get(grid, "GView");
+            view.FocusedRowHandle = Row(view, cell);
+            view.FocusedColumn = view.Columns[cell.ColumnName];
+            var dgv = view.GridControl.Controls.OfType<DataGridView>().Single();
+            var at = dgv.GetCellDisplayRectangle(dgv.Columns.Cast<DataGridViewColumn>().Single(o => o.Tag == view.Columns[cell.ColumnName]).Index, Row(view, cell), false);
+            CM15BoardCommandsTests.MouseClick(dgv, new Point(at.Left + 10, at.Top + at.Height / 2));
+            return view.ActiveEditor;
         }
 
         /// <summary>Focuses the cell in the grid and opens its in-place editor.</summary>

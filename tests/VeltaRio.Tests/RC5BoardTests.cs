@@ -469,8 +469,9 @@ namespace VeltaRio.Tests
         /// <summary>
         /// The curve view opened from group 1's curve cell of the protection editor (Create new defaults):
         /// the definite-time curve is drawn from its TD block; TELI picked in the view's grid is drawn from its
-        /// TELI block and a TELI time changed in its panel redraws it; after the editor's Upload the tabulated
-        /// curve, the TELI type and the time read back from the unit are those sent.
+        /// TELI block and a TELI time typed in its panel redraws it; TELI picked in the editor's grid, its pickup
+        /// current typed in its cell and saved; after the editor's Upload the tabulated curve, the TELI type, the
+        /// time and the pickup current read back from the unit are those sent.
         /// </summary>
         static void CurveView()
         {
@@ -501,8 +502,9 @@ namespace VeltaRio.Tests
                         gv.SetFocusedRowCellValue(gv.Columns.ColumnByFieldName("TCCType"), OBDETO.Data.TCC.eTCCTypes.TELI);
                         Ui.Pump(300);
                         before = times();
-                        ((OBDETO.UI.MySpinEdit)Ui.Get(Ui.Get(v, "ctrlTCCStngs_TELI1"), "mseTmax")).Value = 20;
-                        Ui.Pump(300);
+                        var tmax = ((OBDETO.UI.MySpinEdit)Ui.Get(Ui.Get(v, "ctrlTCCStngs_TELI1"), "mseTmax")).EditControl;
+                        tmax.Focus();
+                        CM15BoardCommandsTests.TypeOver("20", "Return");
                         after = times();
                         UiDialogs.Shot("issue33-rc5-teli");
                         Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
@@ -512,6 +514,16 @@ namespace VeltaRio.Tests
                     Assert.NotEmpty(before);
                     Assert.DoesNotContain(before, t => Math.Abs(t - 20) < 1e-3);
                     Assert.Contains(after, t => Math.Abs(t - 20) < 1e-3); // the curve starts at its new Tmax
+
+                    // the TELI pickup current typed into its cell of the grid, then Save
+                    var ip = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TELI.Ip");
+                    Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "TELI");
+                    Issue29SettingsGridTests.ShowBlock(grid, "TELI");
+                    Issue29SettingsGridTests.Type(grid, ip, "150");
+                    UiDialogs.Shot("rc5-teli-pickup-typed");
+                    Assert.Equal(150, Convert.ToDecimal(ip.Value));
+                    Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
+                    ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
 
                     Func<int> reads = () => Ui.SessionLog(r).OfType<OBDETO.Data.ConnectionLog.ConnLogCMTaskRec>().Count(o => o.Wko == eWellknownObjects.ProtStngs && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success);
                     var count = reads();
@@ -533,6 +545,7 @@ namespace VeltaRio.Tests
                     Assert.Equal(sent, read.GetVal(cell(".Group1.OC1.TabulatedTELI").Node, null).Val);
                     Assert.Equal((int)OBDETO.Data.TCC.eTCCTypes.TELI, read.GetVal(cell(".Group1.OC1.TCCType").Node, null).AsInt);
                     Assert.Equal(20, double.Parse(read.GetVal(cell(".Group1.OC1.TELI.Tmax").Node, null).Val, System.Globalization.CultureInfo.InvariantCulture), 3);
+                    Assert.Equal(150, double.Parse(read.GetVal(ip.Node, null).Val, System.Globalization.CultureInfo.InvariantCulture), 3);
                     Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 }
                 finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }

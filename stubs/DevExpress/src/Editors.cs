@@ -591,6 +591,8 @@ namespace DevExpress.XtraEditors
             }
         }
         public decimal Value { get { return EditValue is decimal d ? d : 0m; } set { EditValue = value; } }
+        /// <summary>Takes the number typed in the box before validating: its Value checks typed text, raising ValueChanged.</summary>
+        public override bool DoValidate() { _ = ((NumericUpDown)Inner).Value; return base.DoValidate(); }
         protected override void UpdateInnerCore()
         {
             var n = (NumericUpDown)Inner;

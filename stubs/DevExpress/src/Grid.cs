@@ -1008,6 +1008,8 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (!IsMain) return;
             if (Rebuilding) return;
+            // Enter or Tab in the editor moves the grid's cell (DataGridView takes them as dialog keys): the editor closes, posting its value
+            if (InplaceEditor != null && (FocusedRowHandle != EditRow || FocusedColumn != EditColumn)) { var had = InplaceEditor.ContainsFocus; CloseEditor(); if (had) Dgv.Focus(); }
             int now = FocusedRowHandle;
             if (now != fLastFocusedRow) { var prev = fLastFocusedRow; fLastFocusedRow = now; FocusedRowChanged?.Invoke(this, new FocusedRowChangedEventArgs(prev, now)); }
             var col = FocusedColumn;
@@ -1162,11 +1164,13 @@ namespace DevExpress.XtraGrid.Views.Base
             if (editor is ComboBoxEdit cb) cb.SelectedIndexChanged += (s, e) => PostEditor();
             ShownEditor?.Invoke(this, EventArgs.Empty);
         }
-        /// <summary>Writes the in-place editor's value to the cell.</summary>
+        /// <summary>Writes the in-place editor's value (its typed text taken by DoValidate) to the cell.</summary>
         public bool PostEditor()
         {
             var editor = InplaceEditor;
-            if (editor == null || !editor.IsModified) return true;
+            if (editor == null) return true;
+            if (!editor.DoValidate()) return false;
+            if (!editor.IsModified) return true;
             var a = new BaseContainerValidateEditorEventArgs(editor.EditValue);
             ValidatingEditor?.Invoke(this, a);
             if (!a.Valid)
