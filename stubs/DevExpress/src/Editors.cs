@@ -574,7 +574,7 @@ namespace DevExpress.XtraEditors
         private decimal fValue;
         protected override Control CreateInnerControl()
         {
-            var n = new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue, TextAlign = HorizontalAlignment.Right };
+            var n = new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue }; // left-aligned: Mono draws right-aligned text under the up-down buttons
             n.ValueChanged += (s, e) => SetValueFromInner(n.Value);
             return n;
         }
