@@ -31,6 +31,21 @@ namespace OBDETO.Automation.Tests
             return RecloserHelper.LoadSettings(rec, eCMSettingsKinds.LastRead).GetVal(node, null).AsInt;
         }
 
+        /// <summary>Downloads all settings, sets group 1's OC1 curve type to IEC and its library by name to VI and side 2's EF1
+        /// type to ANSI and its library by name to EI (the rows one level below the type, as 008 looks them up), uploads the
+        /// protection settings: the types and libraries read back from the unit.</summary>
+        public string[] WriteCurveLibrariesByName()
+        {
+            var paths = new[] { "Prot.Group1.OC1.TCCType", "Prot.Group1.OC1.Library.TCCLibrary", "Prot.Group1.Side2.EF1.TCCType", "Prot.Group1.Side2.EF1.Library.TCCLibrary" };
+            _conn.DownloadAllSettings(30);
+            _conn.Recloser.ChangeSetting(paths[0], "IEC");
+            _conn.Recloser.ChangeSetting(paths[1], "VI");
+            _conn.Recloser.ChangeSetting(paths[2], "ANSI");
+            _conn.Recloser.ChangeSetting(paths[3], "EI");
+            _conn.UploadSettings(SettingsType.Prot, 30);
+            return paths.Select(o => System.Convert.ToString(_conn.Recloser.GetLastReadSetting(o))).ToArray();
+        }
+
         /// <summary>Downloads the unit's UDDG, puts two schemes (ids 0 and 1, out = AND(signal 1,
         /// signal 2)) into the settings on the computer and uploads the UDDG: the scheme ids read back.</summary>
         public int[] UploadUddgSchemes0And1()
@@ -57,6 +72,17 @@ namespace OBDETO.Automation.Tests
                 host.Script.ConnectUsb();
                 // the unit's own 50 Hz, then the changed 60 Hz read back after the upload
                 Assert.Equal(new[] { 50, 60, 60 }, host.Script.ChangeRatedFrequency());
+                host.Script.Disconnect();
+            }
+        }
+
+        [Fact]
+        public void CurveLibrariesSetByNameAreUploadedAndReadBack()
+        {
+            using (var host = new RC5ScriptHost(true))
+            {
+                host.Script.ConnectUsb();
+                Assert.Equal(new[] { "IEC", OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, "ANSI", OBDETO.Data.TCC.TCCLibrary.KEY_ANSI_EI }, host.Script.WriteCurveLibrariesByName());
                 host.Script.Disconnect();
             }
         }

@@ -93,7 +93,7 @@ namespace VeltaRio.Tests
                 var grid = OpenProt(board, r, "Overcurrent 1");
                 var dt = (IDT)Ui.Get(grid, "DT");
                 Pick(grid, Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
-                var lib = Cell(grid, ".Group1.OC1.TCCLibrary");
+                var lib = Cell(grid, ".Group1.OC1.Library.TCCLibrary");
                 if (lib.ValueIsNull)
                     dt.SetUserVal(lib, OBDETO.Data.TCC.TCCLibraryManager.Cached.Values.First(o => o is OBDETO.Data.TCC.TCCLibraryIEC).UniqueKey);
                 System.Collections.Generic.List<double> before = null, after = null;

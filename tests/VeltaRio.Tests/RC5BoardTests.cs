@@ -339,7 +339,8 @@ namespace VeltaRio.Tests
                 Ui.Pump(300);
                 var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                 Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
-                var cell = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCLibrary");
+                var cell = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary");
+                Issue29SettingsGridTests.ShowBlock(grid, "Library curve");
                 var presets = OBDETO.Data.TCC.TCCLibraryManager.Cached.Values.Where(o => o.StorageType == OBDETO.Data.TCC.eTCCStorages.Preset && o.Type == OBDETO.Data.TCC.eTCCTypes.IEC);
                 var iec = presets.First();
                 var vi = presets.Single(o => o.Name == "VI");
@@ -357,7 +358,7 @@ namespace VeltaRio.Tests
 
                 CM15BoardCommandsTests.UploadAll((Control)Ui.Get(board, "ctrlSettingsCmds1"), r, eWellknownObjects.ProtStngs);
                 var read = RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead, null);
-                var node = StructTreeCache.GetPreloadedStngsTree(r.RCType, eDevSeries.RC5).Nodes.Single(o => o.FullPath.EndsWith(".Group1.OC1.TCCLibrary"));
+                var node = StructTreeCache.GetPreloadedStngsTree(r.RCType, eDevSeries.RC5).Nodes.Single(o => o.FullPath.EndsWith(".Group1.OC1.Library.TCCLibrary"));
                 Assert.Equal(vi.UniqueKey, read.GetVal(node, null).Val);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
@@ -467,10 +468,13 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>
-        /// The curve view opened from group 1's curve cell of the protection editor (Create new defaults):
+        /// The curve view opened from group 1's curve cell of the protection editor (Create new defaults; side 2's SEF curve
+        /// type "IEC library" picked in the editor's grid):
         /// the definite-time curve is drawn from its TD block; TELI picked in the view's grid is drawn from its
-        /// TELI block and a TELI time changed in its panel redraws it; after the editor's Upload the tabulated
-        /// curve, the TELI type and the time read back from the unit are those sent.
+        /// TELI block and a TELI time changed in its panel redraws it; OC2's definite-time curve, EF1's TELI and side 2's SEF
+        /// IEC library curve are drawn from their own blocks, and SEF's time multiplier changed in its panel redraws it; after
+        /// the editor's Upload the tabulated curve, the TELI type and time, and SEF's library and multiplier read back from the
+        /// unit are those sent.
         /// </summary>
         static void CurveView()
         {
@@ -482,33 +486,53 @@ namespace VeltaRio.Tests
                 Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
                 Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
                 Ui.Pump(300);
-                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Sensitive earth fault");
                 try
                 {
+                    Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.Side2.SEF.TCCType"), "IEC library");
                     var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(grid, "DT");
-                    int td = 0, teli = 0;
-                    System.Collections.Generic.List<double> before = null, after = null;
+                    int td = 0, oc2 = 0, ef1 = 0;
+                    System.Collections.Generic.List<double> before = null, after = null, sef = null, sefAfter = null;
                     Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(v =>
                     {
                         Ui.WaitFor(() => v.Rows != null, 30);
                         Ui.Pump(300);
-                        var row = v.Rows.First(o => o.GroupNo == 1 && o.CMInfo.Data.Kind == eCMSettingsKinds.Current);
+                        Func<string, OBDETO.UI.TCC.TCCRow> rowOf = path => v.Rows.First(o => o.CMInfo.Data.Kind == eCMSettingsKinds.Current && o.GetCell(null, "TCCType").Node.FullPath.EndsWith(path + ".TCCType"));
+                        var row = rowOf(".Group1.OC1");
                         var series = ((DevExpress.XtraCharts.ChartControl)Ui.Get(v, "chartControl1")).Series;
-                        Func<System.Collections.Generic.List<double>> times = () => series[row.ChartSeriesName].Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Select(o => o.Values[0]).ToList();
-                        td = times().Count;
+                        Func<OBDETO.UI.TCC.TCCRow, System.Collections.Generic.List<double>> times = o => series[o.ChartSeriesName].Points.Cast<DevExpress.XtraCharts.SeriesPoint>().Select(p => p.Values[0]).ToList();
+                        td = times(row).Count;
+                        oc2 = times(rowOf(".Group1.OC2")).Count;
                         var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(v, "gvTCC");
-                        gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == row);
-                        gv.SetFocusedRowCellValue(gv.Columns.ColumnByFieldName("TCCType"), OBDETO.Data.TCC.eTCCTypes.TELI);
-                        Ui.Pump(300);
-                        before = times();
+                        Action<OBDETO.UI.TCC.TCCRow, OBDETO.Data.TCC.eTCCTypes> type = (o, t) =>
+                        {
+                            gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == o);
+                            gv.SetFocusedRowCellValue(gv.Columns.ColumnByFieldName("TCCType"), t);
+                            Ui.Pump(300);
+                        };
+                        type(row, OBDETO.Data.TCC.eTCCTypes.TELI);
+                        before = times(row);
                         ((OBDETO.UI.MySpinEdit)Ui.Get(Ui.Get(v, "ctrlTCCStngs_TELI1"), "mseTmax")).Value = 20;
                         Ui.Pump(300);
-                        after = times();
+                        after = times(row);
                         UiDialogs.Shot("issue33-rc5-teli");
+                        type(rowOf(".Group1.EF1"), OBDETO.Data.TCC.eTCCTypes.TELI);
+                        ef1 = times(rowOf(".Group1.EF1")).Count;
+                        gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == rowOf(".Group1.Side2.SEF"));
+                        Ui.Pump(300);
+                        sef = times(rowOf(".Group1.Side2.SEF"));
+                        ((OBDETO.UI.MySpinEdit)Ui.Get(Ui.Get(v, "ctrlTCCStngs_Library1"), "mseTm")).Value = 2;
+                        Ui.Pump(300);
+                        sefAfter = times(rowOf(".Group1.Side2.SEF"));
+                        UiDialogs.Shot("rc5-curve-view-side2-sef");
                         Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
                     });
-                    Ui.Invoke(grid, "OnButtonEditButtonClick", Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCLibrary"), null);
+                    Ui.Invoke(grid, "OnButtonEditButtonClick", Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), null);
                     Assert.Equal(3, td);
+                    Assert.Equal(3, oc2);
+                    Assert.NotEqual(0, ef1);
+                    Assert.NotEmpty(sef);
+                    Assert.NotEqual(sef, sefAfter);
                     Assert.NotEmpty(before);
                     Assert.DoesNotContain(before, t => Math.Abs(t - 20) < 1e-3);
                     Assert.Contains(after, t => Math.Abs(t - 20) < 1e-3); // the curve starts at its new Tmax
@@ -533,6 +557,9 @@ namespace VeltaRio.Tests
                     Assert.Equal(sent, read.GetVal(cell(".Group1.OC1.TabulatedTELI").Node, null).Val);
                     Assert.Equal((int)OBDETO.Data.TCC.eTCCTypes.TELI, read.GetVal(cell(".Group1.OC1.TCCType").Node, null).AsInt);
                     Assert.Equal(20, double.Parse(read.GetVal(cell(".Group1.OC1.TELI.Tmax").Node, null).Val, System.Globalization.CultureInfo.InvariantCulture), 3);
+                    Assert.Equal((int)OBDETO.Data.TCC.eTCCTypes.TELI, read.GetVal(cell(".Group1.EF1.TCCType").Node, null).AsInt);
+                    Assert.Equal(Convert.ToString(cell(".Group1.Side2.SEF.Library.TCCLibrary").Value), read.GetVal(cell(".Group1.Side2.SEF.Library.TCCLibrary").Node, null).Val);
+                    Assert.Equal(2, double.Parse(read.GetVal(cell(".Group1.Side2.SEF.Library.Tm").Node, null).Val, System.Globalization.CultureInfo.InvariantCulture), 3);
                     Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 }
                 finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }

@@ -155,7 +155,7 @@ namespace OBDETO.UI.TCC
             get { return TypeCell.NotEditable || !TypeCell.Enable; }
         }
 
-        /// <summary>The library cell: next to the type (RC5) or one level below it, in a block of the TCC node (CM15, as 007 and 008 look for it)</summary>
+        /// <summary>The library cell: one level below the type, in a block of the TCC node (as 007 and 008 look for it), or next to the type</summary>
         vEditCell LibraryCell
         {
             get { return Cells.FirstOrDefault(o => o.Node.IsTCCLibrary && (o.Node.Path == Path || o.Node.Path.LastIndexOf('.') == Path.Length)); }
