@@ -545,6 +545,7 @@ namespace VeltaRio.Tests
 
                     // the TELI pickup current typed into its cell of the grid, then Save
                     var ip = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TELI.Ip");
+                    Issue29SettingsGridTests.ShowBlock(grid, "Overcurrent 1");
                     Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "TELI");
                     Issue29SettingsGridTests.ShowBlock(grid, "TELI");
                     Issue29SettingsGridTests.Type(grid, ip, "150");
