@@ -178,12 +178,12 @@ namespace VeltaRio.Tests
             return grid;
         }
 
-        /// <summary>Picks the block named block in the editor's block tree.</summary>
-        internal static void ShowBlock(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string block)
+        /// <summary>Picks the block named block (under the block named under, if given) in the editor's block tree.</summary>
+        internal static void ShowBlock(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, string block, string under = null)
         {
             var blocks = (DevExpress.XtraTreeList.TreeList)Ui.Get(grid, "tlBlocks");
             DevExpress.XtraTreeList.Nodes.TreeListNode node = null;
-            blocks.NodesIterator.DoOperation(n => { if (node == null && n.GetDisplayText(0) == block) node = n; });
+            blocks.NodesIterator.DoOperation(n => { if (node == null && n.GetDisplayText(0) == block && (under == null || n.ParentNode.GetDisplayText(0) == under)) node = n; });
             blocks.FocusedNode = node;
             Ui.Pump(300);
         }
@@ -208,13 +208,16 @@ namespace VeltaRio.Tests
             return Enumerable.Range(0, view.RowCount).First(h => (int)view.GetDataRow(h)["RowId"] == cell.RowId);
         }
 
-        /// <summary>Opens the cell's editor and picks the item named text from its list, as a click in the drop-down does.</summary>
-        internal static void Pick(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
+        /// <summary>Opens the cell's editor and picks the item named text from its list, as a click in the drop-down does;
+        /// gives the names the list offered.</summary>
+        internal static string[] Pick(OBDETO.UI.Base.ctrlBandGridSettingsEditor grid, vEditCell cell, string text)
         {
             var list = Controls(OpenEditor(grid, cell)).OfType<ComboBox>().Single();
+            var offered = list.Items.Cast<object>().Select(o => o.ToString()).ToArray();
             list.SelectedIndex = list.FindStringExact(text);
             ((GridView)Ui.Get(grid, "GView")).CloseEditor();
             Ui.Pump(300);
+            return offered;
         }
 
         /// <summary>Types text into the cell on the keyboard (xdotool): a click in the cell opens its editor, its text is

@@ -476,10 +476,12 @@ namespace VeltaRio.Tests
         /// type "IEC library" picked in the editor's grid):
         /// the definite-time curve is drawn from its TD block; TELI picked in the view's grid is drawn from its
         /// TELI block and a TELI time typed in its panel redraws it; OC2's definite-time curve, EF1's TELI and side 2's SEF
-        /// IEC library curve are drawn from their own blocks, and SEF's time multiplier typed in its panel redraws it;
-        /// TELI picked in the editor's grid, its pickup current typed in its cell and saved; after the editor's Upload the
-        /// tabulated curve, the TELI type, the time and the pickup current, and SEF's library and multiplier read back from
-        /// the unit are those sent.
+        /// IEC library curve are drawn from their own blocks, and SEF's time multiplier typed in its panel redraws it; NSOC's
+        /// type lists (both sides) offer definite time, ANSI and IEC library only;
+        /// TELI picked in the editor's grid, its pickup current typed in its cell, side 2's NSOC IEC library picked (the same
+        /// three offered) and its library row shown, and saved; after the editor's Upload the
+        /// tabulated curve, the TELI type, the time and the pickup current, SEF's library and multiplier and NSOC's type and
+        /// library read back from the unit are those sent.
         /// </summary>
         static void CurveView()
         {
@@ -498,6 +500,8 @@ namespace VeltaRio.Tests
                     var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(grid, "DT");
                     int td = 0, oc2 = 0, ef1 = 0;
                     System.Collections.Generic.List<double> before = null, after = null, sef = null, sefAfter = null;
+                    var nsocTypes = new System.Collections.Generic.List<string[]>();
+                    var dtAnsiIec = new[] { "Definite time", "ANSI library", "IEC library" };
                     Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(v =>
                     {
                         Ui.WaitFor(() => v.Rows != null, 30);
@@ -531,6 +535,15 @@ namespace VeltaRio.Tests
                         CM15BoardCommandsTests.TypeOver("2", "Return");
                         sefAfter = times(rowOf(".Group1.Side2.SEF"));
                         UiDialogs.Shot("rc5-curve-view-side2-sef");
+                        foreach (var nsoc in new[] { ".Group1.NSOC", ".Group1.Side2.NSOC" })
+                        {   // the NSOC type lists only what 018 CStngsProtNSOC carries
+                            gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == rowOf(nsoc));
+                            gv.FocusedColumn = gv.Columns.ColumnByFieldName("TCCType");
+                            gv.ShowEditor();
+                            nsocTypes.Add(Issue29SettingsGridTests.Controls(gv.ActiveEditor).OfType<ComboBox>().Single().Items.Cast<object>().Select(o => o.ToString()).ToArray());
+                            UiDialogs.Shot("rc5-curve-view-nsoc-types");
+                            gv.HideEditor();
+                        }
                         Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
                     });
                     Ui.Invoke(grid, "OnButtonEditButtonClick", Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), null);
@@ -542,6 +555,7 @@ namespace VeltaRio.Tests
                     Assert.NotEmpty(before);
                     Assert.DoesNotContain(before, t => Math.Abs(t - 20) < 1e-3);
                     Assert.Contains(after, t => Math.Abs(t - 20) < 1e-3); // the curve starts at its new Tmax
+                    Assert.Equal(new[] { dtAnsiIec, dtAnsiIec }, nsocTypes);
 
                     // the TELI pickup current typed into its cell of the grid, then Save
                     var ip = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TELI.Ip");
@@ -551,6 +565,12 @@ namespace VeltaRio.Tests
                     Issue29SettingsGridTests.Type(grid, ip, "150");
                     UiDialogs.Shot("rc5-teli-pickup-typed");
                     Assert.Equal(150, Convert.ToDecimal(ip.Value));
+                    Issue29SettingsGridTests.ShowBlock(grid, "Negative sequence overcurrent");
+                    Assert.Equal(dtAnsiIec, Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.Side2.NSOC.TCCType"), "IEC library"));
+                    var nsocLib = Issue29SettingsGridTests.Cell(grid, ".Group1.Side2.NSOC.Library.TCCLibrary");
+                    Issue29SettingsGridTests.ShowBlock(grid, "Library curve", "Negative sequence overcurrent");
+                    Issue29SettingsGridTests.Row((DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(grid, "GView"), nsocLib); // its library row is shown
+                    UiDialogs.Shot("rc5-nsoc-iec-library");
                     Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                     ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
 
@@ -578,6 +598,8 @@ namespace VeltaRio.Tests
                     Assert.Equal((int)OBDETO.Data.TCC.eTCCTypes.TELI, read.GetVal(cell(".Group1.EF1.TCCType").Node, null).AsInt);
                     Assert.Equal(Convert.ToString(cell(".Group1.Side2.SEF.Library.TCCLibrary").Value), read.GetVal(cell(".Group1.Side2.SEF.Library.TCCLibrary").Node, null).Val);
                     Assert.Equal(2, double.Parse(read.GetVal(cell(".Group1.Side2.SEF.Library.Tm").Node, null).Val, System.Globalization.CultureInfo.InvariantCulture), 3);
+                    Assert.Equal((int)OBDETO.Data.TCC.eTCCTypes.IEC, read.GetVal(cell(".Group1.Side2.NSOC.TCCType").Node, null).AsInt);
+                    Assert.Equal(Convert.ToString(nsocLib.Value), read.GetVal(nsocLib.Node, null).Val);
                     Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 }
                 finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }
