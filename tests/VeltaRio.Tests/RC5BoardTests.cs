@@ -475,10 +475,10 @@ namespace VeltaRio.Tests
         /// The curve view opened from group 1's curve cell of the protection editor (Create new defaults; side 2's SEF curve
         /// type "IEC library" picked in the editor's grid):
         /// the definite-time curve is drawn from its TD block; TELI picked in the view's grid is drawn from its
-        /// TELI block and a TELI time typed in its panel redraws it; OC2's definite-time curve, EF1's TELI and side 2's SEF
+        /// TELI block, and its maximum time, scrolled to in its panel and typed, redraws it; OC2's definite-time curve, EF1's TELI and side 2's SEF
         /// IEC library curve are drawn from their own blocks, and SEF's time multiplier typed in its panel redraws it; NSOC's
         /// type lists (both sides) offer definite time, ANSI and IEC library only;
-        /// TELI picked in the editor's grid, its pickup current typed in its cell, side 2's NSOC IEC library picked (the same
+        /// after OK the editor's grid shows TELI and its TELI block at once, its pickup current typed in its cell, side 2's NSOC IEC library picked (the same
         /// three offered) and its library row shown, and saved; after the editor's Upload the
         /// tabulated curve, the TELI type, the time and the pickup current, SEF's library and multiplier and NSOC's type and
         /// library read back from the unit are those sent.
@@ -513,20 +513,29 @@ namespace VeltaRio.Tests
                         td = times(row).Count;
                         oc2 = times(rowOf(".Group1.OC2")).Count;
                         var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(v, "gvTCC");
-                        Action<OBDETO.UI.TCC.TCCRow, OBDETO.Data.TCC.eTCCTypes> type = (o, t) =>
-                        {
+                        Action<OBDETO.UI.TCC.TCCRow, string> type = (o, t) =>
+                        {   // the row's type cell opened and t picked from its list
                             gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == o);
-                            gv.SetFocusedRowCellValue(gv.Columns.ColumnByFieldName("TCCType"), t);
+                            gv.FocusedColumn = gv.Columns.ColumnByFieldName("TCCType");
+                            gv.ShowEditor();
+                            var list = Issue29SettingsGridTests.Controls(gv.ActiveEditor).OfType<ComboBox>().Single();
+                            list.SelectedIndex = list.FindStringExact(t);
+                            gv.CloseEditor();
                             Ui.Pump(300);
                         };
-                        type(row, OBDETO.Data.TCC.eTCCTypes.TELI);
+                        type(row, "TELI");
                         before = times(row);
+                        var layout = (Control)Ui.Get(Ui.Get(v, "ctrlTCCStngs_TELI1"), "layoutControl1");
                         var tmax = ((OBDETO.UI.MySpinEdit)Ui.Get(Ui.Get(v, "ctrlTCCStngs_TELI1"), "mseTmax")).EditControl;
-                        tmax.Focus();
+                        Func<Control, System.Drawing.Rectangle> seen = c => { var b = c.RectangleToScreen(c.ClientRectangle); for (var p = c.Parent; p != null; p = p.Parent) b.Intersect(p.RectangleToScreen(p.ClientRectangle)); return b; };
+                        for (int i = 0; i < 20 && !seen(layout).Contains(tmax.RectangleToScreen(tmax.ClientRectangle)); i++) // the panel's scroll bar clicked below its thumb
+                            CM15BoardCommandsTests.MouseClick(layout, layout.PointToClient(new System.Drawing.Point(seen(layout).Right - 8, seen(layout).Bottom - 10)));
+                        UiDialogs.Shot("rc5-curve-view-teli-scrolled");
+                        CM15BoardCommandsTests.MouseClick(tmax, new System.Drawing.Point(10, tmax.Height / 2));
                         CM15BoardCommandsTests.TypeOver("20", "Return");
                         after = times(row);
                         UiDialogs.Shot("issue33-rc5-teli");
-                        type(rowOf(".Group1.EF1"), OBDETO.Data.TCC.eTCCTypes.TELI);
+                        type(rowOf(".Group1.EF1"), "TELI");
                         ef1 = times(rowOf(".Group1.EF1")).Count;
                         gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == rowOf(".Group1.Side2.SEF"));
                         Ui.Pump(300);
@@ -557,10 +566,11 @@ namespace VeltaRio.Tests
                     Assert.Contains(after, t => Math.Abs(t - 20) < 1e-3); // the curve starts at its new Tmax
                     Assert.Equal(new[] { dtAnsiIec, dtAnsiIec }, nsocTypes);
 
-                    // the TELI pickup current typed into its cell of the grid, then Save
+                    // the grid shows the type picked in the curve view at once, and its TELI block; the pickup current typed into its cell, then Save
                     var ip = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TELI.Ip");
                     Issue29SettingsGridTests.ShowBlock(grid, "Overcurrent 1");
-                    Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "TELI");
+                    Issue29SettingsGridTests.AssertShown(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "TELI");
+                    UiDialogs.Shot("rc5-curve-view-type-in-grid");
                     Issue29SettingsGridTests.ShowBlock(grid, "TELI");
                     Issue29SettingsGridTests.Type(grid, ip, "150");
                     UiDialogs.Shot("rc5-teli-pickup-typed");

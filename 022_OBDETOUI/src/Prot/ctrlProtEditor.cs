@@ -61,6 +61,7 @@ namespace OBDETO.UI.Prot
             GView.CloseEditor();
             using (frmTCC frm = new frmTCC(cell, DT, UIS))
                 frm.ShowDialog(this);
+            DT.CalсBlocksVisibilityAndCounts();
             GView.RefreshData();
         }
     }

@@ -95,14 +95,7 @@ namespace OBDETO.UI.TCC
         public eTCCTypes TCCType
         {
             get { return TypeCell.ValueIsNull ? eTCCTypes.Undefined : (eTCCTypes)Convert.ToInt32(TypeCell.Value); }
-            set
-            {
-                IProtDT prot = DT as IProtDT;
-                if (prot != null)
-                    prot.SetTCCType(TypeCell, (int)value, true, true);
-                else
-                    TypeCell.SetValue((int)value, true);
-            }
+            set { ((DTBase)DT).SetUserValEx(TypeCell, (int)value); }
         }
 
         /// <summary>The library the library cell names (by key, name or MMI name), or null</summary>

@@ -434,7 +434,7 @@ namespace DevExpress.XtraLayout
     {
         private int fUpdate;
         private LayoutControlGroup fRoot;
-        public LayoutControl() { Root = new LayoutControlGroup { GroupBordersVisible = false, TextVisible = false }; }
+        public LayoutControl() { AutoScroll = true; Root = new LayoutControlGroup { GroupBordersVisible = false, TextVisible = false }; }
         public LayoutControlGroup Root
         {
             get { return fRoot; }
@@ -464,7 +464,7 @@ namespace DevExpress.XtraLayout
         public void RestoreLayoutFromStream(System.IO.Stream s) { }
         public void SaveLayoutToStream(System.IO.Stream s) { }
 
-        /// <summary>Places every item's control at its bounds (designer coordinates).</summary>
+        /// <summary>Places every item's control at its bounds (designer coordinates) from the scroll position: the control scrolls when its items are larger than it.</summary>
         internal double ScaleX = 1;
         internal void Arrange()
         {
@@ -474,7 +474,7 @@ namespace DevExpress.XtraLayout
             // A control smaller than designed shrinks its stretchable row, as a dialog sized below its designer height needs.
             int extraH = rs.Height > 0 ? Math.Max(-rs.Height / 2, ClientSize.Height - rs.Height) : 0;
             SuspendLayout();
-            try { fRoot.ArrangeIn(this, Point.Empty, true, 0, extraH); }
+            try { fRoot.ArrangeIn(this, AutoScrollPosition, true, 0, extraH); }
             finally { ResumeLayout(false); }
         }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Arrange(); }
