@@ -393,7 +393,7 @@ namespace VeltaRio.Tests
                 // the curve view's Library button of the row, the library focused in the selector's list and its OK
                 Ui.WaitFor(() => tcc.Rows != null, 30);
                 var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(tcc, "gvTCC");
-                gv.FocusedRowHandle = tcc.Rows.FindIndex(o => o.GetCell("Library", lib.Node.Alias) == lib || o.GetCell(null, lib.Node.Alias) == lib);
+                gv.FocusedRowHandle = tcc.Rows.FindIndex(o => o.GetCell("Library", lib.Node.Alias) == lib);
                 gv.FocusedColumn = gv.Columns.ColumnByFieldName("Library");
                 gv.ShowEditor();
                 Ui.WhenOpen<OBDETO.UI.TCC.frmTCCLibrary>(sel =>

@@ -148,10 +148,10 @@ namespace OBDETO.UI.TCC
             get { return TypeCell.NotEditable || !TypeCell.Enable; }
         }
 
-        /// <summary>The library cell: one level below the type, in a block of the TCC node (as 007 and 008 look for it), or next to the type</summary>
+        /// <summary>The library cell: one level below the type, in a block of the TCC node (as 007 and 008 look for it)</summary>
         vEditCell LibraryCell
         {
-            get { return Cells.FirstOrDefault(o => o.Node.IsTCCLibrary && (o.Node.Path == Path || o.Node.Path.LastIndexOf('.') == Path.Length)); }
+            get { return Cells.FirstOrDefault(o => o.Node.IsTCCLibrary && o.Node.Path.LastIndexOf('.') == Path.Length); }
         }
 
         /// <summary>The curve comes from a library (a library cell exists and the type has no parameter block of its own)</summary>
