@@ -81,6 +81,21 @@ namespace OBDETO.Automation.Tests
             Assert.False(conn.IsAlive);
         }
 
+        /// <summary>A script connecting and disconnecting again and again keeps running: the ended link
+        /// threads are freed (each GC here) without crashing the process.</summary>
+        [Fact]
+        public void ReconnectsAgainAndAgainWithoutCrashing()
+        {
+            for (int i = 0; i < 40; i++)
+            {
+                var conn = Connect();
+                conn.Disconnect(20);
+                Assert.False(conn.IsAlive);
+                GC.Collect();
+                GC.WaitForPendingFinalizers();
+            }
+        }
+
         [Fact]
         public void DownloadsSystemSettingsIntoTheDatabase()
         {

@@ -164,6 +164,9 @@ namespace OBDETO.CM15.Adapter.Conn
 					// Wait two seconds maximum.
 					if (this._eventDisconnected.WaitOne(2 * 1000))
 					{
+						// The link's own thread leaves here, where aborting itself ended it: Mono, aborting it from itself and from
+						// a disconnecting caller at once, left the thread's lock held and crashed the process when freeing the thread.
+						if (this._thread == Thread.CurrentThread) return;
 						this._thread.Abort();
 					}
 				}
