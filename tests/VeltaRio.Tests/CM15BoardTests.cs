@@ -75,7 +75,7 @@ namespace VeltaRio.Tests
 
         /// <summary>
         /// The threads of the CM15 links (010 LocalSession) of frmMain's recloser sessions, read before they are closed: a
-        /// closed link's thread ends by aborting itself, which Mono cannot do while its AppDomain is being unloaded.
+        /// closed link's thread may still be ending (aborted by the closer), which Mono cannot have while its AppDomain is being unloaded.
         /// </summary>
         internal static Thread[] LinkThreads(frmMain f)
         {
