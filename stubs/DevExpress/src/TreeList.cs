@@ -252,7 +252,8 @@ namespace DevExpress.XtraTreeList
             View.DragLeave += (s, e) => OnDragLeave(e);
             View.GotFocus += (s, e) => OnGotFocus(e);
             View.LostFocus += (s, e) => OnLostFocus(e);
-            View.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) RaiseShowMenu(ToOwn(e).Location); };
+            fHeader.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) RaiseShowMenu(PointToClient(fHeader.PointToScreen(e.Location))); }; // the column header's menu, as DevExpress raises it
+            View.Resize += (s, e) => { fHeader.Invalidate(); View.Invalidate(); };
             Size = new Size(200, 200);
         }
 
@@ -609,18 +610,27 @@ namespace DevExpress.XtraTreeList
         private int ColumnX(TreeListColumn col)
         {
             int x = 0;
-            foreach (var c in VisibleColumnsOrdered()) { if (c == col) return x; x += c.Width; }
+            foreach (var c in VisibleColumnsOrdered()) { if (c == col) return x; x += WidthOf(c); }
             return x;
+        }
+        private TreeListColumn ColumnAt(int x) { foreach (var c in VisibleColumnsOrdered()) { if (x >= 0 && x < WidthOf(c)) return c; x -= WidthOf(c); } return null; }
+        // OptionsView.AutoWidth: the columns fill the list's width, the fixed-width ones keeping theirs and the others sharing the rest by their widths.
+        private int WidthOf(TreeListColumn col)
+        {
+            if (!OptionsView.AutoWidth || col.OptionsColumn.FixedWidth) return col.Width;
+            int free = View.ClientSize.Width, sum = 0;
+            foreach (var c in VisibleColumnsOrdered()) if (c.OptionsColumn.FixedWidth) free -= c.Width; else sum += c.Width;
+            return sum > 0 ? Math.Max(col.MinWidth, free * col.Width / sum) : col.Width;
         }
         private void Header_Paint(object sender, PaintEventArgs e)
         {
             int x = 0;
             foreach (var c in VisibleColumnsOrdered())
             {
-                var r = new Rectangle(x, 0, c.Width, fHeader.Height - 1);
+                var r = new Rectangle(x, 0, WidthOf(c), fHeader.Height - 1);
                 ControlPaint.DrawBorder3D(e.Graphics, r, Border3DStyle.Etched);
                 TextRenderer.DrawText(e.Graphics, c.GetCaption(), Font, r, SystemColors.ControlText, TextFormatFlags.VerticalCenter | TextFormatFlags.Left | TextFormatFlags.EndEllipsis);
-                x += c.Width;
+                x += WidthOf(c);
             }
         }
         private void View_DrawNode(object sender, DrawTreeNodeEventArgs e)
@@ -630,11 +640,11 @@ namespace DevExpress.XtraTreeList
             var g = e.Graphics;
             bool selected = (e.State & TreeNodeStates.Selected) != 0;
             var font = e.Node.NodeFont ?? View.Font;
-            int first = cols.Count > 0 ? cols[0].Width : 200;
+            int first = cols.Count > 0 ? WidthOf(cols[0]) : 200;
             for (int i = 0; i < Math.Max(1, cols.Count); i++)
             {
                 var c = cols.Count > 0 ? cols[i] : null;
-                Rectangle r = i == 0 ? new Rectangle(e.Bounds.X, e.Bounds.Y, Math.Max(20, first - e.Bounds.X), e.Bounds.Height) : new Rectangle(ColumnX(c), e.Bounds.Y, c.Width, e.Bounds.Height);
+                Rectangle r = i == 0 ? new Rectangle(e.Bounds.X, e.Bounds.Y, Math.Max(20, first - e.Bounds.X), e.Bounds.Height) : new Rectangle(ColumnX(c), e.Bounds.Y, WidthOf(c), e.Bounds.Height);
                 string text = c != null ? n.GetDisplayText(c) : e.Node.Text;
                 var app = CellStyleOf(n, c);
                 var cd = CustomDrawNodeCell;
@@ -723,11 +733,9 @@ namespace DevExpress.XtraTreeList
                 h.Node = n;
                 h.Bounds = t.Node.Bounds;
                 h.HitInfoType = t.Location == TreeViewHitTestLocations.StateImage ? HitInfoType.CheckBox : t.Location == TreeViewHitTestLocations.Image ? HitInfoType.SelectImage : t.Location == TreeViewHitTestLocations.PlusMinus ? HitInfoType.Button : HitInfoType.Cell;
-                int x = 0;
-                foreach (var c in VisibleColumnsOrdered()) { if (vp.X >= x && vp.X < x + c.Width) { h.Column = c; break; } x += c.Width; }
-                if (h.Column == null) h.Column = FirstVisibleColumn();
+                h.Column = ColumnAt(vp.X) ?? FirstVisibleColumn();
             }
-            else if (pt.Y < fHeader.Height && fHeader.Visible) h.HitInfoType = HitInfoType.Column;
+            else if (pt.Y < fHeader.Height && fHeader.Visible) { h.HitInfoType = HitInfoType.Column; h.Column = ColumnAt(pt.X); }
             else h.HitInfoType = HitInfoType.Empty;
             return h;
         }
@@ -825,8 +833,8 @@ namespace DevExpress.XtraTreeList
             var h = ShowTreeListMenu ?? PopupMenuShowing;
             if (h == null) return;
             var hit = CalcHitInfo(pt);
-            var menu = new DevExpress.XtraTreeList.Menu.TreeListMenu(this);
-            var a = new TreeListMenuEventArgs(menu, pt, true) { HitInfo = hit, Column = hit.Column, MenuType = hit.HitInfoType == HitInfoType.Column ? TreeListMenuType.Column : TreeListMenuType.Node };
+            var menu = new DevExpress.XtraTreeList.Menu.TreeListColumnMenu(this) { Column = hit.Column };
+            var a = new TreeListMenuEventArgs(menu, pt, true) { HitInfo = hit, Column = hit.Column, MenuType = TreeListMenuType.Column };
             ShowTreeListMenu?.Invoke(this, a);
             PopupMenuShowing?.Invoke(this, a);
             if (a.Allow && menu.Items.Count > 0) menu.Show(this, pt);
