@@ -118,6 +118,7 @@ namespace VeltaRio.Tests
                     int y = comms.Bounds.Top + comms.Bounds.Height / 2;
                     CM15BoardCommandsTests.MouseClick(view, new Point(Enumerable.Range(0, comms.Bounds.Left).First(x => view.HitTest(x, y).Location == TreeViewHitTestLocations.StateImage) + 3, y));
                     UiDialogs.Shot("issue41-upload-comms");
+                    Assert.True(tl.GetNodeList().All(n => n.Expanded || !n.HasChildren), "the rows collapsed"); // as ExpandAll left them
                     var ok = (Control)Ui.Get(d, "bOK");
                     Assert.True(ok.Enabled);
                     CM15BoardCommandsTests.MouseClick(ok, new Point(ok.Width / 2, ok.Height / 2));

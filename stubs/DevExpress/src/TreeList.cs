@@ -228,7 +228,7 @@ namespace DevExpress.XtraTreeList
             View.AfterSelect += (s, e) => { if (!fSuppressFocus) SetFocusedCore(e.Node != null && Map.TryGetValue(e.Node, out var n) ? n : null); };
             View.BeforeExpand += (s, e) => { if (Map.TryGetValue(e.Node, out var n)) { var a = new BeforeExpandEventArgs(n); BeforeExpand?.Invoke(this, a); e.Cancel = !a.CanExpand; } };
             View.AfterExpand += (s, e) => { if (Map.TryGetValue(e.Node, out var n)) { n.ExpandedCore = true; AfterExpand?.Invoke(this, new NodeEventArgs(n)); } };
-            View.AfterCollapse += (s, e) => { if (Map.TryGetValue(e.Node, out var n)) { n.ExpandedCore = false; AfterCollapse?.Invoke(this, new NodeEventArgs(n)); } };
+            View.AfterCollapse += (s, e) => { if (!fSuppressFocus && Map.TryGetValue(e.Node, out var n)) { n.ExpandedCore = false; AfterCollapse?.Invoke(this, new NodeEventArgs(n)); } };
             View.BeforeCheck += View_BeforeCheck;
             View.AfterCheck += View_AfterCheck;
             View.BeforeLabelEdit += View_BeforeLabelEdit;
