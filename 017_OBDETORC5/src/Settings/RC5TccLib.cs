@@ -29,7 +29,7 @@ namespace OBDETO.RC5.Settings
         }
 
         /// <summary>
-        /// Id TCCLib record (3-12)
+        /// Id TCCLib record (3-14: 018 tccLibTCC1..12)
         /// </summary>
         [XmlAttribute("Id")]
         public int Id { get; set; }
