@@ -47,7 +47,7 @@ namespace VeltaRio.Tests
             ((Button)b).PerformClick();
         }
 
-        static void Finish(frmMain f, Process device)
+        internal static void Finish(frmMain f, Process device)
         {
             var mgr = (CMSessionManager)Ui.Get(f, "SessMgr");
             var links = CM15BoardTests.LinkThreads(f);

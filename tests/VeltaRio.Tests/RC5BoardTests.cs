@@ -54,7 +54,7 @@ namespace VeltaRio.Tests
         /// Runs the body in an AppDomain whose config is VeltaRio.exe.config with the service on a
         /// free port; the comms server gets another (TELCOMMS_PORT, inherited by the service).
         /// </summary>
-        static void Run(string method)
+        internal static void Run(string method, Type type = null)
         {
             var bin = Path.GetDirectoryName(typeof(RC5BoardTests).Assembly.Location);
             var config = Path.Combine(Ui.TempDir(), "VeltaRio.exe.config");
@@ -66,7 +66,7 @@ namespace VeltaRio.Tests
             try
             {
                 var r = (Runner)domain.CreateInstanceAndUnwrap(typeof(Runner).Assembly.FullName, typeof(Runner).FullName);
-                var error = r.Run(method);
+                var error = r.Run((type ?? typeof(RC5BoardTests)).AssemblyQualifiedName, method);
                 if (error != null)
                     throw new Exception(error);
             }
@@ -75,11 +75,11 @@ namespace VeltaRio.Tests
 
         class Runner : MarshalByRefObject
         {
-            public string Run(string method)
+            public string Run(string type, string method)
             {
                 try
                 {
-                    typeof(RC5BoardTests).GetMethod(method, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+                    Type.GetType(type).GetMethod(method, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
                     return null;
                 }
                 catch (System.Reflection.TargetInvocationException e) { return e.InnerException.ToString(); }
@@ -88,7 +88,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>frmMain showing the board of a connected RC5 recloser (connected with its Connect button).</summary>
-        static frmMain Connected(out RecloserNode r, out object board)
+        internal static frmMain Connected(out RecloserNode r, out object board)
         {
             var f = Board(out r, out board, null);
             Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
@@ -144,7 +144,7 @@ namespace VeltaRio.Tests
         static string Diag { get { return diag == null ? "" : diag(); } }
 
         /// <summary>Disconnects (frmMain asks on close while connected), then closes frmMain.</summary>
-        static void Finish(frmMain f, RecloserNode r, object board)
+        internal static void Finish(frmMain f, RecloserNode r, object board)
         {
             var mgr = (OBDETO.AllDevices.CMSessionManager)Ui.Get(f, "SessMgr");
             if (mgr.GetActiveCount() > 0)

@@ -72,7 +72,7 @@ namespace OBDETO.UI.CMBoard
                 row.Link = new LinkLabel { Dock = DockStyle.Fill, Text = block.Name, TextAlign = ContentAlignment.MiddleLeft, LinkColor = MyColors.Link,
                     Name = Helper.Fill("hl{0}", block.Wko), Tag = row, TabIndex = tabIndex++ };
                 row.Info = new Label { Dock = DockStyle.Fill, TextAlign = ContentAlignment.MiddleLeft, Name = Helper.Fill("l{0}", block.Wko) };
-                row.Read = new Button { Dock = DockStyle.Fill, Text = ReadText, Name = Helper.Fill("bRead{0}", block.Wko), Tag = row, TabIndex = tabIndex++ };
+                row.Read = new Button { Dock = DockStyle.Fill, Margin = new Padding(3, 0, 3, 0), Text = ReadText, Name = Helper.Fill("bRead{0}", block.Wko), Tag = row, TabIndex = tabIndex++ };
                 row.Link.LinkClicked += (s, e) => RaiseOnShowDataViewer(new OnShowDataViewerEventArgs(row.Block.Wko, Recloser));
                 row.Read.Click += (s, e) => ReadBlock(row.Block);
                 block.PropertyChanged += (s, e) => RefreshRowLater(row);

@@ -40,7 +40,7 @@ namespace OBDETO.UI.CMBoard
 
         private Button AddButton(string name, EventHandler click)
         {
-            var b = new Button { Name = name, AutoSize = true, Height = ROW_HEIGHT };
+            var b = new Button { Name = name, AutoSize = true, AutoSizeMode = AutoSizeMode.GrowAndShrink, Height = ROW_HEIGHT };
             b.Click += click;
             pCommands.Controls.Add(b);
             return b;

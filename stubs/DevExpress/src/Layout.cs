@@ -114,6 +114,8 @@ namespace DevExpress.XtraLayout
         internal abstract void ArrangeIn(LayoutControl owner, Point origin, bool shown, int dy, int dh);
         /// <summary>Whether the item holds something that should take extra height (grid, tree, memo, chart, panel).</summary>
         internal virtual bool Stretchable { get { return false; } }
+        /// <summary>The height the item takes beyond its designed one: its control's minimum height (IXtraResizableControl), a group's items' growth.</summary>
+        internal virtual int Grow { get { return 0; } }
         /// <summary>The item's bounds in the layout control, stretched with the control beyond its designed size.</summary>
         internal Rectangle ScaledBounds(LayoutControl owner, Point origin, int dy, int dh)
         {
@@ -134,7 +136,17 @@ namespace DevExpress.XtraLayout
         private Control fControl;
         public LayoutControlItem() { }
         public LayoutControlItem(LayoutControl layoutControl, Control control) { OwnerCore = layoutControl; Control = control; }
-        public Control Control { get { return fControl; } set { fControl = value; Owner?.Arrange(); } }
+        public Control Control
+        {
+            get { return fControl; }
+            set
+            {
+                fControl = value;
+                // the layout follows a control's size limits as they change
+                if (value is DevExpress.Utils.Controls.IXtraResizableControl r) r.Changed += (s, e) => { var o = Owner; if (o != null && o.IsHandleCreated && o.InvokeRequired) o.BeginInvoke(new MethodInvoker(o.Arrange)); else o?.Arrange(); };
+                Owner?.Arrange();
+            }
+        }
         public ContentAlignment ControlAlignment { get; set; }
         public int TextToControlDistance { get; set; } = 5;
         public bool FillControlToClientArea { get; set; } = true;
@@ -146,11 +158,23 @@ namespace DevExpress.XtraLayout
             {
                 var c = fControl;
                 if (c == null) return false;
+                // a control whose limits hold its height (IXtraResizableControl's MaxSize) takes no extra height
+                if (c is DevExpress.Utils.Controls.IXtraResizableControl r && r.MaxSize.Height > 0 && SizeConstraintsType != SizeConstraintsType.Custom) return false;
                 // a height its constraints hold (a button row with its maximum height) takes no extra height
                 if (SizeConstraintsType == SizeConstraintsType.Custom && MaxSize.Height > 0 && MaxSize.Height <= Size.Height) return false;
                 if (c is DevExpress.XtraEditors.MemoEdit || c is DevExpress.XtraEditors.MemoExEdit) return true;
                 if (c is DevExpress.XtraEditors.BaseEdit || c is ButtonBase || c is Label || c is DevExpress.XtraEditors.LabelControl || c is TextBox || c is ComboBox) return false;
                 return true;
+            }
+        }
+
+        internal override int Grow
+        {
+            get
+            {
+                var r = fControl as DevExpress.Utils.Controls.IXtraResizableControl;
+                if (r == null || SizeConstraintsType == SizeConstraintsType.Custom || !LayoutVisibilityConvertor.ToBoolean(Visibility)) return 0;
+                return Math.Max(0, r.MinSize.Height + Padding.Height - Size.Height);
             }
         }
 
@@ -246,6 +270,7 @@ namespace DevExpress.XtraLayout
     {
         private bool fExpanded = true;
         private GroupBox fBorder;
+        private Button fExpander;
         public LayoutControlGroup() { Items = new LayoutGroupItemCollection(this); Padding = new Utils.Padding(0); }
         public LayoutGroupItemCollection Items { get; private set; }
         public bool GroupBordersVisible { get; set; } = true;
@@ -288,14 +313,50 @@ namespace DevExpress.XtraLayout
                 fBorder.Bounds = fExpanded ? b : new Rectangle(b.Location, new Size(b.Width, 22));
                 fBorder.Visible = vis;
                 inner = new Point(b.X + 2, b.Y + (TextVisible ? 20 : 4));
+                // the caption's expand button shows or hides the group's items
+                if (ExpandButtonVisible && fExpander == null) { fExpander = new Button { Name = Name + "Expand" }; fExpander.Click += (s, e) => Expanded = !Expanded; owner.Controls.Add(fExpander); fExpander.BringToFront(); }
             }
             else if (fBorder != null) fBorder.Visible = false;
-            ArrangeChildren(owner, Items, inner, vis && fExpanded, dh);
+            if (fExpander != null) { fExpander.Text = fExpanded ? "-" : "+"; fExpander.Bounds = new Rectangle(b.Right - 24, b.Y, 22, 22); fExpander.Visible = vis && border; }
+            ArrangeChildren(owner, Items, inner, vis && fExpanded, dh - Grow);
         }
         internal override bool Stretchable { get { foreach (var i in Items) if (LayoutVisibilityConvertor.ToBoolean(i.Visibility) && i.Stretchable) return true; return false; } }
+        /// <summary>An expanded group's items' growth, and the height of its items when it was designed collapsed.</summary>
+        internal override int Grow
+        {
+            get
+            {
+                if (!fExpanded || !LayoutVisibilityConvertor.ToBoolean(Visibility) || Items.Count == 0) return 0;
+                int border = GroupBordersVisible && Parent != null && TabOwner == null ? (TextVisible ? 24 : 8) : 0;
+                return Math.Max(0, Items.Max(i => i.Location.Y + i.Size.Height) + border + Push(Items.ToList(), null, null, null) - Size.Height);
+            }
+        }
+
+        /// <summary>Items move down by the growth of the items on whose bottom they stand; empty space and stretchable items take it
+        /// (empty space all its height, stretchable items half theirs). Gives each item's shift and the height it takes, and the growth at the bottom.</summary>
+        internal static int Push(IList<BaseLayoutItem> items, int[] dh, int[] push, int[] take)
+        {
+            int n = items.Count, bottom = 0, grown = 0;
+            var move = new int[n];
+            push = push ?? new int[n]; take = take ?? new int[n];
+            foreach (int k in Enumerable.Range(0, n).OrderBy(k => items[k].Location.Y).ThenBy(k => items[k].Size.Height))
+            {
+                var i = items[k];
+                for (int j = 0; j < n; j++)
+                    if (items[j].Location.Y + items[j].Size.Height == i.Location.Y && items[j].Location.X < i.Location.X + i.Size.Width && i.Location.X < items[j].Location.X + items[j].Size.Width)
+                        push[k] = Math.Max(push[k], move[j]);
+                if (i is EmptySpaceItem || i.Stretchable)
+                    take[k] = Math.Max(0, Math.Min(push[k], i.Size.Height + (dh == null ? 0 : dh[k]) - (i is EmptySpaceItem ? 0 : i.Size.Height / 2)));
+                move[k] = push[k] + i.Grow - take[k];
+                bottom = Math.Max(bottom, i.Location.Y + i.Size.Height);
+            }
+            for (int k = 0; k < n; k++) if (items[k].Location.Y + items[k].Size.Height == bottom) grown = Math.Max(grown, move[k]);
+            return grown;
+        }
 
         /// <summary>Lays out items; extra (or missing) height goes to the stretchable items of the lowest stretchable row, and items below move down (or up).
-        /// Without a stretchable row, missing height is given up by rows holding only a hidden item, then only empty space, and items below move up.</summary>
+        /// Without a stretchable row, missing height is given up by rows holding only a hidden item, then only empty space, and items below move up.
+        /// An item that grows (Grow) moves the items below it down (Push).</summary>
         internal static void ArrangeChildren(LayoutControl owner, IEnumerable<BaseLayoutItem> items, Point origin, bool shown, int extraH)
         {
             int split = -1;
@@ -307,8 +368,12 @@ namespace DevExpress.XtraLayout
             foreach (var g in items.Where(g => need > 0 && (g is EmptySpaceItem || !LayoutVisibilityConvertor.ToBoolean(g.Visibility) || g.IsHidden)
                 && !items.Any(o => o != g && o.Location.Y < g.Location.Y + g.Size.Height && o.Location.Y + o.Size.Height > g.Location.Y)).OrderBy(g => g is EmptySpaceItem).ToList())
             { int t = Math.Max(0, Math.Min(need, g.Size.Height)); need -= t; given.Add(new KeyValuePair<int, int>(g.Location.Y + g.Size.Height, t)); }
-            foreach (var i in items)
+            var list = items.ToList();
+            int n = list.Count;
+            int[] dys = new int[n], dhs = new int[n], push = new int[n], take = new int[n];
+            for (int k = 0; k < n; k++)
             {
+                var i = list[k];
                 int dy = 0, dh = 0;
                 if (split >= 0)
                 {
@@ -316,8 +381,10 @@ namespace DevExpress.XtraLayout
                     else if (i.Location.Y + i.Size.Height >= split - 1) dh = extraH;
                 }
                 foreach (var g in given) if (i.Location.Y >= g.Key) dy -= g.Value;
-                i.ArrangeIn(owner, origin, shown, dy, dh);
+                dys[k] = dy; dhs[k] = dh;
             }
+            Push(list, dhs, push, take);
+            for (int k = 0; k < n; k++) list[k].ArrangeIn(owner, origin, shown, dys[k] + push[k], dhs[k] + list[k].Grow - take[k]);
         }
     }
 
@@ -371,6 +438,7 @@ namespace DevExpress.XtraLayout
         public event LayoutTabPageChangedEventHandler SelectedPageChanged;
         public AppearanceObject AppearanceTabPage { get; } = new AppearanceObject();
         internal override bool Stretchable { get { foreach (var p in TabPages) if (p.Stretchable) return true; return false; } }
+        internal override int Grow { get { return TabPages.Count == 0 ? 0 : TabPages.Max(p => p.Grow); } }
         internal override void ArrangeIn(LayoutControl owner, Point origin, bool shown, int dy, int dh)
         {
             bool vis = shown && LayoutVisibilityConvertor.ToBoolean(Visibility) && !IsHidden;
@@ -474,7 +542,7 @@ namespace DevExpress.XtraLayout
             // A control smaller than designed shrinks its stretchable row, as a dialog sized below its designer height needs.
             int extraH = rs.Height > 0 ? Math.Max(-rs.Height / 2, ClientSize.Height - rs.Height) : 0;
             SuspendLayout();
-            try { fRoot.ArrangeIn(this, AutoScrollPosition, true, 0, extraH); }
+            try { fRoot.ArrangeIn(this, AutoScrollPosition, true, 0, extraH + fRoot.Grow); }
             finally { ResumeLayout(false); }
         }
         protected override void OnHandleCreated(EventArgs e) { base.OnHandleCreated(e); Arrange(); }
