@@ -2,6 +2,7 @@ using System.Collections.Generic;
 using System.Windows.Forms;
 using CYDENOR.Common;
 using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraGrid.Views.BandedGrid;
 using MellaVan.Data;
 using OBDETO.AllDevices;
 using OBDETO.AllDevices.Base;
@@ -45,6 +46,18 @@ namespace OBDETO.UI.Prot
                 return new ctrlTccLibSlotsEditor();
 
             return base.CreateSubEditorControl(dt);
+        }
+
+        /// <summary>
+        /// A value column is headed by its group and, on a two-sided unit, its side (the grid shows the headers as the recloser has several columns).
+        /// </summary>
+        protected override void CreateGViewColumn(string columnName, vCMInfo cm, GridBand band, UisEditorForm uis)
+        {
+            base.CreateGViewColumn(columnName, cm, band, uis);
+            var caption = T.GroupN.Get(DTLang).Fill(DTProtStngs.GetGroupNo(columnName));
+            if (DTProtStngs.IsSidePlus(columnName) || DTProtStngs.IsSideMinus(columnName))
+                caption += ", {0} {1}".Fill(T.Side.Get(DTLang), DTProtStngs.IsSideMinus(columnName) ? 2 : 1);
+            GView.Columns[columnName].Caption = caption;
         }
 
         /// <summary>

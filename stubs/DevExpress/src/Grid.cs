@@ -739,6 +739,10 @@ namespace DevExpress.XtraGrid.Views.Base
                         c.DgvColumn = dc;
                         g.Columns.Add(dc);
                     }
+                    // a header of several lines (a band's caption over its first column's) is as high as its lines, as the band row over the column headers
+                    int lines = 1;
+                    foreach (DataGridViewColumn o in g.Columns) lines = Math.Max(lines, o.HeaderText.Split('\n').Length);
+                    if (lines > 1) { g.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing; g.ColumnHeadersHeight = lines * (g.ColumnHeadersDefaultCellStyle.Font ?? g.Font).Height + 8; }
                     fDirty = false;
                 }
                 var src = GridControl.DataSource;
