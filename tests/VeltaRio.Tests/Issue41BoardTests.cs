@@ -51,8 +51,10 @@ namespace VeltaRio.Tests
             try
             {
                 var layout = (Control)Ui.Get(board, "layoutControl1");
-                Ui.Pump(500);
-                CM15BoardCommandsTests.MouseClick(layout.Controls.Find("lcgLifetimeCountersExpand", false).Single(), new Point(10, 10));
+                var lifetime = (DevExpress.XtraLayout.LayoutControlGroup)Ui.Get(board, "lcgLifetimeCounters");
+                if (!lifetime.Expanded) // its caption's button shows +
+                    CM15BoardCommandsTests.MouseClick(layout.Controls.Find("lcgLifetimeCountersExpand", false).Single(), new Point(10, 10));
+                Assert.True(lifetime.Expanded);
                 foreach (var name in new[] { "ctrlSysCmds1", "ctrlProtCmds1", "ctrlLifetimeCmds1", "ctrlLogCmds1", "ctrlSettingsCmds1" })
                 {
                     var panel = (Control)Ui.Get(board, name);
