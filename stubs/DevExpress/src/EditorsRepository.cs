@@ -57,7 +57,9 @@ namespace DevExpress.XtraEditors.Controls
         public string Caption { get; set; }
         public int Width { get; set; } = -1;
         public bool Enabled { get; set; } = true;
-        public bool Visible { get; set; } = true;
+        private bool fVisible = true;
+        /// <summary>A button hidden or shown leaves or joins its editor at once, as DevExpress does.</summary>
+        public bool Visible { get { return fVisible; } set { fVisible = value; Collection?.Changed(); } }
         public bool IsLeft { get; set; }
         public ImageLocation ImageLocation { get; set; }
         public Image Image { get; set; }
@@ -116,6 +118,10 @@ namespace DevExpress.XtraEditors.Controls
         public new EditorButton this[int index] { get { return base[index]; } }
         public EditorButton this[ButtonPredefines kind] { get { foreach (var b in Inner) if (b.Kind == kind) return b; return null; } }
         public int VisibleCount { get { int n = 0; foreach (var b in Inner) if (b.Visible) n++; return n; } }
+        internal void Changed() { OnChanged(); }
+        internal bool Loading;
+        /// <summary>The designer's list (given between BeginInit and EndInit) takes the default button's place, as DevExpress does.</summary>
+        public new void AddRange(EditorButton[] items) { if (Loading) Inner.RemoveAll(b => b.IsDefaultButton); base.AddRange(items); }
     }
 
     public class ComboBoxItemCollection : NotifyList<object>
@@ -527,7 +533,9 @@ namespace DevExpress.XtraEditors.Repository
         public event ButtonPressedEventHandler ButtonClick;
         public event ButtonPressedEventHandler ButtonPressed;
         internal void RaiseButtonClick(object sender, ButtonPressedEventArgs e) { ButtonClick?.Invoke(sender, e); }
-        public virtual void CreateDefaultButton() { if (Buttons != null) Buttons.Add(new EditorButton()); }
+        public virtual void CreateDefaultButton() { if (Buttons != null) Buttons.Add(new EditorButton { IsDefaultButton = true }); }
+        public override void BeginInit() { base.BeginInit(); Buttons.Loading = true; }
+        public override void EndInit() { Buttons.Loading = false; base.EndInit(); }
         public override void Assign(RepositoryItem item)
         {
             base.Assign(item);
@@ -1076,7 +1084,7 @@ namespace DevExpress.XtraEditors.Mask
     public enum AutoCompleteType { Default, None, Strong, Optimistic }
     public enum DateTimePart { None = 0, Date = 1, Time = 2, Both = 3 }
 
-    /// <summary>Input mask of an editor; the stand-in keeps it and uses EditMask as a display format.</summary>
+    /// <summary>Input mask of an editor; a text editor applies a RegEx mask (TextEdit), the stand-in uses EditMask as a display format too.</summary>
     public class MaskProperties
     {
         public MaskType MaskType { get; set; }
