@@ -250,7 +250,16 @@ namespace DevExpress.XtraEditors
         {
             var tb = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle };
             tb.TextChanged += (s, e) => { SetValueFromInner(tb.Text); OnTextChanged(e); };
+            string kept = null;
+            tb.Enter += (s, e) => kept = tb.Text;
+            tb.Leave += (s, e) => { if (!MaskAllows(tb.Text)) tb.Text = kept; };
             return tb;
+        }
+        /// <summary>A RegEx mask takes an empty text or one its whole expression matches: DevExpress commits no incomplete value, so a text left so reverts.</summary>
+        private bool MaskAllows(string text)
+        {
+            var m = Properties.Mask;
+            return m.MaskType != MaskType.RegEx || m.EditMask == "" || text == "" || System.Text.RegularExpressions.Regex.IsMatch(text, "^(?:" + m.EditMask + ")$");
         }
         public new RepositoryItemTextEdit Properties { get { return (RepositoryItemTextEdit)base.Properties; } }
         protected override RepositoryItem CreateStockProperties() { return new RepositoryItemTextEdit(); }
@@ -570,8 +579,8 @@ namespace DevExpress.XtraEditors
     /// <summary>Number editor over a NumericUpDown.</summary>
     public class SpinEdit : BaseSpinEdit
     {
-        public SpinEdit() { ShowsOwnButtons = false; RebuildButtons(); fValue = 0m; }
-        private decimal fValue;
+        /// <summary>Starts at 0; a null given stays null (Value is then 0), as DevExpress keeps it.</summary>
+        public SpinEdit() { ShowsOwnButtons = false; RebuildButtons(); fEditValue = 0m; }
         protected override Control CreateInnerControl()
         {
             var n = new NumericUpDown { Minimum = decimal.MinValue, Maximum = decimal.MaxValue }; // left-aligned: Mono draws right-aligned text under the up-down buttons
@@ -582,7 +591,7 @@ namespace DevExpress.XtraEditors
         protected override RepositoryItem CreateStockProperties() { return new RepositoryItemSpinEdit(); }
         public override object EditValue
         {
-            get { return base.EditValue ?? 0m; }
+            get { return base.EditValue; }
             set
             {
                 if (value is string s) { decimal d; value = decimal.TryParse(s, NumberStyles.Any, CultureInfo.CurrentCulture, out d) ? (object)d : null; }
