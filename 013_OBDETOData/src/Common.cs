@@ -19,11 +19,12 @@ namespace OBDETO.Data
 	public enum eCMConnectionTypes { USB, Bluetooth, RS232, Ethernet, WiFi, InternetServer, TcpIp, UsbIp, Usb = USB, Port = RS232,
 		// Spellings used by 001 (CMFwUpdater) and 008 (OBDETO.Automation): PC as client of the CM's server, PC as server for the CM as client
 		ViaUsb = USB, IPAsClient_CMasServer = Ethernet, IPAsServer_CMasClient = InternetServer,
-		// Kinds no PC-side link above stands for: not set, a GSM modem channel, a satellite channel (007, 006)
-		Undefined = 8, GSM, Satellite,
+		// 007's names of the links it offers (RecloserHelper.GetConnectionTypes) are links ctrlConnect names: a GSM modem or a satellite channel
+		// reaches an address (007 NeedPatchDsp, 006 MatchPattern), as every CM15 link does; a link not set is none of them (007 CMSessionManager)
+		GSM = WiFi, Satellite = Ethernet, Undefined = InternetServer, NotDefined = 8,
 		// Spellings used by 007 (OBDETO.AllDevices), 006 (VeltaRio) and 022 (OBDETO.UI): a local link over USB, a COM port, a remote TCP link,
 		// the tool as Modbus TCP master (client) or slave (server), a TCP link over the USB network, the RC5 comms server's proxy gate, modems
-		NotDefined = Undefined, UsbRC5 = USB, LocalPort = USB, LocalMode = USB, COM = RS232, Rs232 = RS232, IP = Ethernet, Tcp = Ethernet,
+		UsbRC5 = USB, LocalPort = USB, LocalMode = USB, COM = RS232, Rs232 = RS232, IP = Ethernet, Tcp = Ethernet,
 		TCPModbusMaster = Ethernet, TCPModbusSlave = InternetServer, DevServer = InternetServer, Wifi = WiFi, LocalTcp = UsbIp, DirectTcp = TcpIp,
 		Modem = GSM, GR47 = GSM, ModemModule = GSM }
 

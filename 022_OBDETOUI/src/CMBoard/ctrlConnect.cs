@@ -453,6 +453,7 @@ namespace OBDETO.UI.CMBoard
                         lciIPAddress.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
                     }
                     break;
+                case eCMConnectionTypes.InternetServer:
                 case eCMConnectionTypes.Ethernet:
                     beIPAddress.Enabled = true;
                     lciIPAddress.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Always;
@@ -471,11 +472,7 @@ namespace OBDETO.UI.CMBoard
                         // Unlike Ethernet, this overwrites whatever address is in the box.
                         IPAddress = _wifiIP ?? Helper.Fill("{0}:{1}", "192.168.100.11", 9001);
                     }
-                    else
-                    {
-                        beIPAddress.Enabled = false;
-                        lciIPAddress.Visibility = DevExpress.XtraLayout.Utils.LayoutVisibility.Never;
-                    }
+                    else goto case eCMConnectionTypes.Ethernet;
                     break;
                 default:
                     beIPAddress.Enabled = false;
@@ -547,7 +544,7 @@ namespace OBDETO.UI.CMBoard
         #region Подключение
         /// <summary>
         /// Errors add up in dxErrorProvider, so all bad fields are marked at once. A port number of
-        /// 0 counts as missing. Wi-Fi and USB addresses are not checked here.
+        /// 0 counts as missing. RC5's Wi-Fi and USB addresses are not checked here; every CM15 link goes to an address.
         /// </summary>
         private bool ValidateMe()
         {
@@ -564,7 +561,7 @@ namespace OBDETO.UI.CMBoard
             {
                 dxErrorProvider1.SetError(bePassword, T.S7.Get(Lang));
             }
-            if (ConnectionType == eCMConnectionTypes.Ethernet)
+            if (ConnectionType == eCMConnectionTypes.Ethernet || DevSeries == eDevSeries.CM15)
             {
                 if (Helper.IsEmpty(IPAddress))
                 {
