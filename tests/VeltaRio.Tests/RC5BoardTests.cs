@@ -106,7 +106,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>frmMain showing the board of an RC5 recloser of unit 6336 (USB; the password given, if any).</summary>
-        static frmMain Board(out RecloserNode r, out object board, string password)
+        internal static frmMain Board(out RecloserNode r, out object board, string password)
         {
             var dir = Path.Combine(Ui.TempDir(), "Grid");
             FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
