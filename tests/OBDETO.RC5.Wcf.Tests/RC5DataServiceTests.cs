@@ -191,7 +191,7 @@ namespace OBDETO.RC5.Wcf.Tests
 
             Rid(C.CancelFirmwareUpdateAsync(ServiceHostFixture.UNIT, eCMConnectionTypes.USB));
             var n = WaitNotify(notifyStateChangeTypes.notifyProgrammerStateChanged);
-            Assert.Equal((uint)rcprgTaskStates.rcprgStateTaskFailed, Par(n, paramTypes.paramRCPrgTaskState));
+            Assert.Null(n.GetParam(paramTypes.paramRCPrgTaskState)); // the reason alone, which the readers take as the failed state
             Assert.Equal((uint)rcPrgTaskFailedReasons.failedBreakByUser, Par(n, paramTypes.paramRCPrgTaskFailedReason));
             Assert.True(C.IsConnectedToRC(ServiceHostFixture.UNIT));
         }

@@ -107,8 +107,8 @@ namespace RC5CommsServer
                         if (unit.FwPending != null)
                         {
                             unit.FwPending = null;
+                            // the cancel's reason alone, as a failure's: the readers take it as the failed state
                             Queue(Notify(unit, notifyStateChangeTypes.notifyProgrammerStateChanged, "Firmware update cancelled",
-                                P(paramTypes.paramRCPrgTaskState, (int)rcprgTaskStates.rcprgStateTaskFailed),
                                 P(paramTypes.paramRCPrgTaskFailedReason, (int)rcPrgTaskFailedReasons.failedBreakByUser)));
                             QueueReq(unit, rid, FILE_FIRMWARE, requestStateTypes.requestStateExecOk);
                         }
