@@ -81,6 +81,7 @@ namespace OBDETO.UI.CMBoard
                 cb.Appearance.TextOptions.HAlignment = DevExpress.Utils.HorzAlignment.Near;
                 cb.Appearance.TextOptions.Trimming = DevExpress.Utils.Trimming.EllipsisCharacter;
                 cb.Dock = DockStyle.Fill;
+                cb.Margin = new Padding(3, 1, 3, 1); // 24 px high: Mono draws no text on a button lower than 22 px
                 cb.Name = Helper.Fill("cb{0}", ds);
                 cb.TabIndex = tabIndex++;
                 cb.CheckedChanged += cb_CheckedChanged;
