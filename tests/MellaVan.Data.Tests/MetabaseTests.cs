@@ -81,7 +81,7 @@ namespace MellaVan.Data.Tests
             Assert.Equal(new int?[] { 107, 8 }, new[] { seq.iLastDS, seq.iLastDP });
             Assert.Null(meta.CreateStructTree(eSysStructs.CommonDeviceSettings, eDevSeries.CM18, null).First(o => o.Alias == "Ur").iLastDS);
 
-            var block = meta.GetBlocks(eDevSeries.RC5, eCmdBlockTypes.Status).Single();
+            var block = meta.GetBlocks(eDevSeries.RC5, eCmdBlockTypes.Status).First(); // the state block; the firmware wizard's Prot block follows
             Assert.Equal("Status", block.MainCmd.CmdMember.Alias);
             Assert.Equal("Position", block.MainCmd.SysStateMember.Alias);
         }

@@ -28,7 +28,7 @@ namespace VeltaRio.Tests
         public void WizardPackIsUploadedWithItsProgressToTheEnd() { Ui.RunInOwnDomain(typeof(CM15FirmwareWizardTests), nameof(Upgrade)); }
 
         /// <summary>Assembly 13.1.1 (DSP header), comms object version 13, IOM image 3.12.</summary>
-        static string WritePack(string dir)
+        internal static string WritePack(string dir)
         {
             var dsp = new byte[200];
             Encoding.ASCII.GetBytes("#1 42 S13.1.  gi.abc x ").CopyTo(dsp, 16);

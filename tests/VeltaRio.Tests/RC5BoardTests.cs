@@ -366,11 +366,11 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>
-        /// The board's Firmware update as a user gives it: the wizard (system state errors ignored, a 2.77 pack from a
+        /// The board's Firmware update as a user gives it: the wizard (system state errors ignored unless told not to, a 2.77 pack from a
         /// local file, Finish), then the progress window until its Close button is enabled, then Close. Gives the
         /// progress window's last message; welcome is the wizard's first page text.
         /// </summary>
-        static string Upgrade(object board, string shot, out string welcome)
+        internal static string Upgrade(object board, string shot, out string welcome, bool ignoreErrors = true)
         {
             var pack = Path.Combine(Ui.TempDir(), "RC5_2.77.bin");
             CMFwUpdater.Tests.FirmwarePackFile.Write(pack, new Version(2, 77, 0), new Version(1, 5), new Version(1, 3));
@@ -379,7 +379,7 @@ namespace VeltaRio.Tests
             {
                 text = ((Control)Ui.Get(w, "lMessage")).Text;
                 UiDialogs.Shot("rc5-fw-wizard");
-                ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreSysStateErrors")).Checked = true;
+                ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreSysStateErrors")).Checked = ignoreErrors;
                 ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 2D; // LocalFile
                 var next = (Button)Ui.Get(Ui.Get(w, "wizardControl1"), "BtnNext");
                 next.PerformClick(); // to the file page

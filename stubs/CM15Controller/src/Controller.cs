@@ -20,6 +20,8 @@ namespace CM15Controller
         const ushort DS_ApplySoftware = 0x0307;
         const ushort DS_SetPassword = 0x0304;
         const ushort DS_VerInfo = 0x0308;
+        /// <summary>010 ConnHelper's ProtOn/ProtOff (0x300, 3/4) and RemoteOn/RemoteOff (0x305, 1/2).</summary>
+        static readonly DSDP ProtOn = new DSDP(0x300, 3), ProtOff = new DSDP(0x300, 4), RemoteOn = new DSDP(0x305, 1), RemoteOff = new DSDP(0x305, 2);
         const int VER_TEXT_SIZE = 32;
         const int PASSWORD_SIZE = 16;
         const int LOG_RECORDS = 3;
@@ -31,6 +33,8 @@ namespace CM15Controller
         public readonly string SoftwareVersion;
         public readonly byte SubFunctionality;
         public string Password;
+        /// <summary>Protection and remote control (011 SS_Prot ProtOn, RemoteOn in the system state): on at start, as in service.</summary>
+        ushort _protOn = 1, _remoteOn = 1;
 
         /// <summary>Object versions reported in the Ident (the newest 011 has layouts for).</summary>
         readonly Dictionary<eWellknownObjects, int> _objVers = new Dictionary<eWellknownObjects, int>
@@ -181,7 +185,7 @@ namespace CM15Controller
             if (dsdp == DSDP.SubFunctionality)
                 return new[] { SubFunctionality };
             if (dsdp == DSDP.SysStatus)
-                return DefaultStruct(eWellknownObjects.SystemStatus);
+                return SysStatus();
             if (dsdp == DSDP.Apply_All_Uploaded_FWs)
                 return new byte[] { 1 }; // firmware can be applied
             if (dsdp.DS == DS_VerInfo)
@@ -214,6 +218,10 @@ namespace CM15Controller
                 _clockOffsetBase = DateTime.Now;
                 _clockOffset = new DateTime(2000 + body[0], body[1], body[2], body[3], body[4], body[5]) - _clockOffsetBase;
             }
+            else if (dsdp == ProtOn || dsdp == ProtOff)
+                _protOn = OnOff(dsdp == ProtOn, body);
+            else if (dsdp == RemoteOn || dsdp == RemoteOff)
+                _remoteOn = OnOff(dsdp == RemoteOn, body);
             else if (dsdp.DS == DS_UploadSoftware)
                 Step(string.Format("upload {0} ({1} bytes)", (eCM15FwType)dsdp.DP, body != null ? body.Length : 0));
             else if (dsdp.DS == DS_ApplySoftware)
@@ -222,6 +230,24 @@ namespace CM15Controller
                 Step("reset DSP");
             // Save commands, erases and operator controls are taken as done.
             return 0;
+        }
+
+        /// <summary>An on command sets the value it carries (the board's toggle gives 1 or 0; none: 1), an off command 0.</summary>
+        static ushort OnOff(bool on, byte[] body)
+        {
+            return (ushort)(on && (body == null || body.Length < 2 || BitConverter.ToUInt16(body, 0) != 0) ? 1 : 0);
+        }
+
+        /// <summary>The system state (011 struct of the reported version) with the unit's protection and remote control in its Prot part.</summary>
+        byte[] SysStatus()
+        {
+            var bytes = DefaultStruct(eWellknownObjects.SystemStatus);
+            var type = CM15ObjVersions.GetStructInfo(eWellknownObjects.SystemStatus, _objVers[eWellknownObjects.SystemStatus]).Type;
+            int prot = (int)Marshal.OffsetOf(type, "Prot");
+            var protType = type.GetField("Prot").FieldType;
+            BitConverter.GetBytes(_protOn).CopyTo(bytes, prot + (int)Marshal.OffsetOf(protType, "ProtOn"));
+            BitConverter.GetBytes(_remoteOn).CopyTo(bytes, prot + (int)Marshal.OffsetOf(protType, "RemoteOn"));
+            return bytes;
         }
 
         void Step(string step)

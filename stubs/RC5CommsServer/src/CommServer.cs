@@ -265,10 +265,13 @@ namespace RC5CommsServer
             }
         }
 
-        /// <summary>System state with the module versions (hardware info) in state section 13.</summary>
+        /// <summary>System state with the module versions (hardware info) in state section 13, protection and remote
+        /// control in section 12 (IDC) and the auxiliary voltages in section 6 (PSE).</summary>
         static string DefaultSysState(Unit unit)
         {
-            var vals = new XElement("Values");
+            var vals = new XElement("Values",
+                Val(12, (int)CStateIDC_valTypes_LastVer.valProtOn, VT_I4, unit.ProtOn.ToString()), Val(12, (int)CStateIDC_valTypes_LastVer.valRemoteOn, VT_I4, unit.RemoteOn.ToString()),
+                Val(6, (int)CStatePSE_valTypes_LastVer.valFstAuxVolt, VT_I4, unit.FstAuxVolt.ToString()), Val(6, (int)CStatePSE_valTypes_LastVer.valSecAuxVolt, VT_I4, unit.SecAuxVolt.ToString()));
             AddVer(vals, unit.MPM, "Mpm", CStateIdent_valTypes_LastVer.valMPM_ver, CStateIdent_valTypes_LastVer.valMPM_major, CStateIdent_valTypes_LastVer.valMPM_minor);
             AddVer(vals, unit.PSM, "Psm", CStateIdent_valTypes_LastVer.valPSM_ver, CStateIdent_valTypes_LastVer.valPSM_major, CStateIdent_valTypes_LastVer.valPSM_minor);
             AddVer(vals, unit.DRVM, "Drvm", CStateIdent_valTypes_LastVer.valDRVM_ver, CStateIdent_valTypes_LastVer.valDRVM_major, CStateIdent_valTypes_LastVer.valDRVM_minor);

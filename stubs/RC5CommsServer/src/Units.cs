@@ -3,7 +3,8 @@
 // the data files it answers with (state, settings as last written, logs) and the steps of a
 // firmware update. Read from RC5Units.xml:
 //   <Units Provider="2.9.0.0">
-//     <Unit Serial="6336" RCType="1" MPM="2.76.0" PSM="1.5.0" DRVM="1.3.0" Password="" PswdMode="0">
+//     <Unit Serial="6336" RCType="1" MPM="2.76.0" PSM="1.5.0" DRVM="1.3.0" Password="" PswdMode="0"
+//           ProtOn="1" RemoteOn="0" FstAuxVolt="1" SecAuxVolt="0">   protection, remote control, auxiliary voltages (1 on)
 //       <Data Type="9"> <SysState …/> </Data>        state, settings (file type number, inline XML)
 //       <Log Type="1"> <ChangeLog …/> </Log>           logs (log type number, inline XML)
 //       <FwSteps FailAt="" Reason="">0 50 100</FwSteps> progress % of a firmware update, one per poll
@@ -24,6 +25,9 @@ namespace RC5CommsServer
         public string MPM = "2.76.0", PSM = "1.5.0", DRVM = "1.3.0";
         public string Password = "";
         public int PswdMode;
+        /// <summary>Protection and remote control (state section 12, CStateIDC valProtOn, valRemoteOn) and the auxiliary
+        /// voltages (section 6, CStatePSE valFstAuxVolt, valSecAuxVolt) the unit reports in its system state.</summary>
+        public int ProtOn, RemoteOn, FstAuxVolt, SecAuxVolt;
         /// <summary>File type (fileTypes numbers) to data XML: state, settings as last written.</summary>
         public Dictionary<int, string> Data = new Dictionary<int, string>();
         /// <summary>Log type (1..8, same numbers as the log file types) to log XML.</summary>
@@ -71,6 +75,10 @@ namespace RC5CommsServer
                     DRVM = (string)e.Attribute("DRVM") ?? "1.3.0",
                     Password = (string)e.Attribute("Password") ?? "",
                     PswdMode = (int?)e.Attribute("PswdMode") ?? 0,
+                    ProtOn = (int?)e.Attribute("ProtOn") ?? 1,
+                    RemoteOn = (int?)e.Attribute("RemoteOn") ?? 0,
+                    FstAuxVolt = (int?)e.Attribute("FstAuxVolt") ?? 1,
+                    SecAuxVolt = (int?)e.Attribute("SecAuxVolt") ?? 0,
                 };
                 foreach (var d in e.Elements("Data").Where(o => o.Elements().Any()))
                 {

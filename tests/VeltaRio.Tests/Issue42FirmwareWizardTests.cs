@@ -1,0 +1,209 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using CYDENOR.Common;
+using OBDETO.CM15.Structs;
+using OBDETO.Data;
+using OBDETO.Data.Nodes;
+using VeltaRio.Forms;
+using Xunit;
+using T = OBDETO.Localization.T;
+
+namespace VeltaRio.Tests
+{
+    /// <summary>
+    /// Issue 42: the firmware wizard checks the protection (off), the control mode (local) and, on RC5, the auxiliary
+    /// voltages (one on) the unit reports, and a cancelled RC5 update names its reason. Run under Xvfb.
+    /// </summary>
+    [Collection("ui")]
+    public class Issue42FirmwareWizardTests
+    {
+        [Fact] public void CM15WizardRefusesWhileProtectionIsOnAndUpdatesOnceTheBoardsCommandsSwitchedItOffAndLocal() { Ui.RunInOwnDomain(typeof(Issue42FirmwareWizardTests), nameof(CM15)); }
+
+        [Fact]
+        public void RC5WizardRefusesAUnitWithProtectionOnAndUpdatesOneWithProtectionOffLocalAndAnAuxiliaryVoltage()
+        {
+            WithUnit("ProtOn=\"1\"", nameof(RC5Refused));
+            WithUnit("ProtOn=\"0\" RemoteOn=\"0\" FstAuxVolt=\"0\" SecAuxVolt=\"1\"", nameof(RC5Updated));
+        }
+
+        [Fact] public void CancelledRC5UpdateNamesTheReason() { WithUnit("ProtOn=\"0\"", nameof(RC5Cancelled), string.Join(" ", Enumerable.Repeat("5", 300))); }
+
+        static readonly string Protection = Helper.Fill(T.S152.Get(eLangs.EN), "Protection", "Off");
+
+        /// <summary>Runs the RC5 board body with unit 6336 of CommSrv/RC5Units.xml given these attributes (and firmware steps), put back afterwards.</summary>
+        static void WithUnit(string attrs, string method, string steps = null)
+        {
+            var units = Path.Combine(Path.GetDirectoryName(typeof(Issue42FirmwareWizardTests).Assembly.Location), "CommSrv", "RC5Units.xml");
+            var shipped = File.ReadAllText(units);
+            var xml = shipped.Replace("PswdMode=\"0\"", "PswdMode=\"0\" " + attrs);
+            File.WriteAllText(units, steps == null ? xml : System.Text.RegularExpressions.Regex.Replace(xml, "<FwSteps>[^<]*", "<FwSteps>" + steps));
+            try { RC5BoardTests.Run(method, typeof(Issue42FirmwareWizardTests)); }
+            finally { File.WriteAllText(units, shipped); }
+        }
+
+        /// <summary>The wizard the board's Firmware update button opens: its first page's message, whether Next is enabled; closed.</summary>
+        static string Welcome(object board, out bool next)
+        {
+            string text = null;
+            bool allow = false;
+            Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
+            {
+                Ui.Pump(1000);
+                text = ((Control)Ui.Get(w, "lMessage")).Text;
+                allow = ((Control)Ui.Get(Ui.Get(w, "wizardControl1"), "BtnNext")).Enabled;
+                UiDialogs.Shot("issue42-wizard-refuses");
+                w.Close();
+            });
+            Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
+            next = allow;
+            return text;
+        }
+
+        /// <summary>
+        /// CM15 stand-in (protection and remote control on): the wizard refuses, naming both; the board's Protection and
+        /// Remote control toggles clicked off; the next state read shows them off, the wizard shows no error and the pack
+        /// from a file is uploaded to the end.
+        /// </summary>
+        static void CM15()
+        {
+            int port;
+            using (var device = CM15BoardTests.StartStandIn(out port))
+            {
+                RecloserNode r; object board;
+                var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board);
+                try
+                {
+                    bool next;
+                    var text = Welcome(board, out next);
+                    Assert.False(next);
+                    Assert.Contains(Protection, text);
+                    Assert.Contains(Helper.Fill(T.S152.Get(eLangs.EN), "Remote control on", "Local"), text);
+
+                    foreach (var toggle in new[] { Tuple.Create("ctrlProtCmds1", "Protection"), Tuple.Create("ctrlSysCmds1", "Remote control on") })
+                    {
+                        var b = Issue29SettingsGridTests.Controls((Control)Ui.Get(board, toggle.Item1)).OfType<OBDETO.UI.CMBoard.TogglerButton>().Single(o => o.Text == toggle.Item2);
+                        Assert.True(b.Checked);
+                        CM15BoardCommandsTests.MouseClick(b, new System.Drawing.Point(b.Width / 2, b.Height / 2));
+                    }
+                    Ui.WaitFor(() => r.LastSysState.GetVal(2002, 10).AsInt == 0 && r.LastSysState.GetVal(2002, 2).AsInt == 0, 30);
+                    Ui.Pump(1000);
+                    UiDialogs.Shot("issue42-cm15-board");
+
+                    var pack = CM15FirmwareWizardTests.WritePack(Ui.TempDir());
+                    string message = null;
+                    bool errors = true;
+                    Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
+                    {
+                        Ui.Pump(1000);
+                        errors = ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(w, "lciErrors")).Visible;
+                        UiDialogs.Shot("issue42-cm15-wizard");
+                        ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 2D; // LocalFile
+                        var nextButton = (Button)Ui.Get(Ui.Get(w, "wizardControl1"), "BtnNext");
+                        nextButton.PerformClick();
+                        UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(w, "openFileDialog1"), pack);
+                        Ui.Invoke(w, "beFirmwarePackPath_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton()));
+                        // the pack is not made for this recloser type (a warning): the user goes on anyway
+                        ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreFromFileErrors")).Checked = true;
+                        nextButton.PerformClick();
+                        // no system settings read yet to restore the link's settings from: skipped
+                        ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceSkipRestoreConnStngs")).Checked = true;
+                        nextButton.PerformClick(); // to the last page
+                        nextButton.PerformClick(); // Start
+                    });
+                    Ui.WhenOpen<frmCM15FwUploadProgress>(p =>
+                    {
+                        Ui.WaitFor(() => p.IsFinalState, 90);
+                        message = ((Control)Ui.Get(p, "lTaskMessage")).Text;
+                        UiDialogs.Shot("issue42-cm15-progress");
+                        p.Close();
+                    });
+                    Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
+                    Assert.False(errors);
+                    Assert.Equal(T.S31.Get(eLangs.EN), message);
+                }
+                finally
+                {
+                    var links = CM15BoardTests.LinkThreads(f);
+                    if (r != null && r.Online)
+                    {
+                        Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
+                        Ui.WaitFor(() => !r.Online, 30);
+                    }
+                    CM15BoardTests.Join(links);
+                    Ui.Close(f);
+                    device.Kill();
+                }
+            }
+        }
+
+        static void RC5Refused()
+        {
+            RecloserNode r; object board;
+            var f = RC5BoardTests.Connected(out r, out board);
+            try
+            {
+                Ui.WaitFor(() => r.LastSysState != null, 30);
+                bool next;
+                var text = Welcome(board, out next);
+                Assert.False(next);
+                Assert.Equal(T.S160.Get(eLangs.EN) + Protection, text.Split(new[] { Environment.NewLine + Environment.NewLine }, StringSplitOptions.None)[0]);
+            }
+            finally { RC5BoardTests.Finish(f, r, board); }
+        }
+
+        static void RC5Updated()
+        {
+            RecloserNode r; object board;
+            var f = RC5BoardTests.Connected(out r, out board);
+            try
+            {
+                Ui.WaitFor(() => r.LastSysState != null, 30);
+                string welcome;
+                Assert.Equal(T.S31.Get(eLangs.EN), RC5BoardTests.Upgrade(board, "issue42-rc5-updated", out welcome, false));
+            }
+            finally { RC5BoardTests.Finish(f, r, board); }
+        }
+
+        /// <summary>An update cancelled with the progress window's Cancel: the window names the cancel's reason.</summary>
+        static void RC5Cancelled()
+        {
+            RecloserNode r; object board;
+            var f = RC5BoardTests.Connected(out r, out board);
+            try
+            {
+                Ui.WaitFor(() => r.LastSysState != null, 30);
+                string message = null;
+                Ui.WhenOpen<frmRC5FwUploadProgress>(p =>
+                {
+                    var ctrl = Ui.Get(p, "ctrlRC5FwUpload1");
+                    var cancel = (Control)Ui.Get(ctrl, "bCancel");
+                    Ui.WaitFor(() => Ui.Get(ctrl, "Task") != null && cancel.Enabled, 30);
+                    CM15BoardCommandsTests.MouseClick(cancel, new System.Drawing.Point(cancel.Width / 2, cancel.Height / 2));
+                    var close = (Control)Ui.Get(ctrl, "bClose");
+                    Ui.WaitFor(() => close.Enabled, 60);
+                    message = ((Control)Ui.Get(ctrl, "lTaskMessage")).Text;
+                    UiDialogs.Shot("issue42-rc5-cancelled");
+                    ((DevExpress.XtraEditors.SimpleButton)close).PerformClick();
+                });
+                // the wizard's Start: the progress window above takes over
+                var pack = Path.Combine(Ui.TempDir(), "RC5_2.77.bin");
+                CMFwUpdater.Tests.FirmwarePackFile.Write(pack, new Version(2, 77, 0), new Version(1, 5), new Version(1, 3));
+                Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
+                {
+                    ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 2D;
+                    var next = (Button)Ui.Get(Ui.Get(w, "wizardControl1"), "BtnNext");
+                    next.PerformClick();
+                    UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(w, "openFileDialog1"), pack);
+                    Ui.Invoke(w, "beFirmwarePackPath_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton()));
+                    next.PerformClick();
+                    next.PerformClick();
+                });
+                Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
+                Assert.Equal(Helper.Fill(T.S32.Get(eLangs.EN), "failedBreakByUser"), message);
+            }
+            finally { RC5BoardTests.Finish(f, r, board); }
+        }
+    }
+}
