@@ -63,8 +63,7 @@ namespace VeltaRio.Tests
 
         /// <summary>
         /// CM15 stand-in (protection and remote control on): the wizard refuses, naming both; the board's Protection and
-        /// Remote control toggles clicked off; the next state read shows them off, the wizard shows no error and the pack
-        /// from a file is uploaded to the end.
+        /// Remote control toggles clicked off; the next state read shows them off and the wizard shows no error.
         /// </summary>
         static void CM15()
         {
@@ -91,37 +90,9 @@ namespace VeltaRio.Tests
                     Ui.Pump(1000);
                     UiDialogs.Shot("issue42-cm15-board");
 
-                    var pack = CM15FirmwareWizardTests.WritePack(Ui.TempDir());
-                    string message = null;
-                    bool errors = true;
-                    Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
-                    {
-                        Ui.Pump(1000);
-                        errors = ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(w, "lciErrors")).Visible;
-                        UiDialogs.Shot("issue42-cm15-wizard");
-                        ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 2D; // LocalFile
-                        var nextButton = (Button)Ui.Get(Ui.Get(w, "wizardControl1"), "BtnNext");
-                        nextButton.PerformClick();
-                        UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(w, "openFileDialog1"), pack);
-                        Ui.Invoke(w, "beFirmwarePackPath_ButtonClick", null, new DevExpress.XtraEditors.Controls.ButtonPressedEventArgs(new DevExpress.XtraEditors.Controls.EditorButton()));
-                        // the pack is not made for this recloser type (a warning): the user goes on anyway
-                        ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreFromFileErrors")).Checked = true;
-                        nextButton.PerformClick();
-                        // no system settings read yet to restore the link's settings from: skipped
-                        ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceSkipRestoreConnStngs")).Checked = true;
-                        nextButton.PerformClick(); // to the last page
-                        nextButton.PerformClick(); // Start
-                    });
-                    Ui.WhenOpen<frmCM15FwUploadProgress>(p =>
-                    {
-                        Ui.WaitFor(() => p.IsFinalState, 90);
-                        message = ((Control)Ui.Get(p, "lTaskMessage")).Text;
-                        UiDialogs.Shot("issue42-cm15-progress");
-                        p.Close();
-                    });
-                    Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
-                    Assert.False(errors);
-                    Assert.Equal(T.S31.Get(eLangs.EN), message);
+                    // no error: Next leads on to the update (CM15FirmwareWizardTests uploads a pack from there)
+                    Welcome(board, out next);
+                    Assert.True(next);
                 }
                 finally
                 {
