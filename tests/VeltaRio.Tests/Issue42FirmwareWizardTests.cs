@@ -19,7 +19,7 @@ namespace VeltaRio.Tests
     [Collection("ui")]
     public class Issue42FirmwareWizardTests
     {
-        [Fact] public void CM15WizardRefusesWhileProtectionIsOnAndUpdatesOnceTheBoardsCommandsSwitchedItOffAndLocal() { Ui.RunInOwnDomain(typeof(Issue42FirmwareWizardTests), nameof(CM15)); }
+        [Fact] public void CM15WizardRefusesWhileProtectionIsOnAndShowsNoErrorOnceTheBoardsCommandsSwitchedItOffAndLocal() { Ui.RunInOwnDomain(typeof(Issue42FirmwareWizardTests), nameof(CM15)); }
 
         [Fact]
         public void RC5WizardRefusesAUnitWithProtectionOnAndUpdatesOneWithProtectionOffLocalAndAnAuxiliaryVoltage()
@@ -94,18 +94,7 @@ namespace VeltaRio.Tests
                     Welcome(board, out next);
                     Assert.True(next);
                 }
-                finally
-                {
-                    var links = CM15BoardTests.LinkThreads(f);
-                    if (r != null && r.Online)
-                    {
-                        Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
-                        Ui.WaitFor(() => !r.Online, 30);
-                    }
-                    CM15BoardTests.Join(links);
-                    Ui.Close(f);
-                    device.Kill();
-                }
+                finally { CM15BoardCommandsTests.Finish(f, device); }
             }
         }
 
