@@ -763,7 +763,7 @@ namespace OBDETO.Automation
                 // Any State-type log record written after the last pass ends the attempt as a
                 // failure. The recloser's ConnectionError supplies the text and reason when
                 // present; otherwise a generic localized message is used.
-                foreach (var rec in recloser.ConnLog.Where(o => o.Time > logTimeMark))
+                foreach (var rec in recloser.ConnLog.Where(o => o.Time > logTimeMark).ToArray())
                 {
                     if (rec.RecType == eConnLogRecTypes.State)
                     {
