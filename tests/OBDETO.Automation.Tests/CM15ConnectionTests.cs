@@ -64,9 +64,9 @@ namespace OBDETO.Automation.Tests
             return path;
         }
 
-        Connection Connect()
+        internal Connection Connect(string password = "4321")
         {
-            return _connector.ConnectIP(eDevSeries.CM15, "127.0.0.1:" + _device.Port, Serial, "4321", 30);
+            return _connector.ConnectIP(eDevSeries.CM15, "127.0.0.1:" + _device.Port, Serial, password, 30);
         }
 
         [Fact]

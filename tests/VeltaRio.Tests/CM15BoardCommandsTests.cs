@@ -30,7 +30,7 @@ namespace VeltaRio.Tests
         [Fact] public void ALibraryPickedInTheCurveViewIsShownInTheGridUploadedAndReadBack() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(CurveViewLibraryUploaded)); }
         [Fact] public void LogCommandsDownloadOpenAndEraseTheJournal() { Ui.RunInOwnDomain(typeof(CM15BoardCommandsTests), nameof(LogCommands)); }
 
-        static ConnLogCMTaskRec[] SessionLogTasks(RecloserNode r)
+        internal static ConnLogCMTaskRec[] SessionLogTasks(RecloserNode r)
         {
             return Ui.SessionLog(r).OfType<ConnLogCMTaskRec>().ToArray();
         }

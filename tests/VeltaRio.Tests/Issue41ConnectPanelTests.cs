@@ -20,10 +20,10 @@ namespace VeltaRio.Tests
         [Fact] public void CM15TypePickedAddressWithPortAndPasswordTypedGoesOnline() { Ui.RunInOwnDomain(typeof(Issue41ConnectPanelTests), nameof(CM15)); }
         [Fact] public void RC5PasswordTypedGoesOnline() { RC5BoardTests.Run(nameof(RC5), typeof(Issue41ConnectPanelTests)); }
 
-        static void Click(Control c) { CM15BoardCommandsTests.MouseClick(c, new System.Drawing.Point(c.Width / 2, c.Height / 2)); }
+        internal static void Click(Control c) { CM15BoardCommandsTests.MouseClick(c, new System.Drawing.Point(c.Width / 2, c.Height / 2)); }
 
         /// <summary>Clicks a text editor's box (not its buttons) and types the text.</summary>
-        static void TypeInto(object connect, string editor, string text)
+        internal static void TypeInto(object connect, string editor, string text)
         {
             Click(((TextEdit)Ui.Get(connect, editor)).InnerControl);
             CM15BoardCommandsTests.XDoTool("key End shift+Home BackSpace");

@@ -94,6 +94,7 @@ namespace VeltaRio.Controls
             Controls.Add(lName);
 
             ctrlConnect1.OnConnect += ctrlConnect1_OnConnect;
+            ctrlConnect1.OnCommand += ctrlCmd_OnCommand;
             llProperties.LinkClicked += llProperties_LinkClicked;
             llConnectionHistory.LinkClicked += llConnectionHistory_LinkClicked;
             llStatusMonitor.LinkClicked += llStatusMonitor_LinkClicked;

@@ -658,7 +658,7 @@ namespace OBDETO.AllDevices.CM15
             logCount++;
         }
       }
-      else if (Helper.In(ntfy.State, A.eCM15ConnectionState.AnotherAddress, A.eCM15ConnectionState.CommsModeMismatch, A.eCM15ConnectionState.CouldntEstablishModem, A.eCM15ConnectionState.HandshakeFailed, A.eCM15ConnectionState.HandshakeOffline, A.eCM15ConnectionState.NetworkFailed, A.eCM15ConnectionState.NetworkOffline, A.eCM15ConnectionState.SerialPortInUse, A.eCM15ConnectionState.SerialPortUnavailable, A.eCM15ConnectionState.SocketFailed, A.eCM15ConnectionState.SocketOffline))
+      else if (Helper.In(ntfy.State, A.eCM15ConnectionState.AnotherAddress, A.eCM15ConnectionState.CommsModeMismatch, A.eCM15ConnectionState.CouldntEstablishModem, A.eCM15ConnectionState.HandshakeFailed, A.eCM15ConnectionState.HandshakeOffline, A.eCM15ConnectionState.NetworkFailed, A.eCM15ConnectionState.NetworkOffline, A.eCM15ConnectionState.SerialPortInUse, A.eCM15ConnectionState.SerialPortUnavailable, A.eCM15ConnectionState.SocketFailed, A.eCM15ConnectionState.SocketOffline, A.eCM15ConnectionState.PciIncorrectPassword))
       {
         var oldState = State;
         SetDisconnected(recloser);

@@ -211,7 +211,7 @@ namespace CM15Controller
             }
             if (dsdp == DSDP.Activate_TariffSchedule_Stngs)
                 _settings[DSDP.Read_ActiveTariffSchedule_Stngs] = _settings[DSDP.Read_PassiveTariffSchedule_Stngs];
-            else if (dsdp.DS == DS_SetPassword && dsdp.DP == 3)
+            else if (dsdp.DS == DS_SetPassword && dsdp.DP == 4) // 010 SetPCIPswd: the password the login gives
                 Password = Encoding.ASCII.GetString(body ?? new byte[0]).TrimEnd('\0');
             else if (dsdp == DSDP.SetDateTime && body != null && body.Length >= 6)
             {

@@ -916,6 +916,20 @@ namespace DevExpress.XtraEditors
             }
         }
         public new object ImageList { get { return base.ImageList; } set { base.ImageList = value is ImageCollection ic ? ic.ImageList : value as ImageList; if (base.ImageList != null && ImageIndex >= base.ImageList.Images.Count) ImageIndex = base.ImageList.Images.Count - 1; } } // an index past the list shows its last image or none, as .NET does (Mono throws when painting)
+        /// <summary>With MiddleCenter and an image DevExpress shows the image alone: the text Mono drew is covered.</summary>
+        protected override void OnPaint(PaintEventArgs e)
+        {
+            base.OnPaint(e);
+            var image = Image;
+            if (fImageLocation != ImageLocation.MiddleCenter || image == null || Text.Length == 0)
+                return;
+            using (var b = new SolidBrush(BackColor))
+                e.Graphics.FillRectangle(b, Rectangle.Inflate(ClientRectangle, -3, -3));
+            if (Enabled)
+                e.Graphics.DrawImage(image, (Width - image.Width) / 2, (Height - image.Height) / 2);
+            else
+                ControlPaint.DrawImageDisabled(e.Graphics, image, (Width - image.Width) / 2, (Height - image.Height) / 2, BackColor);
+        }
         public IStyleController StyleController { get; set; }
         public string ToolTip { get { return BaseControl.SharedToolTip.GetToolTip(this); } set { BaseControl.SharedToolTip.SetToolTip(this, value); } }
         public string ToolTipTitle { get; set; }

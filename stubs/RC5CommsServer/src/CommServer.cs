@@ -82,13 +82,16 @@ namespace RC5CommsServer
                         QueueReq(unit, rid, (int)fileTypes_LastVer.fileOpCtrl, requestStateTypes.requestStateExecOk);
                         return Success(rid, serial);
                     case "SetPassword":
-                        if (unit.Password != "" && (string)cmd.Attribute("Cur") != unit.Password)
+                        // the link is logged in: a current password, if one is given, must be the unit's
+                        if (unit.Password != "" && (string)cmd.Attribute("Cur") != "" && (string)cmd.Attribute("Cur") != unit.Password)
                         {
                             QueueReq(unit, rid, (int)fileTypes_LastVer.fileOpCtrl, requestStateTypes.requestStateExecError, reqErrReasons.rsltAuthFailed);
                         }
                         else
                         {
-                            unit.Password = (string)cmd.Attribute("New") ?? "";
+                            // the PCI password is the one a connect gives
+                            if (type == (int)COpCtrl_cmdTypes_LastVer.cmdPCIpswd)
+                                unit.Password = (string)cmd.Attribute("New") ?? "";
                             QueueReq(unit, rid, (int)fileTypes_LastVer.fileOpCtrl, requestStateTypes.requestStateExecOk);
                         }
                         return Success(rid, serial);
