@@ -208,7 +208,7 @@ namespace OBDETO.CM15.Adapter.Tests
 
                 // Set and set back, so the other tests keep logging in with the same password.
                 foreach (var pswd in new[] { "9876", ControllerStandIn.Password })
-                    Assert.Equal(eCM15status.OK, Answer(connector, connector.SendOpCtrlTask(ControllerStandIn.Serial, 0x0304, 3, pswd)).Status);
+                    Assert.Equal(eCM15status.OK, Answer(connector, connector.SendOpCtrlTask(ControllerStandIn.Serial, 0x0304, 4, pswd)).Status);
             }
         }
 
