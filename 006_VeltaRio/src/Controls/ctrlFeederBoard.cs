@@ -2,6 +2,7 @@ using System.Linq;
 using System.Windows.Forms;
 using CYDENOR.Common;
 using MellaVan.Data;
+using OBDETO.AllDevices;
 using OBDETO.Data.Nodes;
 using OBDETO.Localization;
 using OBDETO.UI;
@@ -11,7 +12,7 @@ namespace VeltaRio.Controls
 {
     /// <summary>
     /// The board of a feeder: its rated voltage and frequency and its reclosers, with links to its
-    /// properties and to the settings of all its reclosers side by side.
+    /// properties, to the settings of all its reclosers side by side, to their logs and connection history.
     /// </summary>
     public class ctrlFeederBoard : ctrlNodeBoardBase
     {
@@ -26,6 +27,7 @@ namespace VeltaRio.Controls
 
         private readonly LinkLabel llProperties;
         private readonly LinkLabel[] llViewers;
+        private readonly LinkLabel llConnectionHistory;
         private FeederNode _feeder;
 
         public ctrlFeederBoard()
@@ -35,17 +37,20 @@ namespace VeltaRio.Controls
                 if (Feeder != null && OnNodePropEditor != null)
                     OnNodePropEditor(new OnNodePropEditorEventArgs(Feeder));
             });
-            llViewers = Viewers.Select(wko => AddLink(() =>
-            {
-                if (Feeder != null && OnShowDataViewer != null)
-                    OnShowDataViewer(new OnShowDataViewerEventArgs(wko, Feeder));
-            })).ToArray();
+            llViewers = Viewers.Select(wko => AddLink(() => ShowDataViewer(wko))).ToArray();
+            llConnectionHistory = AddLink(() => ShowDataViewer(eWellknownObjects.ConnectionHistory));
             LocalizeControls(this.Lang);
         }
 
         public event OnNodePropEditorHandler OnNodePropEditor;
 
         public event OnShowDataViewerHandler OnShowDataViewer;
+
+        private void ShowDataViewer(eWellknownObjects wko)
+        {
+            if (Feeder != null && OnShowDataViewer != null)
+                OnShowDataViewer(new OnShowDataViewerEventArgs(wko, Feeder));
+        }
 
         private Metabase Meta { get; set; }
 
@@ -63,6 +68,9 @@ namespace VeltaRio.Controls
         public void Init(Metabase meta, bool devMode, eBuildTypes buildType)
         {
             Meta = meta;
+            // the logs of its reclosers, as the recloser boards name them
+            foreach (var log in CmdBlockMaker.CreateLogCmds(meta, this.Lang))
+                AddLink(() => ShowDataViewer(log.Wko)).Text = log.Name;
         }
 
         public void LoadSettings()
@@ -78,6 +86,7 @@ namespace VeltaRio.Controls
             llProperties.Text = T.S471.Get(lang);
             for (int i = 0; i < Viewers.Length; i++)
                 llViewers[i].Text = T.GetWkoName(Viewers[i], lang);
+            llConnectionHistory.Text = T.ConnectionHistory.Get(lang);
             RefreshProps(lang);
         }
 
