@@ -54,7 +54,10 @@ namespace DevExpress.XtraTreeList
     {
         public bool EnableAppearanceEvenRow { get; set; }
         public bool EnableAppearanceOddRow { get; set; }
-        public bool ShowCheckBoxes { get; set; }
+        internal Action Changed;
+        private bool fShowCheckBoxes;
+        /// <summary>The check boxes show or hide at once, as DevExpress does.</summary>
+        public bool ShowCheckBoxes { get { return fShowCheckBoxes; } set { fShowCheckBoxes = value; Changed?.Invoke(); } }
         public bool ShowColumns { get; set; } = true;
         public bool ShowFocusedFrame { get; set; } = true;
         public bool ShowHorzLines { get; set; } = true;
@@ -255,6 +258,7 @@ namespace DevExpress.XtraTreeList
             fHeader.MouseUp += (s, e) => { if (e.Button == MouseButtons.Right) RaiseShowMenu(PointToClient(fHeader.PointToScreen(e.Location))); }; // the column header's menu, as DevExpress raises it
             View.Resize += (s, e) => { fHeader.Invalidate(); View.Invalidate(); };
             Size = new Size(200, 200);
+            OptionsView.Changed = () => { if (View.CheckBoxes != OptionsView.ShowCheckBoxes) SyncView(); };
         }
 
         public TreeListColumnCollection Columns { get; private set; }
@@ -639,7 +643,7 @@ namespace DevExpress.XtraTreeList
             var cols = VisibleColumnsOrdered();
             var g = e.Graphics;
             bool selected = (e.State & TreeNodeStates.Selected) != 0;
-            var font = e.Node.NodeFont ?? View.Font;
+            var font = View.Font; // a cell's font is its style at paint (NodeCellStyle), as the check state may have changed since the node was filled
             int first = cols.Count > 0 ? WidthOf(cols[0]) : 200;
             for (int i = 0; i < Math.Max(1, cols.Count); i++)
             {
