@@ -19,15 +19,15 @@ namespace VeltaRio.Tests
         [Fact] public void LegacyXmlImportsItsFeederAndRecloser() { Ui.RunInOwnDomain(typeof(ImportExportTests), nameof(LegacyXml)); }
         [Fact] public void AnXmlFileThatIsNotLegacyIsRefused() { Ui.RunInOwnDomain(typeof(ImportExportTests), nameof(UnknownXml)); }
 
-        static FeederTree Tree(frmMain f) { return (FeederTree)Ui.Get(f, "Tree"); }
+        internal static FeederTree Tree(frmMain f) { return (FeederTree)Ui.Get(f, "Tree"); }
 
-        static void Select(frmMain f, BaseNode node)
+        internal static void Select(frmMain f, BaseNode node)
         {
             var bs = (BindingSource)Ui.Get(f, "bsDBNodes");
             bs.Position = bs.IndexOf(node);
         }
 
-        static frmMain StartWithDatabase(out DatabaseNode db)
+        internal static frmMain StartWithDatabase(out DatabaseNode db)
         {
             var dir = Path.Combine(Ui.TempDir(), "Grid");
             FeederDatabase.CreateEmptyAndSave(dir, new DatabaseNode(0, "Grid"));
@@ -37,7 +37,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>Runs the import wizard on the file into the current node, answering it as a user: Next, then Finish.</summary>
-        static void Import(frmMain f, string file, Action<frmImportWizard> onWelcome = null)
+        internal static void Import(frmMain f, string file, Action<frmImportWizard> onWelcome = null)
         {
             UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(f, "openFileDialog1"), file);
             Ui.WhenOpen<frmImportWizard>(w =>
@@ -108,7 +108,7 @@ namespace VeltaRio.Tests
             finally { Ui.Close(f); }
         }
 
-        static string LegacySample(string name)
+        internal static string LegacySample(string name)
         {
             return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(ImportExportTests).Assembly.Location), "..", "..", "..", "OBDETO.Tests", "Samples", name));
         }
