@@ -19,7 +19,7 @@ namespace RC5CommsServer
         // eRC5ErrorCodes (020) numbers carried by the Error answers.
         const int ERR_SOCK_CMD_FAILED = 4, ERR_UNSUPPORTED_FILETYPE = 7, ERR_WRONG_INPUT_XML = 10, ERR_FW_UPDATE_FAILED = 13;
         const int FILE_FIRMWARE = 22; // file type that request notifications of a firmware update carry
-        const int VT_I4 = 3, VT_BSTR = 8;
+        const int VT_I4 = 3, VT_BSTR = 8, VT_DATETIME = 0x2011; // a date: VT_UI1 | VT_ARRAY, as 017 RC5Val reads it
 
         readonly object lockObj = new object();
         readonly List<Unit> units;
@@ -79,7 +79,11 @@ namespace RC5CommsServer
                             unit.Logs.Remove(type - (int)COpCtrl_cmdTypes_LastVer.cmdRstLogChMsg + (int)fileTypes_LastVer.fileLogChMsg);
                         else if (type == (int)COpCtrl_cmdTypes_LastVer.cmdRstLogs)
                             unit.Logs.Clear();
-                        QueueReq(unit, rid, (int)fileTypes_LastVer.fileOpCtrl, requestStateTypes.requestStateExecOk);
+                        bool done = OpCommand(unit, (COpCtrl_cmdTypes_LastVer)type, (int)cmd.Attribute("Arg1"));
+                        QueueReq(unit, rid, (int)fileTypes_LastVer.fileOpCtrl, done ? requestStateTypes.requestStateExecOk : requestStateTypes.requestStateExecError,
+                            done ? (reqErrReasons?)null : reqErrReasons.rsltErrReq);
+                        // the unit reports its new state
+                        Queue(GetData(unit, (int)fileTypes_LastVer.fileStateSys));
                         return Success(rid, serial);
                     case "SetPassword":
                         // the link is logged in: a current password, if one is given, must be the unit's
@@ -123,6 +127,50 @@ namespace RC5CommsServer
                 }
                 return Error(ERR_SOCK_CMD_FAILED, (int)sockCmdRsltTypes.sockCmdRsltWrongCmd);
             }
+        }
+
+        /// <summary>The operator commands (018 COpCtrl_cmdTypes) that set a CStateIDC item to their first argument: on 1, off 0
+        /// (the control mode's: remote 1, local 0, as 008 SetLocalOn and 001 send it), the group from 0, a lifetime counter's value.</summary>
+        internal static readonly Dictionary<COpCtrl_cmdTypes_LastVer, CStateIDC_valTypes_LastVer> CmdStates = new Dictionary<COpCtrl_cmdTypes_LastVer, CStateIDC_valTypes_LastVer>
+        {
+            { COpCtrl_cmdTypes_LastVer.cmdLocalMode, CStateIDC_valTypes_LastVer.valRemoteOn }, { COpCtrl_cmdTypes_LastVer.cmdProt, CStateIDC_valTypes_LastVer.valProtOn },
+            { COpCtrl_cmdTypes_LastVer.cmdEF, CStateIDC_valTypes_LastVer.valEFon }, { COpCtrl_cmdTypes_LastVer.cmdSEF, CStateIDC_valTypes_LastVer.valSEFon },
+            { COpCtrl_cmdTypes_LastVer.cmdLL, CStateIDC_valTypes_LastVer.valLLon }, { COpCtrl_cmdTypes_LastVer.cmdCLP, CStateIDC_valTypes_LastVer.valCLPon },
+            { COpCtrl_cmdTypes_LastVer.cmdAR, CStateIDC_valTypes_LastVer.valARon }, { COpCtrl_cmdTypes_LastVer.cmdABR, CStateIDC_valTypes_LastVer.valABRon },
+            { COpCtrl_cmdTypes_LastVer.cmdGrpN, CStateIDC_valTypes_LastVer.valActiveGrpN }, { COpCtrl_cmdTypes_LastVer.cmdCCV, CStateIDC_valTypes_LastVer.valCCVon },
+            { COpCtrl_cmdTypes_LastVer.cmdLifetimeTotalCO, CStateIDC_valTypes_LastVer.valTotalCO }, { COpCtrl_cmdTypes_LastVer.cmdLifetimeContactWear, CStateIDC_valTypes_LastVer.valContactWear },
+            { COpCtrl_cmdTypes_LastVer.cmdUV, CStateIDC_valTypes_LastVer.valUVon }, { COpCtrl_cmdTypes_LastVer.cmdOV, CStateIDC_valTypes_LastVer.valOVon },
+            { COpCtrl_cmdTypes_LastVer.cmdUF, CStateIDC_valTypes_LastVer.valUFon }, { COpCtrl_cmdTypes_LastVer.cmdOF, CStateIDC_valTypes_LastVer.valOFon },
+            { COpCtrl_cmdTypes_LastVer.cmdVU, CStateIDC_valTypes_LastVer.valVUon }, { COpCtrl_cmdTypes_LastVer.cmdCU, CStateIDC_valTypes_LastVer.valCUon },
+            { COpCtrl_cmdTypes_LastVer.cmdBF, CStateIDC_valTypes_LastVer.valBFon }, { COpCtrl_cmdTypes_LastVer.cmdLS, CStateIDC_valTypes_LastVer.valLSon },
+            { COpCtrl_cmdTypes_LastVer.cmdNVS, CStateIDC_valTypes_LastVer.valNVSon }, { COpCtrl_cmdTypes_LastVer.cmdNAP, CStateIDC_valTypes_LastVer.valNAPon },
+        };
+
+        /// <summary>The trip and reclosure counters cmdRstProtCts resets; the fault flags cmdResetFltFlags resets.</summary>
+        internal static readonly CStateIDC_valTypes_LastVer[] ProtCounters = Enumerable.Range((int)CStateIDC_valTypes_LastVer.valTripsBF, 14).Cast<CStateIDC_valTypes_LastVer>().ToArray(),
+            FaultFlags = { CStateIDC_valTypes_LastVer.valOCFlagOn, CStateIDC_valTypes_LastVer.valEFFlagOn, CStateIDC_valTypes_LastVer.valSEFFlagOn };
+
+        /// <summary>Acts on an operator command as the unit does; false for a group out of 0..3 and a counter below 0.</summary>
+        static bool OpCommand(Unit unit, COpCtrl_cmdTypes_LastVer cmd, int arg)
+        {
+            CStateIDC_valTypes_LastVer st;
+            if (cmd == COpCtrl_cmdTypes_LastVer.cmdClose)
+                unit.Closed = arg != 0 ? 1 : 0;
+            else if (cmd == COpCtrl_cmdTypes_LastVer.cmdSysTime)
+                unit.ClockOffset = TimeSpan.Zero; // the server's clock
+            else if (cmd == COpCtrl_cmdTypes_LastVer.cmdRstProtCts || cmd == COpCtrl_cmdTypes_LastVer.cmdResetFltFlags)
+                foreach (var c in cmd == COpCtrl_cmdTypes_LastVer.cmdRstProtCts ? ProtCounters : FaultFlags) unit.Idc[(int)c] = 0;
+            else if (cmd == COpCtrl_cmdTypes_LastVer.cmdGrpN)
+            {
+                if (arg < 0 || arg > 3) return false;
+                unit.Idc[(int)CStateIDC_valTypes_LastVer.valActiveGrpN] = arg + 1;
+            }
+            else if (CmdStates.TryGetValue(cmd, out st))
+            {
+                if (arg < 0) return false;
+                unit.Idc[(int)st] = st == CStateIDC_valTypes_LastVer.valTotalCO || st == CStateIDC_valTypes_LastVer.valContactWear ? arg : arg != 0 ? 1 : 0;
+            }
+            return true;
         }
 
         string Connect(uint serial, Unit unit, string pswd, int stateInterval)
@@ -268,12 +316,13 @@ namespace RC5CommsServer
             }
         }
 
-        /// <summary>System state with the module versions (hardware info) in state section 13, protection and remote
-        /// control in section 12 (IDC) and the auxiliary voltages in section 6 (PSE).</summary>
+        /// <summary>System state with the module versions (hardware info) in state section 13, what the operator commands set
+        /// in section 12 (IDC), the switch in section 4 (DRVE), the clock in section 3 (Mon) and the auxiliary voltages in section 6 (PSE).</summary>
         static string DefaultSysState(Unit unit)
         {
-            var vals = new XElement("Values",
-                Val(12, (int)CStateIDC_valTypes_LastVer.valProtOn, VT_I4, unit.ProtOn.ToString()), Val(12, (int)CStateIDC_valTypes_LastVer.valRemoteOn, VT_I4, unit.RemoteOn.ToString()),
+            var vals = new XElement("Values", unit.Idc.Select(o => Val(12, o.Key, VT_I4, o.Value.ToString())),
+                Val(4, (int)CStateDRVE_valTypes_v2_84_1.valClosed, VT_I4, unit.Closed.ToString()),
+                Val(3, (int)CStateMon_valTypes_LastVer.valSysTime, VT_DATETIME, (DateTime.Now + unit.ClockOffset).ToString("s")),
                 Val(6, (int)CStatePSE_valTypes_LastVer.valFstAuxVolt, VT_I4, unit.FstAuxVolt.ToString()), Val(6, (int)CStatePSE_valTypes_LastVer.valSecAuxVolt, VT_I4, unit.SecAuxVolt.ToString()));
             AddVer(vals, unit.MPM, "Mpm", CStateIdent_valTypes_LastVer.valMPM_ver, CStateIdent_valTypes_LastVer.valMPM_major, CStateIdent_valTypes_LastVer.valMPM_minor);
             AddVer(vals, unit.PSM, "Psm", CStateIdent_valTypes_LastVer.valPSM_ver, CStateIdent_valTypes_LastVer.valPSM_major, CStateIdent_valTypes_LastVer.valPSM_minor);
