@@ -264,8 +264,10 @@ namespace DevExpress.XtraTreeList
         public TreeListColumnCollection Columns { get; private set; }
         public TreeListNodes Nodes { get; private set; }
         public object DataSource { get { return fDataSource; } set { if (fDataSource is IBindingList o) o.ListChanged -= DataSource_ListChanged; fDataSource = value; if (value is IBindingList b) b.ListChanged += DataSource_ListChanged; RefreshDataSource(); } }
-        // A bound list that is reset or gains or loses records (a BindingSource given a new list) rebuilds the nodes.
-        private void DataSource_ListChanged(object sender, ListChangedEventArgs e) { if (e.ListChangedType != ListChangedType.ItemChanged) RefreshDataSource(); }
+        // A bound list that is reset or gains or loses records (a BindingSource given a new list) rebuilds the nodes; a changed record's row is redrawn.
+        private void DataSource_ListChanged(object sender, ListChangedEventArgs e) { if (e.ListChangedType != ListChangedType.ItemChanged) RefreshDataSource(); else if (Records() is IList l && e.NewIndex >= 0 && e.NewIndex < l.Count) Record_PropertyChanged(l[e.NewIndex], null); }
+        // A record that tells of its changes redraws its row as well: Mono's BindingSource over a plain list raises no ItemChanged for them, as .NET's does for its current record.
+        private void Record_PropertyChanged(object sender, PropertyChangedEventArgs e) { BeginInvokeSafe(() => { TreeListNode n = null; NodesIterator.DoOperation(x => { if (n == null && x.DataRecord == sender) n = x; }); RefreshNode(n); }); }
         public string DataMember { get; set; }
         public string KeyFieldName { get; set; } = "ID";
         public string ParentFieldName { get; set; } = "ParentID";
@@ -402,6 +404,7 @@ namespace DevExpress.XtraTreeList
             {
                 var rec = recs[i];
                 var n = new TreeListNode(fNextId++, null) { DataRecord = rec, TreeListCore = this };
+                if (rec is INotifyPropertyChanged pc) { pc.PropertyChanged -= Record_PropertyChanged; pc.PropertyChanged += Record_PropertyChanged; }
                 var key = ReadField(rec, KeyFieldName);
                 if (key != null && key != DBNull.Value && !byKey.ContainsKey(key)) byKey[key] = n;
                 all.Add(n);
