@@ -704,7 +704,6 @@ namespace DevExpress.XtraEditors
     /// <summary>Link editor over a LinkLabel; a click raises OpenLink.</summary>
     public class HyperLinkEdit : ButtonEdit
     {
-        public HyperLinkEdit() { ShowsOwnButtons = false; RebuildButtons(); }
         protected override Control CreateInnerControl()
         {
             var l = new LinkLabel { AutoSize = false, TextAlign = ContentAlignment.MiddleLeft };

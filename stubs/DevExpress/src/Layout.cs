@@ -538,6 +538,8 @@ namespace DevExpress.XtraLayout
         {
             if (fUpdate > 0 || fRoot == null || IsDisposed) return;
             var rs = fRoot.Size;
+            // the root's items fill its width, also where the designer left them a few pixels wider than the root
+            foreach (BaseLayoutItem i in fRoot.Items) rs.Width = Math.Max(rs.Width, i.Location.X + i.Size.Width);
             ScaleX = rs.Width > 0 && ClientSize.Width > rs.Width ? ClientSize.Width / (double)rs.Width : 1;
             // A control smaller than designed shrinks its stretchable row, as a dialog sized below its designer height needs.
             int extraH = rs.Height > 0 ? Math.Max(-rs.Height / 2, ClientSize.Height - rs.Height) : 0;
