@@ -35,9 +35,9 @@ namespace OBDETO.UI.Log
         }
 
         /// <summary>All series, groups included; empty before <see cref="CreateSeries"/>.</summary>
-        public LogSeries[] Series
+        public IEnumerable<LogSeries> Series
         {
-            get { return Data == null ? new LogSeries[0] : Data.Series.ToArray(); }
+            get { return Data == null ? new LogSeries[0] : Data.Series; }
         }
 
         public IEnumerable<LogSeries> Groups
