@@ -1207,7 +1207,7 @@ namespace DevExpress.XtraGrid.Views.Base
         }
 
         // ---- hit testing ----
-        internal GridHitInfo CalcHitInfoCore(Point pt)
+        internal virtual GridHitInfo CalcHitInfoCore(Point pt)
         {
             var h = CreateHitInfo();
             h.HitPoint = pt;

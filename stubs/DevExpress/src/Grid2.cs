@@ -218,8 +218,11 @@ namespace DevExpress.XtraGrid.Views.Grid
             {
                 if (e.Button != MouseButtons.Right || !IsMain) return;
                 var hit = CalcHitInfo(e.Location);
-                var menu = new DevExpress.XtraGrid.Menu.GridViewMenu(this);
-                var a = new GridMenuEventArgs(hit.InColumn ? GridMenuType.Column : GridMenuType.Row, menu, hit, true);
+                // as DevExpress raises them: a column header's menu is a GridViewColumnMenu of its column, a band header's
+                // is a User menu without one (its handler gives it), any other a row's (empty) menu
+                var type = hit.InColumn ? GridMenuType.Column : hit.InBandPanel ? GridMenuType.User : GridMenuType.Row;
+                var menu = type == GridMenuType.Column ? new DevExpress.XtraGrid.Menu.GridViewColumnMenu(this) { Column = hit.Column } : type == GridMenuType.Row ? new DevExpress.XtraGrid.Menu.GridViewMenu(this) : null;
+                var a = new GridMenuEventArgs(type, menu, hit, true);
                 ShowGridMenu?.Invoke(this, a);
                 PopupMenuShowing?.Invoke(this, a);
                 if (a.Allow && a.Menu != null && a.Menu.Items.Count > 0) a.Menu.Show(g, e.Location);
@@ -658,6 +661,14 @@ namespace DevExpress.XtraGrid.Views.BandedGrid
         public new BandedGridHitInfo CalcHitInfo(Point pt) { return (BandedGridHitInfo)CalcHitInfoCore(pt); }
         public new BandedGridHitInfo CalcHitInfo(int x, int y) { return CalcHitInfo(new Point(x, y)); }
         protected override GridHitInfo CreateHitInfo() { return new BandedGridHitInfo(); }
+        // the top line of a header under its band's caption is the band's header, as the band panel over DevExpress's column headers
+        internal override GridHitInfo CalcHitInfoCore(Point pt)
+        {
+            var h = (BandedGridHitInfo)base.CalcHitInfoCore(pt);
+            var band = h.Column?.OwnerBand;
+            if (h.InColumn && band != null && band.OptionsBand.ShowCaption && !string.IsNullOrEmpty(band.Caption) && pt.Y < (Dgv.ColumnHeadersDefaultCellStyle.Font ?? Dgv.Font).Height + 4) { h.Column = null; h.Band = band; h.HitTest = BandedGridHitTest.Band; }
+            return h;
+        }
         public new DevExpress.XtraGrid.Views.BandedGrid.ViewInfo.BandedGridViewInfo GetViewInfo() { return base.GetViewInfo() as DevExpress.XtraGrid.Views.BandedGrid.ViewInfo.BandedGridViewInfo; }
 
         protected internal override List<GridColumn> GetVisibleColumnsOrdered()
@@ -697,7 +708,8 @@ namespace DevExpress.XtraGrid.Views.BandedGrid.ViewInfo
     {
         public new BandedGridHitTest HitTest { get { return (BandedGridHitTest)(int)base.HitTest; } set { base.HitTest = (GridHitTest)(int)value; } }
         public new BandedGridColumn Column { get { return base.Column as BandedGridColumn; } set { base.Column = value; } }
-        public GridBand Band { get { return (Column as BandedGridColumn)?.OwnerBand; } }
+        private GridBand fBand;
+        public GridBand Band { get { return fBand ?? (Column as BandedGridColumn)?.OwnerBand; } set { fBand = value; } }
     }
     public class BandedGridViewInfo : GridViewInfo
     {
