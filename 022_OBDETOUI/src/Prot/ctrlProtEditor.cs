@@ -61,6 +61,15 @@ namespace OBDETO.UI.Prot
         }
 
         /// <summary>
+        /// A column menu's items tell the column's group and side: the protection table takes the cells to paste by them.
+        /// </summary>
+        protected override vContextMenuInfo CreateContextMenuInfo(eCellMenuItem itemType, vBlock block, vCMInfo cmInfo, string columnName, string bandName)
+        {
+            return columnName == null ? new vProtContextMenuInfo(itemType, block, cmInfo, null, bandName, null, null)
+                : new vProtContextMenuInfo(itemType, block, cmInfo, columnName, bandName, DTProtStngs.GetGroupNo(columnName), DTProtStngs.IsSideMinus(columnName) ? 2 : 1);
+        }
+
+        /// <summary>
         /// Кнопка ячейки библиотеки TCC: показать кривые защит, начиная со строки этой ячейки.
         /// </summary>
         protected override void OnButtonEditButtonClick(vEditCell cell, EditorButton button)
