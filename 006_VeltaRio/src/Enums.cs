@@ -22,28 +22,28 @@ namespace VeltaRio
     }
 
     /// <summary>
-    /// State and command objects of a CM15 that the board's own command panels show apart from
-    /// the toggles (main switch, output relay, protection group); DsDp gives each its address.
+    /// Commands of a CM15 that the board's own command panels show apart from the toggles (main
+    /// switch, device time, control mode, energy meter display, protection group); DsDp gives each its address.
     /// </summary>
     public enum eDataParams
     {
-        MainSelfState,
-        OutputRelayState,
-        MainSwitchState,
-        MainSwitchOnOff,
-        ProtectionState,
+        MainSwitch,
+        SyncTime,
+        RemoteOn,
+        ShowEM,
+        ProtGroup,
     }
 
     public static class eDataParamsExt
     {
-        // The addresses sit in the CM15 system status data set (DS 2000).
+        // The addresses are 010 ConnHelper's: MainSwitchOn, SyncDateTime, RemoteOn, ShowEMOn, Grp1.
         static readonly Dictionary<eDataParams, DSDP> _addr = new Dictionary<eDataParams, DSDP>
         {
-            { eDataParams.MainSelfState, new DSDP(2000, 1) },
-            { eDataParams.OutputRelayState, new DSDP(2000, 2) },
-            { eDataParams.MainSwitchState, new DSDP(2000, 3) },
-            { eDataParams.MainSwitchOnOff, new DSDP(2000, 4) },
-            { eDataParams.ProtectionState, new DSDP(2000, 5) },
+            { eDataParams.MainSwitch, new DSDP(0x300, 2) },
+            { eDataParams.SyncTime, new DSDP(0x302, 1) },
+            { eDataParams.RemoteOn, new DSDP(0x305, 1) },
+            { eDataParams.ShowEM, new DSDP(0x305, 5) },
+            { eDataParams.ProtGroup, new DSDP(0x300, 17) },
         };
 
         public static DSDP DsDp(this eDataParams p)

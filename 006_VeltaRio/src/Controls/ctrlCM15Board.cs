@@ -99,14 +99,14 @@ namespace VeltaRio.Controls
                 list.AddRange(connectCmds);
 
                 var sysCmds = CmdBlockMaker.CreateSysCmds(Meta, dev, lang);
-                ctrlSysCmds1.Init(sysCmds, eDataParams.MainSelfState.DsDp(), eDataParams.OutputRelayState.DsDp(),
-                    eDataParams.MainSwitchState.DsDp(),
-                    eDataParams.MainSwitchOnOff.DsDp(),
+                ctrlSysCmds1.Init(sysCmds, eDataParams.MainSwitch.DsDp(), eDataParams.SyncTime.DsDp(),
+                    eDataParams.RemoteOn.DsDp(),
+                    eDataParams.ShowEM.DsDp(),
                     CheckBlockSupported);
                 list.AddRange(sysCmds);
 
                 var protCmds = CmdBlockMaker.CreateProtCmds(Meta, dev, lang);
-                ctrlProtCmds1.Init(protCmds, eDataParams.ProtectionState.DsDp(), CheckBlockSupported);
+                ctrlProtCmds1.Init(protCmds, eDataParams.ProtGroup.DsDp(), CheckBlockSupported);
                 list.AddRange(protCmds);
 
                 var lifeCmds = CmdBlockMaker.CreateLifetimeCmds(Meta, dev, lang);
