@@ -30,6 +30,7 @@ namespace OBDETO.UI.CMBoard
             // Runs after the fields are set, so overridden setters triggered by the copy can
             // already reach the buttons and group box.
             AssignFromBase(block);
+            NameButtons(Lang);
         }  
 
         public override object Value
@@ -84,6 +85,14 @@ namespace OBDETO.UI.CMBoard
                 if (base.Lang != value)
                 {
                     base.Lang = value;
+                    NameButtons(value);
+                }
+            }
+        }
+
+        /// <summary>Each button takes the name of its value in the command's enum type.</summary>
+        private void NameButtons(eLangs lang)
+        {
                     if (CmdEnumType != null && CheckBtn_x_Value != null)
                     {
                         foreach (var kvp in CheckBtn_x_Value)
@@ -93,14 +102,12 @@ namespace OBDETO.UI.CMBoard
                             var enumVal = CmdEnumType.GetValue(kvp.Value);
                             if (enumVal != null) 
                             {
-                                kvp.Key.Text = enumVal.Name.GetByLang(value);
+                                kvp.Key.Text = enumVal.Name.GetByLang(lang);
                                 kvp.Key.ToolTip = enumVal.Description == null ? null :
-                                    enumVal.Description.GetByLang(value);
+                                    enumVal.Description.GetByLang(lang);
                             }
                         }
                     }
-                }
-            }
         }
 
         protected override void RefreshEnable()
