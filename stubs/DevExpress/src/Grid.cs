@@ -1087,7 +1087,8 @@ namespace DevExpress.XtraGrid.Views.Base
             var col = Dgv.Columns[e.ColumnIndex].Tag as GridColumn;
             if (col == null) return;
             var app = new AppearanceObject { BackColor = e.CellStyle.BackColor, ForeColor = e.CellStyle.ForeColor, Font = e.CellStyle.Font };
-            var cell = new GridCellInfo(null, col, e.CellBounds) { RowHandle = e.RowIndex, CellValue = GetRowCellValue(e.RowIndex, col) };
+            var cell = new GridCellInfo(null, col, e.CellBounds) { RowHandle = e.RowIndex, CellValue = GetRowCellValue(e.RowIndex, col),
+                ViewInfo = GetCellRepositoryItem(e.RowIndex, col, false)?.CreateViewInfo() ?? new DevExpress.XtraEditors.ViewInfo.BaseEditViewInfo(null) }; // the cell's editor's view info
             var a = new RowCellCustomDrawEventArgs(new GraphicsCache(e.Graphics), e.CellBounds, app, e.RowIndex, col, cell.CellValue, Convert.ToString(e.FormattedValue), cell);
             if (HasCustomDrawCell) e.Paint(e.ClipBounds, DataGridViewPaintParts.Background | DataGridViewPaintParts.Border | DataGridViewPaintParts.SelectionBackground);
             if (RaiseCustomDrawCell(a))
