@@ -20,8 +20,28 @@ namespace CM15Controller
         const ushort DS_ApplySoftware = 0x0307;
         const ushort DS_SetPassword = 0x0304;
         const ushort DS_VerInfo = 0x0308;
-        /// <summary>010 ConnHelper's ProtOn/ProtOff (0x300, 3/4) and RemoteOn/RemoteOff (0x305, 1/2).</summary>
-        static readonly DSDP ProtOn = new DSDP(0x300, 3), ProtOff = new DSDP(0x300, 4), RemoteOn = new DSDP(0x305, 1), RemoteOff = new DSDP(0x305, 2);
+        const ushort DS_OpCtrl = 0x0300;
+        const ushort DS_Erase = 0x0301;
+        const ushort DS_Lifetime = 0x030a;
+        /// <summary>
+        /// 010 ConnHelper's on commands (its off command is the next point) and the system state member (011 SysState part.field)
+        /// that reports each: protection and its elements, Wi-Fi, remote control, energy meter display.
+        /// </summary>
+        static readonly Dictionary<DSDP, string> OnCmd_x_State = new Dictionary<DSDP, string>
+        {
+            {new DSDP(0x300, 3), "Prot.ProtOn"}, {new DSDP(0x300, 5), "Prot.ARon"}, {new DSDP(0x300, 7), "Prot.ABRon"},
+            {new DSDP(0x300, 11), "Prot.HLon"}, {new DSDP(0x300, 13), "Prot.EFon"}, {new DSDP(0x300, 15), "Prot.SEFon"},
+            {new DSDP(0x300, 21), "Coils.SetWiFiOn"}, {new DSDP(0x300, 37), "Prot.UVon"}, {new DSDP(0x300, 39), "Prot.UFon"},
+            {new DSDP(0x300, 41), "Prot.LSon"}, {new DSDP(0x300, 43), "Prot.VUon"}, {new DSDP(0x300, 45), "Prot.CUon"},
+            {new DSDP(0x300, 47), "Prot.NVSon"}, {new DSDP(0x300, 49), "Prot.BFSon"}, {new DSDP(0x300, 51), "Prot.OVon"},
+            {new DSDP(0x300, 53), "Prot.LPon"}, {new DSDP(0x300, 55), "Prot.OP1on"}, {new DSDP(0x300, 57), "Prot.BRFon"},
+            {new DSDP(0x300, 59), "Prot.UPon"}, {new DSDP(0x300, 61), "Prot.OTon"}, {new DSDP(0x300, 63), "Prot.MSDon"},
+            {new DSDP(0x300, 65), "Prot.ESPon"}, {new DSDP(0x300, 67), "Prot.OFon"}, {new DSDP(0x300, 69), "Prot.NAPon"},
+            {new DSDP(0x300, 71), "Prot.SECon"}, {new DSDP(0x300, 73), "Prot.CCVon"}, {new DSDP(0x300, 75), "Prot.LASon"},
+            {new DSDP(0x305, 1), "Prot.RemoteOn"}, {new DSDP(0x305, 5), "IPQ.ShowEM"},
+        };
+        /// <summary>010 ConnHelper's SetTotalCO, SetContactWear, SetBatteryLifetime (0x30a, 1..3) and where the state reports each.</summary>
+        static readonly string[] Lifetime_x_State = { null, "ProtCounters.Total_CO", "ProtCounters.ContactWear", "PSE.ResidualBatteryLifetime" };
         const int VER_TEXT_SIZE = 32;
         const int PASSWORD_SIZE = 16;
         const int LOG_RECORDS = 3;
@@ -33,8 +53,12 @@ namespace CM15Controller
         public readonly string SoftwareVersion;
         public readonly byte SubFunctionality;
         public string Password;
-        /// <summary>Protection and remote control (011 SS_Prot ProtOn, RemoteOn in the system state): on at start, as in service.</summary>
-        ushort _protOn = 1, _remoteOn = 1;
+        /// <summary>
+        /// What the operator commands set, by system state member: at start closed, protection and each element on, group 1,
+        /// remote control, as in service.
+        /// </summary>
+        readonly Dictionary<string, uint> _state = OnCmd_x_State.Values.Where(m => m.StartsWith("Prot."))
+            .Concat(new[] { "Prot.Closed", "Prot.Group1On" }).ToDictionary(m => m, m => 1u);
 
         /// <summary>Object versions reported in the Ident (the newest 011 has layouts for).</summary>
         readonly Dictionary<eWellknownObjects, int> _objVers = new Dictionary<eWellknownObjects, int>
@@ -89,7 +113,8 @@ namespace CM15Controller
         /// <summary>When the unit started: the fixed log records are the last minutes before it.</summary>
         readonly DateTime _started = DateTime.Now;
         DateTime _clockOffsetBase = DateTime.Now;
-        TimeSpan _clockOffset = TimeSpan.Zero;
+        /// <summary>How far the unit's clock is from this machine's (-clock=minutes at start).</summary>
+        public TimeSpan ClockOffset;
 
         public Controller(string serial, eCM15RecloserType type, string password, string softwareVersion, byte subFunctionality)
         {
@@ -206,7 +231,7 @@ namespace CM15Controller
                 _settings[readDsdp] = body ?? new byte[0];
                 ushort changeEvent;
                 if (Write_x_ChangeEvent.TryGetValue(dsdp, out changeEvent))
-                    _changes.Add(Tuple.Create(changeEvent, dsdp, DateTime.Now + _clockOffset));
+                    _changes.Add(Tuple.Create(changeEvent, dsdp, DateTime.Now + ClockOffset));
                 return 0;
             }
             if (dsdp == DSDP.Activate_TariffSchedule_Stngs)
@@ -216,19 +241,32 @@ namespace CM15Controller
             else if (dsdp == DSDP.SetDateTime && body != null && body.Length >= 6)
             {
                 _clockOffsetBase = DateTime.Now;
-                _clockOffset = new DateTime(2000 + body[0], body[1], body[2], body[3], body[4], body[5]) - _clockOffsetBase;
+                ClockOffset = new DateTime(2000 + body[0], body[1], body[2], body[3], body[4], body[5]) - _clockOffsetBase;
             }
-            else if (dsdp == ProtOn || dsdp == ProtOff)
-                _protOn = OnOff(dsdp == ProtOn, body);
-            else if (dsdp == RemoteOn || dsdp == RemoteOff)
-                _remoteOn = OnOff(dsdp == RemoteOn, body);
+            else if (dsdp.DS == DS_OpCtrl && dsdp.DP <= 2)
+                _state["Prot.Closed"] = OnOff(dsdp.DP == 2, body);
+            else if (dsdp.DS == DS_OpCtrl && dsdp.DP >= 17 && dsdp.DP <= 20)
+            {
+                // Grp1..Grp4; Grp1 with a value selects the group 0..3 it carries.
+                var group = dsdp.DP == 17 && body != null && body.Length >= 4 ? BitConverter.ToUInt32(body, 0) : dsdp.DP - 17u;
+                if (group > 3)
+                    return 10; // ErrCommand
+                for (uint i = 0; i < 4; i++)
+                    _state["Prot.Group" + (i + 1) + "On"] = i == group ? 1u : 0u;
+            }
+            else if (OnCmd_x_State.ContainsKey(new DSDP(dsdp.DS, (ushort)(dsdp.DP - (dsdp.DP + 1) % 2))))
+                _state[OnCmd_x_State[new DSDP(dsdp.DS, (ushort)(dsdp.DP - (dsdp.DP + 1) % 2))]] = OnOff(dsdp.DP % 2 == 1, body);
+            else if (dsdp.DS == DS_Lifetime && dsdp.DP >= 1 && dsdp.DP <= 3 && body != null && body.Length >= 4)
+                _state[Lifetime_x_State[dsdp.DP]] = BitConverter.ToUInt32(body, 0);
+            else if (dsdp.DS == DS_Erase && (dsdp.DP == 5 || dsdp.DP == 6))
+                _changes.Clear();
             else if (dsdp.DS == DS_UploadSoftware)
                 Step(string.Format("upload {0} ({1} bytes)", (eCM15FwType)dsdp.DP, body != null ? body.Length : 0));
             else if (dsdp.DS == DS_ApplySoftware)
                 Step(string.Format("apply {0}", dsdp == DSDP.Unapply_Software ? "unapply" : ((eCM15FwType)dsdp.DP).ToString()));
             else if (dsdp == DSDP.ResetDSP)
                 Step("reset DSP");
-            // Save commands, erases and operator controls are taken as done.
+            // Save commands and the other erases and operator controls are taken as done.
             return 0;
         }
 
@@ -238,15 +276,24 @@ namespace CM15Controller
             return (ushort)(on && (body == null || body.Length < 2 || BitConverter.ToUInt16(body, 0) != 0) ? 1 : 0);
         }
 
-        /// <summary>The system state (011 struct of the reported version) with the unit's protection and remote control in its Prot part.</summary>
+        /// <summary>The system state (011 struct of the reported version) with what the operator commands set and the unit's clock.</summary>
         byte[] SysStatus()
         {
             var bytes = DefaultStruct(eWellknownObjects.SystemStatus);
             var type = CM15ObjVersions.GetStructInfo(eWellknownObjects.SystemStatus, _objVers[eWellknownObjects.SystemStatus]).Type;
-            int prot = (int)Marshal.OffsetOf(type, "Prot");
-            var protType = type.GetField("Prot").FieldType;
-            BitConverter.GetBytes(_protOn).CopyTo(bytes, prot + (int)Marshal.OffsetOf(protType, "ProtOn"));
-            BitConverter.GetBytes(_remoteOn).CopyTo(bytes, prot + (int)Marshal.OffsetOf(protType, "RemoteOn"));
+            var now = DateTime.Now + ClockOffset;
+            var state = new Dictionary<string, uint>(_state)
+            {
+                {"Time.Year", (uint)now.Year}, {"Time.Month", (uint)now.Month}, {"Time.Day", (uint)now.Day},
+                {"Time.Hour", (uint)now.Hour}, {"Time.Minute", (uint)now.Minute}, {"Time.Second", (uint)now.Second},
+            };
+            foreach (var member in state)
+            {
+                var names = member.Key.Split('.');
+                var part = type.GetField(names[0]).FieldType;
+                int offset = (int)Marshal.OffsetOf(type, names[0]) + (int)Marshal.OffsetOf(part, names[1]);
+                Array.Copy(BitConverter.GetBytes(member.Value), 0, bytes, offset, Marshal.SizeOf(part.GetField(names[1]).FieldType));
+            }
             return bytes;
         }
 

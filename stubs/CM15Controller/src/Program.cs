@@ -1,7 +1,7 @@
 // Stand-in for a CM15 recloser controller on the network: listens on 127.0.0.1 only, at the port
 // given, and serves one live-link session at a time.
 //   mono CM15Controller.exe -port=N [-serial=S] [-password=P] [-type=RLE6] [-protocol=2]
-//        [-fw=13.0.5] [-subfunc=1]
+//        [-fw=13.0.5] [-subfunc=1] [-clock=MINUTES]  (the unit's clock that many minutes off this machine's)
 // Prints "listening on 127.0.0.1:N" once ready; runs until killed.
 using System;
 using System.IO;
@@ -30,6 +30,7 @@ namespace CM15Controller
             var ctrl = new Controller(opt("serial", "CM15-0001"),
                 (eCM15RecloserType)Enum.Parse(typeof(eCM15RecloserType), opt("type", "RLE6"), true),
                 opt("password", ""), opt("fw", "13.0.5"), byte.Parse(opt("subfunc", "1")));
+            ctrl.ClockOffset = TimeSpan.FromMinutes(double.Parse(opt("clock", "0")));
             int protocol = int.Parse(opt("protocol", "2"));
 
             var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Certificates");
