@@ -28,14 +28,14 @@ namespace VeltaRio.Tests
         [Fact]
         public void ConnectsReadsStateAndShowsMonitorHardwareInfoAndHistory() { Ui.RunInOwnDomain(typeof(CM15BoardTests), nameof(Connect)); }
 
-        internal static Process StartStandIn(out int port, eCM15RecloserType type = eCM15RecloserType.RLE6)
+        internal static Process StartStandIn(out int port, eCM15RecloserType type = eCM15RecloserType.RLE6, string args = "")
         {
             var l = new TcpListener(IPAddress.Loopback, 0);
             l.Start();
             port = ((IPEndPoint)l.LocalEndpoint).Port;
             l.Stop();
             var exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(CM15BoardTests).Assembly.Location), "..", "..", "..", "..", "stubs", "CM15Controller", "bin", "Debug", "CM15Controller.exe"));
-            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -port=" + port + " -serial=" + Serial + " -password=4321 -type=" + type)
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" -port=" + port + " -serial=" + Serial + " -password=4321 -type=" + type + args)
             {
                 UseShellExecute = false,
                 RedirectStandardOutput = true,

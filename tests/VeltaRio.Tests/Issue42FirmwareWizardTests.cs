@@ -44,7 +44,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>The wizard the board's Firmware update button opens: its first page's message, whether Next is enabled; closed.</summary>
-        static string Welcome(object board, out bool next)
+        internal static string Welcome(object board, out bool next)
         {
             string text = null;
             bool allow = false;
@@ -62,8 +62,8 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>
-        /// CM15 stand-in (protection and remote control on): the wizard refuses, naming both; the board's Protection and
-        /// Remote control toggles clicked off; the next state read shows them off and the wizard shows no error.
+        /// CM15 stand-in (protection and remote control on): the wizard refuses, naming both; the board's Protection toggle
+        /// clicked off and its Control mode set to Local; the next state read shows them off and the wizard shows no error.
         /// </summary>
         static void CM15()
         {
@@ -80,10 +80,11 @@ namespace VeltaRio.Tests
                     Assert.Contains(Protection, text);
                     Assert.Contains(Helper.Fill(T.S152.Get(eLangs.EN), "Remote control on", "Local"), text);
 
-                    foreach (var toggle in new[] { Tuple.Create("ctrlProtCmds1", "Protection"), Tuple.Create("ctrlSysCmds1", "Remote control on") })
+                    // the Protection toggle and the Control mode's Local
+                    foreach (var toggle in new[] { Tuple.Create("ctrlProtCmds1", "Protection", true), Tuple.Create("ctrlSysCmds1", "Local", false) })
                     {
-                        var b = Issue29SettingsGridTests.Controls((Control)Ui.Get(board, toggle.Item1)).OfType<OBDETO.UI.CMBoard.TogglerButton>().Single(o => o.Text == toggle.Item2);
-                        Assert.True(b.Checked);
+                        var b = Issue29SettingsGridTests.Controls((Control)Ui.Get(board, toggle.Item1)).OfType<OBDETO.UI.CMBoard.TogglerButton>().Single(o => o.Text == toggle.Item2 && o.Tag != null);
+                        Assert.Equal(toggle.Item3, b.Checked);
                         CM15BoardCommandsTests.MouseClick(b, new System.Drawing.Point(b.Width / 2, b.Height / 2));
                     }
                     Ui.WaitFor(() => r.LastSysState.GetVal(2002, 10).AsInt == 0 && r.LastSysState.GetVal(2002, 2).AsInt == 0, 30);
