@@ -133,7 +133,7 @@ namespace VeltaRio.Tests
                 Ui.Pump(300);
                 lib = OpenLibrary<frmSysStatePresetLibrary>(f, "bbiSysStatePresetLibrary_ItemClick");
                 var tree = (SamplesTree)Ui.Get(lib, "Tree");
-                var found = Assert.Single(tree.GetAll<SysStatePreset>(), o => o.DevSeries == eDevSeries.RC5);
+                var found = Assert.Single(tree.GetAll<SysStatePreset>(), o => o.DevSeries == eDevSeries.RC5 && !o.ReadOnly);
                 Assert.Equal(rc5, found.NodePaths);
                 UiDialogs.Shot("sysstate-reopened");
                 lib.Close();
