@@ -881,6 +881,11 @@ namespace OBDETO.CM15
                     MergeChangesTCIPoints((CM15CommsSettings)settings, changedVals);//will remove if successful
                     MergeChangesIOIOutputPoints((CM15CommsSettings)settings, changedVals);//will remove if successful
                 }
+                else if (settings is CM15EnergyMeterSettings)
+                {
+                    //Special case: tariff schedule slots are written as the whole schedule (SavePreparedFiles)
+                    changedVals.RemoveAll(o => o.Alias == "PassiveTariffSchedule" || o.Path.Contains(".PassiveTariffSchedule."));
+                }
                 else if (settings is CM15ProtGroupSettings)
                 {
                     MergeChangesProtGroup(stngObj, (CM15ProtGroupSettings)settings, changedVals);
@@ -1092,6 +1097,14 @@ namespace OBDETO.CM15
         }
 
         /// <summary>
+        /// The node the whole edited tariff schedule is kept under (as ICASettings.CASchedules reads it).
+        /// </summary>
+        private static StructTreeNode TariffScheduleNode()
+        {
+            return StructTreeNode.CreateDummy("PassiveTariffSchedule", Helper.Fill("{0}.{1}", Metabase.GetAlias(eSysStructs.CM15_Stngs), CMPathPartEnergyMeter));
+        }
+
+        /// <summary>
         /// Writes the saved changes plus the unsaved ones that were selected; null means all. An
         /// empty selection writes nothing. Everything written is marked saved afterwards.
         /// </summary>
@@ -1106,6 +1119,14 @@ namespace OBDETO.CM15
                 return;
             }
 
+            //The tariff schedule edited in its slots is kept whole, as ICASettings.CASchedules reads it back
+            if (_caSchedules != null && (changesToSave ?? Changes.Values).Any(o => o.Path.Contains(".PassiveTariffSchedule.")))
+            {
+                var node = TariffScheduleNode();
+                SetVal(node, null, Helper.SerializeToString(_caSchedules.Value, true, false, true), true);
+                if (changesToSave != null)
+                    changesToSave = changesToSave.Concat(new[] { Changes[CM15ValChange.GetUniqueKey(node)] });
+            }
             CM15ValChange[] all = null;
             if (changesToSave != null)
             {
@@ -1646,6 +1667,10 @@ namespace OBDETO.CM15
             }
             //Create temporary clone (to not modify original settings)
             var stngCloned = Clone(clearObjVer: true, kind: eCMSettingsKinds.Prepared);
+            //The edited tariff schedule goes whole (saved as the change of PassiveTariffSchedule, see SaveChanges)
+            CM15ValChange schedule;
+            if (stngCloned.EnergyMeter != null && Changes.TryGetValue(CM15ValChange.GetUniqueKey(TariffScheduleNode()), out schedule))
+                stngCloned.EnergyMeter.PassiveTariffSchedule = Helper.DeserializeFromString<CATariffSchedule>(schedule.Val);
             //Filter selected changes and values by selected paths
             stngCloned.FilterValuesAndChanges(nodes);
             stngCloned.FilterChanges(selectedPaths);

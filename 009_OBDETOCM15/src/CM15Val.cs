@@ -469,8 +469,8 @@ namespace OBDETO.CM15
                 }
             }
 
-            // Throws InvalidOperationException when the node has no editor type.
-            switch (node.EditorTypeId.Value)
+            // A node with no editor type (the tariff schedule's, ICASettings.CASchedules) gives the text.
+            switch (node.EditorTypeId ?? eEditorTypes.Default)
             {
                 case eEditorTypes.Enum:
                     return new UIValInfo("D", AsInt);

@@ -120,6 +120,16 @@ namespace OBDETO.Data
                 throw new Exception("Adding new items is not supported yet");
             }
         }
+        /// <summary>
+        /// Takes an erased slot's item out of the modified schedules: the unit keeps no empty item.
+        /// </summary>
+        public void Erase(ICATariffScheduleItem item)
+        {
+            Value.DailySchedules = Value.DailySchedules?.Where(o => o != item).ToArray();
+            Value.WeeklySchedules = Value.WeeklySchedules?.Where(o => o != item).ToArray();
+            Value.SeasonalSchedules = Value.SeasonalSchedules?.Where(o => o != item).ToArray();
+            Value.SpecialDays = Value.SpecialDays?.Where(o => o != item).ToArray();
+        }
         #region Private: GetUIVal
 
         /// <summary>

@@ -62,7 +62,8 @@ namespace MellaVan.Data.Tests
 
             var tree = meta.CreateStructTree(eSysStructs.AnalogInputsSettings, eDevSeries.CM15, null);
             // root + 5 members + the table roots under the names the settings code reads with their blocks
-            // (Sys 14 with the modem addresses of data set 908, EnergyMeter 4, UDDG 321 nodes with its 64 UDDG slots) + Prot
+            // (Sys 14 with the modem addresses of data set 908, EnergyMeter 4 + its passive and active tariff schedules of 565
+            // nodes each (4 blocks, 32 daily, 32 weekly, 16 seasonal and 32 special-day slots with 6, 3, 4 and 3 fields), UDDG 321 nodes with its 64 UDDG slots) + Prot
             // with 4 groups of the reclose sequence (AROC), side 2's (Side2.AROC), OC1's curve type, library
             // (Library.TCCLibrary) and TELI curve points, the curve type and library of OC2, EF1, EF2 and SEF's curve type on each side
             // and side 2's OC1 curve type and library (1 + 4 * 43; no General block: the 011 layouts carry no DS 50; CM15 keeps no
@@ -72,7 +73,7 @@ namespace MellaVan.Data.Tests
             // inputs 2 * 173 and 2 * 88, one string; each slot with its Mode and address, DNP3's inputs, counters and analog inputs
             // with a Class, counters and analog inputs with a Dband, IEC 104's status points, measurements and counters with a Group
             // and Spontaneous, its commands with a ReqSelect, measurements with a DbandAddr and counters with a Timeout)
-            Assert.Equal(7421, tree.Count);
+            Assert.Equal(8551, tree.Count);
             var group2 = tree.Single(o => o.Alias == "Group2");
             Assert.Equal("AnalogInputsSettings.Prot", group2.Path);
             Assert.Equal(new[] { "AROC", "OC1", "OC2", "EF1", "EF2", "SEF", "Side2" }, tree.Where(o => o.Path == "AnalogInputsSettings.Prot.Group2").Select(o => o.Alias));

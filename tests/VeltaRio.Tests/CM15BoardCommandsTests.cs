@@ -40,7 +40,7 @@ namespace VeltaRio.Tests
             return string.Join(" | ", SessionLogTasks(r).Select(o => o.TaskType + " " + o.Wko + " " + o.CmdAlias + " " + o.TaskState));
         }
 
-        static void Click(object panel, string button)
+        internal static void Click(object panel, string button)
         {
             var b = ((Control)panel).Controls.Find(button, true).Single();
             Ui.WaitFor(() => b.Enabled, 10);
@@ -315,7 +315,7 @@ namespace VeltaRio.Tests
 
         /// <summary>Opens the editor (form and control) of a settings row by its name, enters the values (alias, value, ...) in the
         /// recloser's cells or makes the edit given and saves them (Save, then Yes in the save dialog).</summary>
-        static void Edit(Control panel, eWellknownObjects wko, string formType, string editor, object[] values, Action<object, OBDETO.AllDevices.Base.IDT> edit = null)
+        internal static void Edit(Control panel, eWellknownObjects wko, string formType, string editor, object[] values, Action<object, OBDETO.AllDevices.Base.IDT> edit = null)
         {
             var link = (LinkLabel)panel.Controls.Find("hl" + wko, true).Single();
             Ui.WaitFor(() => link.Enabled, 10);

@@ -2905,7 +2905,7 @@ namespace OBDETO.AllDevices.Base
             {
                 foreach (var dt in this.SubDTs)
                 {
-                    cells.AddRange(dt.GetCMCells(firstCMInfoId));
+                    cells.AddRange(dt.GetCMCells(firstCMInfoId) ?? new List<vCell>());
                 }
             }
             List<StructTreeNode> res = new List<StructTreeNode>();

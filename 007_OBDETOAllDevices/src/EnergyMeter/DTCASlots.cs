@@ -172,7 +172,7 @@ namespace OBDETO.AllDevices.EnergyMeter
         {
             foreach (StructMember member in _slotStruct.Members.OrderBy(o => o.Position))
             {
-                AddRecloserColumn(GetColumnPrefix(eCATariffScheduleKind.Passive, member.Alias), cm.Id, member.GetValType());
+                AddRecloserColumn(GetColumnPrefix(eCATariffScheduleKind.Passive, member.Alias), cm.Id);
             }
 
             var casettings = ((ICASettings)cm.Data);
@@ -180,7 +180,7 @@ namespace OBDETO.AllDevices.EnergyMeter
             {
                 foreach (StructMember member in _slotStruct.Members.OrderBy(o => o.Position))
                 {
-                    AddRecloserColumn(GetColumnPrefix(eCATariffScheduleKind.Active, member.Alias), cm.Id, member.GetValType());
+                    AddRecloserColumn(GetColumnPrefix(eCATariffScheduleKind.Active, member.Alias), cm.Id);
                 }
             }
         }
@@ -297,7 +297,7 @@ namespace OBDETO.AllDevices.EnergyMeter
                     RecloserNode recloser = cm.Recloser;
                     ICMSettings cmstngs = cm.Data;
                     ICASettings casettings = cmstngs as ICASettings;
-                    if (casettings.NotNull())
+                    if (casettings.NotNull() && casettings.CASchedules.NotNull())
                     {
                         StructTree profile = GetProfileTree(recloser.RCType);
                         Version cmFwVer = GetUIFwVer(cm.Id);
@@ -318,14 +318,14 @@ namespace OBDETO.AllDevices.EnergyMeter
                                 string nodePath = null;
                                 if (kind == eCATariffScheduleKind.Passive)
                                 {
-                                    nodePath = Helper.Fill("{0}.{1}", profile.StructAlias, _relativeBlockNode.FullPath);
+                                    nodePath = Helper.Fill("{0}.{1}", profile.StructAlias, ParentDT.GetProfileMemberPath(profile, _relativeBlockNode.FullPath));
                                 }
                                 else if (kind == eCATariffScheduleKind.Active)
                                 {
                                     // The active node is found by swapping the passive schedule
                                     // segment in the path, so the active struct must mirror the
                                     // passive path layout exactly.
-                                    nodePath = Helper.Fill("{0}.{1}.{2}", profile.StructAlias, _relativeBlockNode.Path.Replace("PassiveTariffSchedule", "ActiveTariffSchedule"), _relativeBlockNode.Alias);
+                                    nodePath = Helper.Fill("{0}.{1}.{2}", profile.StructAlias, ParentDT.GetProfileMemberPath(profile, _relativeBlockNode.Path.Replace("PassiveTariffSchedule", "ActiveTariffSchedule")), _relativeBlockNode.Alias);
                                 }
 
                                 StructTreeNode[] nodes = profile.GetChilds(profile.GetNodeByFullPath(nodePath), true).ToArray();
@@ -410,13 +410,13 @@ namespace OBDETO.AllDevices.EnergyMeter
                                         // cells get none.
                                         dateTimeFormat = "D";
                                     }
-                                    else if (relativeSlotMemberNode.EditorTypeId == eEditorTypes.ComboEditor)
+                                    else if (relativeSlotMemberNode.EditorTypeId == eEditorTypes.ComboEditor || relativeSlotMemberNode.EditorTypeId == eEditorTypes.Text)
                                     {
                                         dateTimeFormat = null;
                                     }
                                     else
                                     {
-                                        // Every slot member must use one of these four editors;
+                                        // Every slot member must use one of these editors;
                                         // any other editor type stops building the whole grid.
                                         throw new Exception(Helper.Fill("Unknown editorType={0}", relativeSlotMemberNode.EditorTypeId));
                                     }
@@ -652,10 +652,16 @@ namespace OBDETO.AllDevices.EnergyMeter
         }
 
         /// <summary>
-        /// Clears every member of the slot except Commands, which identifies the slot.
+        /// Clears every member of the slot except Commands, which identifies the slot, and takes its
+        /// item out of the schedule.
         /// </summary>
         public void EraseSlot(vCASlotEditCell cell)
         {
+            var item = GetSlotItem(cell);
+            if (item != null)
+            {
+                GetCellCMInfo(cell).Data.As<ICASettings>().CASchedules.Erase(item);
+            }
             foreach (var member in GetSlotCells(cell))
             {
                 if (!IsMember_Commands(((StructMember)member.Node).Alias))

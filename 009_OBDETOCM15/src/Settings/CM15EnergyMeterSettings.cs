@@ -126,10 +126,10 @@ namespace OBDETO.CM15.Settings
         /// </summary>
         public override CM15Val GetVal(string path, string alias, int? lastDS, int? lastDP, bool throwExcp = false)
         {
-            // The whole passive schedule is returned as one serialized string value. DS defaults
-            // to 1 and DP to 0 when none is given.
+            // The whole passive schedule is returned as one serialized string value. DS and DP
+            // default to 0 when none is given, as the key of its change (CM15ValChange.GetUniqueKey) has them.
             if (alias == "PassiveTariffSchedule")
-                return new CM15Val(lastDS ?? 1,
+                return new CM15Val(lastDS ?? 0,
                                     lastDP ?? 0, (PassiveTariffSchedule == null) ? null : Helper.SerializeToString(this.PassiveTariffSchedule, true, false, true));
             else
             {

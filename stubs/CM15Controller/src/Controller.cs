@@ -139,6 +139,12 @@ namespace CM15Controller
             _settings[DSDP.EnergyMeterPassword] = Pad(Encoding.ASCII.GetBytes("0000"), PASSWORD_SIZE);
         }
 
+        /// <summary>The tariff schedule the unit holds, passive and active alike (a file as written to 1200/4).</summary>
+        public void SetTariffSchedule(byte[] schedule)
+        {
+            _settings[DSDP.Read_PassiveTariffSchedule_Stngs] = _settings[DSDP.Read_ActiveTariffSchedule_Stngs] = schedule;
+        }
+
         /// <summary>
         /// Slots per device and point struct type (0 single, 1-3 with parameters) of each pointset of a point map, by pointset
         /// id (binary inputs, outputs, counters, analog inputs, holding registers, strings, double commands), as 009's

@@ -31,6 +31,9 @@ namespace CM15Controller
                 (eCM15RecloserType)Enum.Parse(typeof(eCM15RecloserType), opt("type", "RLE6"), true),
                 opt("password", ""), opt("fw", "13.0.5"), byte.Parse(opt("subfunc", "1")));
             ctrl.ClockOffset = TimeSpan.FromMinutes(double.Parse(opt("clock", "0")));
+            // -tariffs=FILE: the unit's tariff schedule at start, a YAML file as 009 CM15CATariffSchedule reads it
+            if (opt("tariffs", "") != "")
+                ctrl.SetTariffSchedule(File.ReadAllBytes(opt("tariffs", "")));
             int protocol = int.Parse(opt("protocol", "2"));
 
             var dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Certificates");

@@ -92,6 +92,7 @@ namespace OBDETO.AllDevices.CM15.Task
                     break;
                 case eWellknownObjects.reset:
                     Read(stngs, eCM15Stngs.ResetPO);
+                    Read(stngs, eCM15Stngs.PassiveTariffSchedule, false);
                     break;
                 case eWellknownObjects.lamps:
                     Read(stngs, eCM15Stngs.Lamps);
