@@ -100,7 +100,7 @@ namespace VeltaRio.Tests
                 CM15BoardCommandsTests.UploadAll(panel, r, eWellknownObjects.SysStngs, eWellknownObjects.EnergyMeterStngs);
                 Assert.DoesNotContain(Ui.SessionLog(r), o => o.IsError);
 
-                // Reconnect, read the energy meter settings again and open them: the unit's schedule as edited.
+                // Reconnect and read the energy meter settings again: the unit keeps the schedule as edited.
                 var links = CM15BoardTests.LinkThreads(f);
                 Ui.Invoke(Ui.Get(board, "ctrlConnect1"), "bConnect_Click", null, EventArgs.Empty);
                 Ui.WaitFor(() => !r.Online, 30);
