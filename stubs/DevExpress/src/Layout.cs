@@ -318,7 +318,7 @@ namespace DevExpress.XtraLayout
             }
             else if (fBorder != null) fBorder.Visible = false;
             if (fExpander != null) { fExpander.Text = fExpanded ? "-" : "+"; fExpander.Bounds = new Rectangle(b.Right - 24, b.Y, 22, 22); fExpander.Visible = vis && border; }
-            ArrangeChildren(owner, Items, inner, vis && fExpanded, dh - Grow);
+            ArrangeChildren(owner, Items, inner, vis && fExpanded, dh - Grow, Parent == null && TabOwner == null);
         }
         internal override bool Stretchable { get { foreach (var i in Items) if (LayoutVisibilityConvertor.ToBoolean(i.Visibility) && i.Stretchable) return true; return false; } }
         /// <summary>An expanded group's items' growth, and the height of its items when it was designed collapsed.</summary>
@@ -333,8 +333,9 @@ namespace DevExpress.XtraLayout
         }
 
         /// <summary>Items move down by the growth of the items on whose bottom they stand; empty space and stretchable items take it
-        /// (empty space all its height, stretchable items half theirs). Gives each item's shift and the height it takes, and the growth at the bottom.</summary>
-        internal static int Push(IList<BaseLayoutItem> items, int[] dh, int[] push, int[] take)
+        /// (empty space all its height, stretchable items half theirs, none below their minimum). Gives each item's shift and the height it takes, and the growth at the bottom.
+        /// In the root (gross), the extra height of the layout control first holds an item's growth, as its minimum fits in it.</summary>
+        internal static int Push(IList<BaseLayoutItem> items, int[] dh, int[] push, int[] take, bool gross = false)
         {
             int n = items.Count, bottom = 0, grown = 0;
             var move = new int[n];
@@ -346,18 +347,19 @@ namespace DevExpress.XtraLayout
                     if (items[j].Location.Y + items[j].Size.Height == i.Location.Y && items[j].Location.X < i.Location.X + i.Size.Width && i.Location.X < items[j].Location.X + items[j].Size.Width)
                         push[k] = Math.Max(push[k], move[j]);
                 if (i is EmptySpaceItem || i.Stretchable)
-                    take[k] = Math.Max(0, Math.Min(push[k], i.Size.Height + (dh == null ? 0 : dh[k]) - (i is EmptySpaceItem ? 0 : i.Size.Height / 2)));
-                move[k] = push[k] + i.Grow - take[k];
+                    take[k] = Math.Max(0, Math.Min(push[k], i.Size.Height + (dh == null ? 0 : dh[k]) - (i is EmptySpaceItem ? 0 : i.Grow > 0 ? i.Size.Height : i.Size.Height / 2)));
+                move[k] = push[k] + i.Grow - take[k] - Held(i, dh, k, gross);
                 bottom = Math.Max(bottom, i.Location.Y + i.Size.Height);
             }
             for (int k = 0; k < n; k++) if (items[k].Location.Y + items[k].Size.Height == bottom) grown = Math.Max(grown, move[k]);
             return grown;
         }
+        static int Held(BaseLayoutItem i, int[] dh, int k, bool gross) { return gross && dh != null ? Math.Min(Math.Max(0, dh[k]), i.Grow) : 0; }
 
         /// <summary>Lays out items; extra (or missing) height goes to the stretchable items of the lowest stretchable row, and items below move down (or up).
         /// Without a stretchable row, missing height is given up by rows holding only a hidden item, then only empty space, and items below move up.
         /// An item that grows (Grow) moves the items below it down (Push).</summary>
-        internal static void ArrangeChildren(LayoutControl owner, IEnumerable<BaseLayoutItem> items, Point origin, bool shown, int extraH)
+        internal static void ArrangeChildren(LayoutControl owner, IEnumerable<BaseLayoutItem> items, Point origin, bool shown, int extraH, bool gross = false)
         {
             int split = -1;
             if (extraH != 0)
@@ -383,8 +385,8 @@ namespace DevExpress.XtraLayout
                 foreach (var g in given) if (i.Location.Y >= g.Key) dy -= g.Value;
                 dys[k] = dy; dhs[k] = dh;
             }
-            Push(list, dhs, push, take);
-            for (int k = 0; k < n; k++) list[k].ArrangeIn(owner, origin, shown, dys[k] + push[k], dhs[k] + list[k].Grow - take[k]);
+            Push(list, dhs, push, take, gross);
+            for (int k = 0; k < n; k++) list[k].ArrangeIn(owner, origin, shown, dys[k] + push[k], dhs[k] + list[k].Grow - take[k] - Held(list[k], dhs, k, gross));
         }
     }
 
