@@ -915,11 +915,22 @@ namespace DevExpress.XtraEditors
             }
         }
         public new object ImageList { get { return base.ImageList; } set { base.ImageList = value is ImageCollection ic ? ic.ImageList : value as ImageList; if (base.ImageList != null && ImageIndex >= base.ImageList.Images.Count) ImageIndex = base.ImageList.Images.Count - 1; } } // an index past the list shows its last image or none, as .NET does (Mono throws when painting)
-        /// <summary>With MiddleCenter and an image DevExpress shows the image alone: the text Mono drew is covered.</summary>
+        /// <summary>With MiddleCenter and an image DevExpress shows the image alone: the text Mono drew is covered.
+        /// A button without an image shows its text on one line, trimmed to its width, as DevExpress draws it, where Mono drops a line that does not fit.</summary>
         protected override void OnPaint(PaintEventArgs e)
         {
             base.OnPaint(e);
             var image = Image;
+            if (image == null && base.ImageList == null && Text.Length > 0 && (TextRenderer.MeasureText(Text, Font).Height > Height - 8 || TextRenderer.MeasureText(Text, Font).Width > Width - 8))
+            {
+                var r = Rectangle.Inflate(ClientRectangle, -3, -3);
+                using (var b = new SolidBrush(BackColor)) e.Graphics.FillRectangle(b, r);
+                var a = TextAlign;
+                var f = TextFormatFlags.SingleLine | TextFormatFlags.EndEllipsis | TextFormatFlags.NoPrefix | TextFormatFlags.VerticalCenter
+                    | (((int)a & 546) != 0 ? TextFormatFlags.HorizontalCenter : ((int)a & 1092) != 0 ? TextFormatFlags.Right : TextFormatFlags.Left);
+                TextRenderer.DrawText(e.Graphics, Text, Font, r, Enabled ? ForeColor : SystemColors.GrayText, f);
+                return;
+            }
             if (fImageLocation != ImageLocation.MiddleCenter || image == null || Text.Length == 0)
                 return;
             using (var b = new SolidBrush(BackColor))
