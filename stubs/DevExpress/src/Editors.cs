@@ -837,7 +837,7 @@ namespace DevExpress.XtraEditors
     }
 
     /// <summary>Label over a Windows Forms Label; Appearance sets its font and colours.</summary>
-    public class LabelControl : Label
+    public class LabelControl : Label, DevExpress.Utils.Controls.IXtraResizableControl
     {
         public LabelControl()
         {
@@ -868,7 +868,26 @@ namespace DevExpress.XtraEditors
         }
         public bool AllowHtmlString { get; set; }
         private LabelAutoSizeMode fAutoSizeMode = LabelAutoSizeMode.Default;
-        public new LabelAutoSizeMode AutoSizeMode { get { return fAutoSizeMode; } set { fAutoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; if (value == LabelAutoSizeMode.Vertical) AutoSize = false; } }
+        public new LabelAutoSizeMode AutoSizeMode { get { return fAutoSizeMode; } set { fAutoSizeMode = value; AutoSize = value == LabelAutoSizeMode.Default || value == LabelAutoSizeMode.Horizontal; FitHeight(); } }
+        /// <summary>Vertical: the label's height follows its text wrapped at its width (a layout item takes it as the minimum height).</summary>
+        private int fTextHeight;
+        private void FitHeight()
+        {
+            if (fAutoSizeMode != LabelAutoSizeMode.Vertical) return;
+            var text = AllowHtmlString ? System.Text.RegularExpressions.Regex.Replace(System.Text.RegularExpressions.Regex.Replace(Text ?? "", "<br/?>", "\n"), "<[^<>]*>", "") : Text;
+            int h = TextRenderer.MeasureText(text, Font, new Size(Math.Max(1, Width - Padding.Horizontal), 0), TextFormatFlags.WordBreak).Height + Padding.Vertical;
+            if (h == fTextHeight) return;
+            fTextHeight = h;
+            Height = h;
+            Changed?.Invoke(this, EventArgs.Empty);
+        }
+        protected override void OnTextChanged(EventArgs e) { base.OnTextChanged(e); FitHeight(); }
+        protected override void OnFontChanged(EventArgs e) { base.OnFontChanged(e); FitHeight(); }
+        protected override void OnSizeChanged(EventArgs e) { base.OnSizeChanged(e); FitHeight(); }
+        public event EventHandler Changed;
+        bool DevExpress.Utils.Controls.IXtraResizableControl.IsCaptionVisible { get { return false; } }
+        Size DevExpress.Utils.Controls.IXtraResizableControl.MinSize { get { return new Size(0, fAutoSizeMode == LabelAutoSizeMode.Vertical ? fTextHeight : 0); } }
+        Size DevExpress.Utils.Controls.IXtraResizableControl.MaxSize { get { return Size.Empty; } }
         public ImageAlignToText ImageAlignToText { get; set; }
         public LineLocation LineLocation { get; set; }
         public LabelLineOrientation LineOrientation { get; set; }
