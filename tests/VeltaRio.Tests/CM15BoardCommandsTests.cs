@@ -390,30 +390,35 @@ namespace VeltaRio.Tests
         {
             Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(tcc =>
             {
-                // the curve view's Library button of the row, the library focused in the selector's list and its OK
                 Ui.WaitFor(() => tcc.Rows != null, 30);
-                var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(tcc, "gvTCC");
-                gv.FocusedRowHandle = tcc.Rows.FindIndex(o => o.GetCell("Library", lib.Node.Alias) == lib);
-                gv.FocusedColumn = gv.Columns.ColumnByFieldName("Library");
-                gv.ShowEditor();
-                Ui.WhenOpen<OBDETO.UI.TCC.frmTCCLibrary>(sel =>
-                {
-                    var libs = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(sel, "gvTCCLibs");
-                    Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(sel, "worker")).IsBusy && libs.RowCount > 0, 30);
-                    libs.FocusedRowHandle = Enumerable.Range(0, libs.RowCount).First(h => ((OBDETO.Data.TCC.TCCLibrary)libs.GetRow(h)).UniqueKey == key);
-                    UiDialogs.Shot(shot + "-library-selector");
-                    Ui.Invoke(sel, "bOK_Click", null, EventArgs.Empty);
-                });
-                var button = (DevExpress.XtraEditors.ButtonEdit)gv.ActiveEditor;
-                button.PerformClick(button.Properties.Buttons[0]);
-                Ui.Pump(300);
-                UiDialogs.Shot(shot + "-library-picked");
+                PickLibrary(tcc, tcc.Rows.FindIndex(o => o.GetCell("Library", lib.Node.Alias) == lib), key, shot);
                 Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
             });
             // a click in the library cell opens its editor, a click on the editor's button the curve view
             var editor = Issue29SettingsGridTests.ClickCell(grid, lib);
             var inner = Issue29SettingsGridTests.Controls(editor).OfType<Button>().Single();
             MouseClick(inner, new System.Drawing.Point(inner.Width / 2, inner.Height / 2));
+        }
+
+        /// <summary>The curve view's Library button of the row, the library of key focused in the selector's list and its OK.</summary>
+        internal static void PickLibrary(OBDETO.UI.TCC.frmTCC tcc, int row, string key, string shot)
+        {
+            var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(tcc, "gvTCC");
+            gv.FocusedRowHandle = row;
+            gv.FocusedColumn = gv.Columns.ColumnByFieldName("Library");
+            gv.ShowEditor();
+            Ui.WhenOpen<OBDETO.UI.TCC.frmTCCLibrary>(sel =>
+            {
+                var libs = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(sel, "gvTCCLibs");
+                Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(sel, "worker")).IsBusy && libs.RowCount > 0, 30);
+                libs.FocusedRowHandle = Enumerable.Range(0, libs.RowCount).First(h => ((OBDETO.Data.TCC.TCCLibrary)libs.GetRow(h)).UniqueKey == key);
+                UiDialogs.Shot(shot + "-library-selector");
+                Ui.Invoke(sel, "bOK_Click", null, EventArgs.Empty);
+            });
+            var button = (DevExpress.XtraEditors.ButtonEdit)gv.ActiveEditor;
+            button.PerformClick(button.Properties.Buttons[0]);
+            Ui.Pump(300);
+            UiDialogs.Shot(shot + "-library-picked");
         }
 
         /// <summary>A real mouse click (xdotool on the Xvfb display) at the point of the control.</summary>

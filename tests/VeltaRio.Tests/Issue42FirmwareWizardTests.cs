@@ -32,14 +32,14 @@ namespace VeltaRio.Tests
 
         static readonly string Protection = Helper.Fill(T.S152.Get(eLangs.EN), "Protection", "Off");
 
-        /// <summary>Runs the RC5 board body with unit 6336 of CommSrv/RC5Units.xml given these attributes (and firmware steps), put back afterwards.</summary>
-        static void WithUnit(string attrs, string method, string steps = null)
+        /// <summary>Runs the RC5 board body with unit 6336 of CommSrv/RC5Units.xml given these attributes (and firmware steps with their attributes), put back afterwards.</summary>
+        internal static void WithUnit(string attrs, string method, string steps = null, string stepsAttrs = "", Type type = null)
         {
             var units = Path.Combine(Path.GetDirectoryName(typeof(Issue42FirmwareWizardTests).Assembly.Location), "CommSrv", "RC5Units.xml");
             var shipped = File.ReadAllText(units);
             var xml = shipped.Replace("PswdMode=\"0\"", "PswdMode=\"0\" " + attrs);
-            File.WriteAllText(units, steps == null ? xml : System.Text.RegularExpressions.Regex.Replace(xml, "<FwSteps>[^<]*", "<FwSteps>" + steps));
-            try { RC5BoardTests.Run(method, typeof(Issue42FirmwareWizardTests)); }
+            File.WriteAllText(units, steps == null ? xml : System.Text.RegularExpressions.Regex.Replace(xml, "<FwSteps>[^<]*", "<FwSteps" + stepsAttrs + ">" + steps));
+            try { RC5BoardTests.Run(method, type ?? typeof(Issue42FirmwareWizardTests)); }
             finally { File.WriteAllText(units, shipped); }
         }
 

@@ -132,7 +132,7 @@ namespace VeltaRio.Tests
             return string.Join(" | ", r.ConnLog.Select(o => o.RecType + " " + o.Wko + " " + o.Message + " " + o.ExceptionMessage));
         }
 
-        static void Click(object panel, string button)
+        internal static void Click(object panel, string button)
         {
             var b = ((Control)panel).Controls.Find(button, true).Single();
             try { Ui.WaitFor(() => b.Enabled, 10); }
@@ -367,10 +367,10 @@ namespace VeltaRio.Tests
 
         /// <summary>
         /// The board's Firmware update as a user gives it: the wizard (system state errors ignored unless told not to, a 2.77 pack from a
-        /// local file, Finish), then the progress window until its Close button is enabled, then Close. Gives the
-        /// progress window's last message; welcome is the wizard's first page text.
+        /// local file, Finish), then the progress window (its Cancel clicked once it is enabled, if cancel) until its Close button
+        /// is enabled, then Close. Gives the progress window's last message; welcome is the wizard's first page text.
         /// </summary>
-        internal static string Upgrade(object board, string shot, out string welcome, bool ignoreErrors = true)
+        internal static string Upgrade(object board, string shot, out string welcome, bool ignoreErrors = true, bool cancel = false)
         {
             var pack = Path.Combine(Ui.TempDir(), "RC5_2.77.bin");
             CMFwUpdater.Tests.FirmwarePackFile.Write(pack, new Version(2, 77, 0), new Version(1, 5), new Version(1, 3));
@@ -392,6 +392,10 @@ namespace VeltaRio.Tests
             {
                 var ctrl = Ui.Get(p, "ctrlRC5FwUpload1");
                 var close = (Control)Ui.Get(ctrl, "bClose");
+                var bCancel = (Control)Ui.Get(ctrl, "bCancel");
+                Ui.WaitFor(() => !cancel || Ui.Get(ctrl, "Task") != null && bCancel.Enabled, 30);
+                if (cancel)
+                    CM15BoardCommandsTests.MouseClick(bCancel, new System.Drawing.Point(bCancel.Width / 2, bCancel.Height / 2));
                 Ui.WaitFor(() => close.Enabled, 90);
                 Ui.Pump(2000); // the unit restarts and drops the link: still completed
                 message = ((Control)Ui.Get(ctrl, "lTaskMessage")).Text;
