@@ -1178,6 +1178,7 @@ namespace OBDETO.AllDevices.RC5
                     {
                         res++;
                     }
+                    FirmwareUpdateInprogress = false;
                 }
                 else if (backGroundTaskState.In(rcprgTaskStates.RcprgInitFilebufFail, rcprgTaskStates.RcprgInitPrgFail))
                 {
@@ -1195,6 +1196,7 @@ namespace OBDETO.AllDevices.RC5
                     {
                         res++;
                     }
+                    FirmwareUpdateInprogress = false;
                 }
             }
             return res;
