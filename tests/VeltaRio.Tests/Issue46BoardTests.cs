@@ -14,8 +14,8 @@ using T = OBDETO.Localization.T;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 46: a second RC5 firmware update after a cancelled or failed one, the curve view's rows of a read RC5 and the
-    /// wizard's whole message. Run under Xvfb.
+    /// Issue 46: a second RC5 firmware update after a cancelled or failed one, the curve view's rows of a read RC5, the
+    /// wizard's whole message, and the RC5 protection editor's OC1 without a pickup row of its own. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
     public class Issue46BoardTests
@@ -29,6 +29,7 @@ namespace VeltaRio.Tests
 
         [Fact] public void CurveViewRowsOfARead2SidedRC5TakeALibraryEachWithoutAnError() { RC5BoardTests.Run(nameof(CurveViewRows), typeof(Issue46BoardTests)); }
         [Fact] public void CM15WizardShowsBothLinesAndTheWarning() { Ui.RunInOwnDomain(typeof(Issue46BoardTests), nameof(CM15Message)); }
+        [Fact] public void RC5OC1HasNoPickupRowAndItsCurveTypesPickupCurrentsAreUploadedAndReadBack() { RC5BoardTests.Run(nameof(OC1Pickups), typeof(Issue46BoardTests)); }
 
         static void AfterCancel()
         {
@@ -142,6 +143,50 @@ namespace VeltaRio.Tests
                 }
                 finally { CM15BoardCommandsTests.Finish(f, device); }
             }
+        }
+
+        /// <summary>
+        /// The protection editor's Overcurrent 1 has no pickup current row of its own; the pickup current of each of its curve
+        /// types (picked in its type cell) typed in its block, saved, uploaded and read back.
+        /// </summary>
+        static void OC1Pickups()
+        {
+            RecloserNode r; object board;
+            var f = RC5BoardTests.Connected(out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
+                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
+                Ui.Pump(300);
+                RC5BoardTests.Click(Ui.Get(board, "ctrlSettingsCmds1"), "bReadSysStngs");
+                Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs), 60);
+                var types = new[] { Tuple.Create("Definite time", "TD", "121"), Tuple.Create("TELI", "TELI", "122"), Tuple.Create("TELA", "TELA", "123") };
+                foreach (var t in types)
+                {   // the type picked, its pickup current typed in its block, saved, uploaded and read back
+                    var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                    vEditCell ip;
+                    try
+                    {
+                        var dt = (IDT)Ui.Get(grid, "DT");
+                        Assert.DoesNotContain(dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>(), o => o.Node.Path.EndsWith(".OC1") && o.Node.Alias == "Pickup");
+                        ip = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1." + t.Item2 + ".Ip");
+                        Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), t.Item1);
+                        Issue29SettingsGridTests.ShowBlock(grid, t.Item1, "Overcurrent 1");
+                        Issue29SettingsGridTests.Type(grid, ip, t.Item3);
+                        UiDialogs.Shot("issue46-rc5-oc1-" + t.Item2 + "-pickup");
+                        Assert.Equal(decimal.Parse(t.Item3), Convert.ToDecimal(ip.Value));
+                        Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
+                        ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
+                    }
+                    finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }
+                    CM15BoardCommandsTests.UploadAll((Control)Ui.Get(board, "ctrlSettingsCmds1"), r, eWellknownObjects.ProtStngs);
+                    var read = r.LoadSettings(eCMSettingsKinds.LastRead, eWellknownObjects.ProtStngs);
+                    Assert.Equal(double.Parse(t.Item3), double.Parse(read.GetVal(ip.Node, null).Val, System.Globalization.CultureInfo.InvariantCulture), 3);
+                }
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+            }
+            finally { RC5BoardTests.Finish(f, r, board); }
         }
     }
 }
