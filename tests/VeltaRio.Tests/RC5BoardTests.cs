@@ -357,9 +357,10 @@ namespace VeltaRio.Tests
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
 
                 CM15BoardCommandsTests.UploadAll((Control)Ui.Get(board, "ctrlSettingsCmds1"), r, eWellknownObjects.ProtStngs);
-                var read = RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead, null);
                 var node = StructTreeCache.GetPreloadedStngsTree(r.RCType, eDevSeries.RC5).Nodes.Single(o => o.FullPath.EndsWith(".Group1.OC1.Library.TCCLibrary"));
-                Assert.Equal(vi.UniqueKey, read.GetVal(node, null).Val);
+                // the settings read back may be stored after the read's log record
+                Ui.WaitFor(() => RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead, null)?.GetVal(node, null) != null, 30);
+                Assert.Equal(vi.UniqueKey, RecloserHelper.LoadSettings(r, eCMSettingsKinds.LastRead, null).GetVal(node, null).Val);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { Finish(f, r, board); }
