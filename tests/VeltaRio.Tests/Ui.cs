@@ -96,9 +96,15 @@ namespace VeltaRio.Tests
             }
         }
 
+        static object yaml;
+
         /// <summary>Runs a static test body in a new AppDomain (no entry assembly there); rethrows its failure.</summary>
         public static void RunInOwnDomain(Type type, string method)
         {
+            // Mono crashes (SIGSEGV) when a second domain builds a YamlDotNet deserializer once the first one to do so is
+            // unloaded; one built here first keeps its shared code alive
+            if (yaml == null)
+                yaml = new YamlDotNet.Serialization.DeserializerBuilder().Build();
             var domain = AppDomain.CreateDomain(method, null, AppDomain.CurrentDomain.SetupInformation);
             try
             {
