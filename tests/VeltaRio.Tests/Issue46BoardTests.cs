@@ -110,6 +110,49 @@ namespace VeltaRio.Tests
             finally { RC5BoardTests.Finish(f, r, board); }
         }
 
+        [Fact] public void CurveViewRowsOfARead2SidedRC5WithATypedNumberOfSectionsShowWithoutAnError() { RC5BoardTests.Run(nameof(TypedSections), typeof(Issue46BoardTests)); }
+
+        /// <summary>The unit read; OC2 and EF1 set to TELI, EF1's number of sections typed; the curve view opened from OC1's library cell, OC2's and EF1's rows clicked.</summary>
+        static void TypedSections()
+        {
+            RecloserNode r; object board;
+            var f = RC5BoardTests.Connected(out r, out board);
+            var errors = UiDialogs.CatchErrors();
+            try
+            {
+                RC5BoardTests.Click(Ui.Get(board, "ctrlSettingsCmds1"), "bReadSysStngs");
+                Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs), 60);
+                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                try
+                {
+                    foreach (var e in new[] { Tuple.Create("Overcurrent 2", "OC2"), Tuple.Create("Earth fault 1", "EF1") })
+                    {
+                        Issue29SettingsGridTests.ShowBlock(grid, e.Item1);
+                        Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1." + e.Item2 + ".TCCType"), "TELI");
+                    }
+                    Issue29SettingsGridTests.ShowBlock(grid, "TELI", "Earth fault 1");
+                    Issue29SettingsGridTests.Type(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.EF1.TELI.NumberOfSections"), "2");
+                    Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(tcc =>
+                    {
+                        Ui.WaitFor(() => tcc.Rows != null, 30);
+                        Ui.Pump(300);
+                        var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(tcc, "gvTCC");
+                        foreach (var e in new[] { "OC2", "EF1" })
+                        {
+                            gv.FocusedRowHandle = tcc.Rows.FindIndex(o => o.GetCell(null, "TCCType").Node.FullPath.EndsWith(".Group1." + e + ".TCCType"));
+                            Ui.Pump(300);
+                            UiDialogs.Shot("issue46-curve-view-typed-sections-" + e);
+                        }
+                        Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
+                    });
+                    Ui.Invoke(grid, "OnButtonEditButtonClick", Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), null);
+                    Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                }
+                finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }
+            }
+            finally { RC5BoardTests.Finish(f, r, board); }
+        }
+
         /// <summary>CM15 stand-in with protection and remote control on: the wizard's message holds both lines and the warning, above the check box.</summary>
         static void CM15Message()
         {

@@ -897,16 +897,21 @@ namespace OBDETO.AllDevices.Base
 		internal object ParseValue(object value)
 		{
 			object result = value;
-			// Only strings for numeric editors are converted, to decimal. All other values are
+			// Strings for numeric editors are converted to decimal; a whole number of a numeric editor
+			// with a whole step is stored as the int the unit's settings give. All other values are
 			// stored as given.
 			if (value is string)
 			{
 				switch (Node.EditorTypeId)
 				{
 					case MellaVan.Data.DAL.eEditorTypes.MksDouble:
-						return ParseDecimalValue(value);
+						result = ParseDecimalValue(value);
+						break;
 				}
 			}
+			if (result is decimal && Node.EditorTypeId == MellaVan.Data.DAL.eEditorTypes.MksDouble && EditorConfig != null && EditorConfig.NumericEditor != null
+				&& EditorConfig.NumericEditor.Step % 1 == 0 && (decimal)result % 1 == 0)
+				return Convert.ToInt32(result);
 			return result;
 		}
 
