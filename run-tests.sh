@@ -18,7 +18,7 @@ passed=0; failed=0
 for proj in $(dotnet sln OBDETO.sln list | tr '\\' '/' | grep '^tests/.*\.Tests\.csproj$'); do
   name=$(basename "$proj" .csproj)
   dll="$(dirname "$proj")/bin/Debug/$name.dll"
-  out=$(timeout 1500 mono "$runner" "$dll" -nologo -noappdomain 2>&1)
+  out=$(timeout 2400 mono "$runner" "$dll" -nologo -noappdomain 2>&1)
   echo "$out" | grep -vE '^\s*(Discovering|Discovered|Starting|Finished):' 
   line=$(echo "$out" | grep -E "^\s*$name\s+Total:" | tail -n 1)
   if [ -z "$line" ]; then failed=$((failed + 1)); echo "!! $name: no summary (crashed)"; continue; fi

@@ -308,9 +308,18 @@ namespace VeltaRio.Tests
                 Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
             });
             var before = SessionLogTasks(r).Length;
-            Click(panel, "bUpload");
-            try { Ui.WaitFor(() => readBack.All(w => SessionLogTasks(r).Skip(before).Any(o => o.Wko == w && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success)), 60); }
+            // the read-back is stored (and merged) after its task's record: the session raises DataReceive when it is done
+            var stored = new System.Collections.Concurrent.ConcurrentDictionary<eWellknownObjects, bool>();
+            CMDataReceiveEventHandler h = e => stored[e.Wko] = true;
+            r.DataReceive += h;
+            try
+            {
+                Click(panel, "bUpload");
+                Ui.WaitFor(() => readBack.All(w => SessionLogTasks(r).Skip(before).Any(o => o.Wko == w && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success)), 60);
+                Ui.WaitFor(() => readBack.All(stored.ContainsKey), 30);
+            }
             catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+            finally { r.DataReceive -= h; }
         }
 
         /// <summary>Opens the editor (form and control) of a settings row by its name, enters the values (alias, value, ...) in the
