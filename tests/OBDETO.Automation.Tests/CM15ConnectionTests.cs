@@ -23,12 +23,16 @@ namespace OBDETO.Automation.Tests
     {
         const string Serial = "CM15-008-01";
         readonly string _dir = Path.Combine(Path.GetTempPath(), "obdeto_auto_" + Guid.NewGuid().ToString("N"));
-        readonly StandIn _device = new StandIn("CM15Controller", "-port={0} -serial=" + Serial + " -password=4321 -fw=13.0.5", "listening");
+        readonly StandIn _device;
         readonly ObdetoDB _db;
         readonly Connector _connector;
 
-        public CM15ConnectionTests()
+        public CM15ConnectionTests() : this("-fw=13.0.5") { }
+
+        /// <summary>The database and the automation API against the stand-in started with the options given.</summary>
+        internal CM15ConnectionTests(string options)
         {
+            _device = new StandIn("CM15Controller", "-port={0} -serial=" + Serial + " -password=4321 " + options, "listening");
             // A database holding the unit, as the desktop manager leaves it.
             var dbDir = Path.Combine(_dir, "db");
             FeederDatabase.CreateEmptyAndSave(dbDir);

@@ -300,6 +300,12 @@ namespace VeltaRio.Tests
         /// settings object given has succeeded.</summary>
         internal static void UploadAll(Control panel, RecloserNode r, params eWellknownObjects[] readBack)
         {
+            UploadAll(() => Click(panel, "bUpload"), r, readBack);
+        }
+
+        /// <summary>The upload dialog that <paramref name="start"/> opens: every block checked, OK; waits until the objects are read back and stored.</summary>
+        internal static void UploadAll(Action start, RecloserNode r, params eWellknownObjects[] readBack)
+        {
             Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
             {
                 Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
@@ -314,7 +320,7 @@ namespace VeltaRio.Tests
             r.DataReceive += h;
             try
             {
-                Click(panel, "bUpload");
+                start();
                 Ui.WaitFor(() => readBack.All(w => SessionLogTasks(r).Skip(before).Any(o => o.Wko == w && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success)), 60);
                 Ui.WaitFor(() => readBack.All(stored.ContainsKey), 30);
             }

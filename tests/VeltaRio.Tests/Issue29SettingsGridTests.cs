@@ -43,9 +43,7 @@ namespace VeltaRio.Tests
             var tl = (DevExpress.XtraTreeList.TreeList)Ui.Get(f, "tlNodes");
             tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
             board = Ui.Get(f, "ctrlRC5Board1");
-            Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
-            Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
-            Ui.Pump(300);
+            RC5BoardTests.CreateDefault(board);
             return f;
         }
 

@@ -97,9 +97,7 @@ namespace VeltaRio.Tests
             var errors = UiDialogs.CatchErrors();
             try
             {
-                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
-                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
-                Ui.Pump(300);
+                RC5BoardTests.CreateDefault(board);
                 var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                 try
                 {

@@ -14,12 +14,12 @@ namespace VeltaRio.Tests
 {
     /// <summary>
     /// Issue 42: the firmware wizard checks the protection (off), the control mode (local) and, on RC5, the auxiliary
-    /// voltages (one on) the unit reports, and a cancelled RC5 update names its reason. Run under Xvfb.
+    /// voltages (one on) the unit reports (its whole message shown, issue 46), and a cancelled RC5 update names its reason. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
     public class Issue42FirmwareWizardTests
     {
-        [Fact] public void CM15WizardRefusesWhileProtectionIsOnAndShowsNoErrorOnceTheBoardsCommandsSwitchedItOffAndLocal() { Ui.RunInOwnDomain(typeof(Issue42FirmwareWizardTests), nameof(CM15)); }
+        [Fact] public void CM15WizardRefusesWhileProtectionIsOnShowingBothLinesAndTheWarningAndShowsNoErrorOnceTheBoardsCommandsSwitchedItOffAndLocal() { Ui.RunInOwnDomain(typeof(Issue42FirmwareWizardTests), nameof(CM15)); }
 
         [Fact]
         public void RC5WizardRefusesAUnitWithProtectionOnAndUpdatesOneWithProtectionOffLocalAndAnAuxiliaryVoltage()
@@ -43,8 +43,9 @@ namespace VeltaRio.Tests
             finally { File.WriteAllText(units, shipped); }
         }
 
-        /// <summary>The wizard the board's Firmware update button opens: its first page's message, whether Next is enabled; closed.</summary>
-        internal static string Welcome(object board, out bool next)
+        /// <summary>The wizard the board's Firmware update button opens: its first page's message, whether Next is enabled; closed.
+        /// <paramref name="look"/> sees the wizard before it is closed.</summary>
+        internal static string Welcome(object board, out bool next, Action<Form> look = null)
         {
             string text = null;
             bool allow = false;
@@ -53,6 +54,7 @@ namespace VeltaRio.Tests
                 Ui.Pump(1000);
                 text = ((Control)Ui.Get(w, "lMessage")).Text;
                 allow = ((Control)Ui.Get(Ui.Get(w, "wizardControl1"), "BtnNext")).Enabled;
+                look?.Invoke(w);
                 UiDialogs.Shot("issue42-wizard-refuses");
                 w.Close();
             });
@@ -75,10 +77,21 @@ namespace VeltaRio.Tests
                 try
                 {
                     bool next;
-                    var text = Welcome(board, out next);
+                    int height = 0, lines = 0;
+                    bool above = false;
+                    var text = Welcome(board, out next, w =>
+                    {   // the whole message is shown (issue 46), above the check box
+                        var message = (Control)Ui.Get(w, "lMessage");
+                        height = message.ClientSize.Height - message.Padding.Vertical;
+                        lines = message.Text.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Length * message.Font.Height;
+                        above = message.Bottom <= ((Control)Ui.Get(w, "ceIgnoreSysStateErrors")).Top;
+                    });
                     Assert.False(next);
                     Assert.Contains(Protection, text);
                     Assert.Contains(Helper.Fill(T.S152.Get(eLangs.EN), "Remote control on", "Local"), text);
+                    Assert.EndsWith(T.UpdateWarn.Get(eLangs.EN), text);
+                    Assert.True(height >= lines, height + " < " + lines);
+                    Assert.True(above);
 
                     // the Protection toggle and the Control mode's Local
                     foreach (var toggle in new[] { Tuple.Create("ctrlProtCmds1", "Protection", true), Tuple.Create("ctrlSysCmds1", "Local", false) })

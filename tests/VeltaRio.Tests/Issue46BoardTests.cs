@@ -14,8 +14,8 @@ using T = OBDETO.Localization.T;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 46: a second RC5 firmware update after a cancelled or failed one, the curve view's rows of a read RC5, the
-    /// wizard's whole message, and the RC5 protection editor's OC1 without a pickup row of its own. Run under Xvfb.
+    /// Issue 46: a second RC5 firmware update after a cancelled or failed one, the curve view's rows of a read RC5 and the
+    /// RC5 protection editor's OC1 without a pickup row of its own. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
     public class Issue46BoardTests
@@ -28,7 +28,6 @@ namespace VeltaRio.Tests
         }
 
         [Fact] public void CurveViewRowsOfARead2SidedRC5TakeALibraryEachWithoutAnError() { RC5BoardTests.Run(nameof(CurveViewRows), typeof(Issue46BoardTests)); }
-        [Fact] public void CM15WizardShowsBothLinesAndTheWarning() { Ui.RunInOwnDomain(typeof(Issue46BoardTests), nameof(CM15Message)); }
         [Fact] public void RC5OC1HasNoPickupRowAndItsCurveTypesPickupCurrentsAreUploadedAndReadBack() { RC5BoardTests.Run(nameof(OC1Pickups), typeof(Issue46BoardTests)); }
 
         static void AfterCancel()
@@ -72,9 +71,7 @@ namespace VeltaRio.Tests
             var errors = UiDialogs.CatchErrors();
             try
             {
-                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
-                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
-                Ui.Pump(300);
+                RC5BoardTests.CreateDefault(board);
                 var elements = new[] { "OC1", "OC2", "EF1", "EF2" };
                 var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                 for (int i = 0; i < elements.Length; i++)
@@ -153,41 +150,6 @@ namespace VeltaRio.Tests
             finally { RC5BoardTests.Finish(f, r, board); }
         }
 
-        /// <summary>CM15 stand-in with protection and remote control on: the wizard's message holds both lines and the warning, above the check box.</summary>
-        static void CM15Message()
-        {
-            int port;
-            using (var device = CM15BoardTests.StartStandIn(out port))
-            {
-                RecloserNode r; object board;
-                var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board);
-                try
-                {
-                    string text = null;
-                    int height = 0, lines = 0;
-                    bool above = false;
-                    Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
-                    {
-                        Ui.Pump(1000);
-                        var message = (Control)Ui.Get(w, "lMessage");
-                        text = message.Text;
-                        height = message.ClientSize.Height - message.Padding.Vertical;
-                        lines = text.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Length * message.Font.Height;
-                        above = message.Bottom <= ((Control)Ui.Get(w, "ceIgnoreSysStateErrors")).Top;
-                        UiDialogs.Shot("issue46-cm15-wizard-message");
-                        w.Close();
-                    });
-                    Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
-                    Assert.Contains(Helper.Fill(T.S152.Get(eLangs.EN), "Protection", "Off"), text);
-                    Assert.Contains(Helper.Fill(T.S152.Get(eLangs.EN), "Remote control on", "Local"), text);
-                    Assert.EndsWith(T.UpdateWarn.Get(eLangs.EN), text);
-                    Assert.True(height >= lines, height + " < " + lines);
-                    Assert.True(above);
-                }
-                finally { CM15BoardCommandsTests.Finish(f, device); }
-            }
-        }
-
         /// <summary>
         /// The protection editor's Overcurrent 1 has no pickup current row of its own; the pickup current of each of its curve
         /// types (picked in its type cell) typed in its block, saved, uploaded and read back.
@@ -199,9 +161,7 @@ namespace VeltaRio.Tests
             var errors = UiDialogs.CatchErrors();
             try
             {
-                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
-                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
-                Ui.Pump(300);
+                RC5BoardTests.CreateDefault(board);
                 RC5BoardTests.Click(Ui.Get(board, "ctrlSettingsCmds1"), "bReadSysStngs");
                 Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs), 60);
                 var types = new[] { Tuple.Create("Definite time", "TD", "121"), Tuple.Create("TELI", "TELI", "122"), Tuple.Create("TELA", "TELA", "123") };

@@ -56,9 +56,7 @@ namespace VeltaRio.Tests
             Application.ThreadException += thrown;
             try
             {
-                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
-                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
-                Ui.Pump(300);
+                RC5BoardTests.CreateDefault(board);
                 var grid = Issue29SettingsGridTests.OpenProt(board, r, "General");
                 var dgv = ((BandedGridView)Ui.Get(grid, "GView")).GridControl.InnerGrid;
                 var mode1 = Issue29SettingsGridTests.Cell(grid, ".Group1.Gen.Mode");
@@ -79,22 +77,15 @@ namespace VeltaRio.Tests
                 // saved; the band's menu (its caption over group 1's column) writes the settings to the unit, which reads them back
                 Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                 ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
-                Func<int> reads = () => Ui.SessionLog(r).OfType<OBDETO.Data.ConnectionLog.ConnLogCMTaskRec>().Count(o => o.Wko == eWellknownObjects.ProtStngs && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success);
-                var count = reads();
-                Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
+                CM15BoardCommandsTests.UploadAll(() =>
                 {
-                    Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
-                    ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
-                    Ui.Invoke(d, "OnAfterCheckNodes");
-                    Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
-                });
-                HeaderMenu(dgv, "Group 1", dgv.ColumnHeadersHeight - 6);
-                UiDialogs.Shot("issue47-band-menu");
-                var write = MenuItem("Write settings");
-                if (write == null) CM15BoardCommandsTests.XDoTool("key Escape");
-                Assert.NotNull(write);
-                Click(write);
-                Ui.WaitFor(() => reads() > count, 60);
+                    HeaderMenu(dgv, "Group 1", dgv.ColumnHeadersHeight - 6);
+                    UiDialogs.Shot("issue47-band-menu");
+                    var write = MenuItem("Write settings");
+                    if (write == null) CM15BoardCommandsTests.XDoTool("key Escape");
+                    Assert.NotNull(write);
+                    Click(write);
+                }, r, eWellknownObjects.ProtStngs);
                 Assert.Equal(0, r.LoadSettings(eCMSettingsKinds.LastRead, eWellknownObjects.ProtStngs).GetVal(mode2.Node, null).AsInt);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose();
@@ -121,9 +112,7 @@ namespace VeltaRio.Tests
                 foreach (var r in ((FeederTree)Ui.Get(f, "Tree")).GetReclosers())
                 {
                     tl.FocusedNode = tl.FindNodeByKeyID(r.vId);
-                    Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
-                    Ui.Invoke(Ui.Get(f, "ctrlRC5Board1"), "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
-                    Ui.Pump(300);
+                    RC5BoardTests.CreateDefault(Ui.Get(f, "ctrlRC5Board1"));
                 }
                 tl.FocusedNode = tl.FindNodeByKeyID(feeder.vId);
                 Ui.Pump(300);

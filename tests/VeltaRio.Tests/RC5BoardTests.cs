@@ -87,6 +87,14 @@ namespace VeltaRio.Tests
             }
         }
 
+        /// <summary>The board's Create new (default settings profile), its wizard's OK clicked.</summary>
+        internal static void CreateDefault(object board)
+        {
+            Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
+            Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
+            Ui.Pump(300);
+        }
+
         /// <summary>frmMain showing the board of a connected RC5 recloser (connected with its Connect button).</summary>
         internal static frmMain Connected(out RecloserNode r, out object board)
         {
@@ -299,18 +307,7 @@ namespace VeltaRio.Tests
                     Assert.Equal("PCI", label(eCMSettingsKinds.LastRead));
                     var edit = labelCell(eCMSettingsKinds.Current);
                     view.SetRowCellValue(edit.Item1, view.Columns.ColumnByFieldName(edit.Item2), "Feeder 7 PCI");
-                    Func<int> reads = () => Ui.SessionLog(r).OfType<OBDETO.Data.ConnectionLog.ConnLogCMTaskRec>().Count(o => o.Wko == eWellknownObjects.CommsStngs && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success);
-                    var before = reads();
-                    Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
-                    {
-                        Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
-                        ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
-                        Ui.Invoke(d, "OnAfterCheckNodes");
-                        Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
-                    });
-                    ((DevExpress.XtraBars.BarItem)Ui.Get(ctrl, "bbiUploadSettings")).PerformClick();
-                    try { Ui.WaitFor(() => reads() > before, 60); }
-                    catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                    CM15BoardCommandsTests.UploadAll(() => ((DevExpress.XtraBars.BarItem)Ui.Get(ctrl, "bbiUploadSettings")).PerformClick(), r, eWellknownObjects.CommsStngs);
                     try { Ui.WaitFor(() => label(eCMSettingsKinds.LastRead) == "Feeder 7 PCI", 10); }
                     catch (TimeoutException) { }
                     Assert.Equal("Feeder 7 PCI", label(eCMSettingsKinds.LastRead));
@@ -334,9 +331,7 @@ namespace VeltaRio.Tests
             var errors = UiDialogs.CatchErrors();
             try
             {
-                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
-                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
-                Ui.Pump(300);
+                CreateDefault(board);
                 var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                 Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
                 var cell = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary");
@@ -495,9 +490,7 @@ namespace VeltaRio.Tests
             var errors = UiDialogs.CatchErrors();
             try
             {
-                Ui.WhenOpen<frmDefaultSettingsWizard>(d => Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty));
-                Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
-                Ui.Pump(300);
+                CreateDefault(board);
                 var grid = Issue29SettingsGridTests.OpenProt(board, r, "Sensitive earth fault");
                 try
                 {
@@ -589,18 +582,7 @@ namespace VeltaRio.Tests
                     Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                     ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
 
-                    Func<int> reads = () => Ui.SessionLog(r).OfType<OBDETO.Data.ConnectionLog.ConnLogCMTaskRec>().Count(o => o.Wko == eWellknownObjects.ProtStngs && o.TaskType == eCMTaskTypes.ReadSettings && o.TaskState == eCMTaskState.Success);
-                    var count = reads();
-                    Ui.WhenOpen<OBDETO.UI.frmUploadSettings>(d =>
-                    {
-                        Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciBlocks")).ContentVisible, 60);
-                        ((DevExpress.XtraTreeList.TreeList)Ui.Get(d, "tlBlocks")).CheckAll();
-                        Ui.Invoke(d, "OnAfterCheckNodes");
-                        Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
-                    });
-                    ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiUploadSettings")).PerformClick();
-                    try { Ui.WaitFor(() => reads() > count, 60); }
-                    catch (TimeoutException) { throw new TimeoutException(Log(r)); }
+                    CM15BoardCommandsTests.UploadAll(() => ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiUploadSettings")).PerformClick(), r, eWellknownObjects.ProtStngs);
                     Ui.Pump(1000);
                     Func<string, OBDETO.AllDevices.Base.vEditCell> cell = path => dt.GetCMCells(dt.CMs[0].Id).OfType<OBDETO.AllDevices.Base.vEditCell>().Single(o => o.Node.FullPath.EndsWith(path));
                     var sent = (string)cell(".Group1.OC1.TabulatedTELI").Value;

@@ -93,21 +93,21 @@ namespace OBDETO.UI.CMBoard
         /// <summary>Each button takes the name of its value in the command's enum type.</summary>
         private void NameButtons(eLangs lang)
         {
-                    if (CmdEnumType != null && CheckBtn_x_Value != null)
+            if (CmdEnumType != null && CheckBtn_x_Value != null)
+            {
+                foreach (var kvp in CheckBtn_x_Value)
+                {
+                    // Buttons whose value has no entry in the enum type keep their
+                    // previous caption and tooltip.
+                    var enumVal = CmdEnumType.GetValue(kvp.Value);
+                    if (enumVal != null) 
                     {
-                        foreach (var kvp in CheckBtn_x_Value)
-                        {
-                            // Buttons whose value has no entry in the enum type keep their
-                            // previous caption and tooltip.
-                            var enumVal = CmdEnumType.GetValue(kvp.Value);
-                            if (enumVal != null) 
-                            {
-                                kvp.Key.Text = enumVal.Name.GetByLang(lang);
-                                kvp.Key.ToolTip = enumVal.Description == null ? null :
-                                    enumVal.Description.GetByLang(lang);
-                            }
-                        }
+                        kvp.Key.Text = enumVal.Name.GetByLang(lang);
+                        kvp.Key.ToolTip = enumVal.Description == null ? null :
+                            enumVal.Description.GetByLang(lang);
                     }
+                }
+            }
         }
 
         protected override void RefreshEnable()

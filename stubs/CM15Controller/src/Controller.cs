@@ -232,6 +232,7 @@ namespace CM15Controller
         byte Write(DSDP dsdp, byte[] body)
         {
             DSDP readDsdp;
+            string member;
             if (Write_x_Read.TryGetValue(dsdp, out readDsdp))
             {
                 _settings[readDsdp] = body ?? new byte[0];
@@ -260,8 +261,8 @@ namespace CM15Controller
                 for (uint i = 0; i < 4; i++)
                     _state["Prot.Group" + (i + 1) + "On"] = i == group ? 1u : 0u;
             }
-            else if (OnCmd_x_State.ContainsKey(new DSDP(dsdp.DS, (ushort)(dsdp.DP - (dsdp.DP + 1) % 2))))
-                _state[OnCmd_x_State[new DSDP(dsdp.DS, (ushort)(dsdp.DP - (dsdp.DP + 1) % 2))]] = OnOff(dsdp.DP % 2 == 1, body);
+            else if (OnCmd_x_State.TryGetValue(new DSDP(dsdp.DS, (ushort)(dsdp.DP - (dsdp.DP + 1) % 2)), out member)) // an on command or the off one after it
+                _state[member] = OnOff(dsdp.DP % 2 == 1, body);
             else if (dsdp.DS == DS_Lifetime && dsdp.DP >= 1 && dsdp.DP <= 3 && body != null && body.Length >= 4)
                 _state[Lifetime_x_State[dsdp.DP]] = BitConverter.ToUInt32(body, 0);
             else if (dsdp.DS == DS_Erase && (dsdp.DP == 5 || dsdp.DP == 6))
