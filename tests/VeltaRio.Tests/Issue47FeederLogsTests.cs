@@ -90,7 +90,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>The viewer the board's link of this name opens, clicked with the mouse.</summary>
-        static T Open<T>(Control board, string link) where T : Form
+        internal static T Open<T>(Control board, string link) where T : Form
         {
             var ll = Issue29SettingsGridTests.Controls(board).OfType<LinkLabel>().Single(o => o.Text == link);
             CM15BoardCommandsTests.MouseClick(ll, new System.Drawing.Point(5, ll.Height / 2));
@@ -99,7 +99,7 @@ namespace VeltaRio.Tests
         }
 
         /// <summary>The Reclosers box's button clicked with the mouse, only this recloser left checked in the selector, OK.</summary>
-        static void PickOne(Form viewer, RecloserNode keep)
+        internal static void PickOne(Form viewer, RecloserNode keep)
         {
             Ui.WhenOpen<dlgCMsSelector>(d =>
             {

@@ -146,9 +146,8 @@ namespace OBDETO.UI.Log
         {
             Dictionary<RecloserNode, List<JournalVolumeInfo>> journalVolumeInfos = new Dictionary<RecloserNode, List<JournalVolumeInfo>>();
 
-            var maxDate = DateTime.MaxValue;
-            var minDate = DateTime.MinValue;
-            int processedCount = 0;
+            var maxDate = DateTime.MinValue;
+            var lastJournalPaths = new Dictionary<RecloserNode, string>();
             foreach (var recloserNode in Reclosers)
             {
                 var lastJournalPath = recloserNode.GetLastJournalPath(LogType);
@@ -160,12 +159,17 @@ namespace OBDETO.UI.Log
                     continue;
                 }
 
-                // The date window is taken from each device's own last record, so minDate and
-                // maxDate hold the last readable device's values when the window is later passed
-                // to every reader.
-                maxDate = JournalMethods.GetMaxDate(recloserNode.Series, DateRange, EndDate, lastLogRec, lastJournalPath);
-                minDate = JournalMethods.GetMinDate(DateRange, StartDate, maxDate);
+                // One date window for all devices, ending at the newest of their last records.
+                var recloserMaxDate = JournalMethods.GetMaxDate(recloserNode.Series, DateRange, EndDate, lastLogRec, lastJournalPath);
+                if (recloserMaxDate > maxDate) { maxDate = recloserMaxDate; }
+                lastJournalPaths[recloserNode] = lastJournalPath;
+            }
+            var minDate = JournalMethods.GetMinDate(DateRange, StartDate, maxDate);
 
+            int processedCount = 0;
+            foreach (var recloserNode in lastJournalPaths.Keys)
+            {
+                var lastJournalPath = lastJournalPaths[recloserNode];
                 var volumeInfos = recloserNode.LoadVolumeInfos(LogType);
 
                 foreach (var volumeInfo in volumeInfos)
