@@ -285,6 +285,15 @@ namespace OBDETO.CM15
 
     public ICMVal GetVal(int ds, int dp, eBuildTypes buildType = eBuildTypes.Unknown)
     {
+      // DS 2011 DP 1001 is the unit's clock, put together from its Year..Second (011 SS_Time, DP 4..9);
+      // null while one is missing or out of range (DateTime throws for those).
+      if (ds == 2011 && dp == 1001)
+      {
+        var t = Enumerable.Range(4, 6).Select(o => GetVal(ds, o)).ToArray();
+        if (t.Any(o => o == null)) return null;
+        try { return new CM15Val(ds, dp, new DateTime(t[0].AsInt, t[1].AsInt, t[2].AsInt, t[3].AsInt, t[4].AsInt, t[5].AsInt)); }
+        catch (ArgumentOutOfRangeException) { return null; }
+      }
 
       // The first entry with matching DS and DP wins; the build type is not used in the lookup.
       if (Values != null)
