@@ -42,7 +42,7 @@ namespace VeltaRio.Tests
         static List<string> errors;
 
         /// <summary>The library window opened from the menu, once its libraries are loaded.</summary>
-        static T OpenLibrary<T>(frmMain f, string handler) where T : Form
+        internal static T OpenLibrary<T>(frmMain f, string handler) where T : Form
         {
             Ui.Invoke(f, handler);
             var w = Application.OpenForms.OfType<T>().Single();

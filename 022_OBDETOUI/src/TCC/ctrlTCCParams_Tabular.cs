@@ -90,9 +90,11 @@ namespace OBDETO.UI.TCC
 		public event EventHandler SelectedPointChanged;
 		protected void RaiseSelectedPointChanged() { if (SelectedPointChanged != null) SelectedPointChanged(this, EventArgs.Empty); }
 
+		// No point while the position is -1: Mono's BindingSource tells of a new list (Import) before its position moves
+		// to the first point, and its Current then throws (the chart asks for it as it draws the new points).
 		[Browsable(false)]
 		[DesignerSerializationVisibility(DesignerSerializationVisibility.Hidden)]
-		public TCCPoint SelectedPoint { get { return bsTabularPoint.Current as TCCPoint; } }
+		public TCCPoint SelectedPoint { get { return bsTabularPoint.Position < 0 ? null : bsTabularPoint.Current as TCCPoint; } }
 
 		[Browsable(false)] 
 		private List<TCCPoint> Points

@@ -248,7 +248,7 @@ namespace DevExpress.XtraBars
             t.Visible = IsShown && (link == null || link.Visible);
             t.ToolTipText = fHint;
             if (Alignment == BarItemLinkAlignment.Right) t.Alignment = ToolStripItemAlignment.Right;
-            if (link != null && link.Width > 0 && !(t is ToolStripMenuItem)) { t.AutoSize = false; t.Width = link.Width; }
+            if (link != null && link.Width > 0 && !(t is ToolStripMenuItem) && !(this is BarEditItem)) { t.AutoSize = false; t.Width = link.Width; } // an editor's link width is its editor's, beside its caption
             ApplyCaption(t);
             if (t is ToolStripMenuItem mi && ItemShortcut != null && ItemShortcut.IsExist)
             {

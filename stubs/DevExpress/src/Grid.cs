@@ -783,6 +783,10 @@ namespace DevExpress.XtraGrid.Views.Base
             var cm = (CurrencyManager)sender;
             if (g == null || !ReferenceEquals(cm, fHookedCm) || cm.Position < g.Rows.Count) return;
             var bind = g.DataSource;
+            // The first item of an empty list moves the position before the list's notice of it reaches the DataGridView
+            // (Mono's CurrencyManager), which then adds its row itself: read now, the item would get a second, unbound row.
+            // An empty grid takes the position without a row, so it re-reads the list a moment later if no notice brought the row.
+            if (g.Rows.Count == 0 && g.IsHandleCreated) { g.BeginInvoke((Action)(() => { if (ReferenceEquals(g.DataSource, bind) && g.Rows.Count < cm.Count) { g.DataSource = null; g.DataSource = bind; } })); return; }
             g.DataSource = null;
             g.DataSource = bind;
         }

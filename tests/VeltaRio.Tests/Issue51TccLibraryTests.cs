@@ -1,0 +1,71 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using System.Windows.Forms;
+using DevExpress.XtraBars;
+using DevExpress.XtraEditors;
+using DevExpress.XtraEditors.Controls;
+using DevExpress.XtraEditors.Repository;
+using DevExpress.XtraGrid.Views.Grid;
+using OBDETO.Data;
+using OBDETO.Data.TCC;
+using OBDETO.UI.TCC;
+using Xunit;
+
+namespace VeltaRio.Tests
+{
+    /// <summary>Issue 51, item 4: the TCC library's tabular and custom TELI curve types.</summary>
+    [Collection("ui")]
+    public class Issue51TccLibraryTests
+    {
+        [Fact] public void TccLibrary_TabularCurveFromACsvIsSavedListedAndDrawnFromItsPoints_CustomTeliNamed() { Ui.RunInOwnDomain(typeof(Issue51TccLibraryTests), nameof(Tabular)); }
+
+        static void Tabular()
+        {
+            var csv = Path.Combine(Ui.TempDir(), "points.csv");
+            File.WriteAllText(csv, "I;T\r\n1.5;10\r\n2;5\r\n5;1\r\n10;0.5\r\n");
+            var f = Ui.StartMain();
+            var errors = UiDialogs.CatchErrors();
+            ThreadExceptionEventHandler thrown = (s, e) => errors.Add(e.Exception.ToString());
+            Application.ThreadException += thrown;
+            try
+            {
+                var tcc = ToolsLibraryJobsTests.OpenLibrary<frmTCCLibrary>(f, "bbiTCCLibraryEditor_ItemClick");
+                // the type list: ANSI, IEC, custom TELI, tabular
+                var types = ((RepositoryItemImageComboBox)Ui.Get(tcc, "repoTCCType")).Items.Cast<ImageComboBoxItem>().ToArray();
+                Assert.Equal(new[] { "ANSI library", "IEC library", "TELI Custom", "Tabular" }, types.Select(o => o.Description));
+                var type = (BarEditItem)Ui.Get(tcc, "beiTCCType");
+                type.EditValue = types[3].Value;
+                Ui.Pump(300);
+                Assert.Equal("TCC libraries - «Tabular»", tcc.Text);
+
+                // a new tabular curve, its points imported from the CSV, saved
+                ((BarItem)Ui.Get(tcc, "bbiCreate")).PerformClick();
+                var tab = Ui.Get(tcc, "ctrlTCCParams_Tabular1");
+                UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(tab, "openFileDialog1"), csv);
+                ((SimpleButton)Ui.Get(tab, "bImport")).PerformClick();
+                Ui.Pump(300);
+                ((SimpleButton)Ui.Get(tcc, "bSave")).PerformClick();
+                Ui.Pump(500);
+                UiDialogs.Shot("issue51-tcc-tabular-saved");
+
+                // listed once, with its reference count, and drawn from its own points
+                var gv = (GridView)Ui.Get(tcc, "gvTCCLibs");
+                Assert.Equal(1, gv.RowCount);
+                Assert.Equal("New TCC", ((TCCLibraryTabular)gv.GetRow(0)).Name);
+                Assert.Equal(0, gv.GetRowCellValue(0, "RefCount"));
+                var drawn = (List<TCCPoint>)((BindingSource)Ui.Get(tcc, "bsTCCPoint")).DataSource;
+                Assert.Equal(new[] { "1.5:10", "2:5", "5:1", "10:0.5" }, drawn.Select(o => o.I + ":" + o.T));
+
+                type.EditValue = types[2].Value;
+                Ui.Pump(300);
+                Assert.Equal("TCC libraries - «TELI Custom»", tcc.Text);
+                Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
+                tcc.Close();
+            }
+            finally { Application.ThreadException -= thrown; Ui.Close(f); File.Delete(PathService.UserTCCStoragePath); } // the library the job wrote
+        }
+    }
+}
