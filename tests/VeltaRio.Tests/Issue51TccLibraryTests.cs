@@ -36,9 +36,15 @@ namespace VeltaRio.Tests
                 // the type list: ANSI, IEC, custom TELI, tabular
                 var types = ((RepositoryItemImageComboBox)Ui.Get(tcc, "repoTCCType")).Items.Cast<ImageComboBoxItem>().ToArray();
                 Assert.Equal(new[] { "ANSI library", "IEC library", "TELI Custom", "Tabular" }, types.Select(o => o.Description));
+                // picked with the mouse: a click on the box's arrow opens the list, a click on a line picks it
                 var type = (BarEditItem)Ui.Get(tcc, "beiTCCType");
-                type.EditValue = types[3].Value;
-                Ui.Pump(300);
+                Action<int> pick = i =>
+                {
+                    var box = (ComboBox)((BarEditItemLink)type.Links[0]).ActiveEditor.InnerControl;
+                    CM15BoardCommandsTests.MouseClick(box, new System.Drawing.Point(box.Width - 8, box.Height / 2));
+                    CM15BoardCommandsTests.MouseClick(box, new System.Drawing.Point(box.Width / 2, box.Height + box.ItemHeight * i + box.ItemHeight / 2));
+                };
+                pick(3);
                 Assert.Equal("TCC libraries - «Tabular»", tcc.Text);
 
                 // a new tabular curve, its points imported from the CSV, saved
@@ -59,8 +65,7 @@ namespace VeltaRio.Tests
                 var drawn = (List<TCCPoint>)((BindingSource)Ui.Get(tcc, "bsTCCPoint")).DataSource;
                 Assert.Equal(new[] { "1.5:10", "2:5", "5:1", "10:0.5" }, drawn.Select(o => o.I + ":" + o.T));
 
-                type.EditValue = types[2].Value;
-                Ui.Pump(300);
+                pick(2);
                 Assert.Equal("TCC libraries - «TELI Custom»", tcc.Text);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 tcc.Close();

@@ -424,7 +424,7 @@ namespace DevExpress.XtraBars
         /// <summary>A ToolStripControlHost whose caption is shown by a label before it.</summary>
         private sealed class CaptionedHost : ToolStripControlHost
         {
-            public CaptionedHost(BarEditItem item, ToolStripControlHost inner) : base(MakePanel(item, inner)) { AutoSize = false; Width = Control.Width; }
+            public CaptionedHost(BarEditItem item, ToolStripControlHost inner) : base(MakePanel(item, inner)) { AutoSize = false; Width = Control.Width; Control.Layout += (s, e) => Width = Control.PreferredSize.Width; } // its caption in the bar's font is wider than in the default one (the combo's arrow was cut off)
             private static Control MakePanel(BarEditItem item, ToolStripControlHost inner)
             {
                 var editor = inner.Control;
