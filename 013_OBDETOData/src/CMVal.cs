@@ -93,7 +93,8 @@ namespace OBDETO.Data
 		public int AsInt { get {
 			if(Atom == eAtomTypes.Bool) { return ValToBool() ? 1 : 0; }
 			if(Atom == eAtomTypes.Float) { return Convert.ToInt32(ValToDecimal()); }
-			if(Atom.In(eAtomTypes.U32, eAtomTypes.Bits)) { return ValToInt(); }
+			// an exported choice (a combo's enum atom) holds the int of its item
+			if(Atom.In(eAtomTypes.U32, eAtomTypes.Bits, eAtomTypes.Enum)) { return ValToInt(); }
 			throw new Exception(TEL.Common.Helper.Fill("AsInt for {0} is not supported", Atom));
 		} }
 		public float AsFloat { get {

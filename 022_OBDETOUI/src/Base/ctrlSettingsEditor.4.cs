@@ -380,9 +380,9 @@ namespace OBDETO.UI.Base
 
         protected virtual void MergeWithImport(vCMExportInfo srcCM, vCMInfo dstCM, vBlock block)
         {
-            vContextMenuInfo src = new vContextMenuInfo(eCellMenuItem.MergeOutCMBranch, block, srcCM, null, null);
+            vContextMenuInfo src = CreateContextMenuInfo(eCellMenuItem.MergeOutCMBranch, block, srcCM, null, null);
 
-            vContextMenuInfo dst = new vContextMenuInfo(eCellMenuItem.MergeInCMBranch, block, dstCM, null, null);         
+            vContextMenuInfo dst = CreateContextMenuInfo(eCellMenuItem.MergeInCMBranch, block, dstCM, null, null);         
             DT.Menu_SetValues(dst.MenuItemType, dst, src);    
         }
 
