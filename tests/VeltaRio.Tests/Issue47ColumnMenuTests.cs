@@ -23,7 +23,7 @@ namespace VeltaRio.Tests
         [Fact] public void BandMenuOfAFeedersEditorHidesARecloser() { Ui.RunInOwnDomain(typeof(Issue47ColumnMenuTests), nameof(Hide)); }
 
         /// <summary>The open menu (a drop-down shown by the grid) holding an item with the caption.</summary>
-        static ToolStripItem MenuItem(string caption)
+        internal static ToolStripItem MenuItem(string caption)
         {
             var hwnd = typeof(Control).Assembly.GetType("System.Windows.Forms.Hwnd");
             var windows = (IDictionary)hwnd.GetField("windows", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -33,7 +33,7 @@ namespace VeltaRio.Tests
                 .SelectMany(o => o.Items.Cast<ToolStripItem>()).FirstOrDefault(o => o.Text.Trim().StartsWith(caption));
         }
 
-        static void Click(ToolStripItem item)
+        internal static void Click(ToolStripItem item)
         {
             CM15BoardCommandsTests.MouseClick(item.Owner, new Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2));
         }

@@ -249,7 +249,8 @@ namespace DevExpress.XtraEditors
         protected override Control CreateInnerControl()
         {
             var tb = new TextBox { BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle };
-            tb.TextChanged += (s, e) => { SetValueFromInner(tb.Text); OnTextChanged(e); };
+            tb.TextChanged += (s, e) => { SetValueFromInner(tb.Text == "" && Properties.Mask.MaskType == MaskType.Numeric ? null : tb.Text); OnTextChanged(e); }; // a Numeric mask's emptied text is the value null
+            tb.KeyPress += (s, e) => { if (Properties.Mask.MaskType == MaskType.Numeric && !char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && !(Culture.NumberFormat.NegativeSign + Culture.NumberFormat.NumberDecimalSeparator).Contains(e.KeyChar.ToString())) e.Handled = true; }; // a Numeric mask refuses other keys
             string kept = null;
             tb.Enter += (s, e) => kept = tb.Text;
             tb.Leave += (s, e) => { if (!MaskAllows(tb.Text)) tb.Text = kept; };
@@ -915,6 +916,7 @@ namespace DevExpress.XtraEditors
             if (Appearance.Options.UseFont) Font = Appearance.Font;
             if (Appearance.Options.UseForeColor) ForeColor = Appearance.ForeColor;
             if (Appearance.Options.UseBackColor) BaseEdit.SetBack(this, Appearance.BackColor);
+            else if (Appearance.BackColor.IsEmpty) ResetBackColor(); // Color.Empty gives the default look back
         }
         public bool AllowFocus { get { return GetStyle(ControlStyles.Selectable); } set { SetStyle(ControlStyles.Selectable, value); TabStop = value && TabStop; } }
         private ImageLocation fImageLocation;

@@ -634,7 +634,7 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (GridControl?.DataSource is DataTable t && t.Columns.Contains(field)) return t.Columns[field].DataType;
             if (GridControl?.DataSource is DataView v && v.Table.Columns.Contains(field)) return v.Table.Columns[field].DataType;
-            return null;
+            return GridControl?.DataSource == null || field == null ? null : ListBindingHelper.GetListItemProperties(GridControl.DataSource).Find(field, false)?.PropertyType; // a list's item property
         }
 
         public void BeginUpdate() { fUpdate++; }
@@ -716,10 +716,11 @@ namespace DevExpress.XtraGrid.Views.Base
                 if (fDirty || g.Columns.Count == 0)
                 {
                     if (Columns.Count == 0 && OptionsBehavior.AutoPopulateColumns) PopulateColumnsSilently();
+                    if (g.HorizontalScrollingOffset > 0) SetCurrent(Math.Max(0, focused), 0); // Mono's DataGridView keeps its first shown column over a Clear (its OnPaint then reads past fewer columns): the grid is scrolled back first
                     g.Columns.Clear();
                     foreach (var c in GetVisibleColumnsOrdered())
                     {
-                        DataGridViewColumn dc = c.ColumnEdit is RepositoryItemCheckEdit ? (DataGridViewColumn)new DataGridViewCheckBoxColumn { CellTemplate = new ItemCheckBoxCell() }
+                        DataGridViewColumn dc = c.ColumnEdit is RepositoryItemCheckEdit || c.ColumnEdit == null && c.ColumnType == typeof(bool) ? (DataGridViewColumn)new DataGridViewCheckBoxColumn { CellTemplate = new ItemCheckBoxCell() }
                             : c.ColumnEdit is RepositoryItemPictureEdit ? new DataGridViewImageColumn { CellTemplate = new ItemImageCell(), DefaultCellStyle = { NullValue = null } } // the picture itself
                             : new DataGridViewTextBoxColumn { CellTemplate = new ItemTextBoxCell() };
                         dc.DataPropertyName = c.FieldName;
@@ -739,10 +740,11 @@ namespace DevExpress.XtraGrid.Views.Base
                         c.DgvColumn = dc;
                         g.Columns.Add(dc);
                     }
-                    // a header of several lines (a band's caption over its first column's) is as high as its lines, as the band row over the column headers
-                    int lines = 1;
-                    foreach (DataGridViewColumn o in g.Columns) lines = Math.Max(lines, o.HeaderText.Split('\n').Length);
-                    if (lines > 1) { g.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing; g.ColumnHeadersHeight = lines * (g.ColumnHeadersDefaultCellStyle.Font ?? g.Font).Height + 8; }
+                    // a header of several lines (a band's caption over its first column's, a caption wrapped in its column's width) is as high as its lines, as the band row over the column headers
+                    var font = g.ColumnHeadersDefaultCellStyle.Font ?? g.Font;
+                    int high = font.Height;
+                    foreach (DataGridViewColumn o in g.Columns) high = Math.Max(high, TextRenderer.MeasureText(o.HeaderText, font, new Size(o.Width - 6, 0), TextFormatFlags.WordBreak).Height);
+                    if (high > font.Height) { g.ColumnHeadersHeightSizeMode = DataGridViewColumnHeadersHeightSizeMode.DisableResizing; g.ColumnHeadersHeight = high + 8; }
                     fDirty = false;
                 }
                 var src = GridControl.DataSource;
@@ -1129,7 +1131,9 @@ namespace DevExpress.XtraGrid.Views.Base
         {
             if (!IsMain) return;
             if (e.Button != MouseButtons.Left || e.RowIndex < 0 || e.ColumnIndex < 0) return;
+            var opens = InplaceEditor == null;
             ShowEditor();
+            if (opens && InplaceEditor is CheckEdit chk && !chk.Properties.ReadOnly) chk.Toggle(); // the click that opens a check box ticks it, as DevExpress does
         }
         private void Dgv_CellDoubleClick(object sender, DataGridViewCellEventArgs e) { }
         private void Dgv_KeyDown(object sender, KeyEventArgs e)
@@ -1152,7 +1156,7 @@ namespace DevExpress.XtraGrid.Views.Base
             if (ce.Cancel) return;
             var ri = GetCellRepositoryItem(row, col, true);
             if (ri != null && ri.ReadOnly && !(ri is RepositoryItemButtonEdit)) return;
-            BaseEdit editor = ri != null ? ri.CreateEditor() : new TextEdit();
+            BaseEdit editor = ri != null ? ri.CreateEditor() : col.ColumnType == typeof(bool) ? (BaseEdit)new CheckEdit { Text = "" } : new TextEdit(); // a bool column's default editor is a check box
             var v = GetRowCellValue(row, col);
             editor.EditValue = v == DBNull.Value ? null : v;
             editor.IsModified = false;
