@@ -337,7 +337,7 @@ namespace DevExpress.XtraEditors
             foreach (EditorButton b in Properties.Buttons)
             {
                 if (!b.Visible) continue;
-                var btn = new Button { Text = b.Image == null ? ButtonText(b) : "", Image = b.Image, Enabled = b.Enabled, Width = b.Width > 0 ? b.Width : 22, Height = 20, Margin = Padding.Empty, Padding = Padding.Empty, Tag = b, FlatStyle = FlatStyle.System, UseMnemonic = false };
+                var btn = new Button { Text = b.Image == null ? ButtonText(b) : "", Image = b.Image, Enabled = b.Enabled, Width = b.Width > 0 ? b.Width : 22, Height = 20, Margin = Padding.Empty, Padding = Padding.Empty, Tag = b, FlatStyle = b.Image == null ? FlatStyle.System : FlatStyle.Standard, UseMnemonic = false }; // a System button draws no image
                 if (!string.IsNullOrEmpty(b.ToolTip)) SharedToolTip.SetToolTip(btn, b.ToolTip);
                 btn.Click += (s, e) => PerformClick(b);
                 fButtons.Controls.Add(btn);
