@@ -9,16 +9,20 @@ runner="$(dotnet nuget locals global-packages -l | sed 's/^global-packages: //')
 # One X server for every test project, named by the server itself once it is ready (xvfb-run can miss
 # the server's ready signal and wait for ever).
 xfile=$(mktemp)
+# The tests run with a HOME of their own holding a Desktop folder: Mono's file dialogs fall back to it and refuse to save
+# while it is missing. The build and the package cache keep the real HOME.
+thome=$(mktemp -d)
+mkdir -p "$thome/Desktop"
 Xvfb -displayfd 3 -screen 0 1280x1024x24 -nolisten tcp 3>"$xfile" >/dev/null 2>&1 &
 xvfb=$!
-trap 'kill $xvfb 2>/dev/null; rm -f "$xfile"' EXIT
+trap 'kill $xvfb 2>/dev/null; rm -rf "$xfile" "$thome"' EXIT
 for i in $(seq 100); do [ -s "$xfile" ] && break; sleep 0.1; done
 export DISPLAY=":$(cat "$xfile")"
 passed=0; failed=0
 for proj in $(dotnet sln OBDETO.sln list | tr '\\' '/' | grep '^tests/.*\.Tests\.csproj$'); do
   name=$(basename "$proj" .csproj)
   dll="$(dirname "$proj")/bin/Debug/$name.dll"
-  out=$(timeout 2400 mono "$runner" "$dll" -nologo -noappdomain 2>&1)
+  out=$(HOME="$thome" timeout 2400 mono "$runner" "$dll" -nologo -noappdomain 2>&1)
   echo "$out" | grep -vE '^\s*(Discovering|Discovered|Starting|Finished):' 
   line=$(echo "$out" | grep -E "^\s*$name\s+Total:" | tail -n 1)
   if [ -z "$line" ]; then failed=$((failed + 1)); echo "!! $name: no summary (crashed)"; continue; fi

@@ -313,6 +313,13 @@ namespace VeltaRio.Tests
                 Ui.Invoke(d, "OnAfterCheckNodes");
                 Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty);
             });
+            ReadBack(start, r, readBack);
+        }
+
+        /// <summary>Runs <paramref name="start"/>; waits until the controller's read of each settings object given has succeeded and
+        /// is stored (the board's log shows it done once the session has stored it).</summary>
+        internal static void ReadBack(Action start, RecloserNode r, params eWellknownObjects[] readBack)
+        {
             var before = SessionLogTasks(r).Length;
             // the read-back is stored (and merged) after its task's record: the session raises DataReceive when it is done
             var stored = new System.Collections.Concurrent.ConcurrentDictionary<eWellknownObjects, bool>();

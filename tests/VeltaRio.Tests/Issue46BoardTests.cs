@@ -83,8 +83,7 @@ namespace VeltaRio.Tests
                 ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
                 ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose();
                 CM15BoardCommandsTests.UploadAll((Control)Ui.Get(board, "ctrlSettingsCmds1"), r, eWellknownObjects.ProtStngs);
-                RC5BoardTests.Click(Ui.Get(board, "ctrlSettingsCmds1"), "bReadSysStngs");
-                Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs), 60);
+                RC5BoardTests.ReadSys(board, r);
                 grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                 try
                 {
@@ -117,8 +116,7 @@ namespace VeltaRio.Tests
             var errors = UiDialogs.CatchErrors();
             try
             {
-                RC5BoardTests.Click(Ui.Get(board, "ctrlSettingsCmds1"), "bReadSysStngs");
-                Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs), 60);
+                RC5BoardTests.ReadSys(board, r);
                 var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                 try
                 {
@@ -162,8 +160,7 @@ namespace VeltaRio.Tests
             try
             {
                 RC5BoardTests.CreateDefault(board);
-                RC5BoardTests.Click(Ui.Get(board, "ctrlSettingsCmds1"), "bReadSysStngs");
-                Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs), 60);
+                RC5BoardTests.ReadSys(board, r);
                 var types = new[] { Tuple.Create("Definite time", "TD", "121"), Tuple.Create("TELI", "TELI", "122"), Tuple.Create("TELA", "TELA", "123") };
                 foreach (var t in types)
                 {   // the type picked, its pickup current typed in its block, saved, uploaded and read back

@@ -33,8 +33,7 @@ namespace VeltaRio.Tests
             try
             {
                 RC5BoardTests.CreateDefault(board);
-                RC5BoardTests.Click(panel, "bReadSysStngs");
-                Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs), 60);
+                RC5BoardTests.ReadSys(board, r);
                 var grid = Grid.OpenProt(board, r, "Overcurrent 1");
                 vEditCell ip;
                 try

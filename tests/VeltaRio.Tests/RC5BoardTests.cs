@@ -148,6 +148,13 @@ namespace VeltaRio.Tests
             ((Button)b).PerformClick();
         }
 
+        /// <summary>The board's Read of the system settings, until the read is stored.</summary>
+        internal static void ReadSys(object board, RecloserNode r)
+        {
+            var panel = Ui.Get(board, "ctrlSettingsCmds1");
+            CM15BoardCommandsTests.ReadBack(() => Click(panel, "bReadSysStngs"), r, eWellknownObjects.SysStngs);
+        }
+
         static Func<string> diag;
         static string Diag { get { return diag == null ? "" : diag(); } }
 
@@ -178,8 +185,7 @@ namespace VeltaRio.Tests
                 var log = r.GetLogCmdBlock(eWellknownObjects.LoadProfile);
                 try { Ui.WaitFor(() => log.NewRecordsCount > 0, 30); }
                 catch (TimeoutException) { throw new TimeoutException(string.Join(", ", r.LogCmdBlocks.Select(o => o.Wko + " " + o.DataExists)) + ": " + Log(r)); }
-                Click(Ui.Get(board, "ctrlSettingsCmds1"), "bReadSysStngs");
-                Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs), 60);
+                ReadSys(board, r);
 
                 // The journal opens from its row, with the unit's currents and voltages.
                 Ui.Invoke(board, "ctrlLinks_OnShowDataViewer", new OBDETO.UI.OnShowDataViewerEventArgs(log.Wko, r));
@@ -268,9 +274,7 @@ namespace VeltaRio.Tests
             try
             {
                 var panel = Ui.Get(board, "ctrlSettingsCmds1");
-                Click(panel, "bReadSysStngs");
-                Click(panel, "bReadCommsStngs");
-                Ui.WaitFor(() => r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.SysStngs) && r.SettingsExists(eCMSettingsKinds.LastRead, eWellknownObjects.CommsStngs), 60);
+                CM15BoardCommandsTests.ReadBack(() => { Click(panel, "bReadSysStngs"); Click(panel, "bReadCommsStngs"); }, r, eWellknownObjects.SysStngs, eWellknownObjects.CommsStngs);
                 Ui.Pump(500);
                 var link = (LinkLabel)((Control)panel).Controls.Find("hlCommsStngs", true).Single();
                 Ui.WaitFor(() => link.Enabled, 10);
