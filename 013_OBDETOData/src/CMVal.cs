@@ -160,6 +160,7 @@ namespace OBDETO.Data
 					return new UIValInfo("D", this.AsBool);
 				case eEditorTypes.Default: // CM15's text (a UDDG scheme's name and XML)
 				case eEditorTypes.String: // RC5's text
+				case eEditorTypes.ceButtonEdit: // a curve library cell's unique key, as RC5Val and CM15Val give it
 					return new UIValInfo(null, this.AsString);
 				case eEditorTypes.Txt:
 					switch(Atom) {
