@@ -37,12 +37,7 @@ namespace VeltaRio.Tests
             try
             {
                 RC5BoardTests.CreateDefault(board);
-                var read = new System.Threading.ManualResetEventSlim();
-                CMDataReceiveEventHandler h = e => { if (e.Wko == eWellknownObjects.SysStngs) read.Set(); };
-                r.DataReceive += h;
-                RC5BoardTests.Click(panel, "bReadSysStngs");
-                Ui.WaitFor(() => read.IsSet, 60);
-                r.DataReceive -= h;
+                RC5BoardTests.ReadSys(board, r);
                 var grid = Grid.OpenProt(board, r, "Overcurrent 1");
                 vEditCell ip, lib;
                 try
