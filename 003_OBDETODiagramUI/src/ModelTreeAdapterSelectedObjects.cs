@@ -106,9 +106,9 @@ namespace OBDETO.Diagram.UI
 
 		public IEnumerator<IModelObject> GetEnumerator()
 		{
-			foreach (TreeNode node in _treeView.Nodes)
+			if (_treeView.SelectedNode != null)
 			{
-				yield return (IModelObject)node.Tag;
+				yield return (IModelObject)_treeView.SelectedNode.Tag;
 			}
 		}
 
@@ -118,9 +118,9 @@ namespace OBDETO.Diagram.UI
 
 		IEnumerator IEnumerable.GetEnumerator()
 		{
-			foreach (TreeNode node in _treeView.Nodes)
+			if (_treeView.SelectedNode != null)
 			{
-				yield return (IModelObject)node.Tag;
+				yield return (IModelObject)_treeView.SelectedNode.Tag;
 			}
 		}
 
