@@ -362,11 +362,10 @@ namespace Psi
 
                 var t = DateTime.Now;
                 var seconds = TimeSpan.FromSeconds(30);
-                // Tolerance is relative: Ceiling(3 * 0.1) = Ceiling(0.30000000000000004) = 1, so
-                // the accepted reading is 2..4 kV; the ceiling keeps any non-zero tolerance at
-                // least 1 kV because min and max are ints.
-                int min = Retom6000Voltage_kV - (int)Math.Ceiling(Retom6000Voltage_kV * Retom6000_Delta_kV);
-                int max = Retom6000Voltage_kV + (int)Math.Ceiling(Retom6000Voltage_kV * Retom6000_Delta_kV);
+                // Tolerance is relative: 3 * 0.1 = 0.3, so the accepted reading is about
+                // 2.7..3.3 kV, compared as doubles.
+                double min = Retom6000Voltage_kV - Retom6000Voltage_kV * Retom6000_Delta_kV;
+                double max = Retom6000Voltage_kV + Retom6000Voltage_kV * Retom6000_Delta_kV;
                 while (DateTime.Now.Subtract(t) < seconds)
                 {
                     if (Cancelled) return false;
