@@ -214,7 +214,7 @@ namespace VALVIZO
       catch (Exception)
       {
           string copyPath = GetCopyDirectoryPath();
-          if (Directory.Exists(copyPath))
+          if (Directory.Exists(copyPath) && Directory.Exists(_sAppUserDataDir))
           {
               Directory.Delete(copyPath, true);
           }
