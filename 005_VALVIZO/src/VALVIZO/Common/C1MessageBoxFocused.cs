@@ -182,10 +182,10 @@ namespace VALVIZO.Common
     {
       token = null;
       endIndex = -1;
-      // Only the first "<" and the first ">" are used, so the token is the first tag in the
-      // string.
+      // Only the first "<" and the first ">" after it are used, so the token is the first tag in
+      // the string.
       startIndex = value.IndexOf("<");
-      var end = value.IndexOf(">");
+      var end = startIndex < 0 ? -1 : value.IndexOf(">", startIndex);
       if (startIndex < 0)
         return false;
       if (end < 0)
