@@ -43,8 +43,9 @@ namespace VALVIZO
           try
           {
             string sApp_PtToDb = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData) + "\\VALVIZO\\valvizo.sqlite3";
-            // File.Copy throws if the target folder does not exist or the file is already there;
+            // The target folder is created when missing. File.Copy throws if the file is already there;
             // the error is logged and the connection is still attempted.
+            Directory.CreateDirectory(Path.GetDirectoryName(sApp_PtToDb));
             File.Copy(pt_TmplDb, sApp_PtToDb);
           }
           catch(Exception ex)
