@@ -20,8 +20,7 @@ namespace VALVIZO {
 		public byte[] Serialize() {						
 			FormStngs();
 			MemoryStream ms = new MemoryStream();
-			// Header is two single bytes; Deserialize skips four bytes, so the two do not mirror
-			// each other and the read-back offset depends on what Utils.Write puts out.
+			// Header is two single bytes; Deserialize skips the same two bytes.
 			ms.WriteByte( 1 );//Model type
 			ms.WriteByte( 0 );//Reserve
 			//+Варианты блочного имитатора
@@ -56,11 +55,9 @@ namespace VALVIZO {
 			int i = 0;
 			try {
 				//Параметры модели //windows - little endian
-				ms.ReadByte();
-				ms.ReadByte();
-				ms.ReadByte();
-				ms.ReadByte();
-				i += 4;
+				ms.ReadByte();//Model type
+				ms.ReadByte();//Reserve
+				i += 2;
 				_Stngs._VarCtrl.Data = Utils.Read( ms, ref i );
 				_Stngs._Mode.Data = Utils.Read( ms, ref i );
 				// The test count comes from the low five bits of the mode word, so at most 31
