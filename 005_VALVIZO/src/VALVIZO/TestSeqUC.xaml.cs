@@ -137,6 +137,7 @@ namespace VALVIZO
             // Delete inside an open editor edits text. Only Delete on a selected, non-editing cell
             // resets the value.
             if (dg.ActiveEditor != null) return;
+            if (dg.Selection.Row < 0 || dg.Selection.Column < 0) return;
 
             var propName = dg.Columns[dg.Selection.Column].ColumnName;
             //Пропускаем колонки Num и IsExecuting
