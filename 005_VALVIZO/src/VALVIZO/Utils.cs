@@ -52,7 +52,7 @@ namespace VALVIZO
                 var saveFileDialog = new CommonSaveFileDialog();
                 saveFileDialog.Title = App.GetResourceString("VALVIZO.Properties.Resources", "txt_FileChoosing");
                 saveFileDialog.AddToMostRecentlyUsedList = false;
-                saveFileDialog.EnsureFileExists = true;
+                saveFileDialog.EnsureFileExists = false;
                 saveFileDialog.EnsurePathExists = true;
                 saveFileDialog.EnsureReadOnly = false;
                 saveFileDialog.EnsureValidNames = true;
