@@ -498,7 +498,7 @@ namespace VALVIZO
                 if (i == 0)
                     childItm.Parent = prnt;
                 else
-                    childItm.Parent = childItm.IsFolder? copItems[i-1] : copItems[i-1].Parent;
+                    childItm.Parent = copItems.Take(i).Last(p => ((TestSeqTreeItemVM)p).TSData._Hid.Equals(((TestSeqTreeItemVM)childItm).TSData._Hid.GetAncestor(1).GetReparentedValue(oldCurBranch, prntBranch)));
                 TestSeqData tsw = ((TestSeqTreeItemVM)childItm).TSData;
                 // _Id = -1 makes SaveTS store a new row instead of overwriting the source. Ids are
                 // rebased from the source root onto the new branch.
