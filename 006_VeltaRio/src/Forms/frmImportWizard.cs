@@ -465,15 +465,14 @@ namespace VeltaRio.Forms
                     pageCompletition.Text = Localization.T.S83.Get(Lang);
                     pageCompletition.FinishText = Localization.T.S84.Get(Lang).Fill(frmExportWizard.GetNodeTypeName(ImportFileRootNode),
                         ImportFileRootNode.Name);
-                    wizardControl1.SelectedPage = pageCompletition;
-                    pageCompletition.AllowBack = false;
-
                     // A non-null ResultRootNode is what shows the Finish button and makes Finish
                     // return OK.
                     if (e.Result is Importer)
                         ResultRootNode = ((Importer)e.Result).ImportedRootNode;
                     else if (e.Result is OBDETO.Legacy.LegacyImportIPCServer)
                         ResultRootNode = ((OBDETO.Legacy.LegacyImportIPCServer)e.Result).ImportedRootNode;
+                    wizardControl1.SelectedPage = pageCompletition;
+                    pageCompletition.AllowBack = false;
                 }
             }
             else
@@ -483,7 +482,8 @@ namespace VeltaRio.Forms
 
                 this.Text = Localization.T.S77.Get(Lang);
               
-                pageCompletition.FinishText = Localization.T.S87.Get(Lang).Fill(
+                if (ImportFileRootNode != null)
+                    pageCompletition.FinishText = Localization.T.S87.Get(Lang).Fill(
                         frmExportWizard.GetNodeTypeName(ImportFileRootNode),
                         ImportFileRootNode.Name);
                 pageCompletition.Text = Localization.T.S88.Get(Lang);
