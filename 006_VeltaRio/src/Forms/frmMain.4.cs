@@ -157,8 +157,14 @@ namespace VeltaRio.Forms
 						psi.UseShellExecute = true;
 						psi.Verb = "runas";
 						psi.ErrorDialog = true;
-						var process = Process.Start(psi);
-						if (process != null) process.WaitForExit();
+						try
+						{
+							var process = Process.Start(psi);
+							if (process != null) process.WaitForExit();
+						}
+						catch (Win32Exception)
+						{
+						}
 					}
 				}
 			}
