@@ -103,9 +103,17 @@ namespace VeltaRio.Forms
       psi.WorkingDirectory = PathService.VALVIZODir;
 
       this.Cursor = Cursors.WaitCursor;
-      // Process.Start exceptions are not caught here. If it throws, the wait cursor stays on.
-      System.Diagnostics.Process.Start(psi);
-      this.Cursor = Cursors.Default;
+      // Process.Start exceptions are shown as an error, and the cursor is reset on both paths.
+      try
+      {
+        System.Diagnostics.Process.Start(psi);
+        this.Cursor = Cursors.Default;
+      }
+      catch (Exception ex)
+      {
+        this.Cursor = Cursors.Default;
+        frmError.ShowError(ex.Message, ex);
+      }
     }
 
     // RC5 Linux
