@@ -651,7 +651,7 @@ namespace VeltaRio.Forms
             {
                 FirmwareFromFile = null;
 
-                if (gcFirmware.DataSource == null)
+                if (gcFirmware.DataSource == null && !workerStorage.IsBusy)
                 {
                     this.lciFirmwareGrid.ContentVisible = false;
 
