@@ -35,7 +35,7 @@ namespace VeltaRio
             {
                 // Wheel messages carry the pointer's screen position in LParam; Point(int) takes x
                 // from the low 16 bits, y from the high.
-                IntPtr hwnd = WindowFromPoint(new Point((int)m.LParam));
+                IntPtr hwnd = WindowFromPoint(new Point(unchecked((int)m.LParam.ToInt64())));
                 // When the pointer is already over the receiving window, normal dispatch handles
                 // it.
                 if (hwnd == m.HWnd)
