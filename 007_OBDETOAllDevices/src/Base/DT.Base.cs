@@ -2243,7 +2243,7 @@ namespace OBDETO.AllDevices.Base
             {
                 var columnNamePrefix = kvp.Key;
                 var cmColInfos = kvp.Value;
-                vEditCell[] cells = cmColInfos.Select(o => GetCell(o.ColumnName, dr)).ToArray();
+                vEditCell[] cells = cmColInfos.Select(o => GetCell(o.ColumnName, dr)).Where(o => o != null).ToArray();
                 if (cells.Length >= 2)
                 {
                     // Any hidden, unsupported or empty cell makes the prefix a difference without
