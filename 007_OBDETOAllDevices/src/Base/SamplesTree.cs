@@ -116,11 +116,8 @@ namespace OBDETO.AllDevices.Base
 			SamplesTreeNode curNode = GetParent(node);
 			while (curNode != null)
 			{
+				result.Add(curNode);
 				curNode = GetParent(curNode);
-				if (curNode != null)
-				{
-					result.Add(curNode);
-				}
 			}
 			return (result);
 		}
