@@ -315,10 +315,10 @@ public class vBlock : INotifyPropertyChanged {
                 if ((temp.IsValid is false || temp.HasConflict) is false) {
                     continue;
                 }
-                // A cell whose own node is hidden is left out here, so its error is counted once,
-                // through the parent's roll-up.
+                // Unless this block is itself hidden, a cell whose own node is hidden is left out
+                // here, so its error is counted once, through the parent's roll-up.
                 if (temp.SupportedByFw is false ||
-                    temp.Node.Hidden ||
+                    (temp.Node.Hidden && Hidden is false) ||
                     temp.Visible is false) {
                     continue;
                 }
