@@ -27,8 +27,8 @@ namespace OBDETO.AllDevices.Base
 
         public override string GetCMCaption(eWellknownObjects wko, eLangs lang, bool asHtml, eStngsEditMode editMode)
         {
-			// Data is null when HistItem is null, so this line throws for an info without history.
-			if (Data.Kind == eCMSettingsKinds.History)
+			// Data is null when HistItem is null; such an info gets the base caption.
+			if (Data != null && Data.Kind == eCMSettingsKinds.History)
 			{
 				var date = HistItem.Date;
 				// Dates are shown in the recloser's time zone when it has one, otherwise in the
