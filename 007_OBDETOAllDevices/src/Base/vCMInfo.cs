@@ -59,7 +59,7 @@ namespace OBDETO.AllDevices.Base
                     string str = asHtml ? T.html_0_1_ago.Get(lang) : T._0_1_ago.Get(lang);
                     // Example: read 26 hours ago gives Days = 1, so the caption is "1 days ago" in
                     // the chosen language; only the largest nonzero unit is shown.
-                    TimeSpan ts = (tz.HasValue ? DateTime.Now.Add(tz.Value) : DateTime.Now).Subtract(tm.Value);
+                    TimeSpan ts = (tz.HasValue ? DateTime.UtcNow.Add(tz.Value) : DateTime.Now).Subtract(tm.Value);
                     string strts = "";
                     if (ts.Days > 0)
                         strts = ((string)str).Fill(ts.Days, T.days.Get(lang));
