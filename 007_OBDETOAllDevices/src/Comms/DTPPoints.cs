@@ -191,9 +191,11 @@ namespace OBDETO.AllDevices.Comms
 
                     // Ищем структуру регистра на объекте
                     stngsNodes = sys.GetChilds(stngsNode, true);
-                    // Null when the controller profile has no struct for this member; the path
-                    // built from it below then fails.
+                    // Null when the controller profile has no struct for this member; that
+                    // controller then gets no cells in this row.
                     stngsSctruct = stngsNodes.Where(o => o.Alias == member.Alias).FirstOrDefault();
+                    if (stngsSctruct == null)
+                        continue;
 
                     // обходим все вложенные мемберы и ищем описанные для данной структуры
                     foreach (StructMember pMember in PointStruct.Members.OrderBy(o => o.Position))
