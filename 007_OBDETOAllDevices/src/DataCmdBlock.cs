@@ -218,10 +218,12 @@ namespace OBDETO.AllDevices
         /// </summary>
         public void RefreshReadEnabled()
         {
-            // While loading, ReadEnabled is briefly false but is then overwritten by the lines
-            // below, so loading does not keep reading off.
+            // While loading, reading is kept off.
             if (Loading)
+            {
                 ReadEnabled = false;
+                return;
+            }
             if (Helper.In(Wko, eWellknownObjects.RemEnConfig, eWellknownObjects.LocalEnConfig, eWellknownObjects.ConfigJournal))
             {
                 ReadEnabled = true;
