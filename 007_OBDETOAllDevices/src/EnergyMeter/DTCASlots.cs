@@ -280,10 +280,12 @@ namespace OBDETO.AllDevices.EnergyMeter
             {
                 if (member.Hidden && !DevMode)
                 {
+                    ++itemIndex;
                     continue;
                 }
                 if (member.BuildTypeId.HasValue && member.BuildTypeId != this.BuildType)
                 {
+                    ++itemIndex;
                     continue;
                 }
 
@@ -450,8 +452,8 @@ namespace OBDETO.AllDevices.EnergyMeter
                 {
                     Table.Rows.Add(row);
                 }
-                // itemIndex counts only members that survived the hidden and build-type filters,
-                // so slot positions match visible rows, not struct positions.
+                // itemIndex counts every member, including those skipped by the hidden and
+                // build-type filters, so slot positions match struct positions.
                 ++itemIndex;
             }
         }
