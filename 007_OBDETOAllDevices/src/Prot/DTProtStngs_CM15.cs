@@ -288,8 +288,8 @@ namespace OBDETO.AllDevices.Prot
                 if (val is TCCLibrary) { tcc = (TCCLibrary)val; tccKey = tcc.UniqueKey; }
                 else if (val is string) { tccKey = (string)val; tcc = FindTCCLibrary(tccKey, cell); }
 
-                // tcc can still be null here when neither menu command applies, and tcc.UniqueKey
-                // is then dereferenced.
+                // tcc can still be null here when neither menu command applies; the given key is
+                // then written as is.
                 if (cell.ValueIsNull || (string)cell.Value != tccKey)
                 {
                     if (tcc == null && menuCommand != null
@@ -298,7 +298,7 @@ namespace OBDETO.AllDevices.Prot
                         tcc = GetDefaultTCCLibrary(cell);
                         if (tcc != null) SetDataRowCellValue(cell, tcc.UniqueKey, false);
                     }
-                    base.SetUserVal(cell, tcc.UniqueKey, menuCommand);
+                    base.SetUserVal(cell, (tcc == null) ? tccKey : tcc.UniqueKey, menuCommand);
                     return true;
                 }
             }
