@@ -344,7 +344,8 @@ namespace OBDETO.AllDevices.Prot
                     }
 
                     // If no library is found and no FixErrors or ResetToDefault default applies,
-                    // tcc is null and this line throws.
+                    // tcc is null and the edit is rejected.
+                    if (tcc == null) return false;
                     base.SetUserVal(cell, tcc.UniqueKey, menuCommand);
                     return true;
                 }
