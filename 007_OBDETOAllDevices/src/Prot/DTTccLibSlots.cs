@@ -119,14 +119,15 @@ namespace OBDETO.AllDevices.Prot
 
         protected override void CreateOrModifyRows(eLangs lang, IEnumerable<vCMInfo> cms, eCMModifyType mod)
         {
-            if (mod == eCMModifyType.Create)
+            if (mod.In(eCMModifyType.Create, eCMModifyType.Add))
             {
                 // "Commands" is added only on Create and is reported by IsCustomColumn as a custom
                 // column.
-                Table.Columns.Add("Commands", typeof(string));
+                if (mod == eCMModifyType.Create)
+                    Table.Columns.Add("Commands", typeof(string));
                 foreach (var cm in cms)
                 {
-                    // Setting cells that reference a library are cached per device at creation;
+                    // Setting cells that reference a library are cached per device at creation or add;
                     // reference counts and slot lookups read this cache, not the parent table.
                     var tccLibraryCells = ParentDT.GetCMCells(cm.Id).Where(o => o.Node.IsTCCLibrary).Cast<vProtEditCell>().ToArray();
                     CMInfoId_x_TCCLibraryCells.Add(cm.Id, tccLibraryCells);
@@ -281,10 +282,11 @@ namespace OBDETO.AllDevices.Prot
                     var dcells = GetSlotCells(ci.Id, rowId);
                     var refCountCell = dcells.FirstOrDefault(o => o.Node.Alias == "RefCount");
                     var keyCell = dcells.FirstOrDefault(o => o.Node.Alias == "UniqueKey");
+                    if (refCountCell == null) continue;
                     string userVal = null;
                     // Slots without a key get a null RefCount value, which clears any earlier
                     // text.
-                    if (!keyCell.ValueIsNull)
+                    if (keyCell != null && !keyCell.ValueIsNull)
                     {
                         string libKey = (string)keyCell.Value;
                         var tccLibCells = GetTCCLibraryRefs(libKey, ci.Id);
@@ -530,6 +532,7 @@ namespace OBDETO.AllDevices.Prot
                     var dcells = GetSlotCells(ci.Id, rowId);
                     var keyCell = dcells.FirstOrDefault(o => o.Node.Alias == "UniqueKey");
                     var mmiNameCell = dcells.FirstOrDefault(o => o.Node.Alias == "MMIName");
+                    if (keyCell == null || mmiNameCell == null) continue;
                     var key = keyCell.Value as string;
                     var mmiName = mmiNameCell.Value as string;
 
