@@ -90,7 +90,6 @@ namespace OBDETO.AllDevices.Sys
                             {
                                 var cellValue = Convert.ToInt32(miscParamCfg.Value);
                                 var curConnType = r.LastConnectionCfg.ConnectionType;
-                                cellValue = 0;
                                 if (cellValue == 2 && curConnType == eCMConnectionTypes.LocalPort)
                                 {
                                     rc5_warnings.Add(Helper.Fill(T.Warning_RS232_2_mode_uploading.Get(Lang), miscParamCfg.Node.Name.GetByLang(Lang), miscParamCfg.GetDisplayText(Lang, this), "USB") + ".\r\n" + T.Attention_dont_forget_to_disconnect_usb.Get(Lang));
