@@ -244,10 +244,9 @@ namespace OBDETO.AllDevices.UDDG
 					{
 						var beginCpId = ( (RectElemBase)begin ).GetControlPointIdByPort( link.BeginPortNum );
 						var end = shapes.FirstOrDefault( o => o is RectElemBase && ( (RectElemBase)o ).ID == link.EndID );
-						var endCpId = ( (RectElemBase)begin ).GetControlPointIdByPort( link.EndPortNum );
 						line.Connect( ControlPointId.FirstVertex, begin, beginCpId );
 						if ( end != null )
-							line.Connect( ControlPointId.LastVertex, end, endCpId );
+							line.Connect( ControlPointId.LastVertex, end, ( (RectElemBase)end ).GetControlPointIdByPort( link.EndPortNum ) );
 
 						if ( link.PointsNum > 0 )
 						{
@@ -465,6 +464,8 @@ namespace OBDETO.AllDevices.UDDG
 						using ( var backgroundBrush = new SolidBrush( backgroundColor ) )
 							g.FillRectangle( backgroundBrush, g.ClipBounds );
 					}
+					else
+						g.Clear( backgroundColor );
 
 					// The translation is prepended and the scale appended, so shapes are first
 					// shifted to the image origin and then scaled to the target DPI.
