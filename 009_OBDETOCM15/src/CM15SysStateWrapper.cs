@@ -213,6 +213,8 @@ namespace OBDETO.CM15
 			if (State != null)
 			{
 				result.State = State.Clone();
+				result.RecloserType = RecloserType;
+				result.SubFunc = SubFunc;
 				if (clearObjVer)
 					result.State.ObjVersion = 0;
 			}
