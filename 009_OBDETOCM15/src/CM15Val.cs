@@ -136,10 +136,16 @@ namespace OBDETO.CM15
                                 int i;
                                 // An INTEGER value that does not parse leaves AsInt and AsDouble
                                 // unchanged; bool values arrive here as "1" or "0" from ValToStr.
+                                uint u;
                                 if (int.TryParse(value, out i))
                                 {
                                     AsInt = i;
                                     AsDouble = Convert.ToDouble(i);
+                                }
+                                else if (uint.TryParse(value, out u))
+                                {
+                                    AsInt = unchecked((int)u);
+                                    AsDouble = Convert.ToDouble(u);
                                 }
                                 break;
                             }
@@ -527,9 +533,8 @@ namespace OBDETO.CM15
 
                                 if (iVal != null)
                                 {
-                                    // This changes the value's own type to INTEGER as a side
-                                    // effect while Val still holds the TimeSpan text.
-                                    VT = eAtomTypes.INTEGER;
+                                    // The value's own type stays TIMESPAN; only the display
+                                    // value is given in whole units.
                                     return new UIValInfo("D", iVal.Value);
                                 }
                             }
