@@ -198,7 +198,7 @@ namespace OBDETO.CM15.Logs {
                 }
                 case eCommsLogInfo.DoubleInt: {
                     // форматируем 2 целых числа
-                    string description = TEL.Common.Helper.Fill(eventDescFmt, Par1, Par4, Par3, Par2);
+                    string description = TEL.Common.Helper.Fill(eventDescFmt, Par1, Par2, Par3, Par4);
                     return description;
                 }
                 case eCommsLogInfo.DeviceClass: {
