@@ -196,11 +196,12 @@ namespace OBDETO.CM15.Logs
                         var ds = (eColKind)m.iLastDS;
                         var dp = (eEnergyMeterMonthlyLogParam)m.iLastDP.Value;
 
-                        // Energy columns receive the raw value, so a missing reading is written as
-                        // int.MinValue rather than DBNull.
+                        // Energy columns receive the raw value; a missing reading is written as
+                        // DBNull.
                         if (Helper.In(ds, eColKind.W, eColKind.TariffEnergy))
                         {
-                            dr[col.Key] = GetInt(dp);
+                            var energy = GetInt(dp);
+                            dr[col.Key] = energy == int.MinValue ? (object)DBNull.Value : energy;
                         }
                         else if (ds == eColKind.RecordType)
                         {
