@@ -159,8 +159,8 @@ namespace OBDETO.CM15.Logs
 
             var newRec = Records[0];
             // A waveform counts as a duplicate when its UTC time matches a stored one. Stored
-            // times are compared as loaded, against the new time converted to UTC.
-            if (!currStored.Records.Any(o => o.Time == newRec.Time.ToUniversalTime()))
+            // times and the new time are both converted to UTC before comparing.
+            if (!currStored.Records.Any(o => o.Time.ToUniversalTime() == newRec.Time.ToUniversalTime()))
             {
                 // The new Id continues the sequence from the stored count. The row file depends on
                 // this Id to link rows to their waveform.
