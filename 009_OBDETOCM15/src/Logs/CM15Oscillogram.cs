@@ -468,6 +468,7 @@ namespace OBDETO.CM15.Logs
             CM15Oscillogram osc = new CM15Oscillogram();
 
             osc.Gn = p.Head.Gn;
+            osc.Id = (uint)p.Head.Ni;
             osc.ObjVer = 2;
 
             osc.Time = CM15StructSerializer.GetLogRecTime(p.End_Rec.EV_Tim);
