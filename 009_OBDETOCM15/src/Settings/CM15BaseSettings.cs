@@ -182,9 +182,10 @@ namespace OBDETO.CM15.Settings
             if (value != null)
                 commsVer = CM15ObjVersions.GetCommsObjVerByFwAssemblyVer(new Version(value));
 
-            // ObjVersion changes here but _MPMVer stays as it was once GetFwVerMPM has been
-            // called, so it keeps the earlier comms version.
+            // ObjVersion changes here and _MPMVer is cleared, so GetFwVerMPM rebuilds it from
+            // the new comms version.
             ObjVersion = CM15ObjVersions.GetObjVerByComms(Wko, commsVer);
+            _MPMVer = null;
         }
 
         public Version GetFwVerMPM()
