@@ -253,6 +253,8 @@ namespace OBDETO.CM15.Settings.TCI
                 ? tciMapSerializationTypes.Hub
                 : tciMapSerializationTypes.Dynamic;
 
+            if (hdr.SerializationType == tciMapSerializationTypes.Hub)
+                hdr.Size = (UInt16)nItems;
             writer.Write(hdr.raw);
 
             if (hdr.SerializationType == tciMapSerializationTypes.Dynamic)
