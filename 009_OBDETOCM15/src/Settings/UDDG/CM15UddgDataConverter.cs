@@ -529,10 +529,15 @@ namespace OBDETO.CM15.Settings.UDDG
                         var outElemIn = schema.Circuit.GetLinkedElem(0, outElem.ID);
                         if (outElemIn != null)
                         {
-                            // The element feeding the output is built first, so the output link
+                            // An operator feeding the output is built first, so the output link
                             // below finds its section already in the map.
-                            CreateElementSection(schema, outElemIn);
-                            this.Result.AddOutput(schema.Id, CreateInputLink(schema, outElem.ID, 0).Pin);
+                            if (outElemIn.IsOperator) CreateElementSection(schema, outElemIn);
+                            // The output names an element pin; a constant or a signal without a
+                            // discrete part has none.
+                            var outLink = CreateInputLink(schema, outElem.ID, 0);
+                            if (outLink.Type != eLinkType.ElementPin)
+                                throw new Exception(Helper.Fill("Unsupported UDDG-element '{0}' for native translation", outElemIn));
+                            this.Result.AddOutput(schema.Id, outLink.Pin);
                             // The element limit is checked after each schema, so the schema that
                             // goes over the limit has already been added when the exception is
                             // thrown.
