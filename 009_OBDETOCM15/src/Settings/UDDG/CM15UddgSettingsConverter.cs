@@ -231,6 +231,8 @@ namespace OBDETO.CM15.Settings.UDDG
                 if (outLnk.BeginID == lastElem.ID)
                     outLnk.BeginID = delay.ID;
                 else outLnk.EndID = delay.ID;
+                foreach (byte key in _fwElemId_x_CircuitElemId.Where(o => o.Value == lastElem.ID).Select(o => o.Key).ToList())
+                    _fwElemId_x_CircuitElemId[key] = delay.ID;
             }
             else
             {
@@ -250,8 +252,8 @@ namespace OBDETO.CM15.Settings.UDDG
             ElemInputLink inp2 = fwElem.InputLinks[1];
 
             // A comparator is only accepted as input signal versus constant, and is drawn as the
-            // single incoming signal whose iLastDS and iLastDP equal the two words. If input 1 is
-            // a signal but input 2 is not a constant, the method returns without adding anything.
+            // single incoming signal whose iLastDS and iLastDP equal the two words. Any other
+            // input combination throws.
             if (inp1.Type == eLinkType.eltInputSignal)
             {
                 if (inp2.Type == eLinkType.eltConst)
@@ -269,9 +271,11 @@ namespace OBDETO.CM15.Settings.UDDG
                         return;
                     }
 
-                    throw new Exception(Helper.Fill("Unsupported Comparator Input2 type={0}, must be a {1}",
-                        inp2.Type, eLinkType.eltConst));
+                    throw new Exception(Helper.Fill("Comparator incoming signal {0}={1} was not found",
+                        inp1.Word, inp2.Word));
                 }
+                else throw new Exception(Helper.Fill("Unsupported Comparator Input2 type={0}, must be a {1}",
+                    inp2.Type, eLinkType.eltConst));
             }
             else throw new Exception(Helper.Fill("Unsupported Comparator Input1 type={0}, must be a {1}",
                 inp1.Type, eLinkType.eltInputSignal));
@@ -282,7 +286,7 @@ namespace OBDETO.CM15.Settings.UDDG
             // Trigger output ports are numbered right after the inputs (InputCount + i), so every
             // link already attached to an output is moved up one port before the group gains an
             // input. For example, with 2 inputs and 1 output, links on port 2 move to port 3.
-            for (byte i = 0; i < trigger.Outputs.Length; i++)
+            for (int i = trigger.Outputs.Length - 1; i >= 0; i--)
             {
                 byte outputPortNo = (byte) (trigger.InputCount + i);
                 foreach (UDDGLink lnk in _circuit.Links.Where(
