@@ -389,7 +389,7 @@ namespace OBDETO.CM15.Adapter.Conn
             if (prevRequestId == UNDEFINE_REQUEST || _lastSuspendedRequestId == UNDEFINE_REQUEST) return;
 
             if (prevRequestId == _lastSuspendedRequestId) {
-                lock (_lockResponse) {
+                lock (_lockRequest) {
                     if (curRequestId == UNDEFINE_REQUEST || curRequestId == 0) {
                         RemoveAllRequests(_lastSuspendedRequestId);
                         DequeueLastSuspendedRequest();
