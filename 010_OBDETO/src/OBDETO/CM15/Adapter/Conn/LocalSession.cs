@@ -162,11 +162,10 @@ namespace OBDETO.CM15.Adapter.Conn
 					this._eventNovelty.Set();
 
 					// Wait two seconds maximum.
-					if (this._eventDisconnected.WaitOne(2 * 1000))
+					if (!this._eventDisconnected.WaitOne(2 * 1000) && this._thread != Thread.CurrentThread)
 					{
-						// The link's own thread leaves here, where aborting itself ended it: Mono, aborting it from itself and from
-						// a disconnecting caller at once, left the thread's lock held and crashed the process when freeing the thread.
-						if (this._thread == Thread.CurrentThread) return;
+						// The link's own thread never aborts itself: Mono, aborting it from itself and from a disconnecting
+						// caller at once, left the thread's lock held and crashed the process when freeing the thread.
 						this._thread.Abort();
 					}
 				}
