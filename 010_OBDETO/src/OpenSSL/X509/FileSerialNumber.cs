@@ -18,9 +18,11 @@ namespace OpenSSL.X509
             // Backslash is reserved in kernel object names.
             string nameMutex = file.FullName.Replace('\\', '/');
 
-            using (Mutex mtx = new Mutex(true, nameMutex))
+            using (Mutex mtx = new Mutex(false, nameMutex))
             {
                 mtx.WaitOne();
+                try
+                {
 
                 // A missing file starts the sequence at 1.
                 int id = 1;
@@ -41,6 +43,11 @@ namespace OpenSSL.X509
                     writer.Write(id.ToString());
 
                 return id;
+                }
+                finally
+                {
+                    mtx.ReleaseMutex();
+                }
             }
 
         }
