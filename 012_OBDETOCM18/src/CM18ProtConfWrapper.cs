@@ -511,6 +511,8 @@ namespace OBDETO.CM18
                     stng.FilterValues(snodes);
                 }
             }
+
+            ValCache.Clear();
         }
 
         /// <summary>
@@ -538,6 +540,7 @@ namespace OBDETO.CM18
                 if (filtered.Count != this.Changes.Count)
                 {
                     this.Changes = filtered;
+                    ValCache.Clear();
                 }
             }
         }
