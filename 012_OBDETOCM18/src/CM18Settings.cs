@@ -912,6 +912,9 @@ namespace OBDETO.CM18
                 case eWellknownObjects.EnergyMeterSettings:
                     this.LoadEnergyMeter(path);
                     break;
+                case eWellknownObjects.ProtectionFunctions:
+                    this.ProtConf = CMFilename.Load<CM18ProtConfSettings>(path, eWellknownObjects.ProtectionFunctions);
+                    break;
 
                 default: throw new Exception(Helper.Fill("Unsupported wko={0} for load settings", wko));
             }
@@ -1243,8 +1246,8 @@ namespace OBDETO.CM18
         }
 
         /// <summary>
-        /// ProtConf is not listed. It is never loaded or saved as a file here and is rebuilt from
-        /// the functionality configuration.
+        /// ProtConf is not listed. It is not loaded or saved with the regular settings files and is
+        /// rebuilt from the functionality configuration.
         /// </summary>
         readonly static eWellknownObjects[] SupportedWkos = new eWellknownObjects[]
         {
@@ -1297,7 +1300,7 @@ namespace OBDETO.CM18
             if (kind == eCMSettingsKinds.Current)
             {
                 var chngsPath = storage.GetSettingsChangesPath(false);
-                if (File.Exists(chngsPath))
+                if (result != null && File.Exists(chngsPath))
                 {
                     result.LoadChanges(chngsPath);
                 }
