@@ -108,10 +108,16 @@ namespace OBDETO.CM18
                             int dw = 0;
                             // The parse is kept apart from the raw text, so "0001" gives AsInt 1
                             // while Val and AsString keep "0001".
+                            uint udw = 0;
                             if (int.TryParse(value, out dw))
                             {
                                 this.AsInt = dw;
                                 this.AsDouble = Convert.ToDouble(dw);
+                            }
+                            else if (uint.TryParse(value, out udw))
+                            {
+                                this.AsInt = unchecked((int)udw);
+                                this.AsDouble = Convert.ToDouble(udw);
                             }
                             break;
                         case eAtomTypes.atLfloat:
@@ -356,7 +362,7 @@ namespace OBDETO.CM18
             }
 
             // EditorTypeId is nullable, so the equality test with an enum value is false when it
-            // is null. The later .Value throws when no editor type is set.
+            // is null. The later switch returns null when no editor type is set.
             if (node.EditorTypeId == eEditorTypes.Edit_DateTime && node.EditorTypeId.HasValue && node.EditorConfig != null)
             {
                 string format = node.EditorConfig.DateTimeEditor.Format;
@@ -376,7 +382,7 @@ namespace OBDETO.CM18
                         node, node.AtomTypeId));
                 }
             }
-            switch (node.EditorTypeId.Value)
+            switch (node.EditorTypeId)
             {
                 case eEditorTypes.Edit_Int:
                     return new UIValInfo("D", this.AsInt);
