@@ -202,6 +202,9 @@ namespace OBDETO.CM18.Mellerio {
 
         reader.MoveToContent();
         bool isEmptyElem = reader.IsEmptyElement;
+        if (isEmptyElem) {
+          reader.Read();
+        }
         // On a self-closing element the rule lists keep whatever the constructor created, which is
         // empty lists.
         if (!isEmptyElem) {
@@ -243,7 +246,7 @@ namespace OBDETO.CM18.Mellerio {
               if (!Helper.IsEmpty(p))
                 writer.WriteAttributeString(Helper.Fill("ix{0}", i++), p);
             }
-          } else
+          } else if (Prefixes.Length == 1)
             writer.WriteAttributeString("ix", Prefixes[0]);
         }
 
