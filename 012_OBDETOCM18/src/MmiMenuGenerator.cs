@@ -355,7 +355,7 @@ ca-verification-mode	CA. Verification mode	/21	4	ca-vermod-indication
                 {
                     // If the node's DS equals the shared prefix, the point is the bare DP name;
                     // otherwise it is the remaining DS path plus the DP.
-                    ds = ds.RemovePrefix(groupPrefix).Trim('.');
+                    ds = (ds.TrimEnd('.') + ".").RemovePrefix(groupPrefix).Trim('.');
                     return ds.IsEmpty()
                         ? dp
                         : $"{ ds }.{ dp }";
@@ -957,11 +957,11 @@ ca-verification-mode	CA. Verification mode	/21	4	ca-vermod-indication
                                 .First(o => o.Alias == prot_subblock_node.Alias
                                             && o.Path == prot_subblock_node.Path.Replace(".Side1", ".Side2"));
 
-                            // A side block counts as bidirectional only when its Side2 mirror has
-                            // a visibility expression that is true under default settings.
-                            if (oppositeProtNode.HasVisibleExpr)
-                                if (tree.CalcNodeVisible(oppositeProtNode, dummyStngs, FwVer, FuncConf, false))
-                                    bidirectional = true;
+                            // A side block counts as bidirectional when its Side2 mirror has no
+                            // visibility expression or one that is true under default settings.
+                            if (!oppositeProtNode.HasVisibleExpr
+                                || tree.CalcNodeVisible(oppositeProtNode, dummyStngs, FwVer, FuncConf, false))
+                                bidirectional = true;
                         }
 
                         var subFolders = new Dictionary<string, string>();
@@ -1307,10 +1307,10 @@ ca-verification-mode	CA. Verification mode	/21	4	ca-vermod-indication
             if (condGroup.Childs != null && condGroup.Childs.Count > 0)
             {
                 var supportedCGs = condGroup.Childs.Where(o => o.IsSupported(FwVer) && !o.IsFWDummy).ToArray();
-                if (supportedCGs.Length > 1)
+                if (supportedCGs.Length != 1)
                     return null;
 
-                // Exactly one supported child is unwrapped; with none, supportedCGs[0] throws.
+                // Exactly one supported child is unwrapped; with none, no rule is made.
                 res = GetEnableRuleParams(supportedCGs[0], node, tree);
             }
             else
