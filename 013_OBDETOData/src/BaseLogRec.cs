@@ -286,7 +286,7 @@ namespace OBDETO.Data
       // Converting to UTC before formatting means two values for the same instant produce the same
       // string regardless of their Kind; fractions below 100 µs are dropped, so a value compares
       // equal after a round trip only if it had no finer ticks.
-      return date.ToUniversalTime().ToString(DATETIME_FORMAT);
+      return date.ToUniversalTime().ToString(DATETIME_FORMAT, CultureInfo.InvariantCulture);
     }
     protected internal static DateTime DateTimeFromStorage(string str)
     {
