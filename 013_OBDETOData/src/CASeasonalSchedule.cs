@@ -36,11 +36,12 @@ namespace OBDETO.Data
 		[XmlAttribute("Date")]
 		public string strDate
 		{
-			get { return Date.ToString(XmlDateFormat); }
+			get { return Date.ToString(XmlDateFormat, CultureInfo.InvariantCulture); }
 			set
 			{
 				// An empty attribute becomes DateTime.MinValue, which IsEmpty treats as no date.
-				this.Date = string.IsNullOrEmpty(value) ? DateTime.MinValue : DateTime.ParseExact(value, XmlDateFormat, CultureInfo.InvariantCulture);
+				DateTime parsed = string.IsNullOrEmpty(value) ? DateTime.MinValue : DateTime.ParseExact(value, XmlDateFormat, CultureInfo.InvariantCulture);
+				this.Date = new DateTime(1, parsed.Month, parsed.Day, parsed.Hour, parsed.Minute, 0);
 			}
 		}
 
