@@ -43,7 +43,7 @@ namespace OBDETO.Data
             this.CMValue = passive;
             // A saved change set takes priority over the plain passive schedule as the edited
             // value; with neither, an empty schedule is used.
-            this.Value = passiveChanged ?? passive;
+            this.Value = passiveChanged ?? (passive != null ? passive.Clone() : null);
 
             if (Value == null)
             {
@@ -164,20 +164,20 @@ namespace OBDETO.Data
                 {
                     isValid = false;
                 }
-                // .Value throws if only one of the two ids is set, since the branch was entered
-                // when either one was.
-                if (s.WorkDaysScheduleId.Value == s.WeekendDaysScheduleId.Value)
+                // An unset id is treated as -1, since the branch was entered when either one
+                // was set.
+                if ((s.WorkDaysScheduleId ?? -1) == (s.WeekendDaysScheduleId ?? -1))
                 {
-                    return GetName(workDaySchedule, s.WorkDaysScheduleId.Value);
+                    return GetName(workDaySchedule, s.WorkDaysScheduleId ?? -1);
                 }
                 else if (parent.WeekendDays.IsNotEmpty())
                 {
                     return Helper.Fill("{0}: {1}{2}{3}: {4}",
                         OBDETO.Localization.T.WorkdaysAbreviation.Get(lang),
-                        GetName(workDaySchedule, s.WorkDaysScheduleId.Value),
+                        GetName(workDaySchedule, s.WorkDaysScheduleId ?? -1),
                         Environment.NewLine,
                         OBDETO.Localization.T.WeekendAbreviation.Get(lang),
-                        GetName(weekendSchedule, s.WeekendDaysScheduleId.Value)
+                        GetName(weekendSchedule, s.WeekendDaysScheduleId ?? -1)
                         );
                 }
             }
@@ -284,9 +284,9 @@ namespace OBDETO.Data
                         if (alias == "Commands") return it.Id;
                         if(alias == "Date") 
                         { 
-                            // Year 1 is used only to format day and month. An invalid day/month
+                            // A leap year is used only to format day and month. An invalid day/month
                             // pair throws here.
-                            var date = new DateTime(1, it.Month, it.Day, 0, 0, 0);
+                            var date = new DateTime(2000, it.Month, it.Day, 0, 0, 0);
                             return date.ToString("dd.MMM", lang.ToRegionalCulture());
                         }
                         if (alias == "DailySchedule")
