@@ -85,9 +85,8 @@ namespace OBDETO.Data
 		public bool AsBool { get {
 			if(Atom == eAtomTypes.Bool) { return ValToBool(); }
 			if(Atom == eAtomTypes.Float) { return ValToDecimal() != 0.0M; }
-			// Parsing as int means a U32 or Bits value above int.MaxValue throws here even though
-			// AsDword accepts it.
-			if(Atom.In(eAtomTypes.U32, eAtomTypes.Bits)) { return ValToInt() != 0; }
+			// U32 and Bits values are parsed as unsigned, as in AsDword.
+			if(Atom.In(eAtomTypes.U32, eAtomTypes.Bits)) { return ValToUInt() != 0; }
 			throw new Exception(TEL.Common.Helper.Fill("AsBool for {0} is not supported", Atom));
 		} }
 		public int AsInt { get {
@@ -101,13 +100,13 @@ namespace OBDETO.Data
 			if(Atom == eAtomTypes.Bool) { return ValToBool() ? 1 : 0; }
 			if(Atom == eAtomTypes.Float) { return (float)ValToDecimal(); }
 			// Bits is not accepted here, unlike AsDword, AsBool and AsInt.
-			if(Atom == eAtomTypes.U32) { return this.ValToInt(); }
+			if(Atom == eAtomTypes.U32) { return this.ValToUInt(); }
 			throw new Exception(TEL.Common.Helper.Fill("AsFloat for {0} is not supported", Atom));
 		} }
 		public double AsDouble { get {
 			if(Atom == eAtomTypes.Bool) { return ValToBool() ? 1 : 0; }
 			if(Atom == eAtomTypes.Float) { return Convert.ToDouble(ValToDecimal()); }
-			if(Atom == eAtomTypes.U32) { return Convert.ToDouble(this.ValToInt()); }
+			if(Atom == eAtomTypes.U32) { return Convert.ToDouble(this.ValToUInt()); }
 			throw new Exception(TEL.Common.Helper.Fill("AsDouble for {0} is not supported", Atom));
 		} }
 		public string AsString { get {
