@@ -432,7 +432,7 @@ namespace OBDETO.Data
             }
             else if (baseEd.ComboboxEditor != null)
             {
-                var enumset = GetEnumset();
+                var enumset = GetEnumset() ?? new int[0];
 
                 ed.ComboboxEditor = new ComboEdit
                 {
@@ -452,7 +452,7 @@ namespace OBDETO.Data
                         EnumValId = en.Id,
                         EnumValue = en,
                         Position = pos++,
-                        IsDefault = (val == iDefaultVal)
+                        IsDefault = (!Helper.IsEmpty(sDefaultVal) && val == iDefaultVal)
                     };
                     ed.ComboboxEditor.Items.Add(x);
                 }
@@ -473,8 +473,8 @@ namespace OBDETO.Data
                 ed.TextEditor = new TextEdit
                 {
                     DefaultVal = sDefaultVal,
-                    MinLen = baseEd.TextEditor.MinLen,
-                    MaxLen = baseEd.TextEditor.MaxLen,
+                    MinLen = Helper.IsEmpty(sMinVal) ? baseEd.TextEditor.MinLen : (int)dMinVal,
+                    MaxLen = Helper.IsEmpty(sMaxVal) ? baseEd.TextEditor.MaxLen : (int)dMaxVal,
                     Mask = baseEd.TextEditor.Mask,
                 };
             }
@@ -520,7 +520,7 @@ namespace OBDETO.Data
                 {
                     if (
                         (Helper.IsEmpty(sDefaultVal) && edCfg.ComboboxEditor.DefaultVal == null)
-                        || (edCfg.ComboboxEditor.DefaultVal.HasValue && iDefaultVal == edCfg.ComboboxEditor.DefaultVal.Value)
+                        || (edCfg.ComboboxEditor.DefaultVal.HasValue && !Helper.IsEmpty(sDefaultVal) && iDefaultVal == edCfg.ComboboxEditor.DefaultVal.Value)
                     )
                     {
                         if (Helper.IsEmpty(sEnumSet) && (edCfg.ComboboxEditor.Items == null || edCfg.ComboboxEditor.Items.Count == 0))
@@ -529,7 +529,9 @@ namespace OBDETO.Data
                         {
                             // Items are compared in Position order, so the same ids in a different
                             // order count as a difference.
-                            var items = edCfg.ComboboxEditor.Items.OrderBy(o => o.Position).Select(o => o.Value).ToArray();
+                            var items = edCfg.ComboboxEditor.Items == null
+                                ? new int[0]
+                                : edCfg.ComboboxEditor.Items.OrderBy(o => o.Position).Select(o => o.Value).ToArray();
                             var set = GetEnumset();
                             if (set != null && items.SequenceEqual(set))
                                 return true;
