@@ -212,6 +212,17 @@ namespace OBDETO.Data
                         break;
                 }
 
+                if (worker.CancellationPending)
+                {
+                    try
+                    {
+                        if (Directory.Exists(tempDir))
+                            Directory.Delete(tempDir, true);
+                    }
+                    catch (Exception) { }
+                    return;
+                }
+
                 // Directory times are set after every file has been extracted, because writing
                 // files into a folder would overwrite its times again.
                 foreach (ZipEntry e in zip)
