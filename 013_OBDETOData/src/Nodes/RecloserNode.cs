@@ -452,9 +452,10 @@ namespace OBDETO.Data.Nodes
                             if (cmf == null)
                             {
                                 // Fallback takes any earlier session, of either direction, ordered
-                                // by ReadWriteId alone and not by SessionId.
+                                // by SessionId first and then by ReadWriteId.
                                 cmf = listOtherWko.Where(o => o.SessionId < f.SessionId)
-                                .OrderByDescending(o => o.ReadWriteId)
+                                .OrderByDescending(o => o.SessionId)
+                                .ThenByDescending(o => o.ReadWriteId)
                                 .FirstOrDefault();
                             }
                             if (cmf != null)
