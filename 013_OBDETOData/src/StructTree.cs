@@ -154,7 +154,7 @@ namespace OBDETO.Data
 			if (parent == null)
 				childs = this.Nodes.Where(o => !o.ParentNodeId.HasValue).ToList();
 			else
-				childs = this.GetChilds(parent, false) ?? new List<StructTreeNode>();
+				childs = new List<StructTreeNode>(this.GetChilds(parent, false) ?? new List<StructTreeNode>());
 
 			var childs2 = new List<StructTreeNode>();
 
