@@ -75,7 +75,7 @@ namespace OBDETO.Data.TCC
 
         /// <summary>
         /// Expects lines of the form "key=value" in invariant culture. Any line without exactly one
-        /// '=' returns null, and a parse failure stops reading. All four parameters must end up at
+        /// '=' returns null, and so does a parse failure. All four parameters must end up at
         /// zero or above, since -1 marks a value never set.
         /// </summary>
         public static TCCLibraryANSI CreateFromString(string paramsString, string libName)
@@ -90,10 +90,10 @@ namespace OBDETO.Data.TCC
                 {
                     var k = kvpair[0];
                     var v = kvpair[1];
-                    if (k == "A") { if (false == double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out A)) break; }
-                    else if (k == "B") { if (false == double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out B)) break; }
-                    else if (k == "D") { if (false == double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out D)) break; }
-                    else if (k == "n") { if (false == double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out n)) break; }
+                    if (k == "A") { if (false == double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out A)) return null; }
+                    else if (k == "B") { if (false == double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out B)) return null; }
+                    else if (k == "D") { if (false == double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out D)) return null; }
+                    else if (k == "n") { if (false == double.TryParse(v, NumberStyles.Float, CultureInfo.InvariantCulture, out n)) return null; }
                 }
                 else
                     return null;
