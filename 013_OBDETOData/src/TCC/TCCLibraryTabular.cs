@@ -226,8 +226,10 @@ namespace OBDETO.Data.TCC
                     // of the ascending run.
                     for (int i = 2; i < size && maxI > lastI; i++)
                     {
-                        lastI = points[i].I;
-                        maxT = points[i].T;
+                        lastI = maxI;
+                        maxI = points[i].I;
+                        if (maxI > lastI)
+                            maxT = points[i].T;
                     }
                 }
                 #endregion
