@@ -143,7 +143,7 @@ namespace OBDETO.Data.TCC_Calc.Curve.Types
       // Gives the value at iCurrent of the tangent line taken at i, using dt/dI =
       // −Tm·a·n·i^(n−1)·Ias^(−n)/((i/Ias)^n − 1)^2.
       tg = -(_tM * _a * _n * MathTabulator.Pow(i, _n - 1) * MathTabulator.Pow(1 / _iAs, _n)) / (MathTabulator.Pow((MathTabulator.Pow(i / _iAs, _n)) - 1, 2));
-      return t + tg * (i - iCurrent);
+      return t + tg * (iCurrent - i);
     }
 
     public double Derivative_t(double i)
