@@ -180,9 +180,8 @@ namespace OBDETO.Data.TCC_Calc.Curve.Types
 
         public double FunctionTcc_i(double t)
         {
-            // This inverse holds only for N=0.5, where the power becomes a square root; with other
-            // N values it does not invert FunctionTcc_t. When t ≤ Ta the result is NaN.
-            return _iAs * (Math.Sqrt(_tM / (t - _tA)) + 1);
+            // Inverts FunctionTcc_t by raising Tm/(t - Ta) to the power 1/N. When t ≤ Ta the result is NaN.
+            return _iAs * (Math.Pow(_tM / (t - _tA), 1 / _n) + 1);
         }
 
         public double EquationTangent(double i, double iCurrent)
