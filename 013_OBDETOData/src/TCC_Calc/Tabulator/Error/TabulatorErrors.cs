@@ -81,9 +81,9 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.Error
                 for (; i < masError.Length; i++)
                 {
                     var phantomCurrentLeft = tcc[j].I;
-                    // The float cast may round the sample just outside a segment boundary and drop
-                    // it.
-                    var magistralCurrent = (float)masError[i].I;
+                    // The sample is compared at full precision, so a sample on a segment boundary
+                    // stays inside it.
+                    var magistralCurrent = masError[i].I;
                     var phantomCurrentRight = tcc[j + 1].I;
                     if (phantomCurrentRight >= magistralCurrent && phantomCurrentLeft <= magistralCurrent)
                     {
@@ -142,7 +142,7 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.Error
                 for (; i < masError.Length - 1; i++)
                 {
                     var phantomTimeLeft = tcc[j].T;
-                    var magistralTime = (float)masError[i].T;
+                    var magistralTime = masError[i].T;
                     var phantomTimeRight = tcc[j + 1].T;
                     if (phantomTimeLeft >= magistralTime && phantomTimeRight <= magistralTime)
                     {
@@ -231,9 +231,9 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.Error
             double accDelta = 0;
             for (int i = 0; i < logBins; i++)
             {
-                // No clamp here, unlike LogSpace, so rounding can put the last time slightly past
-                // end.
-                redirectMass[i].T = MathTabulator.Pow(e, logCounterStart + accDelta);
+                // The clamp absorbs rounding from the exp/log round-trip so samples stay between
+                // start and end.
+                redirectMass[i].T = Math.Min(Math.Max(MathTabulator.Pow(e, logCounterStart + accDelta), Math.Min(start, end)), Math.Max(start, end));
                 redirectMass[i].I = type.FunctionTcc_i(redirectMass[i].T);
                 accDelta += delta;
             }
