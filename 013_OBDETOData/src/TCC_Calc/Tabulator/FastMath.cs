@@ -65,14 +65,13 @@ namespace OBDETO.Data.TCC_Calc.Tabulator
             if ((a < 0.0) & (b == bi) & ((bi & 1) != 0))
                 flag1 = -1;
             ix = Fabsf(a);
-            zn = b * Logsp_i1(ix);
+            zn = (ix == 0.0f) ? 0.0f : b * Logsp_i1(ix);
             sign = flag1 * Expsp_i1(zn);
             // A negative base to a non-integer power has no real result; a sentinel value is
             // returned instead.
             if ((a < 0.0) & (b != bi))
                 sign = Itof(0x7FFFFFFF);
-            // Ftoi converts the numeric value, not the bits, so this tests the converted magnitude
-            // of ix rather than its exponent field.
+            // Ftoi returns the bits of ix, so this tests its exponent field.
             int fabs = (Int32)Extu(Ftoi(ix), 1, 24);
             if (fabs < 1)
                 sign = 0.0f;
@@ -234,7 +233,7 @@ namespace OBDETO.Data.TCC_Calc.Tabulator
         static UInt32 Ftoi(Single a)
         {
             UInt32 v = 0;
-            v = (UInt32)a;
+            v = BitConverter.ToUInt32(BitConverter.GetBytes(a), 0);
             return v;
         }
 
