@@ -107,9 +107,9 @@ namespace OBDETO.Data.TCC_Calc.Tabulator
                 cnt_mas[i] = x;
                 if (cnt_mas[i] == a || cnt_mas[i] == b)
                 {
-                    // Endpoints contribute zero weight, not half, and the type parameter is not
+                    // Endpoints contribute half weight, and the type parameter is not
                     // used by Function.
-                    sum = sum + 0d * Function(cnt_mas[i]);
+                    sum = sum + 0.5d * Function(cnt_mas[i]);
                 }
                 else
                 {
@@ -154,9 +154,9 @@ namespace OBDETO.Data.TCC_Calc.Tabulator
                 h = h / 2;
                 n = n * 2;
                 I = I / 2;
-                // The loop runs to i < n/2, adding one midpoint fewer than the n/2 new points for
+                // The loop runs to i <= n/2, adding the n/2 new points for
                 // that step.
-                for (int i = 1; i < n / 2; i++)
+                for (int i = 1; i <= n / 2; i++)
                 {
                     h_cur = a + h * (i * 2 - 1);
                     I = I + Function(h_cur) * h;
