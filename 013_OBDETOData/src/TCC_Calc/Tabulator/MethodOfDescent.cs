@@ -78,14 +78,14 @@ namespace OBDETO.Data.TCC_Calc.Tabulator
                 for (int i = 0; i < currentIteration.Length - 1; i++)
                     pointError[i] = TabulatorMethodDescent.PointMaxError(_type, currentIteration[i], currentIteration[i + 1]);
 
-                // r1 = previous metric / new metric. The loop repeats while r1 >= 1, meaning the
-                // metric did not grow; it ends on the first pass that makes it worse, and returns
-                // that last, slightly worse set.
+                // r1 = previous metric / new metric. The loop repeats while r1 > 1, meaning the
+                // metric shrank; it ends on the first pass that does not improve it, and returns
+                // that last set.
                 var metric = Function(0, currentIteration);
                 r1 = preMetric / metric;
                 preMetric = metric;
 
-            } while (!(r1 < 1));
+            } while (r1 > 1);
             return currentIteration;
 
         }
@@ -116,14 +116,13 @@ namespace OBDETO.Data.TCC_Calc.Tabulator
             double a = 1f / MathTabulator.Pow(2, 32);
 
             Point left = parameter[number - 1];
-            Point rigth = parameter[number];
+            Point rigth = parameter[number + 1];
             double middle = 0, delta = 0;
             for (; ; )
             {
-                // Bisection on current between the previous point and this point's current
-                // position. Each step keeps the half whose quarter-point gives the smaller mean
-                // metric. Because the right end starts at parameter[number], the point can only
-                // move toward lower current.
+                // Bisection on current between the previous point and the next point. Each step
+                // keeps the half whose quarter-point gives the smaller mean metric. Because the
+                // right end starts at parameter[number + 1], the point can move either way.
                 middle = (left.I + rigth.I) / 2;
                 var middleL = (left.I + middle) / 2;
                 var middleR = (middle + rigth.I) / 2;
