@@ -170,7 +170,7 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
                     tIp = FunctionTcc_t(cydenorType, cydenorType.Ip);
 
                     result[0].I = cydenorType.Ip;
-                    result[0].T = _type.FunctionTcc_t(cydenorType.Ip);
+                    result[0].T = tIp;
 
                     if (cydenorType.SectCount == 3) // для Telemechanika 3s
                     {
