@@ -122,9 +122,9 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
         /// </summary>
         private void ConvertIEC()
         {
-            // IEC has only three entries, so a subtype matching none of "_I", "VI" or "EI" leaves
-            // i=3 and indexes past the end of the array.
-            int i = 3;
+            // IEC has only three entries, so a subtype matching none of "_I", "VI" or "EI" falls
+            // back to index 0.
+            int i = 0;
             if (this._type.SubType.IndexOf("_I") >= 0) i = 0;
             else if (this._type.SubType.IndexOf("VI") >= 0) i = 1;
             else if (this._type.SubType.IndexOf("EI") >= 0) i = 2;
@@ -351,7 +351,8 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
                 // FindPoint moves right to the farthest acceptable point. That point becomes the
                 // next left end, and right is reset to the overall end.
                 this.FindPoint(ref left, ref right);
-				if (this.Idx < 64){
+				if (this.Idx >= this._dot.Length) Array.Resize(ref this._dot, this._dot.Length * 2);
+				if (this.Idx < this._dot.Length){
 					this._dot[this.Idx].I = right.X;
 					this._dot[this.Idx].T = right.Y;
 				}
