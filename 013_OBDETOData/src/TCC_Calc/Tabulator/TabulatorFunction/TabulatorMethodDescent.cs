@@ -191,6 +191,7 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
             while (count >= tcount)
             {
                 CountCycle++;
+                Array.Clear(tcc, 0, tcc.Length);
                 // count is the index of the last point placed, hence -1 before the first.
                 count = -1;
                 int k = -1;
