@@ -219,7 +219,7 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
                 // jInitial starts above countTabular so the first pass always runs; it is reset to
                 // -1 at the start of each pass and counts every point produced, even those past
                 // the end of the array.
-                while (jInitial > countTabular)
+                while (jInitial >= countTabular)
                 {
                     _mainCyclCount++;
                     k++;
@@ -462,12 +462,12 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
                     // A pass that produced more than countTabular points tightens the tolerances
                     // in proportion to the overshoot and reruns the whole pass; the loop at 220
                     // ends only once a pass fits the table.
-                    if (jInitial > countTabular)
+                    if (jInitial >= countTabular)
                     {
                         // cutk is overshoot points over added points. Example: 10 original points,
-                        // 64 slots and a pass reaching jInitial 82 give cutk = 72/54 ≈ 1.33, so _r
-                        // is multiplied by about 1.78 and _a by about 1.33.
-                        var cutk = Option.Halving ? (float)((double)(jInitial - countPointMass) / (countTabular - countPointMass)) : (double)(jInitial - countPointMass) / (countTabular - countPointMass);
+                        // 64 slots and a pass reaching jInitial 82 give cutk = 73/54 ≈ 1.35, so _r
+                        // is multiplied by about 1.83 and _a by about 1.35.
+                        var cutk = Option.Halving ? (float)((double)(jInitial + 1 - countPointMass) / (countTabular - countPointMass)) : (double)(jInitial + 1 - countPointMass) / (countTabular - countPointMass);
                         if (Option.Halving)
                         {
                             // Scaling uses cutk squared for the relative tolerance but cutk for
