@@ -314,7 +314,7 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
     {
       _masFlag = null;
       _type = null;
-      _countIteration = null;
+      _countIteration = new List<int>();
     }
   }
 }
