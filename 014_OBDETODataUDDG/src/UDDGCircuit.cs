@@ -140,8 +140,8 @@ namespace OBDETO.Data.UDDG
 
 		/// <summary>
 		/// Follows bus links: links on this port whose far end is this same element. Indexes
-		/// already visited are kept in Connections across calls, so a link is never followed twice
-		/// and the recursion ends.
+		/// already visited are kept in Connections across the recursive calls of one search, so a
+		/// link is never followed twice and the recursion ends.
 		/// </summary>
 		private int GetElemIdxFromBusLink(byte portNum, uint elemID)
 		{
@@ -154,8 +154,8 @@ namespace OBDETO.Data.UDDG
 					lnk.EndID == elemID && lnk.EndPortNum == portNum)
 				{
 					if (Connections == null) { Connections = new List<ushort>(); }
-					// Connections is never cleared here, so links visited in one search stay
-					// skipped in later searches on this instance.
+					// Connections is never cleared here; GetLinkedElemIdx starts each search
+					// with an empty list.
 					if (!this.Connections.Exists(o => o == i))
 					{
 						this.Connections.Add(i);
@@ -192,7 +192,7 @@ namespace OBDETO.Data.UDDG
 				if (lnk.EndID == elemID && lnk.EndPortNum == portNum) { otherElemIdx = this.GetElemIdx(lnk.BeginID); }
 				// A link that loops back to the same element is a bus link, so the real neighbour
 				// is found by walking the bus from this port.
-				if (this.Elements[otherElemIdx].ID == elemID) { otherElemIdx = this.GetElemIdxFromBusLink(portNum, elemID); }
+				if (this.Elements[otherElemIdx].ID == elemID) { this.Connections = new List<ushort>(); otherElemIdx = this.GetElemIdxFromBusLink(portNum, elemID); }
 			}
 			return otherElemIdx;
 		}
@@ -328,9 +328,9 @@ namespace OBDETO.Data.UDDG
 
 		public UDDGElement[] GetLinkedElements(uint elemID, byte portNo)
 		{
-			// IsEmpty is true only when both lists are empty, so this still reads Links when only
-			// elements exist.
-			if (this.IsEmpty) { return new UDDGElement[] { }; }
+			// IsEmpty is true only when both lists are empty, so a missing Links list is checked
+			// as well.
+			if (this.IsEmpty || this.Links == null) { return new UDDGElement[] { }; }
 
 			List<uint> ids = this.Links.Where(o => o.BeginID == elemID && o.BeginPortNum == portNo && o.EndID != elemID).Select(o => o.EndID).ToList();
 			uint[] arr2 = this.Links.Where(o => o.EndID == elemID && o.EndPortNum == portNo && o.BeginID != elemID).Select(o => o.BeginID).ToArray();
@@ -421,7 +421,7 @@ namespace OBDETO.Data.UDDG
 					{
 						var elem = dublicates[i];
 						UDDGLink lnk = this.GetLink(0, elem.ID);
-						if (lnk.BeginID == elem.ID) { lnk.BeginID = first.ID; } else { lnk.EndID = first.ID; }
+						if (lnk != null && lnk.BeginID == elem.ID) { lnk.BeginID = first.ID; } else if (lnk != null) { lnk.EndID = first.ID; }
 						this.Elements.Remove(elem);
 					}
 				}
@@ -445,9 +445,9 @@ namespace OBDETO.Data.UDDG
 					UDDGLink lnk = this.GetLink(triggerPort, trigger.ID);
 					// The link that fed the trigger input is moved to input port idx of the new
 					// gate; its drawing points are dropped.
-					if (lnk.BeginID == trigger.ID) { lnk.BeginID = gate.ID; lnk.BeginPortNum = idx; }
-					else { lnk.EndID = gate.ID; lnk.EndPortNum = idx; }
-					if (lnk.Points != null) { lnk.Points.Clear(); }
+					if (lnk != null && lnk.BeginID == trigger.ID) { lnk.BeginID = gate.ID; lnk.BeginPortNum = idx; }
+					else if (lnk != null) { lnk.EndID = gate.ID; lnk.EndPortNum = idx; }
+					if (lnk != null && lnk.Points != null) { lnk.Points.Clear(); }
 					idx++;
 					inps.Add(inp);
 				}
