@@ -279,10 +279,9 @@ namespace OBDETO.Data.UDDG
 		/// <returns>Номер выхода</returns>
 		public override int GetOutputPortNo(int idx)
 		{
-			// Unlike the overload by type, this returns the output's own Index without the
-			// InputCount offset.
+			// Like the overload by type, this returns InputCount plus the output's own Index.
 			if (idx < Outputs.Length)
-				return Outputs[idx].Index;
+				return InputCount + Outputs[idx].Index;
 
 			throw new Exception(string.Format("Output index={0} is out of range", idx));
 		}
