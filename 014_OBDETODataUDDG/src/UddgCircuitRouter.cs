@@ -128,11 +128,14 @@ namespace OBDETO.Data.UDDG
                                     OffsetElementsX(alignedElements, deltaWidth);
                                 nextElem.X = AlignCoordToGrid(
                                     Convert.ToUInt32(elem.X - deltaWidth));
-                                // Y is not snapped to the grid. Subtracting half the height from
-                                // the contact Y can go negative, and then Convert.ToUInt32 throws.
+                                // Y is not snapped to the grid. If subtracting half the height from
+                                // the contact Y would go negative, placed elements move down first.
+                                var deltaHeight = (int)GetElementHeight(nextElem) / 2;
+                                if ((int)GetContactY(elem, portNo) - deltaHeight < 0)
+                                    foreach (var placed in alignedElements) placed.Y += (uint)deltaHeight;
                                 nextElem.Y = Convert.ToUInt32(
                                         GetContactY(elem, portNo) -
-                                        GetElementHeight(nextElem) / 2);
+                                        deltaHeight);
                                 alignedElements.Add(nextElem);
                             }
                         }
