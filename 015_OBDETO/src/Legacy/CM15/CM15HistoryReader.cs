@@ -613,8 +613,8 @@ namespace OBDETO.Legacy.CM15
                 {
                     var lastPath = this.Recloser.GetLastSysStatePath();
 
-                    // File.Copy without overwrite throws if the last-state file already exists.
-                    File.Copy(bestDownloadState, lastPath);
+                    // An existing last-state file is overwritten.
+                    File.Copy(bestDownloadState, lastPath, true);
 
                     DateTime dt = File.GetCreationTime(bestDownloadState);
 
