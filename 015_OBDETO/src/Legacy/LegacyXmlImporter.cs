@@ -734,8 +734,7 @@ namespace OBDETO.Legacy
                     else if (reader.IsStartElement("Node"))
                     {
                         // Only nodes with no dedicated reader land here. A feeder with none of
-                        // them gets no entry, and SetAllFeedersSettings indexes this map for every
-                        // FeederNode in Db.
+                        // them gets no entry, and SetAllFeedersSettings skips it.
                         List<Node> nodes = null;
                         if (!Feeder_x_Nodes.TryGetValue(fdrNode, out nodes))
                         {
@@ -874,9 +873,9 @@ namespace OBDETO.Legacy
             //
             foreach (var f in flds)
             {
-                // Every FeederNode in Db must have an entry here, sections included, or the
-                // indexer throws.
-                nodes = Feeder_x_Nodes[f];
+                // A FeederNode with no plain child nodes has no entry here and has no settings to
+                // read.
+                if (!Feeder_x_Nodes.TryGetValue(f, out nodes)) continue;
                 config = nodes.FirstOrDefault(o => o.Is(eNodeType.n2305_Configuration_setting));
                 if (config != null && config.HasProps)
                 {
