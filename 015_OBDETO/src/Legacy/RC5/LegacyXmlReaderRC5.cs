@@ -416,7 +416,9 @@ namespace OBDETO.Legacy.RC5
                 return;
             }
             var offlineSettings = NodeRC5.Read(reader);
-            Dictionary<int, Prop> nodeId_x_prop = new Dictionary<int, Prop>();
+            Dictionary<int, Prop> nodeId_x_prop;
+            if (!Recloser_x_nodeId_x_prop.TryGetValue(recloser, out nodeId_x_prop))
+                nodeId_x_prop = new Dictionary<int, Prop>();
             if (offlineSettings.HasChildren)
             {
                 Node n = offlineSettings.FindNode(eNodeType.n2305_Configuration_setting);
@@ -476,10 +478,9 @@ namespace OBDETO.Legacy.RC5
                     }
                 }
             }
-            // Add throws an exception if this recloser already has a map, for example when a
-            // second offline-settings node appears, or when the subobjects folder came first and
-            // created one.
-            Recloser_x_nodeId_x_prop.Add(recloser, nodeId_x_prop);
+            // The map is stored for this recloser. A map that already exists, for example one the
+            // subobjects folder created first, is reused and filled further.
+            Recloser_x_nodeId_x_prop[recloser] = nodeId_x_prop;
         }
 
         /// <summary>
