@@ -462,7 +462,8 @@ namespace OBDETO.Legacy.RC5
         }
 
         /// <summary>
-        /// Moves each sys state file into the download slot of its session, with sequence 0, and
+        /// Moves each sys state file into the download slot of its session, with the first free
+        /// sequence starting at 0, and
         /// then copies the file of the highest session found as the current sys state. Items not
         /// named by any connection log stay at their temporary path.
         /// </summary>
@@ -477,6 +478,8 @@ namespace OBDETO.Legacy.RC5
                     var srcPath = info.TmpPath;
                     var propSeq = 0;
                     var dstPath = Recloser.GetDownloadPath(connLogSessId.Value, propSeq, eWellknownObjects.Rc5Ssh, false);
+                    while (File.Exists(dstPath))
+                        dstPath = Recloser.GetDownloadPath(connLogSessId.Value, ++propSeq, eWellknownObjects.Rc5Ssh, false);
 
                     File.Move(srcPath, dstPath);
                     lastSessId = Math.Max(lastSessId, connLogSessId.Value);
