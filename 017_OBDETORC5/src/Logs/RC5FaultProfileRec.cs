@@ -135,8 +135,12 @@ namespace OBDETO.RC5.Logs
                         {
                             // When DS 1 / DP 40 is absent, In is multiplied by 10 before
                             // formatting, so 12 becomes 120.
+                            int? inRaw = null;
                             if (colMem.Alias == "In" && !cfgInMilliamps)
+                            {
+                                inRaw = val.AsInt;
                                 val.SetValue(val.AsInt * 10);
+                            }
                             if (colMem.Alias == "An")
                             {
                                 // The cast keeps only the low 16 bits as a signed value, so 0xFFF6
@@ -161,6 +165,8 @@ namespace OBDETO.RC5.Logs
                             }
                             else
                                 dr[kv.Key] = RCValToStringM(val, lang, meta, colMem, false);
+                            if (inRaw.HasValue)
+                                val.SetValue(inRaw.Value);
                         }
                     }
                 }
