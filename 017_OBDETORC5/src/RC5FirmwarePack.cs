@@ -178,10 +178,10 @@ namespace OBDETO.RC5
         base.UpdateType = eUpdateTypes.Upgrade;
       }
 
-      // This check runs after the upgrade check and wins, so an equal MPM version always ends as
-      // Downgrade even when PSM or DRVM is newer. If neither branch runs, UpdateType keeps its
+      // This check runs only when the upgrade check fails, so an equal MPM version ends as
+      // Downgrade only when neither PSM nor DRVM is newer. If neither branch runs, UpdateType keeps its
       // earlier value.
-      if (MPMver <= curMPMver)
+      else if (MPMver <= curMPMver)
       {
         base.UpdateType = eUpdateTypes.Downgrade;
       };
