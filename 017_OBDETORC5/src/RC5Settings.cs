@@ -1625,6 +1625,11 @@ namespace OBDETO.RC5
         string path = storage.GetSettingsChangesPath(false);
         if (File.Exists(path))
         {
+          if (res == null)
+          {
+            res = new RC5Settings();
+            res.Kind = kind;
+          }
           res.LoadChanges(path);
         }
       }
@@ -2002,7 +2007,7 @@ namespace OBDETO.RC5
       ActualizeFwDependentVals(nodes, mpmV);
 
       List<RC5ValChange> chngsToMerge = new List<RC5ValChange>();
-      if (wko == eWellknownObjects.commSettings && Comms != null)
+      if (wko == eWellknownObjects.commSettings)
       {
         if (lastReadRC5.Comms != null)
         {
@@ -2017,7 +2022,7 @@ namespace OBDETO.RC5
           }
         }
       }
-      else if (wko == eWellknownObjects.protSettings && ProtGrps != null)
+      else if (wko == eWellknownObjects.protSettings)
       {
         if (lastReadRC5.ProtGrps != null)
         {
