@@ -22,7 +22,11 @@ namespace OBDETO.RC5
 
         public RC5SrvNotify GetConnectionFailed()
         {
-            // Items is not null-checked here, unlike ToString, so a null array throws.
+            // Items is null-checked here, like ToString, so a null array yields null.
+            if (Items == null)
+            {
+                return null;
+            }
             var connFailed = Items.Where(o => o.Type == CNotifySrv.notifyStateChangeTypes.notifyConnectionFailed).FirstOrDefault();
             return connFailed;
         }
