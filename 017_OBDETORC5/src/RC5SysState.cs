@@ -169,13 +169,13 @@ namespace OBDETO.RC5
                         FirstOrDefault();
                 }
                 // A state of 2..4 means that many minus one leading zero items; larger counts
-                // yield null. This result is then overwritten further down unless valtmp became
-                // null.
+                // yield null. This result is returned directly.
                 res = state <= 4 ? new RC5Val(state) : null;
+                return res;
             }
             // Out-of-range sentinel checks: a matching reading is replaced by a value carrying
-            // int.MinValue instead of the raw reading. They run after the debug lookup and can
-            // override its result.
+            // int.MinValue instead of the raw reading. They run only when the debug lookup did
+            // not apply.
             if (valtmp.DS == 6 && valtmp.DP == 20) // if nNogoCur(U) set to MinValue
             {
                 unchecked
