@@ -545,6 +545,19 @@ namespace OBDETO.RC5.UDDG
             else if (!schema.IsCircuitEmpty)
             {
                 var elemsByLevels = ElementsByLevels(schema.Circuit, outReley);
+                // Each element's index is given before any operand reads it, in the order AddElem
+                // adds them, as an element may take input from one added after it.
+                ushort nextIdx = CurElemIdx;
+                for (int i = elemsByLevels.Count - 1; i >= 0; i--)
+                {
+                    foreach (UDDGElement tempElem in elemsByLevels[i])
+                    {
+                        if (tempElem is UDDGTrigger || tempElem is UDDGDelay || tempElem is UDDGRelay || tempElem is UDDGLogicGate)
+                        {
+                            tempElem.StngsIdx = nextIdx++;
+                        }
+                    }
+                }
                 for (int i = elemsByLevels.Count - 1; i >= 0; i--)
                 {
                     var elemsOnLevel = elemsByLevels[i];
