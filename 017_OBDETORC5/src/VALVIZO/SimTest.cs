@@ -25,7 +25,7 @@ namespace OBDETO.RC5.VALVIZO
         /// </summary>
         const double MAX_TIME = 655.35;
 
-        private readonly Dictionary<eVal, Phasor> _phasors;
+        private Dictionary<eVal, Phasor> _phasors;
         private SimTest _previous;
         private double _time;
 
@@ -452,9 +452,8 @@ namespace OBDETO.RC5.VALVIZO
             _PFc = Math.Round(CalcPF(ic, ucp, out P, out Q), 2);
             Ptot += P; Qtot += Q;
 
-            // No digit count is given here, so the three-phase factor is rounded to a whole
-            // number, unlike the per-phase factors rounded to 2 places.
-            _PF3Ph = Math.Round(CalcPF(Ptot, Qtot));
+            // The three-phase factor is rounded to 2 places, like the per-phase factors.
+            _PF3Ph = Math.Round(CalcPF(Ptot, Qtot), 2);
 
             // These read the phasors stored just above, so this must stay after the SetPhasor
             // calls.
@@ -464,9 +463,10 @@ namespace OBDETO.RC5.VALVIZO
 
         public SimTest Clone()
         {
-            // MemberwiseClone shares the phasor dictionary with the source, so SetPhasor below
-            // writes into that same dictionary.
+            // MemberwiseClone shares the phasor dictionary with the source, so the copy gets its
+            // own dictionary before SetPhasor below replaces each phasor with a clone.
             var result = (SimTest)MemberwiseClone();
+            result._phasors = new Dictionary<eVal, Phasor>(_phasors);
 
             foreach (var type in MainPhasorTypes)
                 result.SetPhasor(type, GetPhasor(type).Clone());
