@@ -351,7 +351,7 @@ namespace OBDETO.RC5.Enums.Fixup
         /// LastSagMinP and LastSwellMaxP are 147 and 148. Value 149 belongs to no member.
         /// </summary>
         [EnumItemVersion("2.76.69")]
-        LastSagMinP,
+        LastSagMinP = 147,
         [EnumItemVersion("2.76.69")]
         LastSwellMaxP,
 
