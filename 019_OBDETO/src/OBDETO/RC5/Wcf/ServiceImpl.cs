@@ -212,7 +212,7 @@ namespace OBDETO.RC5.Wcf
             CheckDAL();
 
             eRC5Settings st = (eRC5Settings)settingsType;
-            CommSettingsWrite = st == eRC5Settings.CommunicationSettings;
+            CommSettingsWrite |= st == eRC5Settings.CommunicationSettings;
 
             return RC5DAL.WriteSettingsAsync(devSerialN, RC5DALHelper.ToRC5ConnType(connType), st, xmlData, converterDllPath);
         }
