@@ -988,7 +988,8 @@ namespace OBDETO.UDDGShapes
                             var key = g.Key;
                             var inputsCount = g.Count();
 
-                           Caption capt = InputGroupCaptions[key];
+                           Caption capt;
+                           InputGroupCaptions.TryGetValue(key, out capt);
                             Int32 capLength = inputsCount * CONT_LEN;
 
                             if (i > 0)
@@ -1001,7 +1002,8 @@ namespace OBDETO.UDDGShapes
                             // together; for example, a group of 2 inputs gets 48 pixels.
                             Rectangle rect = new Rectangle(bounds.X, _Y, CONT_LEN, capLength); 
 
-                            CalcCaptionPath(capt, rect, fStyle_InputGroup);
+                            if (capt != null)
+                                CalcCaptionPath(capt, rect, fStyle_InputGroup);
 
                             _Y += capLength;
                             i++;
@@ -1557,7 +1559,7 @@ namespace OBDETO.UDDGShapes
                 if (deleteWires && item.OtherShape is ILinearShape)
                 {
                     var wire = item.OtherShape;
-                    var connections2 = wire.GetConnectionInfos();
+                    var connections2 = wire.GetConnectionInfos().ToArray();
 
                     foreach (var conn2 in connections2)
                     {
