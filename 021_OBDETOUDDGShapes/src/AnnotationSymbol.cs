@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Drawing2D;
 using OBDETO.Diagram.Advanced;
 
 namespace OBDETO.UDDGShapes
@@ -90,12 +91,14 @@ namespace OBDETO.UDDGShapes
         {
             Point footPoint = Point.Empty;
             footPoint.Offset(this.X, this.Y);
+            Point[] savedFoldingPoints = (Point[])foldingPoints.Clone();
             CalculateShapePoints();
+            foldingPoints = savedFoldingPoints;
             // Matrix is rebuilt from position and angle so shapePoints end up in diagram
             // coordinates for the intersection test.
             this.Matrix.Reset();
             this.Matrix.Translate(this.X, this.Y);
-            this.Matrix.RotateAt(Geometry.TenthsOfDegreeToDegrees(this.Angle), this.Center);
+            this.Matrix.RotateAt(Geometry.TenthsOfDegreeToDegrees(this.Angle), this.Center, MatrixOrder.Append);
             this.Matrix.TransformPoints(shapePoints);
             // When the line crosses the outline more than once, the crossing nearest the start
             // point wins. With no crossing the result stays at (X, Y).
