@@ -60,7 +60,7 @@ namespace OBDETO.UDDGShapes
                 if (fSignalNameCaption == null) fSignalNameCaption = new Caption(value);
                 else fSignalNameCaption.Text = value;
                 // A null or empty name hides the caption.
-                if (string.IsNullOrEmpty(value)) fSignalNameCaption.IsVisible = false;
+                fSignalNameCaption.IsVisible = !string.IsNullOrEmpty(value);
                 // Measuring needs the styles. InitializeToDefault sets the name before creating
                 // them, so the default name is not measured there.
                 if (Style_SignalName != null)
