@@ -134,7 +134,7 @@ namespace OBDETO.UI.Base
         cell.Formula = ((TimeSpan)val).ToString();
       }
       else if (val is UInt32)        
-        cell.Value = Convert.ToInt32((UInt32)val);      
+        cell.Value = Convert.ToDouble((UInt32)val);      
       else if (val is Image)
       {
         Image img = (Image)val;
