@@ -223,6 +223,16 @@ namespace OBDETO.UI.Base
                 else
                     edit.EditMask = "0".PadLeft(n.Precision, '#');
             }
+            else
+            {
+                var d = new RepositoryItemSpinEdit();
+                edit.MinValue = d.MinValue;
+                edit.MaxValue = d.MaxValue;
+                edit.Increment = d.Increment;
+                edit.IsFloatValue = d.IsFloatValue;
+                edit.Mask.MaskType = d.Mask.MaskType;
+                edit.Mask.EditMask = d.Mask.EditMask;
+            }
 
             return edit;
         }
@@ -403,8 +413,8 @@ namespace OBDETO.UI.Base
             // Only numeric values are formatted; anything else keeps the mask's own display.
             if (e.Value is int || e.Value is decimal || e.Value is uint)
             {
-                //SignedHex, не заморачиваюсь над преобразованием в UInt32
-                e.Value = Helper.Fill("0x{0:X}", Convert.ToInt32(e.Value??"0"));
+                //SignedHex, uint выводится без преобразования в Int32
+                e.Value = Helper.Fill("0x{0:X}", e.Value is uint ? e.Value : Convert.ToInt32(e.Value??"0"));
                 e.Handled = true;
             }
         }
@@ -467,6 +477,12 @@ namespace OBDETO.UI.Base
                     edit.Mask.EditMask = "";
                     edit.Mask.MaskType = MaskType.None;
                 }
+            }
+            else
+            {
+                edit.MaxLength = 0;
+                edit.Mask.EditMask = "";
+                edit.Mask.MaskType = MaskType.None;
             }
 
             return edit;
