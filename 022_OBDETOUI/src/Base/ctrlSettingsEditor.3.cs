@@ -364,8 +364,8 @@ namespace OBDETO.UI.Base
             }
             else if (allowContextMenu && cell.Node.EditorTypeId == eEditorTypes.TimeSpanEditor)
             {
-                bbiSetMax.Enabled = cell.EditorConfig.DateTimeEditor.MaxVal != null;
-                bbiSetMin.Enabled = cell.EditorConfig.DateTimeEditor.MaxVal != null;
+                bbiSetMax.Enabled = cell.EditorConfig.TimeSpanEditor.MaxVal != null;
+                bbiSetMin.Enabled = cell.EditorConfig.TimeSpanEditor.MaxVal != null;
             }
             else if (allowContextMenu && cell.Node.EditorTypeId == eEditorTypes.DigitalList)
             {
