@@ -234,8 +234,8 @@ namespace OBDETO.UI.CMBoard
 			if (sender is TogglerButton)
 			{
 				var cb = (TogglerButton)sender;
-				var block = (vBtnGroupCmdBlock)cb.Tag;
-				if (OnCommand != null)
+				var block = cb.Tag as vBtnGroupCmdBlock;
+				if (OnCommand != null && block != null)
 				{
 					this.OnCommand(block.GetEventArgs(cb));
 				}
