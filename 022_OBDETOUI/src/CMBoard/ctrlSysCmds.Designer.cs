@@ -397,7 +397,7 @@ namespace OBDETO.UI.CMBoard
             this.llFixTime.Dock = System.Windows.Forms.DockStyle.Left;
             this.llFixTime.Image = global::OBDETO.UI.Properties.Resources.error_16;
             this.llFixTime.ImageAlign = System.Drawing.ContentAlignment.MiddleLeft;
-            this.llFixTime.LinkArea = new System.Windows.Forms.LinkArea(15, 10);
+            this.llFixTime.LinkArea = new System.Windows.Forms.LinkArea(25, 9);
             this.llFixTime.Location = new System.Drawing.Point(21, 116);
             this.llFixTime.Margin = new System.Windows.Forms.Padding(1);
             this.llFixTime.MinimumSize = new System.Drawing.Size(0, 20);
