@@ -73,7 +73,7 @@ namespace OBDETO.UI.COMPort
             RootStructTree = StructTreeCache.GetPreloded(RootStructType, DevSeries);
 
             // If no struct node matches, Min and Max throw on the empty sequence.
-            var fnodes = RootStructTree.Nodes.Where(o => o.IsTypeOfStruct && !o.ParentNodeId.HasValue).ToList();
+            var fnodes = RootStructTree.Nodes.Where(o => o.IsTypeOfStruct).ToList();
             int lowLevel = fnodes.Select(o => o.Level).Min();
             int topLevel = fnodes.Select(o => o.Level).Max();
 
