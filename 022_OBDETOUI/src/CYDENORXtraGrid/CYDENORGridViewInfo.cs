@@ -71,7 +71,11 @@ namespace OBDETO.UI.CYDENORXtraGrid
 			// Only data cells whose row key is a DataRow with an int in View.RowIdFieldName can
 			// span; other rows get null here.
 			if (!cell.IsDataCell || cell.RowInfo.RowKey == null) return null;
-			var rowId = (int)((DataRow)cell.RowInfo.RowKey)[View.RowIdFieldName];
+			var dataRow = cell.RowInfo.RowKey as DataRow;
+			if (dataRow == null) return null;
+			var idValue = dataRow[View.RowIdFieldName];
+			if (!(idValue is int)) return null;
+			var rowId = (int)idValue;
 			var cydenorCell = GetCydenorCell(rowId, cell.Column);
 			return cydenorCell;
 		}
