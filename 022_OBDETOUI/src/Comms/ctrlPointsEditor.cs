@@ -277,9 +277,9 @@ namespace OBDETO.UI.Comms
                     vCMInfo cmInfo = GetCMInfoByColumn(columnName);
                     if (cmInfo != null)
                     {
-                        // Row 0 is used only to learn the column's editor type, so the table must
-                        // hold at least one row when a column menu opens.
-                        vEditCell cell = DT.GetCell(columnName, DT.Table.Rows[0]) as vEditCell;
+                        // Row 0 is used only to learn the column's editor type; with no rows there
+                        // is no cell and no items are added.
+                        vEditCell cell = DT.Table.Rows.Count > 0 ? DT.GetCell(columnName, DT.Table.Rows[0]) as vEditCell : null;
                         if (cell != null)
                         {
                             // The comparison with List already excludes null, so the second test
