@@ -339,7 +339,7 @@ on which it is printed)",
     public static TEL.Common.TDict MsgDesignTimeOnlySetting = new TEL.Common.TDict()
     {
        EN = "This property can't be customized at runtime.",
-       RU = "Это свойство может быть установлено во время работы.",
+       RU = "Это свойство не может быть установлено во время работы.",
        PL = "Parametr nie może być ustawiana w trakcie działania programu.",
        PT = "Esta propriedade não pode ser alterada em tempo de execução.",
        ES = "No se puede establecer esta propiedad en tiempo de ejecución.",
