@@ -713,7 +713,7 @@ namespace OBDETO.UI.DevExLocalizers
                PL =
                   "Mapa bitowa Windows (*.bmp)|*.bmp|Graphics Interchange Format (*.gif)|*.gif|JPEG File Interchange Format (*.jpg;*.jpeg)|*.jpg;*.jpeg|Pliki z ikonami (*.ico)|*.ico|Wszystkie obrazy |*.bmp;*.gif;*.jpg;*.jpeg;*.ico;*.png;*.tif|Wszystkie pliki|*.*",
                PT =
-                  "Bitmap Files (*.bmp)|*.bmp|Graphics Interchange Format (*.gif)|*.gif|JPEG File Interchange Format (*.jpg;*.jpeg)|*.jpg;*.jpeg|Arquivos de Ícones (*.ico)|*.ico|Todos Tipos de Arquivos de Imagem|*.bmp;*.gif;*.jpg;*.jpeg;*.ico",
+                  "Bitmap Files (*.bmp)|*.bmp|Graphics Interchange Format (*.gif)|*.gif|JPEG File Interchange Format (*.jpg;*.jpeg)|*.jpg;*.jpeg|Arquivos de Ícones (*.ico)|*.ico|Todos Tipos de Arquivos de Imagem|*.bmp;*.gif;*.jpg;*.jpeg;*.ico;*.png;*.tif|Todos os Arquivos|*.*",
                ES =
                   "Archivos Bitmap (*.bmp)|*.bmp|Formato Graphics Interchange (*.gif)|*.gif|Formato JPEG File Interchange (*.jpg;*.jpeg)|*.jpg;*.jpeg|Ficheros de Íconos (*.ico)|*.ico|Ficheros de Imagenes |*.bmp;*.gif;*.jpg;*.jpeg;*.ico;*.png;*.tif|Todos los Ficheros |*.*",
                CN =
