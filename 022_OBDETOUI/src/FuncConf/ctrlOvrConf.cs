@@ -675,10 +675,9 @@ namespace OBDETO.UI.FuncConf
         {
             if (sender != null && sender == CurOvr && bsErrors.DataSource != null && CurrentStructNode != null)
             {
-                // Incremental updates happen only while the error panel is shown; otherwise the
-                // list waits for the next ValidateEditor call. Since the panel is visible here,
-                // adding a row needs no visibility update, while removing one may empty it.
-                if (lcgErrors.Visibility != DevExpress.XtraLayout.Utils.LayoutVisibility.Always)
+                // Removal is skipped while the error panel is hidden, because the list is then
+                // empty. Adding a row may show the panel, and removing one may empty it.
+                if (CurOvr.IsValid && lcgErrors.Visibility != DevExpress.XtraLayout.Utils.LayoutVisibility.Always)
                     return;
 
                 if (CurOvr.IsValid)
@@ -719,6 +718,7 @@ namespace OBDETO.UI.FuncConf
                         bsErrors.Add(CreateOvrError(CurrentStructNode, CurOvr as EditorVariantOverride));
                     else
                         bsErrors.Add(CreateOvrError(CurrentStructNode));
+                    ActualizeErrorPanelVisibility();
                 }
             }
         }
