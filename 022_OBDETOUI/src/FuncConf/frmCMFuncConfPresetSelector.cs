@@ -414,7 +414,15 @@ namespace OBDETO.UI.FuncConf
 
         private void bsNodes_CurrentChanged(object sender, EventArgs e)
         {
-            SetValue(CurrentNode as CMFuncConfPreset);
+            try
+            {
+                SetValue(CurrentNode as CMFuncConfPreset);
+            }
+            catch (Exception ex)
+            {
+                SetValue(null);
+                frmError.ShowError(T.Loading_error.Get(Lang), ex);
+            }
         }
         
         /// <summary>
