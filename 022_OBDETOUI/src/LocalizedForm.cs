@@ -56,7 +56,7 @@ namespace OBDETO.UI
                 if (_culture != value) {
                     _culture = value;
                     fLang = value.ToLang();
-                    ResManager.ApplyResources(this, "$this");
+                    ResManager.ApplyResources(this, "$this", value);
                     this.SuspendLayout();
                     // The type checks are ordered and only the first match applies, so a component
                     // matching an earlier branch never reaches the plain Control branch.
