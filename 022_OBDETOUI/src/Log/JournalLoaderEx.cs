@@ -213,7 +213,7 @@ namespace OBDETO.UI.Log
                 string res = "";
                 if (_startDate != null)
                 {
-                    res += Helper.Fill("{0} >= #{1}#", "DateTime", _startDate.Value.ToString("MM/dd/yyyy"));
+                    res += Helper.Fill("{0} >= #{1}#", "DateTime", _startDate.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
                 }
                 if (_endDate != null)
                 {
@@ -221,7 +221,7 @@ namespace OBDETO.UI.Log
                     {
                         res += " AND ";
                     }
-                    res += Helper.Fill("{0} <= #{1}#", "DateTime", _endDate.Value.ToString("MM/dd/yyyy"));
+                    res += Helper.Fill("{0} <= #{1}#", "DateTime", _endDate.Value.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture));
                 }
                 return res;
             }
@@ -394,9 +394,9 @@ namespace OBDETO.UI.Log
 
                     foreach (var range in ranges)
                     {
-                        // Faults with no linked events get no entry in FaultNames. Because
-                        // FaultNames.Add throws on a duplicate key, the same fault id appearing in
-                        // two ranges with events would throw.
+                        // Faults with no linked events get no entry in FaultNames. When the same
+                        // fault id appears in two ranges with events, the later name replaces the
+                        // earlier one.
                         if (range.EventCount != 0)
                         {
                             forFaultNameVariants = new List<string>();
@@ -443,7 +443,7 @@ namespace OBDETO.UI.Log
                                 range.Name = range.TimeStart.ToString(fmt);
                             }
 
-                            FaultNames.Add(range.FaultId, range.Name);
+                            FaultNames[range.FaultId] = range.Name;
                         }
 
                     }
