@@ -301,7 +301,7 @@ namespace OBDETO.UI.Log
                             // Enum and binary gaps take the nearer neighbour rather than a blend;
                             // on an equal distance the left value wins, e.g. a gap at 5 between 3
                             // and 7 shows the value at 3.
-                            if ((pointIdx - leftIdx) >= (rightIdx - pointIdx))
+                            if ((pointIdx - leftIdx) <= (rightIdx - pointIdx))
                                 val = left;
                             else
                                 val = right;
