@@ -86,12 +86,12 @@ namespace OBDETO.UI.Log
                 // Custom ranges filter on the DateTime column using the #MM/dd/yyyy# literal form
                 // that DataView expressects, so only the date part of each bound is used.
                 if (StartDate != null)
-                    filter += Helper.Fill("{0} >= #{1}#", "DateTime", StartDate.Value.ToString("MM/dd/yyyy"));
+                    filter += Helper.Fill("{0} >= #{1}#", "DateTime", StartDate.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                 if (EndDate != null)
                 {
                     if (!Helper.IsEmpty(filter))
                         filter += " AND ";
-                    filter += Helper.Fill("{0} <= #{1}#", "DateTime", EndDate.Value.ToString("MM/dd/yyyy"));
+                    filter += Helper.Fill("{0} <= #{1}#", "DateTime", EndDate.Value.ToString("MM/dd/yyyy", System.Globalization.CultureInfo.InvariantCulture));
                 }
                 return filter;
             }
@@ -209,10 +209,12 @@ namespace OBDETO.UI.Log
                         if (worker.CancellationPending)
                             return;
                         // A volume is taken when either its first or its last record date falls
-                        // within the range. With All, every volume is taken.
+                        // within the range, or when it spans the whole range. With All, every
+                        // volume is taken.
                         if ((DateRange == eDateRange.All)
                             || JournalMethods.Between(volInfo.Header.FirstRecDate, minDate, maxDate)
-                            || JournalMethods.Between(volInfo.Header.LastRecDate, minDate, maxDate))
+                            || JournalMethods.Between(volInfo.Header.LastRecDate, minDate, maxDate)
+                            || (volInfo.Header.FirstRecDate < minDate && volInfo.Header.LastRecDate > maxDate))
                                 volumes.Add(volInfo);
                     }
                     // The current, unarchived journal file is always read last, after the archived
