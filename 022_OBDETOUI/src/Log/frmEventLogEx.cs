@@ -172,6 +172,7 @@ namespace OBDETO.UI.Log
 
         readonly List<string> _hiddenProtStateCols = new List<string>();
         uint? _lastSelectedFaultId = null;
+        LoadArgs _runningArgs = null;
 
         private frmEventLogEx()
         {
@@ -1021,6 +1022,7 @@ namespace OBDETO.UI.Log
             ToggleLoading(true);
             // The same args object comes back as e.Result, so the completion handler works on
             // exactly what was started.
+            _runningArgs = args;
             worker.RunWorkerAsync(args);
         }
 
@@ -1118,7 +1120,7 @@ namespace OBDETO.UI.Log
                 return;
             }
 
-            LoadArgs args = (LoadArgs)e.Result;
+            LoadArgs args = e.Error != null ? _runningArgs : (LoadArgs)e.Result;
 
             // Visual state is restored before the error check, so a failed load still brings back
             // the tabs and the grids.
@@ -1456,11 +1458,11 @@ namespace OBDETO.UI.Log
                     string sign = hoveredDT >= focusedDT ? "+" : "-";
 
                     string result = sign + " ";
-                    // Days appear only when the rounded total is over one. Example: 1 day 5 h
-                    // rounds to 1, so it shows as "+ 05:00:00" and only the hours, minutes and
-                    // seconds parts are shown.
-                    int deltaDays = Convert.ToInt32(Math.Round(Math.Abs(delta.TotalDays)));
-                    if (deltaDays > 1)
+                    // Days appear only when there is at least one whole day. Example: 1 day 5 h
+                    // shows as "+ 1 days 05:00:00", followed by the hours, minutes and
+                    // seconds parts.
+                    int deltaDays = Math.Abs(delta.Days);
+                    if (deltaDays > 0)
                     {
                         result += $"{deltaDays} {T.days.Get(Lang)} ";
                     }
