@@ -66,6 +66,7 @@ namespace OBDETO.UI.Log
         private DateTime? EndDate = null;
         private bool suspendDateRangeEvent = false;
         private bool suspendRefreshData = false;
+        private LoadArgs runningArgs = null;
 
         private Font Font_CMFilter_Empty = null;
         private Font Font_CMFilter_NotEmpty = null;
@@ -923,6 +924,7 @@ namespace OBDETO.UI.Log
             }
 
             ToggleLoading(true);
+            runningArgs = args;
             worker.RunWorkerAsync(args);
         }
 
@@ -988,7 +990,7 @@ namespace OBDETO.UI.Log
             // it had.
             if (e.Cancelled) { ToggleLoading(false); return; }
 
-            var args = e.Result as LoadArgs;
+            var args = e.Error == null ? e.Result as LoadArgs : runningArgs;
             EndVisualLoading(args);
 
             // handling errors
@@ -1227,10 +1229,10 @@ namespace OBDETO.UI.Log
                         // later shows "+".
                         var sign = dt2 >= dt1 ? "+" : "-" ;
                         var text = sign + " ";
-                        // Days are rounded and printed only when more than 1. For example, 3 days
+                        // Whole days are printed when there is at least one. For example, 3 days
                         // 2 h 5 min later than the focused row reads "+ 3 days 02:05:00.000".
-                        int days = Convert.ToInt32(Math.Round(Math.Abs(delta.TotalDays)));
-                        if (days > 1) { text += Helper.Fill("{0} {1} ", days, T.days.Get(Lang)); }
+                        int days = Math.Abs(delta.Days);
+                        if (days > 0) { text += Helper.Fill("{0} {1} ", days, T.days.Get(Lang)); }
                         text += Helper.Fill("{0:D2}:{1:D2}:{2:D2}", Math.Abs(delta.Hours), Math.Abs(delta.Minutes), Math.Abs(delta.Seconds));
                         // Telemetry deltas omit milliseconds.
                         if (LogType != eWellknownObjects.JournalTelemetry) { text += Helper.Fill(".{0:D3}", Math.Abs(delta.Milliseconds)); }
