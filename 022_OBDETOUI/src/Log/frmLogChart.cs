@@ -743,13 +743,16 @@ namespace OBDETO.UI.Log
                 ToggleButtons();
                 return;
             }
-            var args = (LoadArgs)e.Result;
+            // A faulted worker has no readable result; only a full build does any work that can
+            // throw.
+            var args = e.Error != null ? new LoadArgs { Create = new object() } : (LoadArgs)e.Result;
             EndVisualLoading(args);
 
             // Errors are shown only after the loading visuals are restored, so the form is usable
             // behind the error window.
             if (e.Error != null)
             {
+                ctrlLogChart1.EndInit();
                 frmError.ShowError(T.S123.Get(Lang), e.Error);
                 return;
             }
