@@ -66,8 +66,8 @@ namespace OBDETO.UI
         }
 
         /// <summary>
-        /// A parent counts an indeterminate child as checked, so it is Checked only when no child
-        /// is Unchecked. Example: 3 children, 1 Checked, 1 Indeterminate and 1 Unchecked gives
+        /// A parent is Checked only when every child is Checked, and any Indeterminate child makes
+        /// it Indeterminate. Example: 3 children, 1 Checked, 1 Indeterminate and 1 Unchecked gives
         /// Indeterminate. A leaf keeps its own state.
         /// </summary>
         private CheckState CalcNodeCheckState(TreeListNode node)
@@ -77,8 +77,10 @@ namespace OBDETO.UI
                 var checkedCount = 0;
                 foreach (TreeListNode child in node.Nodes)
                 {
-                    if (child.CheckState == CheckState.Checked || child.CheckState == CheckState.Indeterminate)
+                    if (child.CheckState == CheckState.Checked)
                         checkedCount++;
+                    else if (child.CheckState == CheckState.Indeterminate)
+                        return CheckState.Indeterminate;
                 }
                 if (checkedCount == node.Nodes.Count)
                    return CheckState.Checked;
