@@ -130,6 +130,10 @@ namespace OBDETO.UI.SysState
 
             // Columns, data source and column spans are applied inside BeginInit/EndInit so the
             // grid rebuilds once, not after every change.
+            MethodInvoker initGView = delegate
+            {
+            // A control closed while the data loaded has released DT with itself: no grid to set up.
+            if (DT == null) return;
             this.gcGrid.BeginInit();
             CreateOrModifyColumns(DT.CMs, eCMModifyType.None, null);
             gcGrid.DataSource = DT.Table;
@@ -150,6 +154,8 @@ namespace OBDETO.UI.SysState
             OnUpdateFilter();
 
             this.gcGrid.EndInit();
+            };
+            if (this.InvokeRequired) this.Invoke(initGView); else initGView();
 
             worker.ReportProgress(100, "Ready");
         }
