@@ -120,7 +120,7 @@ namespace OBDETO.UI.SysState
             // changes never touch the stored values directly.
             var sp = Readonly ? value : EditValue;
 
-            this.beName.EditValue = sp == null ? null : sp.Name.GetByLang(Lang);
+            this.beName.EditValue = sp == null || sp.Name == null ? null : sp.Name.GetByLang(Lang);
             this.icbDevSeries.EditValue = sp == null ? null : sp.DevSeries;
 
             // Runs after the Readonly setter and overrides its link state. Read-only views may
@@ -278,6 +278,10 @@ namespace OBDETO.UI.SysState
             if (EditValue == null || EditValue.IsEmpty)
             {
                 this.dxErrorProvider1.SetError(this.ctrlSysStatePreset1, T.Empty_view_no_fields_specified.Get(Lang));
+            }
+            else
+            {
+                this.dxErrorProvider1.SetError(this.ctrlSysStatePreset1, null);
             }
 
             // Every check runs first so that each editor shows its own error.
