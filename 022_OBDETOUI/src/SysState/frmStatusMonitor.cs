@@ -289,8 +289,8 @@ namespace OBDETO.UI.SysState
 				Cursor = Cursors.WaitCursor;
 
 
-				// Editable presets must carry a series, because .Value throws when it is null.
-				var frmSysStateNodes = new frmSysStateNodesSelector( preset.DevSeries.Value, preset.RCType, null, preset.NodePaths, Meta, Lang, DevMode, BuildType );
+				// An editable preset without a series defaults to RC5, as copies do.
+				var frmSysStateNodes = new frmSysStateNodesSelector( preset.DevSeries ?? eDevSeries.RC5, preset.RCType, null, preset.NodePaths, Meta, Lang, DevMode, BuildType );
 				Cursor = Cursors.Default;
 
 				if ( frmSysStateNodes.ShowDialog() == System.Windows.Forms.DialogResult.OK )
