@@ -32,6 +32,9 @@ namespace OBDETO.UI.TCC
             repoCurrent.MaxValue = 6000;
             repoTime.MaxValue = 120;
 
+            lciImport.ContentVisible = !fReadOnly;
+            gvPoints.OptionsBehavior.Editable = !fReadOnly;
+            gcPoints.UseEmbeddedNavigator = !fReadOnly;
             ToggleButtons();
 
             UiHelper.AddLayoutGroupExpandOnClick(this);
