@@ -163,7 +163,7 @@ namespace OBDETO.UI.UDDG
                 if (value == 0) {
                     value = 1;
                 }
-                if (!fInputCount.HasValue || fInputCount.Value != value) {
+                if (!fInputCount.HasValue || fInputCount.Value != value || InputCount != value) {
                     fInputCount = value;
                     // Setting Value raises EditValueChanged, which applies the new count to the
                     // input rows.
