@@ -399,6 +399,7 @@ namespace OBDETO.UI.UDDG
 										NumericEdit numericEdit2 = this.SignalEditCfg;
 										val = (this.SignalEditCfg != null) ? new decimal?(this.SignalEditCfg.MinVal) : ((decimal?) null);
 										ConfigureSpinEdit(dropoutLevel, numericEdit2, val);
+										this.ActualizeSignalName(value, this.Lang);
 								}
 						}
 				}
