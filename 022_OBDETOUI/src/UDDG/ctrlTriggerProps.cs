@@ -208,13 +208,17 @@ namespace OBDETO.UI.UDDG {
                 // 2, so the output at old point 5 is at point 3 in the new layout. It is negative
                 // when inputs grow: 3 to 5 gives -2.
                 excessiveInputs = this.Shape.InputCount - inputsCount;
-                for (int i = this.Shape.InputCount; i < this.Shape.InputCount + this.Shape.OutputCount; i++)
-                    connInfos = this.Shape.DeleteConnections (i, repository, false);
+                for (int i = this.Shape.InputCount; i < this.Shape.InputCount + this.Shape.OutputCount; i++) {
+                    var outInfos = this.Shape.DeleteConnections (i, repository, false);
+                    if (outInfos != null)
+                        connInfos = connInfos == null ? outInfos : connInfos.Concat (outInfos).ToArray ();
+                }
             } else if (inputsCount != this.Shape.InputCount && outputsCount != this.Shape.OutputCount) {//Nothing saveable
                 for (int i = this.Shape.InputCount; i < this.Shape.InputCount + this.Shape.OutputCount; i++)
                     this.Shape.DeleteConnections (i, repository);
             } else if (inputsCount == this.Shape.InputCount && outputsCount < this.Shape.OutputCount) {//Trigger output count are decreasing
-                for (int i = this.Shape.InputCount + outputsCount; i < this.Shape.InputCount + this.Shape.OutputCount; i++)
+                int keptOutputs = this.Shape.Outputs.Take (outputsCount).Select (o => o.Type).SequenceEqual (outputs.Select (o => o.Type)) ? outputsCount : 0;
+                for (int i = this.Shape.InputCount + keptOutputs; i < this.Shape.InputCount + this.Shape.OutputCount; i++)
                     this.Shape.DeleteConnections (i, repository);
             } else if (inputsCount == this.Shape.InputCount && outputsCount > this.Shape.OutputCount) {//Trigger output count are increasing
                 for (int i = this.Shape.InputCount; i < this.Shape.InputCount + this.Shape.OutputCount; i++)
@@ -407,7 +411,7 @@ namespace OBDETO.UI.UDDG {
             this.icbTriggerType.Location = new System.Drawing.Point(81, 6);
             this.icbTriggerType.MinimumSize = new System.Drawing.Size(60, 0);
             this.icbTriggerType.Name = "icbTriggerType";
-            this.icbTriggerType.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.True;
+            this.icbTriggerType.Properties.AllowNullInput = DevExpress.Utils.DefaultBoolean.False;
             this.icbTriggerType.Properties.AutoHeight = false;
             this.icbTriggerType.Properties.Buttons.AddRange(new DevExpress.XtraEditors.Controls.EditorButton[] {
             new DevExpress.XtraEditors.Controls.EditorButton(DevExpress.XtraEditors.Controls.ButtonPredefines.Combo)});
