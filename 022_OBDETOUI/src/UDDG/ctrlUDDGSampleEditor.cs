@@ -179,7 +179,7 @@ namespace OBDETO.UI.UDDG
         
 
 
-          beName.EditValue = v?.Name.GetByLang(Lang);
+          beName.EditValue = v?.Name?.GetByLang(Lang);
           meDescription.Text = (v==null || v.Description==null ? null : v.Description.GetByLang(Lang));
           icbDevSeries.EditValue=(v?.DevSeries);
           picPreview.Image = v?.Preview;
