@@ -444,7 +444,8 @@ namespace OBDETO.UI.UDDG {
             if (circuit != null) {
                 // Pasted XML is renumbered above the diagram's current maximum before shapes are
                 // built, so pasted IDs cannot collide with existing ones.
-                ModifyCircuitIDs(circuit, diagram);
+                if (circuit.Elements.Any())
+                    ModifyCircuitIDs(circuit, diagram);
 
                 var shapes = UDDGShapeFactory.CircuitToShapes(circuit, shapeTypes, this.CmInfo.DevSeries, this.Meta, this.Lang);
                 if (shapes != null) {
