@@ -526,8 +526,8 @@ namespace OBDETO.UI
             if (Helper.IsStngs(wko) || wko == eWellknownObjects.FuncConf)
             {
                 // Only one series is edited at a time. The series with the most controllers wins,
-                // and a tie goes to Plus. With 2 Plus, 2 Duo and 1 QuadB the editor shows Plus,
-                // and with 1 Plus and 3 Duo it shows Duo.
+                // a tie goes to Plus, and a tie of Duo and QuadB goes to Duo. With 2 Plus, 2 Duo
+                // and 1 QuadB the editor shows Plus, and with 1 Plus and 3 Duo it shows Duo.
                 int plusCnt = reclosers.Count(o => o.Series == eDevSeries.Plus);
                 int duoCnt = reclosers.Count(o => o.Series == eDevSeries.Duo);
                 int quadBcnt = reclosers.Count(o => o.Series == eDevSeries.EvolutionQuadB);
@@ -536,7 +536,7 @@ namespace OBDETO.UI
                 eDevSeries seriesToView = eDevSeries.Plus;
                 if (plusCnt > 0 && plusCnt >= duoCnt && plusCnt >= quadBcnt)
                     seriesToView = eDevSeries.Plus;
-                if (duoCnt > 0 && duoCnt > plusCnt && duoCnt > quadBcnt)
+                if (duoCnt > 0 && duoCnt > plusCnt && duoCnt >= quadBcnt)
                     seriesToView = eDevSeries.Duo;
                 if (quadBcnt > 0 && quadBcnt > plusCnt && quadBcnt > duoCnt)
                     seriesToView = eDevSeries.EvolutionQuadB;
