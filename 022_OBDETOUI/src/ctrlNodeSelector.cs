@@ -53,6 +53,9 @@ namespace OBDETO.UI
 
         private eLangs Lang;
 
+        private Font italicBaseFont;
+        private Font italicFont;
+
         #endregion
 
         #region Properties
@@ -78,6 +81,18 @@ namespace OBDETO.UI
         public ctrlNodeSelector()
         {
             InitializeComponent();
+            this.Disposed += (s, ev) => { if (italicFont != null) italicFont.Dispose(); };
+        }
+
+        private Font GetItalicFont(Font baseFont)
+        {
+            if (italicFont == null || (baseFont != italicFont && !baseFont.Equals(italicBaseFont)))
+            {
+                if (italicFont != null) italicFont.Dispose();
+                italicBaseFont = baseFont;
+                italicFont = new Font(baseFont, FontStyle.Italic);
+            }
+            return italicFont;
         }
 
         #endregion
@@ -522,7 +537,7 @@ namespace OBDETO.UI
                 if (tlNodes.OptionsView.ShowCheckBoxes && e.Node.CheckState == System.Windows.Forms.CheckState.Unchecked)
                 {
                     e.Appearance.ForeColor = System.Drawing.Color.LightGray;
-                    e.Appearance.Font = new System.Drawing.Font(e.Appearance.Font, System.Drawing.FontStyle.Italic);
+                    e.Appearance.Font = GetItalicFont(e.Appearance.Font);
                 }
             }
         }
