@@ -428,12 +428,12 @@ namespace OBDETO.UI
         #region Private props
 
         /// <summary>
-        /// Merge mode needs at least one checked block. With a recloser but no loaded destination
+        /// Merge and selector modes need at least one checked block. With a recloser but no loaded destination
         /// settings, the file must hold all four kinds.
         /// </summary>
         bool OK_Allowed {
             get {
-                if (MergeMode && checkedCount > 0) {
+                if ((MergeMode || DstRecloser == null) && checkedCount > 0) {
                     return true;
                 }
                 if (!MergeMode && DstRecloser != null) { //selector mode
