@@ -59,7 +59,7 @@ namespace MellaVan.Data
             else
             if (type == typeof(float) || type == typeof(float?)) return Helper.To<float>(float.Parse(str, CultureInfo.InvariantCulture));
             else
-            if (type == typeof(DateTime) || type == typeof(DateTime?)) return Helper.To<DateTime>(DateTime.Parse(str, CultureInfo.InvariantCulture));
+            if (type == typeof(DateTime) || type == typeof(DateTime?)) return Helper.To<DateTime>(DateTime.Parse(str, CultureInfo.InvariantCulture, DateTimeStyles.RoundtripKind));
             else
             if (type == typeof(Guid) || type == typeof(Guid?)) return new Guid(str);
             else
@@ -205,6 +205,11 @@ namespace MellaVan.Data
                             line.Append(((decimal)val).ToString(CultureInfo.InvariantCulture));
                         }
                         else
+                        if ((val is double || val is float) && val != null)
+                        {
+                            line.Append(Convert.ToString(val, CultureInfo.InvariantCulture));
+                        }
+                        else
                         if (val is Enum && val != null)
                         {                            
                             line.Append("\"" + val.ToString() + "\"");
@@ -212,8 +217,7 @@ namespace MellaVan.Data
                         else
                         {
                             // Null values append nothing, giving an empty cell that Parse turns
-                            // back into null. Other types use the current culture's ToString,
-                            // while double and float are parsed back with the invariant culture.
+                            // back into null. Other types use the current culture's ToString.
                             line.Append(val);
                         }
                         if (i != props.Length-1)
