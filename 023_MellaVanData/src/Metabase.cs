@@ -450,6 +450,8 @@ namespace MellaVan.Data
             // With maxLevel 0 and a root struct node, only that node comes back.
             if (maxLevel.HasValue && maxLevel < structMemberLevel)
                 return localList;
+            if (s.Members == null)
+                return localList;
 
 
             foreach (DAL.StructMember m in s.Members)
