@@ -1947,6 +1947,7 @@ namespace MellaVan.Data
 				WriteElem(el, "PL", value.PL);
 				WriteElem(el, "PT", value.PT);
 				WriteElem(el, "ES", value.ES);
+				WriteElem(el, "CN", value.CN);
 			}
 			parent.AppendChild(el);
 		}
@@ -2373,7 +2374,7 @@ namespace MellaVan.Data
 			XmlDocument doc = parent.OwnerDocument;
 			XmlElement el = doc.CreateElement(name);
 			// если сделана ссылка на базовую группу
-			if (isChild)
+			if (isChild && grp.IsRoot)
 			{
 				// ищем в корневых группах
 				CondGroup temp = null;
