@@ -72,7 +72,7 @@ namespace MellaVan.Data
 			else if (val is Decimal || val is Decimal? || val is Single || val is Single?)
 				return val.ToString().Replace(',', '.');
 			else if (val is DateTime || val is DateTime?)
-				return Helper.Fill("'{0}'", ((DateTime)val).ToString("yyyy-MM-dd HH:mm:ss"));
+				return Helper.Fill("'{0}'", ((DateTime)val).ToString("yyyy-MM-dd'T'HH:mm:ss", CultureInfo.InvariantCulture));
 			else if (val is string)
 				return SQLHelper.StringValToSQL((string)val);
 			else
