@@ -332,13 +332,12 @@ namespace OBDETO.Data.TCC
                     string val = tmp2[1];
                     if (n == "A")
                     {
-                        // A parse failure stops reading; TryParse has set the value to 0, so the
-                        // curve can still be built with that 0.
-                        if (!double.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out valA)) break;
+                        // A parse failure rejects the whole string.
+                        if (!double.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out valA)) return null;
                     }
                     else if (n == "n")
                     {
-                        if (!double.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out valn)) break;
+                        if (!double.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out valn)) return null;
                     }
                 }
                 else
