@@ -82,6 +82,35 @@ namespace OBDETO.Data.Tests
         }
 
         [Fact]
+        public void TabularTimePastTheLastPointIsTheLastPointsTime()
+        {
+            var points = new[] { new TCCPoint(1, 10), new TCCPoint(2, 5), new TCCPoint(3, 2), new TCCPoint(4, 1) }.ToList();
+
+            // Ias 100 puts the last point at 400 A; 500 A lies past it.
+            Assert.Equal(1, TCCLibraryTabular.GetTimeByI(points, 500, 100, 1, 0, 100, 100, 0));
+        }
+
+        [Fact]
+        public void TabularPointsExportedToCsvLoadBackUnderACommaDecimalCulture()
+        {
+            var culture = System.Threading.Thread.CurrentThread.CurrentCulture;
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("ru-RU");
+            try
+            {
+                // As the tabular curve editor exports and imports its points.
+                string csv = MellaVan.Data.CSVHelper.Save(new[] { new TCCPoint(1.5, 0.25) }, ';', false, false, true);
+                TCCPoint back = MellaVan.Data.CSVHelper.Load<TCCPoint>(ref csv, ';').Single();
+
+                Assert.Equal(1.5, back.I);
+                Assert.Equal(0.25, back.T);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
         public void ShippedSystemLibraryLoadsAndUserLibrarySavesAndReloads()
         {
             string system = Path.Combine(Path.GetDirectoryName(typeof(TccTests).Assembly.Location), "System.tcclib");
