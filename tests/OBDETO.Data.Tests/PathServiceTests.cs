@@ -50,5 +50,20 @@ namespace OBDETO.Data.Tests
             Assert.Equal("Struct_Prot_sett_side", Metabase.GetAlias(eSysStructs.ProtGroupSide));
             Assert.Contains(StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM18).Nodes, o => o.FullPath == "CommonDeviceSettings.Prot.Group1.Side2.OC.Pickup");
         }
+
+        [Fact]
+        public void ChildsRecursiveLeavesTheChildListAsItWas()
+        {
+            if (!PathService.IsInitialized)
+                PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(TccTests).Assembly.Location), "OBDETO.exe"));
+            StructTreeCache.Clear();
+            PathService.LoadMetabase(null, eLangs.EN, loadCache: true);
+            StructTree tree = StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM15);
+            var root = tree.Nodes.First(o => !o.ParentNodeId.HasValue);
+            var childs = tree.GetChilds(root).ToArray();
+
+            Assert.True(tree.GetChildsRecursive(root).Length > childs.Length);
+            Assert.Equal(childs, tree.GetChilds(root));
+        }
     }
 }
