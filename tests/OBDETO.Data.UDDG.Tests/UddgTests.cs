@@ -98,6 +98,18 @@ namespace OBDETO.Data.UDDG.Tests
         }
 
         [Fact]
+        public void Router_OutputOnTheTopEdge_MovesThePlacedElementsDown()
+        {
+            var c = SmallCircuit();
+            var output = c.Elements.Single(o => o is UDDGOutSignal);
+            output.Y = 0;
+
+            UddgCircuitRouter.Process(c);
+
+            Assert.True(output.Y > 0);
+        }
+
+        [Fact]
         public void PersistentHash_IgnoresAddOrder_SurvivesXml_AndFollowsLinkPoints()
         {
             var a = SmallCircuit();
