@@ -47,6 +47,19 @@ namespace MellaVan.Data.Tests
         }
 
         [Fact]
+        public void SaveToXml_KeepsChineseText()
+        {
+            var meta = Metabase.LoadFromXml(XmlPath);
+            var pickup = meta.GetSysStruct(eSysStructs.AnalogInputsSettings, eDevSeries.CM15).Members.Single(o => o.Alias == "Pickup");
+            pickup.Name.CN = "CN text";
+            string path = Path.Combine(tmp, "cn.xml");
+            meta.SaveToXml(path);
+
+            var again = Metabase.LoadFromXml(path);
+            Assert.Equal("CN text", again.GetSysStruct(eSysStructs.AnalogInputsSettings, eDevSeries.CM15).Members.Single(o => o.Alias == "Pickup").Name.CN);
+        }
+
+        [Fact]
         public void LoadFromFileStorage_AnswersQueries()
         {
             var meta = Metabase.LoadFromFileStorage(ZipPath, eLangs.EN, null, null, loadOvrCache: true);
