@@ -352,7 +352,8 @@ namespace OBDETO.AllDevices.Prot
                                 SetDataRowCellValue(cell, newLib.UniqueKey, false);
                         }
                     }
-                    // When newLib is still null here, AddLibraryIfNeeded receives null.
+                    // When newLib is still null here, the edit is rejected.
+                    if (newLib == null) return false;
                     if (TccLibsDT.AddLibraryIfNeeded(newLib, cell.CMInfoId, cell))
                     {
                         base.SetUserVal(cell, newLib.UniqueKey, menuCommand);
