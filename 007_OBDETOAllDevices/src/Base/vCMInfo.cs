@@ -45,7 +45,7 @@ namespace OBDETO.AllDevices.Base
         public virtual string GetCMCaption(eWellknownObjects wko, eLangs lang, bool asHtml, eStngsEditMode editMode)
         {
             string result = "";
-            if (Data.Kind == eCMSettingsKinds.From_CM && editMode == eStngsEditMode.Default)
+            if (Data != null && Data.Kind == eCMSettingsKinds.From_CM && editMode == eStngsEditMode.Default)
             {
                 DateTime? tm = Data.GetTime(wko);
                 if (tm != null)
