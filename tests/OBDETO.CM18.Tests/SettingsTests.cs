@@ -148,5 +148,20 @@ namespace OBDETO.CM18.Tests
             Assert.Equal("Feeder logic", loaded.GetUDDG().GetScheme(2).Name);
             Assert.Equal("Feeder logic", loaded.GetUDNames(storage)[2]);
         }
+
+        [Fact]
+        public void History_LoadsSysAndProtectionFunctions()
+        {
+            var storage = Storage();
+            new CM18Settings(60, 18.0, "2.0", f.Meta, MetaFixture.FuncConf(true), eCMSettingsKinds.Current).Save(storage, "2.0");
+            new CM18ProtConfWrapper(MetaFixture.FuncConf(true), "2.0", eCMSettingsKinds.Current).Save(storage, "2.0");
+            var files = new[] { eWellknownObjects.SysSettings, eWellknownObjects.ProtectionFunctions }.ToDictionary(o => o,
+                o => new CMFilename(1, 1, o, eDevSeries.CM18, false, storage.GetSettingPath(o, eCMSettingsKinds.Current)));
+
+            var hist = CM18Settings.LoadAsHistory(files, eWellknownObjects.SysSettings);
+            Assert.Equal(eCMSettingsKinds.History, hist.Kind);
+            Assert.Equal(1, hist.GetVal(f.Node(Fr), Fw).AsInt);
+            Assert.True(((CM18Settings)hist).HasSide2);
+        }
     }
 }
