@@ -42,5 +42,19 @@ namespace OBDETO.AllDevices.Tests
                 Assert.Contains(Enumerable.Range(0, bmp.Width), x => Enumerable.Range(0, bmp.Height).Any(y => bmp.GetPixel(x, y) != bg));
             }
         }
+
+        [Fact]
+        public void Image_HasTheWhiteBackground()
+        {
+            var project = new Project();
+            project.AddLibrary(typeof(RectElemBase).Assembly, false);
+            project.Create();
+            var circuit = UDDGCircuit.Create();
+            circuit.Elements.Add(new UDDGRelay(2, 20, 20));
+
+            var shapes = UDDGShapeFactory.CircuitToShapes(circuit, project.ShapeTypes, eDevSeries.RC5, meta, eLangs.EN);
+            using (var img = UDDGShapeFactory.CreateImage(ImageFileFormat.Png, shapes))
+                Assert.Equal(System.Drawing.Color.White.ToArgb(), ((System.Drawing.Bitmap)img).GetPixel(0, 0).ToArgb());
+        }
     }
 }
