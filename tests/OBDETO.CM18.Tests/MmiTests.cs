@@ -65,5 +65,26 @@ namespace OBDETO.CM18.Tests
                 Assert.Contains("400 Hz", rules);
             }
         }
+
+        [Fact]
+        public void RulePoints_AreNamedWithinTheirGroupPrefix()
+        {
+            var gen = new MmiMenuGenerator(new Version(2, 0), MetaFixture.FuncConf(true), f.Meta);
+            gen.Create(new Dictionary<string, Translation>());
+            string path = Path.Combine(f.Tmp, Guid.NewGuid().ToString("N") + ".zip");
+            using (var zip = new ZipFile(path, Encoding.UTF8))
+            {
+                gen.Save(zip);
+                zip.Save();
+            }
+
+            using (var zip = ZipFile.Read(path))
+            {
+                var rules = Entry(zip, "mmi-gui/rules.xml");
+                Assert.Contains("<pref ix=\"GenSett.\">", rules);
+                Assert.Contains("condPoint=\"Fr\"", rules);
+                Assert.Contains("point=\"Label\"", rules);
+            }
+        }
     }
 }
