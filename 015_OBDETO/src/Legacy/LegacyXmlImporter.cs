@@ -173,7 +173,8 @@ namespace OBDETO.Legacy
         //
         internal List<Node> GetFeederDataNodes(FeederNode feeder)
         {
-            return Feeder_x_Nodes[feeder];
+            List<Node> nodes;
+            return Feeder_x_Nodes.TryGetValue(feeder, out nodes) ? nodes : new List<Node>();
         }
 
         //
