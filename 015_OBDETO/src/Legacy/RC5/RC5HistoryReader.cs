@@ -494,7 +494,7 @@ namespace OBDETO.Legacy.RC5
                 if (File.Exists(lastPath))
                 {
                     var lastSysStatePath = Recloser.GetLastSysStatePath();
-                    File.Copy(lastPath, lastSysStatePath);
+                    File.Copy(lastPath, lastSysStatePath, true);
                     // The creation time was set from the node name in ReadSysState and survives
                     // File.Move, so the current copy gets the same timestamp.
                     var time = File.GetCreationTime(lastPath);
