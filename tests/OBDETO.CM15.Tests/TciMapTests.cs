@@ -48,5 +48,14 @@ namespace OBDETO.CM15.Tests
             back.Deserialize(sparse);
             AssertPoints(back);
         }
+
+        [Fact]
+        public void Map_RoundTrip_WholeWhenOneSlotIsLeftOut()
+        {
+            // one of 40 slots filtered out: the whole table is still cheaper, with a filler in that slot
+            var back = new CStngsTCIMap(eCM15ScadaProtocol.Modbus);
+            back.Deserialize(Map().Serialize(10, (n, p) => n != 5));
+            AssertPoints(back);
+        }
     }
 }
