@@ -77,6 +77,15 @@ namespace OBDETO.CM15.Tests
         }
 
         [Fact]
+        public void CommsLog_AddressAboveInt32RangeKeptThroughStorage()
+        {
+            // session started from 192.168.0.1: Par1 is above int.MaxValue as an unsigned value
+            var rows = SavedLoadedRows(typeof(CM15CommsLog), Records(SizeOf("CommsLog.CommsLogRec_v1"),
+                U32s(1, 0xC0A80001, 0, 0, 0)));
+            Assert.Equal("from 192.168.0.1", rows[0]["Info"]);
+        }
+
+        [Fact]
         public void ChangeLog_EventsAndSource()
         {
             // event u16, DS u16, DP u16, data type, source, old and new value (4 bytes each)
