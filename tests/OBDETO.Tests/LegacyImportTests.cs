@@ -138,6 +138,23 @@ namespace OBDETO.Tests
         }
 
         [Fact]
+        public void Rc5FeederWithoutSettingsOfItsOwnImportsItsRecloser()
+        {
+            // the feeder holds only its reclosers, no configuration node
+            string src = Path.Combine(_fx.AppDir, "rc5-feeder-no-config.xml");
+            string text = File.ReadAllText(Sample("RC5.legacy.xml"));
+            int cfgStart = text.IndexOf("<Node Key=\"CFG-RC5\"");
+            File.WriteAllText(src, text.Remove(cfgStart, text.IndexOf("<Node Key=\"RECS-RC5\"") - cfgStart));
+            string dbDir = NewDatabase();
+
+            LegacyImportCfg cfg;
+            Import(src, dbDir, true, out cfg);
+
+            var rec = FeederDatabase.Load(dbDir).Nodes.OfType<RecloserNode>().Single();
+            Assert.Equal("5555", rec.DeviceId);
+        }
+
+        [Fact]
         public void CancelledImportLeavesTheDatabaseAndRemovesTheTempDatabase()
         {
             string dbDir = NewDatabase();
