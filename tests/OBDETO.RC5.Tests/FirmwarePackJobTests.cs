@@ -85,5 +85,19 @@ namespace OBDETO.RC5.Tests
             }
             finally { File.Delete(path); }
         }
+
+        // A pack with the unit's MPM version and a newer PSM is an upgrade.
+        [Fact]
+        public void PackWithTheUnitsMPMAndANewerPSMIsAnUpgrade()
+        {
+            var path = WritePack();
+            try
+            {
+                var pack = RC5FirmwarePack.Create(path, null, false);
+                pack.SetUpdateType(pack.MPMver, new Version(8, 50, 0), pack.DRVMver);
+                Assert.Equal(OBDETO.Data.eUpdateTypes.Upgrade, pack.UpdateType);
+            }
+            finally { File.Delete(path); }
+        }
     }
 }
