@@ -39,5 +39,15 @@ namespace OBDETO.RC5.Tests
             Assert.Equal(120m, load["Ia"]);
             Assert.Equal(10m, load["Uab"]);
         }
+
+        // The neutral current, kept in tenths when DS 1 / DP 40 is absent, is shown alike each time the record is.
+        [Fact]
+        public void FaultProfile_NeutralCurrentIsShownAlikeEachTime()
+        {
+            var log = new RC5FaultProfile { ProviderVer = "2.84.1", Records = new[] { new RC5FaultProfileRec { Id = 1, Time = T0,
+                Vals = new[] { Val(0, 20, "12") } } } };
+            Assert.Equal(120m, Row(log)["In"]);
+            Assert.Equal(120m, Row(log)["In"]);
+        }
     }
 }
