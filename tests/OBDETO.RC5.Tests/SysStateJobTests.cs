@@ -31,5 +31,19 @@ namespace OBDETO.RC5.Tests
             }
             finally { File.Delete(path); }
         }
+
+        // In a debug build, item 42 of group 12 reads as the annulment state: one zero item before a nonzero one gives 2.
+        [Fact]
+        public void DebugAnnulmentStateIsCountedFromTheZeroItems()
+        {
+            var state = new RC5SysState
+            {
+                Values = new[] {
+                    new RC5Val { DS = 12, DP = 42, iVT = (ushort)eVARENUM.VT_I4, Val = "0" },
+                    new RC5Val { DS = 12, DP = 43, iVT = (ushort)eVARENUM.VT_I4, Val = "1" },
+                }
+            };
+            Assert.Equal(2, state.GetVal(12, 42, eBuildTypes.Debug).AsInt);
+        }
     }
 }
