@@ -69,5 +69,15 @@ namespace OBDETO.RC5.Tests
 
             Assert.Equal(expected, sim.Sines[3].FirstHarmRMS);
         }
+
+        // A copied step is edited on its own: the step it was copied from keeps its values.
+        [Fact]
+        public void CopiedStepIsEditedWithoutTheOriginal()
+        {
+            var step = new SimTest { IaMag = 100 };
+            var copy = step.Clone();
+            copy.IaMag = 200;
+            Assert.Equal(100, step.IaMag);
+        }
     }
 }
