@@ -61,5 +61,39 @@ namespace OBDETO.RC5.Tests
             Assert.Single(elems.OfType<UDDGOutSignal>());
             Assert.Equal(4, back.Circuit.Links.Count);
         }
+
+        [Fact]
+        public void GateFedByAGateOfItsOwnLevel_NamesItsIndex()
+        {
+            // out = OR(AND(OR(signal 1), signal 2), OR(signal 1)): the AND and the one-input OR both
+            // feed the last OR, and the AND takes the one-input OR's output
+            var circuit = UDDGCircuit.Create();
+            circuit.Elements.Add(new UDDGOutSignal(1, 1000, 500));
+            circuit.Elements.Add(new UDDGInSignal(1, 2, 0, 0));
+            circuit.Elements.Add(new UDDGInSignal(2, 3, 0, 100));
+            var and = new UDDGLogicGate { ID = 4, Type = eUDDGGates.AND };
+            and.SetInputCount(2);
+            var or = new UDDGLogicGate { ID = 5, Type = eUDDGGates.OR };
+            or.SetInputCount(2);
+            var or1 = new UDDGLogicGate { ID = 6, Type = eUDDGGates.OR };
+            or1.SetInputCount(1);
+            circuit.Elements.Add(and);
+            circuit.Elements.Add(or);
+            circuit.Elements.Add(or1);
+            circuit.Links.Add(new UDDGLink(2, 6, 0, 0));
+            circuit.Links.Add(new UDDGLink(6, 4, 1, 0));
+            circuit.Links.Add(new UDDGLink(3, 4, 0, 1));
+            circuit.Links.Add(new UDDGLink(4, 5, 2, 0));
+            circuit.Links.Add(new UDDGLink(6, 5, 1, 1));
+            circuit.Links.Add(new UDDGLink(5, 1, 2, 0));
+            var data = new UDDGData();
+            data.AddScheme(new UDDGSchema { Id = 0, Name = "Trip", GroupName = "G", Circuit = circuit });
+
+            var stngs = RC5UddgHelper.ConvertToSettings(data, new Version(2, 84, 1));
+
+            // both the AND's and the last OR's operand name the one-input OR's element
+            var or1Idx = stngs.Elements.Single(e => e.Operands.Length == 1).Index;
+            Assert.Equal(2, stngs.Elements.SelectMany(e => e.Operands).Count(o => o.Type == Enums.CStngsUDDG_oprdTypes.LogicGate && o.SubType == or1Idx));
+        }
     }
 }
