@@ -1,4 +1,5 @@
 using System;
+using System.ComponentModel;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -18,6 +19,7 @@ namespace VeltaRio.Tests
         [Fact] public void ExportedFolderImportsBackWithItsDocumentAndTheKindFilterGatesNext() { Ui.RunInOwnDomain(typeof(ImportExportTests), nameof(ExportImport)); }
         [Fact] public void LegacyXmlImportsItsFeederAndRecloser() { Ui.RunInOwnDomain(typeof(ImportExportTests), nameof(LegacyXml)); }
         [Fact] public void AnXmlFileThatIsNotLegacyIsRefused() { Ui.RunInOwnDomain(typeof(ImportExportTests), nameof(UnknownXml)); }
+        [Fact] public void CancelWhileTheFileLoadsShowsTheCancelledPage() { Ui.RunInOwnDomain(typeof(ImportExportTests), nameof(CancelWhileLoading)); }
 
         internal static FeederTree Tree(frmMain f) { return (FeederTree)Ui.Get(f, "Tree"); }
 
@@ -130,6 +132,26 @@ namespace VeltaRio.Tests
                 var rec = Assert.Single(Tree(f).GetAll<RecloserNode>());
                 Assert.Same(feeder, rec.GetParent());
                 Assert.Single(FeederDatabase.Load(db.FDb.RootDir).Nodes.OfType<RecloserNode>());
+            }
+            finally { Ui.Close(f); }
+        }
+
+        /// <summary>Cancel pressed as soon as the wizard shows, while its file is still being loaded.</summary>
+        static void CancelWhileLoading()
+        {
+            DatabaseNode db;
+            var f = StartWithDatabase(out db);
+            try
+            {
+                var w = new frmImportWizard(LegacySample("RC5.legacy.xml"), true, Tree(f), (MellaVan.Data.Metabase)Ui.Get(f, "Meta"), CYDENOR.Common.eLangs.EN, db);
+                var wizard = (WizardControl)Ui.Get(w, "wizardControl1");
+                w.Shown += (s, e) => ((Button)Ui.Get(wizard, "BtnCancel")).PerformClick();
+                w.ShowDialog(f);
+                Ui.WaitFor(() => !((BackgroundWorker)Ui.Get(w, "worker")).IsBusy, 30);
+                Ui.Pump(300);
+                Assert.Null(w.Collector);
+                Assert.Equal(OBDETO.Localization.T.S88.Get(CYDENOR.Common.eLangs.EN), ((BaseWizardPage)Ui.Get(w, "pageCompletition")).Text);
+                w.Dispose();
             }
             finally { Ui.Close(f); }
         }
