@@ -27,6 +27,9 @@ namespace VeltaRio.Tests
         [Fact]
         public void WizardPackIsUploadedWithItsProgressToTheEnd() { Ui.RunInOwnDomain(typeof(CM15FirmwareWizardTests), nameof(Upgrade)); }
 
+        [Fact]
+        public void StorageEnteredAgainWhileItsScanRunsGoesOn() { Ui.RunInOwnDomain(typeof(CM15FirmwareWizardTests), nameof(StorageAgain)); }
+
         /// <summary>Assembly 13.1.1 (DSP header), comms object version 13, IOM image 3.12.</summary>
         internal static string WritePack(string dir)
         {
@@ -52,6 +55,42 @@ namespace VeltaRio.Tests
                 h.SetVal(tree.Nodes.Single(o => o.iLastDS == 908 && o.iLastDP == dp), null, modemIP, true);
             h.MergeChanges(r.RCType, r.FirmwareVersion);
             h.Save(r, r.FirmwareVersion);
+        }
+
+        /// <summary>Storage chosen, Next, Back and Next again before the storage scan has ended.</summary>
+        static void StorageAgain()
+        {
+            int port;
+            using (var device = CM15BoardTests.StartStandIn(out port))
+            {
+                RecloserNode r; object board;
+                var f = CM15BoardTests.Connected(port, eCMConnectionTypes.GSM, out r, out board);
+                try
+                {
+                    Exception thrown = null;
+                    bool scanned = false;
+                    Ui.WhenOpen<frmUploadFirmwareWizard>(w =>
+                    {
+                        var wizard = (DevExpress.XtraWizard.WizardControl)Ui.Get(w, "wizardControl1");
+                        ((DevExpress.XtraEditors.CheckEdit)Ui.Get(w, "ceIgnoreSysStateErrors")).Checked = true;
+                        ((DevExpress.XtraEditors.RadioGroup)Ui.Get(w, "rgPackageSource")).EditValue = 1D; // Storage
+                        try
+                        {
+                            wizard.SetNextPage();
+                            wizard.SetPreviousPage();
+                            wizard.SetNextPage();
+                        }
+                        catch (Exception ex) { thrown = ex; }
+                        Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(w, "workerStorage")).IsBusy, 30);
+                        scanned = wizard.SelectedPage == Ui.Get(w, "pageFromStorage");
+                        w.Close();
+                    });
+                    Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
+                    Assert.Null(thrown);
+                    Assert.True(scanned);
+                }
+                finally { CM15BoardCommandsTests.Finish(f, device); }
+            }
         }
 
         static void Upgrade()
