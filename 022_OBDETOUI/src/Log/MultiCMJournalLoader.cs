@@ -175,11 +175,12 @@ namespace OBDETO.UI.Log
                 foreach (var volumeInfo in volumeInfos)
                 {
                     // A volume is kept if either its first or last record date falls in the
-                    // window; with All every volume is kept.
+                    // window, or it spans the whole window; with All every volume is kept.
                     if (
                         DateRange == eDateRange.All ||
                         JournalMethods.Between(volumeInfo.Header.FirstRecDate, minDate, maxDate) ||
-                        JournalMethods.Between(volumeInfo.Header.LastRecDate, minDate, maxDate)
+                        JournalMethods.Between(volumeInfo.Header.LastRecDate, minDate, maxDate) ||
+                        (volumeInfo.Header.FirstRecDate < minDate && volumeInfo.Header.LastRecDate > maxDate)
                        )
                     {
                         journalVolumeInfos.AddItemById(volumeInfo, recloserNode);
