@@ -488,9 +488,10 @@ namespace OBDETO.UI.Log
                             foreach (var volume in recloser.LoadVolumeInfos(logType))
                             {
                                 // A volume is kept when its first or last record date falls within
-                                // the range.
+                                // the range, or when it spans the whole range.
                                 if (JournalMethods.Between(volume.Header.FirstRecDate, minDate, maxDate)
-                                    || JournalMethods.Between(volume.Header.LastRecDate, minDate, maxDate))
+                                    || JournalMethods.Between(volume.Header.LastRecDate, minDate, maxDate)
+                                    || (volume.Header.FirstRecDate < minDate && volume.Header.LastRecDate > maxDate))
                                 {
                                     volumes.Add(volume);
                                 }
@@ -569,7 +570,8 @@ namespace OBDETO.UI.Log
                             foreach (var volume in volumes)
                             {
                                 if (JournalMethods.Between(volume.Header.FirstRecDate, minDate, maxDate)
-                                    || JournalMethods.Between(volume.Header.LastRecDate, minDate, maxDate))
+                                    || JournalMethods.Between(volume.Header.LastRecDate, minDate, maxDate)
+                                    || (volume.Header.FirstRecDate < minDate && volume.Header.LastRecDate > maxDate))
                                 {
                                     logs.AddItemById(volume, recloser);
                                     nTasks++;
