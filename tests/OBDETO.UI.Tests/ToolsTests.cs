@@ -155,6 +155,26 @@ namespace OBDETO.UI.Tests
             }
         }
 
+        /// <summary>
+        /// A copy that holds no element (the editor's copy of a selection without elements)
+        /// pasted into the circuit editor adds nothing.
+        /// </summary>
+        [Fact]
+        public void UddgCircuitEditor_PastedCopyWithoutElementsAddsNothing()
+        {
+            var cm = new CMminInfo(eDevSeries.CM15, 0);
+            using (var frm = new frmUDDGCircuit(UDDGCircuit.Create(), cm, "S1", null, false, Meta, eLangs.EN, false, eBuildTypes.Release))
+            {
+                frm.Show();
+                var display = (OBDETO.Diagram.UI.Display)typeof(frmUDDGCircuit).GetField("display1", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(frm);
+                PumpUntil(() => display.Project != null && display.Diagram != null, 5000);
+
+                var copy = frm.ShapesToXml(new OBDETO.Diagram.Shape[0]);
+                Assert.Empty(frm.ShapesFromXml(copy, display.Diagram, display.Project.ShapeTypes));
+                frm.Close();
+            }
+        }
+
         [Fact]
         public void JournalExport_WritesVisibleColumnsAndRowsToExcel()
         {
