@@ -822,18 +822,25 @@ namespace OBDETO.UI.UDDG
                     if (block.IsEmptyXml)
                     {
                         e.Appearance.ForeColor = e.Node.Focused ? Color.WhiteSmoke : Color.Gray;
-                        e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Italic);
+                        if (_fontEmptyXml == null)
+                            _fontEmptyXml = new Font(e.Appearance.Font, FontStyle.Italic);
+                        e.Appearance.Font = _fontEmptyXml;
                     }
 
                     if (!block.IsDefaultName && !block.IsEmptyXml)
                     {
-                        e.Appearance.Font = new Font(e.Appearance.Font, FontStyle.Bold);
+                        if (_fontNamed == null)
+                            _fontNamed = new Font(e.Appearance.Font, FontStyle.Bold);
+                        e.Appearance.Font = _fontNamed;
                     }
                 }
                 return;
             }
             base.tlBlocks_NodeCellStyle(sender, e);
         }
+
+        private Font _fontEmptyXml;
+        private Font _fontNamed;
 
         /// <summary>
         /// The diagram windows are closed only after the base has decided not to cancel. A
