@@ -425,9 +425,13 @@ namespace OBDETO.UI.UDDG {
 			// Only the Name cell is greyed and italicised for rows that cannot be chosen.
 			if (e.Column.FieldName == "Name" && !CanSelectRow(v, e.RowHandle)) {
 				e.Appearance.ForeColor = Color.LightGray;
-				e.Appearance.Font = new Font(e.Appearance.GetFont(), FontStyle.Italic);
+				if (_fontNotSelectable == null)
+					_fontNotSelectable = new Font(e.Appearance.GetFont(), FontStyle.Italic);
+				e.Appearance.Font = _fontNotSelectable;
 			}
 		}
+
+		private Font _fontNotSelectable;
 
 		private void bgvView_DoubleClick(object sender, EventArgs e) {
 			var view = sender as DevExpress.XtraGrid.Views.Grid.GridView;
