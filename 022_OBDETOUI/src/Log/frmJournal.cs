@@ -70,6 +70,8 @@ namespace OBDETO.UI.Log
 
         private Font Font_CMFilter_Empty = null;
         private Font Font_CMFilter_NotEmpty = null;
+        private Font Font_RowIndicator = null;
+        private Font Font_Attention = null;
 
         private Dictionary<string, BarCheckItem> _bandAlias_x_bci = new Dictionary<string, BarCheckItem>();
         private int separatorWidth = 2;
@@ -1140,7 +1142,8 @@ namespace OBDETO.UI.Log
 
                 // Row numbers are one-based: row handle 0 shows "1".
                 var indicatorText = (e.RowHandle + 1).ToString();
-                e.Appearance.Font = e.Cache.GetFont(new Font(e.Appearance.Font.FontFamily, 6), FontStyle.Regular);
+                if (Font_RowIndicator == null) { Font_RowIndicator = new Font(e.Appearance.Font.FontFamily, 6); }
+                e.Appearance.Font = e.Cache.GetFont(Font_RowIndicator, FontStyle.Regular);
                 e.Painter.DrawObject(e.Info);
                 
                 // now draw your custom text  
@@ -1174,7 +1177,11 @@ namespace OBDETO.UI.Log
                 {
                     var priority = (eMsgPriority)o;
                     // Events with Attention priority are shown in bold.
-                    if (priority == eMsgPriority.Attention) { e.Appearance.Font = new Font(e.Appearance.GetFont(), FontStyle.Bold); }
+                    if (priority == eMsgPriority.Attention)
+                    {
+                        if (Font_Attention == null) { Font_Attention = new Font(e.Appearance.GetFont(), FontStyle.Bold); }
+                        e.Appearance.Font = Font_Attention;
+                    }
                 }
             }
         }
