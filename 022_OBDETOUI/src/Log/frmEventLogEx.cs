@@ -169,6 +169,8 @@ namespace OBDETO.UI.Log
 
         Font Font_CMFilter_Empty;
         Font Font_CMFilter_NotEmpty;
+        Font Font_RowIndicator;
+        Font Font_Emergency;
 
         readonly List<string> _hiddenProtStateCols = new List<string>();
         uint? _lastSelectedFaultId = null;
@@ -1355,7 +1357,9 @@ namespace OBDETO.UI.Log
                 if (gview.IsFilterRow(e.RowHandle)) return;
                 //calculate row number
                 var RowNumber = (e.RowHandle + 1).ToString();
-                e.Appearance.Font = e.Cache.GetFont(new Font(e.Appearance.Font.FontFamily, 6f), FontStyle.Regular);
+                if (Font_RowIndicator == null)
+                    Font_RowIndicator = new Font(e.Appearance.Font.FontFamily, 6f);
+                e.Appearance.Font = e.Cache.GetFont(Font_RowIndicator, FontStyle.Regular);
 
                 e.Painter.DrawObject(e.Info);
 
@@ -1388,7 +1392,9 @@ namespace OBDETO.UI.Log
                         var prio = (eMsgPriority)priority;
                         if (prio == eMsgPriority.Emergency)
                         {
-                            e.Appearance.Font = new Font(e.Appearance.GetFont(), FontStyle.Bold);
+                            if (Font_Emergency == null)
+                                Font_Emergency = new Font(e.Appearance.GetFont(), FontStyle.Bold);
+                            e.Appearance.Font = Font_Emergency;
                         }
                     }
                 }
