@@ -66,6 +66,8 @@ namespace OBDETO.UI.TCC
 			}
 		}
 
+		private Font fRowIndicatorFont = null;
+
 		private bool fReadOnly = false;
 		[DefaultValue(false)]
 		public bool ReadOnly
@@ -172,7 +174,9 @@ namespace OBDETO.UI.TCC
 
                 // Row numbers are 1-based, e.g. handle 0 is drawn as "1".
                 string s = (e.RowHandle + 1).ToString();
-                e.Appearance.Font = e.Cache.GetFont(new Font(e.Appearance.Font.FontFamily, 6f), FontStyle.Regular);
+                if (fRowIndicatorFont == null)
+                    fRowIndicatorFont = new Font(e.Appearance.Font.FontFamily, 6f);
+                e.Appearance.Font = e.Cache.GetFont(fRowIndicatorFont, FontStyle.Regular);
                 e.Painter.DrawObject(e.Info);
                 Rectangle r = new Rectangle(e.Bounds.X + 15, e.Bounds.Y, e.Bounds.Width - 3, e.Bounds.Height);
                 Brush b = e.Cache.GetSolidBrush(Color.Gray);
