@@ -142,6 +142,26 @@ namespace OBDETO.UI.Tests
         }
 
         [Fact]
+        public void ProtCmdsPanel_CM15_WithoutGroupCommand_PressedGroupButtonSendsNothing()
+        {
+            var cmds = CmdBlockMaker.CreateProtCmds(Meta, eDevSeries.CM15, eLangs.EN);
+            using (var frm = new Form())
+            {
+                var panel = new ctrlProtCmds();
+                frm.Controls.Add(panel);
+                panel.Init(cmds, new DSDP(-1, -1), (b, t, v, d, bt) => true);
+                panel.SetRecloser(new RecloserNode("R1", eDevSeries.CM15, 1) { Id = 1 });
+                frm.Show();
+
+                var sent = new List<OnCommandEventArgs>();
+                panel.OnCommand += e => sent.Add(e);
+                Find<TogglerButton>(panel).First(o => o.Name == "cbGroup2").PerformClick();
+
+                Assert.Empty(sent);
+            }
+        }
+
+        [Fact]
         public void SettingsCmdsPanel_CM15_ReadAllSendsTheReadOfEachSettingsObject()
         {
             var cmds = CmdBlockMaker.CreateSettingsCmds(Meta, eDevSeries.CM15, eLangs.EN);
