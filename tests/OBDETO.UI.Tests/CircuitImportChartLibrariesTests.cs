@@ -527,6 +527,49 @@ namespace OBDETO.UI.Tests
         }
 
         /// <summary>
+        /// A preset without protection values, focused in the selector after a usable one, is
+        /// reported and leaves the selector with no result, so OK cannot give the one before it.
+        /// </summary>
+        [Fact]
+        public void SelectorFocusedOnAPresetWithoutProtectionValues_HoldsNoPreset()
+        {
+            Assert.NotNull(Meta);
+            var tree = new CMFuncConfTree(eLangs.EN);
+            var folder = tree.GetMyCircuitsFolder(true);
+            tree.AddNode(tree.NewFuncConf(new CMFuncConfPreset(FuncConf("Feeder A", "1"), eDevSeries.CM18), folder));
+            tree.AddNode(tree.NewFuncConf(new CMFuncConfPreset(new CMFuncConf { Name = "Blank", ProtConf = new CMVal[0], OvrConf = new DataPointOverride[0] }, eDevSeries.CM18), folder));
+            var lib = PathService.SystemFuncConfLibraryPath;
+            Assert.False(File.Exists(lib));
+            tree.Save(lib);
+            try
+            {
+                using (var watch = new ModalWatch())
+                using (var frm = new frmCMFuncConfPresetSelector(eDevSeries.CM18, new Version(2, 0), Meta, eLangs.EN, false))
+                {
+                    frm.Show();
+                    var tl = (DevExpress.XtraTreeList.TreeList)frm.Controls.Find("tlNodes", true).Single();
+                    var presets = new Dictionary<string, DevExpress.XtraTreeList.Nodes.TreeListNode>();
+                    PumpUntil(() =>
+                    {
+                        tl.NodesIterator.DoOperation(n => { var p = tl.GetDataRecordByNode(n) as CMFuncConfPreset; if (p != null) presets[p.FuncConf.Name] = n; });
+                        return presets.Count == 2;
+                    });
+                    tl.FocusedNode = presets["Feeder A"];
+                    PumpUntil(() => frm.Result != null);
+                    tl.FocusedNode = presets["Blank"];
+                    PumpUntil(() => watch.Seen.Count > 0);
+
+                    Assert.Null(frm.Result);
+                    Assert.False(((Button)frm.Controls.Find("bOK", true).Single()).Enabled);
+                    Assert.NotEmpty(watch.Seen);
+                    Assert.All(watch.Seen, o => Assert.StartsWith("frmError", o));
+                    frm.Close();
+                }
+            }
+            finally { File.Delete(lib); }
+        }
+
+        /// <summary>
         /// A preset of the library, chosen in the selector (shown modally, the preset focused in
         /// its tree, OK pressed), becomes the recloser's function configuration, and the
         /// recloser's settings, loaded as the settings editor loads them, carry its values.
