@@ -12,10 +12,10 @@ using Xunit;
 namespace OBDETO.AllDevices.Tests
 {
     [Collection("meta")]
-    public class Issue19TeliPointsTests
+    public class ProtTableTeliPointsTests
     {
         readonly Metabase meta;
-        public Issue19TeliPointsTests(MetaFixture f) { meta = f.Meta; }
+        public ProtTableTeliPointsTests(MetaFixture f) { meta = f.Meta; }
 
         ICMSettings Defaults(eDevSeries series, CMFuncConf fc)
         {

@@ -11,10 +11,10 @@ using Xunit;
 namespace OBDETO.AllDevices.Tests
 {
     [Collection("meta")]
-    public class Issue19CM18ProtTests
+    public class CM18TwoSidedProtTests
     {
         readonly Metabase meta;
-        public Issue19CM18ProtTests(MetaFixture f) { meta = f.Meta; }
+        public CM18TwoSidedProtTests(MetaFixture f) { meta = f.Meta; }
 
         // Two CM18 reclosers whose function configuration has a bidirectional OC (two sides):
         // the protection table fills their default settings and compares them, side by side, and finds
