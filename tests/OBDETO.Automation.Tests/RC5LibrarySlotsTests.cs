@@ -23,7 +23,7 @@ namespace OBDETO.Automation.Tests
     }
 
     [Collection("ObdetoDB")]
-    public class Issue42RC5LibrarySlotsTests
+    public class RC5LibrarySlotsTests
     {
         [Fact]
         public void FourElementsOnFourLibrariesAreUploadedAndReadBack()

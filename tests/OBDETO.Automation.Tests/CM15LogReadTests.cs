@@ -5,7 +5,7 @@ namespace OBDETO.Automation.Tests
 {
     /// <summary>The CM15 event and change logs read through the automation API from the controller stand-in.</summary>
     [Collection("ObdetoDB")]
-    public class Issue19CM15LogTests
+    public class CM15LogReadTests
     {
         [Fact]
         public void EventAndChangeLogs_Downloaded_AndEventReadWithItsTime()

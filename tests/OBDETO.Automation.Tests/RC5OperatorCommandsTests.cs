@@ -44,7 +44,7 @@ namespace OBDETO.Automation.Tests
     }
 
     [Collection("ObdetoDB")]
-    public class Issue45RC5CommandsTests
+    public class RC5OperatorCommandsTests
     {
         [Fact]
         public void OperatorCommandsChangeWhatTheUnitReports()

@@ -25,14 +25,14 @@ namespace OBDETO.Automation.Tests
     /// 4321). The dispatcher starts in the constructor, as a script starts it before its work.
     /// </summary>
     [Collection("ObdetoDB")]
-    public class Issue21ReconnectTests : IDisposable
+    public class CM15ReconnectTests : IDisposable
     {
         const string Serial = "CM15-008-21";
         readonly string _dir = Path.Combine(Path.GetTempPath(), "obdeto_auto_" + Guid.NewGuid().ToString("N"));
         readonly StandIn _device = new StandIn("CM15Controller", "-port={0} -serial=" + Serial + " -password=4321 -fw=13.0.5", "listening");
         readonly Connector _connector;
 
-        public Issue21ReconnectTests()
+        public CM15ReconnectTests()
         {
             var logger = new Logger(Path.Combine(_dir, "auto.log"), 3, false);
             var db = ObdetoDB.Create(Path.Combine(_dir, "db"), logger, metaPath: CM15ConnectionTests.MetabaseWithAutomationRoots(_dir));
@@ -60,7 +60,7 @@ namespace OBDETO.Automation.Tests
 
     /// <summary>Reading one settings kind of an RC5 unit, and creating default settings.</summary>
     [Collection("ObdetoDB")]
-    public class Issue21SettingsTests : IDisposable
+    public class RC5SettingsKindTests : IDisposable
     {
         readonly string _dir = Path.Combine(Path.GetTempPath(), "obdeto_auto_" + Guid.NewGuid().ToString("N"));
 

@@ -9,7 +9,7 @@ namespace OBDETO.Automation.Tests
     /// behind), each read back from the state the unit reports.
     /// </summary>
     [Collection("ObdetoDB")]
-    public class Issue45CM15CommandsTests
+    public class CM15OperatorCommandsTests
     {
         static readonly string[] Elements = { "ProtOn", "ARon", "ABRon", "HLon", "EFon", "SEFon", "UVon", "UFon", "LSon", "VUon", "CUon", "NVSon", "BFSon", "OVon", "OFon" };
 

@@ -20,7 +20,7 @@ namespace OBDETO.Automation.Tests
     }
 
     [Collection("ObdetoDB")]
-    public class Issue45PasswordTests
+    public class PciPasswordTests
     {
         [Fact]
         public void CM15NextConnectNeedsThePasswordSetBySetPCIpswd()
