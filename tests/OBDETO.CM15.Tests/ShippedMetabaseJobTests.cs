@@ -14,10 +14,10 @@ namespace OBDETO.CM15.Tests
 {
     /// <summary>CM15 jobs that read the shipped Metabase: UDDG incoming signals and the event log table.</summary>
     [Collection("meta")]
-    public class Issue19MetabaseJobTests
+    public class ShippedMetabaseJobTests
     {
         readonly MellaVan.Data.Metabase _meta;
-        public Issue19MetabaseJobTests(MetaFixture f) { _meta = f.Meta; }
+        public ShippedMetabaseJobTests(MetaFixture f) { _meta = f.Meta; }
 
         [Fact]
         public void UddgCircuitWithInputs_ToDeviceAndBack_KeepsItsSignals()
