@@ -11,11 +11,11 @@ namespace OBDETO.RC5.Tests
 {
     /// <summary>RC5 fault and load profile records shown as table rows with their measured values (shipped Metabase).</summary>
     [Collection("structtree")]
-    public class Issue19ProfileTableTests
+    public class ProfileTableTests
     {
         static readonly DateTime T0 = new DateTime(2024, 5, 1, 10, 0, 0, DateTimeKind.Utc);
         static readonly MellaVan.Data.Metabase Meta = MellaVan.Data.Metabase.LoadFromXml(
-            Path.Combine(Path.GetDirectoryName(new Uri(typeof(Issue19ProfileTableTests).Assembly.CodeBase).LocalPath), "Metabase.xml"));
+            Path.Combine(Path.GetDirectoryName(new Uri(typeof(ProfileTableTests).Assembly.CodeBase).LocalPath), "Metabase.xml"));
         static RC5Val Val(ushort ds, ushort dp, string val) { return new RC5Val { DS = ds, DP = dp, iVT = (ushort)eVARENUM.VT_I4, Val = val }; }
 
         static DataRow Row(IJournal log)
