@@ -13,7 +13,7 @@ using Xunit;
 namespace OBDETO.UI.Tests
 {
     [Collection("ui")]
-    public class Issue19FuncConfExportTests : IDisposable
+    public class FuncConfExportTests : IDisposable
     {
         readonly string dir = Path.Combine(Path.GetTempPath(), "obdeto_ui19_" + Guid.NewGuid().ToString("N"));
 
@@ -22,14 +22,14 @@ namespace OBDETO.UI.Tests
             get
             {
                 if (!PathService.IsInitialized)
-                    PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(Issue19FuncConfExportTests).Assembly.Location), "OBDETO.exe"));
+                    PathService.Init(Path.Combine(Path.GetDirectoryName(typeof(FuncConfExportTests).Assembly.Location), "OBDETO.exe"));
                 // the shipped Metabase and the structure trees built from it (another test may have built them from its own)
                 StructTreeCache.Clear();
                 return PathService.LoadMetabase(null, eLangs.EN, loadCache: true);
             }
         }
 
-        public Issue19FuncConfExportTests() { Directory.CreateDirectory(dir); }
+        public FuncConfExportTests() { Directory.CreateDirectory(dir); }
         public void Dispose() { try { Directory.Delete(dir, true); } catch (IOException) { } }
 
         // A CM18 preset exported from the preset library as the firmware archive (fwcfg.zip): the
