@@ -17,7 +17,7 @@ namespace Psi.Tests
     /// buttons at the window's size, the state icons, the message box buttons).
     /// </summary>
     [Collection("Psi station")]
-    public class PsiIssue20Tests : IClassFixture<PsiIssue20Tests.Station>, IClassFixture<AisuikStandIn>
+    public class PsiWorkplaceAndRunPageTests : IClassFixture<PsiWorkplaceAndRunPageTests.Station>, IClassFixture<AisuikStandIn>
     {
         /// <summary>
         /// The Psi station of these tests; the structure cache that its metabase load fills is
@@ -32,7 +32,7 @@ namespace Psi.Tests
 
         readonly Rc5Station _st;
 
-        public PsiIssue20Tests(Station st, AisuikStandIn db)
+        public PsiWorkplaceAndRunPageTests(Station st, AisuikStandIn db)
         {
             _st = st.St;
         }
