@@ -204,11 +204,11 @@ namespace VeltaRio.Tests
                         var grid = (OBDETO.UI.Base.ctrlBandGridSettingsEditor)((System.Collections.IDictionary)Ui.Get(ctrl, "SubEditorBlockId_x_Editors"))[block.Id];
                         if (value is bool)
                         {
-                            Assert.IsAssignableFrom<DevExpress.XtraEditors.CheckEdit>(Issue29SettingsGridTests.OpenEditor(grid, cell)).Checked = (bool)value;
+                            Assert.IsAssignableFrom<DevExpress.XtraEditors.CheckEdit>(SettingsGridTests.OpenEditor(grid, cell)).Checked = (bool)value;
                             ((DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(grid, "GView")).CloseEditor();
                         }
                         else
-                            Issue29SettingsGridTests.Type(grid, cell, Convert.ToString(value));
+                            SettingsGridTests.Type(grid, cell, Convert.ToString(value));
                         Ui.Pump(300);
                         Assert.Equal(Convert.ToString(value), Convert.ToString(cell.Value));
                         return cells;
@@ -377,14 +377,14 @@ namespace VeltaRio.Tests
                 Edit(panel, eWellknownObjects.ProtStngs, "frmProtEditor", "ctrlProtEditor1", null, (ctrl, dt) =>
                 {
                     var grid = (OBDETO.UI.Base.ctrlBandGridSettingsEditor)ctrl;
-                    Issue29SettingsGridTests.ShowBlock(grid, "Overcurrent 1");
-                    Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
-                    var lib = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary");
+                    SettingsGridTests.ShowBlock(grid, "Overcurrent 1");
+                    SettingsGridTests.Pick(grid, SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
+                    var lib = SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary");
                     ei = lib.Value;
-                    Issue29SettingsGridTests.ShowBlock(grid, "Curve library");
+                    SettingsGridTests.ShowBlock(grid, "Curve library");
                     PickInCurveView(grid, lib, OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, "cm15-curve-view");
                     Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI, lib.Value);
-                    Issue29SettingsGridTests.AssertShown(grid, lib, OBDETO.Data.TCC.TCCLibraryManager.Cached[OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI].GetDisplayName(false, true, true));
+                    SettingsGridTests.AssertShown(grid, lib, OBDETO.Data.TCC.TCCLibraryManager.Cached[OBDETO.Data.TCC.TCCLibrary.KEY_IEC_VI].GetDisplayName(false, true, true));
                     UiDialogs.Shot("cm15-curve-view-library-in-grid");
                 });
                 Assert.Equal(OBDETO.Data.TCC.TCCLibrary.KEY_IEC_EI, ei);
@@ -417,8 +417,8 @@ namespace VeltaRio.Tests
                 Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
             });
             // a click in the library cell opens its editor, a click on the editor's button the curve view
-            var editor = Issue29SettingsGridTests.ClickCell(grid, lib);
-            var inner = Issue29SettingsGridTests.Controls(editor).OfType<Button>().Single();
+            var editor = SettingsGridTests.ClickCell(grid, lib);
+            var inner = SettingsGridTests.Controls(editor).OfType<Button>().Single();
             MouseClick(inner, new System.Drawing.Point(inner.Width / 2, inner.Height / 2));
         }
 

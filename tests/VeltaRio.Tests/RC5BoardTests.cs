@@ -336,19 +336,19 @@ namespace VeltaRio.Tests
             try
             {
                 CreateDefault(board);
-                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
-                Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
-                var cell = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary");
-                Issue29SettingsGridTests.ShowBlock(grid, "Library curve");
+                var grid = SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                SettingsGridTests.Pick(grid, SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "IEC library");
+                var cell = SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary");
+                SettingsGridTests.ShowBlock(grid, "Library curve");
                 var presets = OBDETO.Data.TCC.TCCLibraryManager.Cached.Values.Where(o => o.StorageType == OBDETO.Data.TCC.eTCCStorages.Preset && o.Type == OBDETO.Data.TCC.eTCCTypes.IEC);
                 var iec = presets.First();
                 var vi = presets.Single(o => o.Name == "VI");
                 Assert.Equal(iec.UniqueKey, Convert.ToString(cell.Value));
-                Issue29SettingsGridTests.AssertShown(grid, cell, iec.GetDisplayName(false, true, true));
+                SettingsGridTests.AssertShown(grid, cell, iec.GetDisplayName(false, true, true));
                 UiDialogs.Shot("rc5-library-curve");
 
                 CM15BoardCommandsTests.PickInCurveView(grid, cell, vi.UniqueKey, "rc5-curve-view");
-                Issue29SettingsGridTests.AssertShown(grid, cell, vi.GetDisplayName(false, true, true));
+                SettingsGridTests.AssertShown(grid, cell, vi.GetDisplayName(false, true, true));
                 Assert.Equal(vi.UniqueKey, Convert.ToString(cell.Value));
                 Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                 ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
@@ -495,10 +495,10 @@ namespace VeltaRio.Tests
             try
             {
                 CreateDefault(board);
-                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Sensitive earth fault");
+                var grid = SettingsGridTests.OpenProt(board, r, "Sensitive earth fault");
                 try
                 {
-                    Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.Side2.SEF.TCCType"), "IEC library");
+                    SettingsGridTests.Pick(grid, SettingsGridTests.Cell(grid, ".Group1.Side2.SEF.TCCType"), "IEC library");
                     var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(grid, "DT");
                     int td = 0, oc2 = 0, ef1 = 0;
                     System.Collections.Generic.List<double> before = null, after = null, sef = null, sefAfter = null;
@@ -520,7 +520,7 @@ namespace VeltaRio.Tests
                             gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == o);
                             gv.FocusedColumn = gv.Columns.ColumnByFieldName("TCCType");
                             gv.ShowEditor();
-                            var list = Issue29SettingsGridTests.Controls(gv.ActiveEditor).OfType<ComboBox>().Single();
+                            var list = SettingsGridTests.Controls(gv.ActiveEditor).OfType<ComboBox>().Single();
                             list.SelectedIndex = list.FindStringExact(t);
                             gv.CloseEditor();
                             Ui.Pump(300);
@@ -551,13 +551,13 @@ namespace VeltaRio.Tests
                             gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == rowOf(nsoc));
                             gv.FocusedColumn = gv.Columns.ColumnByFieldName("TCCType");
                             gv.ShowEditor();
-                            nsocTypes.Add(Issue29SettingsGridTests.Controls(gv.ActiveEditor).OfType<ComboBox>().Single().Items.Cast<object>().Select(o => o.ToString()).ToArray());
+                            nsocTypes.Add(SettingsGridTests.Controls(gv.ActiveEditor).OfType<ComboBox>().Single().Items.Cast<object>().Select(o => o.ToString()).ToArray());
                             UiDialogs.Shot("rc5-curve-view-nsoc-types");
                             gv.HideEditor();
                         }
                         Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
                     });
-                    Ui.Invoke(grid, "OnButtonEditButtonClick", Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), null);
+                    Ui.Invoke(grid, "OnButtonEditButtonClick", SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), null);
                     Assert.Equal(3, td);
                     Assert.Equal(3, oc2);
                     Assert.NotEqual(0, ef1);
@@ -569,19 +569,19 @@ namespace VeltaRio.Tests
                     Assert.Equal(new[] { dtAnsiIec, dtAnsiIec }, nsocTypes);
 
                     // the grid shows the type picked in the curve view at once, and its TELI block; the pickup current typed into its cell, then Save
-                    var ip = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TELI.Ip");
-                    Issue29SettingsGridTests.ShowBlock(grid, "Overcurrent 1");
-                    Issue29SettingsGridTests.AssertShown(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "TELI");
+                    var ip = SettingsGridTests.Cell(grid, ".Group1.OC1.TELI.Ip");
+                    SettingsGridTests.ShowBlock(grid, "Overcurrent 1");
+                    SettingsGridTests.AssertShown(grid, SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), "TELI");
                     UiDialogs.Shot("rc5-curve-view-type-in-grid");
-                    Issue29SettingsGridTests.ShowBlock(grid, "TELI");
-                    Issue29SettingsGridTests.Type(grid, ip, "150");
+                    SettingsGridTests.ShowBlock(grid, "TELI");
+                    SettingsGridTests.Type(grid, ip, "150");
                     UiDialogs.Shot("rc5-teli-pickup-typed");
                     Assert.Equal(150, Convert.ToDecimal(ip.Value));
-                    Issue29SettingsGridTests.ShowBlock(grid, "Negative sequence overcurrent");
-                    Assert.Equal(dtAnsiIec, Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.Side2.NSOC.TCCType"), "IEC library"));
-                    var nsocLib = Issue29SettingsGridTests.Cell(grid, ".Group1.Side2.NSOC.Library.TCCLibrary");
-                    Issue29SettingsGridTests.ShowBlock(grid, "Library curve", "Negative sequence overcurrent");
-                    Issue29SettingsGridTests.Row((DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(grid, "GView"), nsocLib); // its library row is shown
+                    SettingsGridTests.ShowBlock(grid, "Negative sequence overcurrent");
+                    Assert.Equal(dtAnsiIec, SettingsGridTests.Pick(grid, SettingsGridTests.Cell(grid, ".Group1.Side2.NSOC.TCCType"), "IEC library"));
+                    var nsocLib = SettingsGridTests.Cell(grid, ".Group1.Side2.NSOC.Library.TCCLibrary");
+                    SettingsGridTests.ShowBlock(grid, "Library curve", "Negative sequence overcurrent");
+                    SettingsGridTests.Row((DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(grid, "GView"), nsocLib); // its library row is shown
                     UiDialogs.Shot("rc5-nsoc-iec-library");
                     Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                     ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();

@@ -16,16 +16,16 @@ namespace VeltaRio.Tests
     /// hour old). Run under Xvfb.
     /// </summary>
     [Collection("ui")]
-    public class Issue51JournalTests
+    public class FeederJournalTests
     {
         [Fact]
         public void FeederEventLogListsTheRecordsOfACM15AndAnRC5ReadAtDifferentTimes()
         {
-            var units = Path.Combine(Path.GetDirectoryName(typeof(Issue51JournalTests).Assembly.Location), "CommSrv", "RC5Units.xml");
+            var units = Path.Combine(Path.GetDirectoryName(typeof(FeederJournalTests).Assembly.Location), "CommSrv", "RC5Units.xml");
             var shipped = File.ReadAllText(units);
             var records = string.Concat(Enumerable.Range(1, 4).Select(i => string.Format("<r Id=\"{0}\" Time=\"{1:s}\" EventType=\"{2}\" />", i, DateTime.Now.AddHours(-1).AddMinutes(i - 4), i % 2)));
             File.WriteAllText(units, Regex.Replace(shipped, "<EventLog><Records>.*?</Records>", "<EventLog><Records>" + records + "</Records>"));
-            try { RC5BoardTests.Run(nameof(Run), typeof(Issue51JournalTests)); }
+            try { RC5BoardTests.Run(nameof(Run), typeof(FeederJournalTests)); }
             finally { File.WriteAllText(units, shipped); }
         }
 
@@ -67,14 +67,14 @@ namespace VeltaRio.Tests
                 Ui.Pump(500);
 
                 // the feeder's event log: the 3 + 4 records; the CM15's alone once picked in the Reclosers box; its clear button: all again
-                var journal = Issue47FeederLogsTests.Open<OBDETO.UI.Log.frmJournal>((Control)Ui.Get(f, "ctrlFeederBoard1"), "RECLOSER log");
+                var journal = FeederLogsTests.Open<OBDETO.UI.Log.frmJournal>((Control)Ui.Get(f, "ctrlFeederBoard1"), "RECLOSER log");
                 var grid = (DevExpress.XtraGrid.GridControl)Ui.Get(journal, "gcLog");
                 Func<int> rows = () => grid.DataSource is System.Data.DataTable t ? t.Rows.Count : -1;
                 Ui.WaitFor(() => rows() == 7, 30);
                 UiDialogs.Shot("issue51-feeder-event-log");
-                Issue47FeederLogsTests.PickOne(journal, reclosers.Single(o => o.Series == eDevSeries.CM15));
+                FeederLogsTests.PickOne(journal, reclosers.Single(o => o.Series == eDevSeries.CM15));
                 Ui.WaitFor(() => rows() == 3, 30);
-                var clear = Issue29SettingsGridTests.Controls(journal).OfType<Button>().Single(o => o.Text == "✕" && o.Visible);
+                var clear = SettingsGridTests.Controls(journal).OfType<Button>().Single(o => o.Text == "✕" && o.Visible);
                 UiDialogs.Shot("issue51-feeder-event-log-narrowed");
                 CM15BoardCommandsTests.MouseClick(clear, new System.Drawing.Point(clear.Width / 2, clear.Height / 2));
                 Ui.WaitFor(() => rows() == 7, 30);

@@ -18,9 +18,9 @@ namespace VeltaRio.Tests
 {
     /// <summary>Issue 51, item 4: the TCC library's tabular and custom TELI curve types.</summary>
     [Collection("ui")]
-    public class Issue51TccLibraryTests
+    public class TccLibraryTests
     {
-        [Fact] public void TccLibrary_TabularCurveFromACsvIsSavedListedAndDrawnFromItsPoints_CustomTeliNamed() { Ui.RunInOwnDomain(typeof(Issue51TccLibraryTests), nameof(Tabular)); }
+        [Fact] public void TccLibrary_TabularCurveFromACsvIsSavedListedAndDrawnFromItsPoints_CustomTeliNamed() { Ui.RunInOwnDomain(typeof(TccLibraryTests), nameof(Tabular)); }
 
         static void Tabular()
         {

@@ -20,11 +20,11 @@ namespace VeltaRio.Tests
 {
     /// <summary>Issue 41, items 5 and 7: the tree lists' names are readable, a right click on a node opens its menu.</summary>
     [Collection("ui")]
-    public class Issue41TreeListTests
+    public class TreeListTests
     {
-        [Fact] public void DatabaseTreeShowsTheWholeNames() { Ui.RunInOwnDomain(typeof(Issue41TreeListTests), nameof(TreeNames)); }
-        [Fact] public void RightClickOnARecloserNodeOpensItsMenu() { Ui.RunInOwnDomain(typeof(Issue41TreeListTests), nameof(RightClick)); }
-        [Fact] public void UploadDialogShowsItsRowsNamesAndWritesOnlyTheCheckedComms() { Ui.RunInOwnDomain(typeof(Issue41TreeListTests), nameof(UploadComms)); }
+        [Fact] public void DatabaseTreeShowsTheWholeNames() { Ui.RunInOwnDomain(typeof(TreeListTests), nameof(TreeNames)); }
+        [Fact] public void RightClickOnARecloserNodeOpensItsMenu() { Ui.RunInOwnDomain(typeof(TreeListTests), nameof(RightClick)); }
+        [Fact] public void UploadDialogShowsItsRowsNamesAndWritesOnlyTheCheckedComms() { Ui.RunInOwnDomain(typeof(TreeListTests), nameof(UploadComms)); }
 
         static frmMain Start(out TreeList tl, out TreeView view, out RecloserNode r)
         {

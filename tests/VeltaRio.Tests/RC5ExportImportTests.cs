@@ -8,15 +8,15 @@ using OBDETO.AllDevices.Base;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using Xunit;
-using Grid = VeltaRio.Tests.Issue29SettingsGridTests;
+using Grid = VeltaRio.Tests.SettingsGridTests;
 
 namespace VeltaRio.Tests
 {
     /// <summary>Issue 51: a settings file the RC5 protection editor exported imports back on the board; the editor's read column. Run under Xvfb.</summary>
     [Collection("ui")]
-    public class Issue51ImportTests
+    public class RC5ExportImportTests
     {
-        [Fact] public void RC5EditorExportImportsBackOnTheBoardAndTheReadColumnShowsAFractionalTrippingTime() { RC5BoardTests.Run(nameof(ExportImport), typeof(Issue51ImportTests)); }
+        [Fact] public void RC5EditorExportImportsBackOnTheBoardAndTheReadColumnShowsAFractionalTrippingTime() { RC5BoardTests.Run(nameof(ExportImport), typeof(RC5ExportImportTests)); }
 
         /// <summary>
         /// The protection editor on OC1's definite time: its tripping time typed as 2.5 and pickup as 275, saved; the editor's Export

@@ -18,10 +18,10 @@ namespace VeltaRio.Tests
     /// the protection editor's value columns are headed by their group and side (item 6).
     /// </summary>
     [Collection("ui")]
-    public class Issue41BoardTests
+    public class BoardPanelsAndColumnsTests
     {
-        [Fact] public void CM15BoardReadButtonsAndSettingsLinksAreClickedWithTheMouse() { Ui.RunInOwnDomain(typeof(Issue41BoardTests), nameof(CM15Board)); }
-        [Fact] public void ProtectionColumnsNameGroupAndSideAndAValueTypedInGroup2SideReachesTheUnit() { RC5BoardTests.Run(nameof(ProtColumns), typeof(Issue41BoardTests)); }
+        [Fact] public void CM15BoardReadButtonsAndSettingsLinksAreClickedWithTheMouse() { Ui.RunInOwnDomain(typeof(BoardPanelsAndColumnsTests), nameof(CM15Board)); }
+        [Fact] public void ProtectionColumnsNameGroupAndSideAndAValueTypedInGroup2SideReachesTheUnit() { RC5BoardTests.Run(nameof(ProtColumns), typeof(BoardPanelsAndColumnsTests)); }
 
         /// <summary>The control lies inside the visible client area of every control holding it, so the mouse reaches it.</summary>
         static void AssertSeen(Control c)
@@ -98,18 +98,18 @@ namespace VeltaRio.Tests
             try
             {
                 RC5BoardTests.CreateDefault(board);
-                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                var grid = SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                 try
                 {
                     var dt = (OBDETO.AllDevices.Base.IDT)Ui.Get(grid, "DT");
                     var cm = dt.CMs.Single(o => o.Data.Kind == eCMSettingsKinds.Current);
-                    var dgv = Issue29SettingsGridTests.Controls(grid).OfType<DataGridView>().First(o => o.Columns.Count > 8);
+                    var dgv = SettingsGridTests.Controls(grid).OfType<DataGridView>().First(o => o.Columns.Count > 8);
                     var headers = dt.GetCMColumns(cm.Id).Select(c => dgv.Columns.Cast<DataGridViewColumn>().Single(o => ((DevExpress.XtraGrid.Columns.GridColumn)o.Tag).FieldName == c).HeaderText.Split('\n').Last()).ToArray();
                     Assert.True(dgv.ColumnHeadersVisible && dgv.ColumnHeadersHeight > 2 * dgv.Font.Height); // the band's caption and the column's
                     Assert.Equal(Enumerable.Range(1, 4).SelectMany(g => new[] { "Group " + g + ", Side 1", "Group " + g + ", Side 2" }), headers);
-                    Issue29SettingsGridTests.ShowBlock(grid, "Definite time", "Overcurrent 1");
+                    SettingsGridTests.ShowBlock(grid, "Definite time", "Overcurrent 1");
                     var cell = dt.GetCMCells(cm.Id).OfType<OBDETO.AllDevices.Base.vEditCell>().Single(o => o.Node.FullPath.EndsWith(".Group2.OC1.TD.Ip"));
-                    Issue29SettingsGridTests.Type(grid, cell, "123");
+                    SettingsGridTests.Type(grid, cell, "123");
                     UiDialogs.Shot("issue41-rc5-prot-group2");
                     Assert.Equal(123, Convert.ToDecimal(cell.Value));
                     Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);

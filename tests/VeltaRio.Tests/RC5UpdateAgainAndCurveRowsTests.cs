@@ -18,17 +18,17 @@ namespace VeltaRio.Tests
     /// RC5 protection editor's OC1 without a pickup row of its own. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
-    public class Issue46BoardTests
+    public class RC5UpdateAgainAndCurveRowsTests
     {
         [Fact]
         public void AfterACancelledOrFailedRC5UpdateFirmwareUpdateOpensTheWizardAndASecondUpdateRunsToItsEnd()
         {
-            Issue42FirmwareWizardTests.WithUnit("ProtOn=\"0\"", nameof(AfterCancel), string.Join(" ", Enumerable.Repeat("5", 300)) + " 100", "", typeof(Issue46BoardTests));
-            Issue42FirmwareWizardTests.WithUnit("ProtOn=\"0\"", nameof(AfterFailure), "0 20 40 60 100", " FailAt=\"40\" Reason=\"8\"", typeof(Issue46BoardTests));
+            FirmwareWizardChecksTests.WithUnit("ProtOn=\"0\"", nameof(AfterCancel), string.Join(" ", Enumerable.Repeat("5", 300)) + " 100", "", typeof(RC5UpdateAgainAndCurveRowsTests));
+            FirmwareWizardChecksTests.WithUnit("ProtOn=\"0\"", nameof(AfterFailure), "0 20 40 60 100", " FailAt=\"40\" Reason=\"8\"", typeof(RC5UpdateAgainAndCurveRowsTests));
         }
 
-        [Fact] public void CurveViewRowsOfARead2SidedRC5TakeALibraryEachWithoutAnError() { RC5BoardTests.Run(nameof(CurveViewRows), typeof(Issue46BoardTests)); }
-        [Fact] public void RC5OC1HasNoPickupRowAndItsCurveTypesPickupCurrentsAreUploadedAndReadBack() { RC5BoardTests.Run(nameof(OC1Pickups), typeof(Issue46BoardTests)); }
+        [Fact] public void CurveViewRowsOfARead2SidedRC5TakeALibraryEachWithoutAnError() { RC5BoardTests.Run(nameof(CurveViewRows), typeof(RC5UpdateAgainAndCurveRowsTests)); }
+        [Fact] public void RC5OC1HasNoPickupRowAndItsCurveTypesPickupCurrentsAreUploadedAndReadBack() { RC5BoardTests.Run(nameof(OC1Pickups), typeof(RC5UpdateAgainAndCurveRowsTests)); }
 
         static void AfterCancel()
         {
@@ -73,18 +73,18 @@ namespace VeltaRio.Tests
             {
                 RC5BoardTests.CreateDefault(board);
                 var elements = new[] { "OC1", "OC2", "EF1", "EF2" };
-                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                var grid = SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                 for (int i = 0; i < elements.Length; i++)
                 {
-                    Issue29SettingsGridTests.ShowBlock(grid, new[] { "Overcurrent 1", "Overcurrent 2", "Earth fault 1", "Earth fault 2" }[i]);
-                    Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1." + elements[i] + ".TCCType"), "IEC library");
+                    SettingsGridTests.ShowBlock(grid, new[] { "Overcurrent 1", "Overcurrent 2", "Earth fault 1", "Earth fault 2" }[i]);
+                    SettingsGridTests.Pick(grid, SettingsGridTests.Cell(grid, ".Group1." + elements[i] + ".TCCType"), "IEC library");
                 }
                 Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                 ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
                 ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose();
                 CM15BoardCommandsTests.UploadAll((Control)Ui.Get(board, "ctrlSettingsCmds1"), r, eWellknownObjects.ProtStngs);
                 RC5BoardTests.ReadSys(board, r);
-                grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                grid = SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                 try
                 {
                     var keys = new[] { TCCLibrary.KEY_IEC_VI, TCCLibrary.KEY_IEC_EI, TCCLibrary.KEY_IEC_VI, TCCLibrary.KEY_IEC_EI };
@@ -97,16 +97,16 @@ namespace VeltaRio.Tests
                                 && o.GetCell(null, "TCCType").Node.FullPath.EndsWith(".Group1." + elements[i] + ".TCCType")), keys[i], "issue46-curve-view-" + elements[i]);
                         Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
                     });
-                    Ui.Invoke(grid, "OnButtonEditButtonClick", Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), null);
+                    Ui.Invoke(grid, "OnButtonEditButtonClick", SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), null);
                     Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
-                    Assert.Equal(keys, elements.Select(o => Convert.ToString(Issue29SettingsGridTests.Cell(grid, ".Group1." + o + ".Library.TCCLibrary").Value)));
+                    Assert.Equal(keys, elements.Select(o => Convert.ToString(SettingsGridTests.Cell(grid, ".Group1." + o + ".Library.TCCLibrary").Value)));
                 }
                 finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }
             }
             finally { RC5BoardTests.Finish(f, r, board); }
         }
 
-        [Fact] public void CurveViewRowsOfARead2SidedRC5WithATypedNumberOfSectionsShowWithoutAnError() { RC5BoardTests.Run(nameof(TypedSections), typeof(Issue46BoardTests)); }
+        [Fact] public void CurveViewRowsOfARead2SidedRC5WithATypedNumberOfSectionsShowWithoutAnError() { RC5BoardTests.Run(nameof(TypedSections), typeof(RC5UpdateAgainAndCurveRowsTests)); }
 
         /// <summary>The unit read; OC2 and EF1 set to TELI, EF1's number of sections typed; the curve view opened from OC1's library cell, OC2's and EF1's rows clicked.</summary>
         static void TypedSections()
@@ -117,16 +117,16 @@ namespace VeltaRio.Tests
             try
             {
                 RC5BoardTests.ReadSys(board, r);
-                var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                var grid = SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                 try
                 {
                     foreach (var e in new[] { Tuple.Create("Overcurrent 2", "OC2"), Tuple.Create("Earth fault 1", "EF1") })
                     {
-                        Issue29SettingsGridTests.ShowBlock(grid, e.Item1);
-                        Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1." + e.Item2 + ".TCCType"), "TELI");
+                        SettingsGridTests.ShowBlock(grid, e.Item1);
+                        SettingsGridTests.Pick(grid, SettingsGridTests.Cell(grid, ".Group1." + e.Item2 + ".TCCType"), "TELI");
                     }
-                    Issue29SettingsGridTests.ShowBlock(grid, "TELI", "Earth fault 1");
-                    Issue29SettingsGridTests.Type(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.EF1.TELI.NumberOfSections"), "2");
+                    SettingsGridTests.ShowBlock(grid, "TELI", "Earth fault 1");
+                    SettingsGridTests.Type(grid, SettingsGridTests.Cell(grid, ".Group1.EF1.TELI.NumberOfSections"), "2");
                     Ui.WhenOpen<OBDETO.UI.TCC.frmTCC>(tcc =>
                     {
                         Ui.WaitFor(() => tcc.Rows != null, 30);
@@ -140,7 +140,7 @@ namespace VeltaRio.Tests
                         }
                         Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
                     });
-                    Ui.Invoke(grid, "OnButtonEditButtonClick", Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), null);
+                    Ui.Invoke(grid, "OnButtonEditButtonClick", SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), null);
                     Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 }
                 finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }
@@ -164,16 +164,16 @@ namespace VeltaRio.Tests
                 var types = new[] { Tuple.Create("Definite time", "TD", "121"), Tuple.Create("TELI", "TELI", "122"), Tuple.Create("TELA", "TELA", "123") };
                 foreach (var t in types)
                 {   // the type picked, its pickup current typed in its block, saved, uploaded and read back
-                    var grid = Issue29SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
+                    var grid = SettingsGridTests.OpenProt(board, r, "Overcurrent 1");
                     vEditCell ip;
                     try
                     {
                         var dt = (IDT)Ui.Get(grid, "DT");
                         Assert.DoesNotContain(dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>(), o => o.Node.Path.EndsWith(".OC1") && o.Node.Alias == "Pickup");
-                        ip = Issue29SettingsGridTests.Cell(grid, ".Group1.OC1." + t.Item2 + ".Ip");
-                        Issue29SettingsGridTests.Pick(grid, Issue29SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), t.Item1);
-                        Issue29SettingsGridTests.ShowBlock(grid, t.Item1, "Overcurrent 1");
-                        Issue29SettingsGridTests.Type(grid, ip, t.Item3);
+                        ip = SettingsGridTests.Cell(grid, ".Group1.OC1." + t.Item2 + ".Ip");
+                        SettingsGridTests.Pick(grid, SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), t.Item1);
+                        SettingsGridTests.ShowBlock(grid, t.Item1, "Overcurrent 1");
+                        SettingsGridTests.Type(grid, ip, t.Item3);
                         UiDialogs.Shot("issue46-rc5-oc1-" + t.Item2 + "-pickup");
                         Assert.Equal(decimal.Parse(t.Item3), Convert.ToDecimal(ip.Value));
                         Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);

@@ -20,7 +20,7 @@ namespace VeltaRio.Tests
     /// log panel's buttons. Run under Xvfb and in its own network and process namespace.
     /// </summary>
     [Collection("ui")]
-    public class Issue18RC5AutodetectTests
+    public class RC5AutodetectTests
     {
         [Fact] public void AutodetectRecloserTakesItsTypeOnUSBConnectAndReadsAndErasesItsLogs() { Run(nameof(UsbConnect)); }
 
@@ -45,7 +45,7 @@ namespace VeltaRio.Tests
         /// <summary>The body in an AppDomain whose config puts the RC5 service on a free port.</summary>
         static void Run(string method)
         {
-            var bin = Path.GetDirectoryName(typeof(Issue18RC5AutodetectTests).Assembly.Location);
+            var bin = Path.GetDirectoryName(typeof(RC5AutodetectTests).Assembly.Location);
             var config = Path.Combine(Ui.TempDir(), "VeltaRio.exe.config");
             File.WriteAllText(config, File.ReadAllText(Path.Combine(bin, "VeltaRio.exe.config")).Replace("127.0.0.1:8540", "127.0.0.1:" + FreePort()));
             Environment.SetEnvironmentVariable("TELCOMMS_PORT", FreePort().ToString());
@@ -67,7 +67,7 @@ namespace VeltaRio.Tests
             {
                 try
                 {
-                    typeof(Issue18RC5AutodetectTests).GetMethod(method, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
+                    typeof(RC5AutodetectTests).GetMethod(method, System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic).Invoke(null, null);
                     return null;
                 }
                 catch (System.Reflection.TargetInvocationException e) { return e.InnerException.ToString(); }

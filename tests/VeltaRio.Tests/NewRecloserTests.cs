@@ -18,9 +18,9 @@ namespace VeltaRio.Tests
     /// offers and with Autodetect; its board opens and the dialog opens again.
     /// </summary>
     [Collection("ui")]
-    public class Issue18NewRecloserTests
+    public class NewRecloserTests
     {
-        [Fact] public void NewRecloserWithEachFunctionalityAndModelOpensItsBoard() { Ui.RunInOwnDomain(typeof(Issue18NewRecloserTests), nameof(NewReclosers)); }
+        [Fact] public void NewRecloserWithEachFunctionalityAndModelOpensItsBoard() { Ui.RunInOwnDomain(typeof(NewRecloserTests), nameof(NewReclosers)); }
 
         static object[] Values(object combo)
         {

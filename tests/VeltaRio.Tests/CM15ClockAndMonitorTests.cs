@@ -19,10 +19,10 @@ namespace VeltaRio.Tests
     /// fields read where a CM15 reports them. Against the CM15 controller stand-in, run under Xvfb.
     /// </summary>
     [Collection("ui")]
-    public class Issue51CM15StateTests
+    public class CM15ClockAndMonitorTests
     {
-        [Fact] public void BoardWarnsOfTheUnitsClockFarOffUntilItIsSynchronized() { Ui.RunInOwnDomain(typeof(Issue51CM15StateTests), nameof(Time)); }
-        [Fact] public void MonitorCustomizedWithEveryFieldOfferedShowsTheUnitsValues() { Ui.RunInOwnDomain(typeof(Issue51CM15StateTests), nameof(Monitor)); }
+        [Fact] public void BoardWarnsOfTheUnitsClockFarOffUntilItIsSynchronized() { Ui.RunInOwnDomain(typeof(CM15ClockAndMonitorTests), nameof(Time)); }
+        [Fact] public void MonitorCustomizedWithEveryFieldOfferedShowsTheUnitsValues() { Ui.RunInOwnDomain(typeof(CM15ClockAndMonitorTests), nameof(Monitor)); }
 
         static void Time()
         {
@@ -38,7 +38,7 @@ namespace VeltaRio.Tests
                 var time = (ButtonEdit)Ui.Get(sys, "beDeviceTime");
                 Ui.WaitFor(() => fix.Visible && time.ForeColor == Color.Red, 30);
                 UiDialogs.Shot("issue51-cm15-time-off");
-                var sync = Issue29SettingsGridTests.Controls(time).OfType<Button>().First(o => o.Visible);
+                var sync = SettingsGridTests.Controls(time).OfType<Button>().First(o => o.Visible);
                 CM15BoardCommandsTests.MouseClick(sync, new Point(sync.Width / 2, sync.Height / 2));
                 Ui.WaitFor(() => !fix.Visible && time.ForeColor == Color.Black, 30);
                 UiDialogs.Shot("issue51-cm15-time-synced");

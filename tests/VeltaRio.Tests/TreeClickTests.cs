@@ -15,9 +15,9 @@ namespace VeltaRio.Tests
 {
     /// <summary>A real mouse click (xdotool on the Xvfb display) on a row of frmMain's database tree selects that row.</summary>
     [Collection("ui")]
-    public class Issue18TreeClickTests
+    public class TreeClickTests
     {
-        [Fact] public void MouseClickOnATreeRowSelectsThatRow() { Ui.RunInOwnDomain(typeof(Issue18TreeClickTests), nameof(Click)); }
+        [Fact] public void MouseClickOnATreeRowSelectsThatRow() { Ui.RunInOwnDomain(typeof(TreeClickTests), nameof(Click)); }
 
         static void Click()
         {

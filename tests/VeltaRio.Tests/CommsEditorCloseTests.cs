@@ -12,9 +12,9 @@ namespace VeltaRio.Tests
     /// The comms settings editor closed by the user while its background load still fills its grid.
     /// </summary>
     [Collection("ui")]
-    public class Issue34CommsEditorCloseTests
+    public class CommsEditorCloseTests
     {
-        [Fact] public void CommsEditorClosedWhileItsGridIsFilledClosesOnceTheLoadStops() { Ui.RunInOwnDomain(typeof(Issue34CommsEditorCloseTests), nameof(CloseWhileLoading)); }
+        [Fact] public void CommsEditorClosedWhileItsGridIsFilledClosesOnceTheLoadStops() { Ui.RunInOwnDomain(typeof(CommsEditorCloseTests), nameof(CloseWhileLoading)); }
 
         /// <summary>
         /// An RC5 recloser's comms editor opened from its board's row (after Create new) and closed as its
@@ -25,7 +25,7 @@ namespace VeltaRio.Tests
         static void CloseWhileLoading()
         {
             RecloserNode r; object board;
-            var f = Issue29SettingsGridTests.WithDefaults(out r, out board);
+            var f = SettingsGridTests.WithDefaults(out r, out board);
             var errors = UiDialogs.CatchErrors();
             try
             {

@@ -17,9 +17,9 @@ namespace VeltaRio.Tests
     /// voltages (one on) the unit reports (its whole message shown, issue 46), and a cancelled RC5 update names its reason. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
-    public class Issue42FirmwareWizardTests
+    public class FirmwareWizardChecksTests
     {
-        [Fact] public void CM15WizardRefusesWhileProtectionIsOnShowingBothLinesAndTheWarningAndShowsNoErrorOnceTheBoardsCommandsSwitchedItOffAndLocal() { Ui.RunInOwnDomain(typeof(Issue42FirmwareWizardTests), nameof(CM15)); }
+        [Fact] public void CM15WizardRefusesWhileProtectionIsOnShowingBothLinesAndTheWarningAndShowsNoErrorOnceTheBoardsCommandsSwitchedItOffAndLocal() { Ui.RunInOwnDomain(typeof(FirmwareWizardChecksTests), nameof(CM15)); }
 
         [Fact]
         public void RC5WizardRefusesAUnitWithProtectionOnAndUpdatesOneWithProtectionOffLocalAndAnAuxiliaryVoltage()
@@ -35,11 +35,11 @@ namespace VeltaRio.Tests
         /// <summary>Runs the RC5 board body with unit 6336 of CommSrv/RC5Units.xml given these attributes (and firmware steps with their attributes), put back afterwards.</summary>
         internal static void WithUnit(string attrs, string method, string steps = null, string stepsAttrs = "", Type type = null)
         {
-            var units = Path.Combine(Path.GetDirectoryName(typeof(Issue42FirmwareWizardTests).Assembly.Location), "CommSrv", "RC5Units.xml");
+            var units = Path.Combine(Path.GetDirectoryName(typeof(FirmwareWizardChecksTests).Assembly.Location), "CommSrv", "RC5Units.xml");
             var shipped = File.ReadAllText(units);
             var xml = shipped.Replace("PswdMode=\"0\"", "PswdMode=\"0\" " + attrs);
             File.WriteAllText(units, steps == null ? xml : System.Text.RegularExpressions.Regex.Replace(xml, "<FwSteps>[^<]*", "<FwSteps" + stepsAttrs + ">" + steps));
-            try { RC5BoardTests.Run(method, type ?? typeof(Issue42FirmwareWizardTests)); }
+            try { RC5BoardTests.Run(method, type ?? typeof(FirmwareWizardChecksTests)); }
             finally { File.WriteAllText(units, shipped); }
         }
 
@@ -96,7 +96,7 @@ namespace VeltaRio.Tests
                     // the Protection toggle and the Control mode's Local
                     foreach (var toggle in new[] { Tuple.Create("ctrlProtCmds1", "Protection", true), Tuple.Create("ctrlSysCmds1", "Local", false) })
                     {
-                        var b = Issue29SettingsGridTests.Controls((Control)Ui.Get(board, toggle.Item1)).OfType<OBDETO.UI.CMBoard.TogglerButton>().Single(o => o.Text == toggle.Item2 && o.Tag != null);
+                        var b = SettingsGridTests.Controls((Control)Ui.Get(board, toggle.Item1)).OfType<OBDETO.UI.CMBoard.TogglerButton>().Single(o => o.Text == toggle.Item2 && o.Tag != null);
                         Assert.Equal(toggle.Item3, b.Checked);
                         CM15BoardCommandsTests.MouseClick(b, new System.Drawing.Point(b.Width / 2, b.Height / 2));
                     }

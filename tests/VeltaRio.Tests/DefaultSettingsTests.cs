@@ -19,9 +19,9 @@ namespace VeltaRio.Tests
     /// (no type yet) is told it can't have settings.
     /// </summary>
     [Collection("ui")]
-    public class Issue18DefaultSettingsTests
+    public class DefaultSettingsTests
     {
-        [Fact] public void CreateNewOnNeverConnectedReclosersSavesProtectionAndCommsValues() { Ui.RunInOwnDomain(typeof(Issue18DefaultSettingsTests), nameof(CreateNew)); }
+        [Fact] public void CreateNewOnNeverConnectedReclosersSavesProtectionAndCommsValues() { Ui.RunInOwnDomain(typeof(DefaultSettingsTests), nameof(CreateNew)); }
 
         static void CreateNew()
         {

@@ -13,9 +13,9 @@ namespace VeltaRio.Tests
 {
     /// <summary>Issue 48, item 1: a database renamed in its properties shows its new name in the tree at once.</summary>
     [Collection("ui")]
-    public class Issue48DatabaseRenameTests
+    public class DatabaseRenameTests
     {
-        [Fact] public void DatabaseRenamedThroughItsMenuAndItsBoardShowsEachNewNameAtOnce() { Ui.RunInOwnDomain(typeof(Issue48DatabaseRenameTests), nameof(Rename)); }
+        [Fact] public void DatabaseRenamedThroughItsMenuAndItsBoardShowsEachNewNameAtOnce() { Ui.RunInOwnDomain(typeof(DatabaseRenameTests), nameof(Rename)); }
 
         static void Center(Control c) { CM15BoardCommandsTests.MouseClick(c, new Point(c.Width / 2, c.Height / 2)); }
 

@@ -16,9 +16,9 @@ namespace VeltaRio.Tests
 {
     /// <summary>Issue 47, item 4: in the fault-profile chart of an RC5 unit a group is made, renamed, moved and deleted in the "Ordering and grouping" tree.</summary>
     [Collection("ui")]
-    public class Issue47LogChartTests
+    public class LogChartTests
     {
-        [Fact] public void GroupIsMadeRenamedMovedAndDeletedInTheChartTree() { RC5BoardTests.Run(nameof(Groups), typeof(Issue47LogChartTests)); }
+        [Fact] public void GroupIsMadeRenamedMovedAndDeletedInTheChartTree() { RC5BoardTests.Run(nameof(Groups), typeof(LogChartTests)); }
 
         /// <summary>A real click on the bar item's entry in one of the strips.</summary>
         internal static void ClickItem(IEnumerable<ToolStrip> strips, BarItem item)
@@ -27,7 +27,7 @@ namespace VeltaRio.Tests
             CM15BoardCommandsTests.MouseClick(t.Owner, new Point(t.Bounds.X + t.Bounds.Width / 2, t.Bounds.Y + t.Bounds.Height / 2));
         }
 
-        static IEnumerable<ToolStrip> Strips(Form f) { return Issue29SettingsGridTests.Controls(f).OfType<ToolStrip>(); }
+        static IEnumerable<ToolStrip> Strips(Form f) { return SettingsGridTests.Controls(f).OfType<ToolStrip>(); }
 
         static void Center(Control c) { CM15BoardCommandsTests.MouseClick(c, new Point(c.Width / 2, c.Height / 2)); }
 

@@ -21,9 +21,9 @@ namespace VeltaRio.Tests
     /// dialog and another erased, saved, uploaded and read back after a reconnect.
     /// </summary>
     [Collection("ui")]
-    public class Issue47TariffScheduleTests
+    public class TariffScheduleEditorTests
     {
-        [Fact] public void WeeklyScheduleSlotEditedAndAnotherErasedAreUploadedAndReadBackAfterAReconnect() { Ui.RunInOwnDomain(typeof(Issue47TariffScheduleTests), nameof(WeeklySlots)); }
+        [Fact] public void WeeklyScheduleSlotEditedAndAnotherErasedAreUploadedAndReadBackAfterAReconnect() { Ui.RunInOwnDomain(typeof(TariffScheduleEditorTests), nameof(WeeklySlots)); }
 
         // The unit's tariff schedule as 009 CM15CATariffSchedule reads it: two daily and two weekly schedules, a season.
         const string Schedule = @"schedule:
@@ -45,8 +45,8 @@ namespace VeltaRio.Tests
         /// <summary>The slot editor of the weekly schedules, shown as the user picks the block in the block tree.</summary>
         static Control Weekly(object editor)
         {
-            Issue29SettingsGridTests.ShowBlock((OBDETO.UI.Base.ctrlBandGridSettingsEditor)editor, "Weekly schedules");
-            return Issue29SettingsGridTests.Controls((Control)editor).Where(o => o.GetType().Name == "ctrlCASlotsEditor").Single(o => ((vBlock)Ui.Get(Ui.Get(o, "DT"), "Block")).Member.Alias == "WeeklySchedules");
+            SettingsGridTests.ShowBlock((OBDETO.UI.Base.ctrlBandGridSettingsEditor)editor, "Weekly schedules");
+            return SettingsGridTests.Controls((Control)editor).Where(o => o.GetType().Name == "ctrlCASlotsEditor").Single(o => ((vBlock)Ui.Get(Ui.Get(o, "DT"), "Block")).Member.Alias == "WeeklySchedules");
         }
 
         /// <summary>The slot's command button pressed, then the item of its menu picked.</summary>
@@ -55,7 +55,7 @@ namespace VeltaRio.Tests
             var dt = (IDT)Ui.Get(slots, "DT");
             var cell = dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>().Single(o => o.Node.Alias == "Commands" && o.RowId == dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>().Where(c => c.Node.Alias == "Commands").Select(c => c.RowId).Distinct().OrderBy(r => r).ElementAt(slot));
             var view = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(slots, "GView");
-            view.FocusedRowHandle = Issue29SettingsGridTests.Row(view, cell);
+            view.FocusedRowHandle = SettingsGridTests.Row(view, cell);
             view.FocusedColumn = view.Columns[cell.ColumnName];
             Ui.Invoke(slots, "CommandEdit_ButtonClick", null, new ButtonPressedEventArgs(new EditorButton(ButtonPredefines.Ellipsis)));
             var strip = (ContextMenuStrip)Ui.Get(Ui.Get(slots, "popupMenu1"), "fStrip");

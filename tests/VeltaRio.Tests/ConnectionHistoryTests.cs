@@ -10,9 +10,9 @@ namespace VeltaRio.Tests
 {
     /// <summary>The CM15 board's connection history lists every session after several connects (CM15 controller stand-in).</summary>
     [Collection("ui")]
-    public class Issue18ConnectionHistoryTests
+    public class ConnectionHistoryTests
     {
-        [Fact] public void ConnectionHistoryListsEachSessionAfterSeveralConnects() { Ui.RunInOwnDomain(typeof(Issue18ConnectionHistoryTests), nameof(History)); }
+        [Fact] public void ConnectionHistoryListsEachSessionAfterSeveralConnects() { Ui.RunInOwnDomain(typeof(ConnectionHistoryTests), nameof(History)); }
 
         static void History()
         {

@@ -20,10 +20,10 @@ namespace VeltaRio.Tests
     /// unit's values; Customize makes a copy in the user library with the fields picked.
     /// </summary>
     [Collection("ui")]
-    public class Issue47StatusMonitorTests
+    public class StatusMonitorPresetTests
     {
-        [Fact] public void CM15MonitorShowsThePresetsValuesAndCustomizeCopiesItWithTheFieldPicked() { Ui.RunInOwnDomain(typeof(Issue47StatusMonitorTests), nameof(CM15)); }
-        [Fact] public void RC5MonitorShowsThePresetsValuesAndCustomizeCopiesItWithTheFieldPicked() { RC5BoardTests.Run(nameof(RC5), typeof(Issue47StatusMonitorTests)); }
+        [Fact] public void CM15MonitorShowsThePresetsValuesAndCustomizeCopiesItWithTheFieldPicked() { Ui.RunInOwnDomain(typeof(StatusMonitorPresetTests), nameof(CM15)); }
+        [Fact] public void RC5MonitorShowsThePresetsValuesAndCustomizeCopiesItWithTheFieldPicked() { RC5BoardTests.Run(nameof(RC5), typeof(StatusMonitorPresetTests)); }
 
         static void Monitor(object board, eDevSeries series, string open)
         {

@@ -16,9 +16,9 @@ namespace VeltaRio.Tests
     /// controller stand-in (its clock 90 minutes behind); the unit's state follows each. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
-    public class Issue45CM15BoardCommandsTests
+    public class CM15BoardOperatorCommandsTests
     {
-        [Fact] public void BoardsOperatorCommandsChangeWhatTheUnitReports() { Ui.RunInOwnDomain(typeof(Issue45CM15BoardCommandsTests), nameof(Commands)); }
+        [Fact] public void BoardsOperatorCommandsChangeWhatTheUnitReports() { Ui.RunInOwnDomain(typeof(CM15BoardOperatorCommandsTests), nameof(Commands)); }
 
         static void Click(object panel, string name)
         {
@@ -56,7 +56,7 @@ namespace VeltaRio.Tests
                     Ui.WaitFor(() => Enumerable.Range(1, 4).All(g => state(2002, 12 + g) == (g == group ? 1 : 0)), 30);
                 }
                 // earth fault off and on again
-                var ef = Issue29SettingsGridTests.Controls((Control)prot).OfType<TogglerButton>().Single(o => o.Text == "Earth fault");
+                var ef = SettingsGridTests.Controls((Control)prot).OfType<TogglerButton>().Single(o => o.Text == "Earth fault");
                 foreach (var on in new[] { 0, 1 })
                 {
                     CM15BoardCommandsTests.MouseClick(ef, new System.Drawing.Point(ef.Width / 2, ef.Height / 2));
@@ -65,17 +65,17 @@ namespace VeltaRio.Tests
                 // control mode Local (the firmware wizard no longer names remote control), then Remote
                 bool next;
                 var remote = Helper.Fill(T.S152.Get(eLangs.EN), "Remote control on", "Local");
-                Assert.Contains(remote, Issue42FirmwareWizardTests.Welcome(board, out next));
+                Assert.Contains(remote, FirmwareWizardChecksTests.Welcome(board, out next));
                 Click(sys, "cbModeLocal");
                 Ui.WaitFor(() => state(2002, 2) == 0, 30);
                 Ui.Pump(1000);
-                Assert.DoesNotContain(remote, Issue42FirmwareWizardTests.Welcome(board, out next));
+                Assert.DoesNotContain(remote, FirmwareWizardChecksTests.Welcome(board, out next));
                 Click(sys, "cbModeRemote");
                 Ui.WaitFor(() => state(2002, 2) == 1, 30);
 
                 // the device time synchronized: the unit's clock (90 minutes behind) reads this machine's hour
                 var time = (DevExpress.XtraEditors.ButtonEdit)Ui.Get(sys, "beDeviceTime");
-                var sync = Issue29SettingsGridTests.Controls(time).OfType<Button>().First(o => o.Visible);
+                var sync = SettingsGridTests.Controls(time).OfType<Button>().First(o => o.Visible);
                 CM15BoardCommandsTests.MouseClick(sync, new System.Drawing.Point(sync.Width / 2, sync.Height / 2));
                 Ui.WaitFor(() => state(2011, 7) == DateTime.Now.Hour && state(2011, 8) >= DateTime.Now.Minute - 1, 30);
 
@@ -84,7 +84,7 @@ namespace VeltaRio.Tests
                 tabs.SelectedTabPage = (DevExpress.XtraLayout.LayoutControlGroup)Ui.Get(board, "lcgCmdOther");
                 Ui.Pump(500);
                 UiDialogs.Shot("issue45-cm15-other");
-                var erase = Issue29SettingsGridTests.Controls((Control)Ui.Get(board, "ctrlPushBtnCmds1")).OfType<DevExpress.XtraEditors.SimpleButton>().Single(o => o.Text == "Reset fault flags");
+                var erase = SettingsGridTests.Controls((Control)Ui.Get(board, "ctrlPushBtnCmds1")).OfType<DevExpress.XtraEditors.SimpleButton>().Single(o => o.Text == "Reset fault flags");
                 CM15BoardCommandsTests.MouseClick(erase, new System.Drawing.Point(erase.Width / 2, erase.Height / 2));
                 Ui.WaitFor(() => Ui.SessionLog(r).OfType<ConnLogCMTaskRec>().Any(o => o.CmdAlias == "ResetFaultFlags" && o.TaskState == eCMTaskState.Success), 30);
 
@@ -97,7 +97,7 @@ namespace VeltaRio.Tests
                     var col = (DevExpress.XtraGrid.Columns.GridColumn)Ui.Get(life, column);
                     var at = dgv.GetCellDisplayRectangle(dgv.Columns.Cast<DataGridViewColumn>().Single(o => o.Tag == col).Index, 0, false);
                     CM15BoardCommandsTests.MouseClick(dgv, new System.Drawing.Point(at.Left + 5, at.Top + at.Height / 2));
-                    var b = button == null ? null : Issue29SettingsGridTests.Controls(gv.ActiveEditor).OfType<Button>().First(o => ((DevExpress.XtraEditors.Controls.EditorButton)o.Tag).Kind == button);
+                    var b = button == null ? null : SettingsGridTests.Controls(gv.ActiveEditor).OfType<Button>().First(o => ((DevExpress.XtraEditors.Controls.EditorButton)o.Tag).Kind == button);
                     if (b != null) CM15BoardCommandsTests.MouseClick(b, new System.Drawing.Point(b.Width / 2, b.Height / 2));
                     return gv.ActiveEditor;
                 };

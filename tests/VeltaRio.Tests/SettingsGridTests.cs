@@ -22,11 +22,11 @@ namespace VeltaRio.Tests
     /// values picked from a cell's list reach the settings and the cells show them as text.
     /// </summary>
     [Collection("ui")]
-    public class Issue29SettingsGridTests
+    public class SettingsGridTests
     {
-        [Fact] public void CurveTypePickedFromTheListIsSavedAndShownByName() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(CurveType)); }
-        [Fact] public void LibraryCurveIsDrawnInTheCurveViewAndAParameterChangedInItsPanelIsKept() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(LibraryCurve)); }
-        [Fact] public void OnOffAndTimeSpanChosenInTheGridAreShownAsText() { Ui.RunInOwnDomain(typeof(Issue29SettingsGridTests), nameof(OnOffAndTimeSpan)); }
+        [Fact] public void CurveTypePickedFromTheListIsSavedAndShownByName() { Ui.RunInOwnDomain(typeof(SettingsGridTests), nameof(CurveType)); }
+        [Fact] public void LibraryCurveIsDrawnInTheCurveViewAndAParameterChangedInItsPanelIsKept() { Ui.RunInOwnDomain(typeof(SettingsGridTests), nameof(LibraryCurve)); }
+        [Fact] public void OnOffAndTimeSpanChosenInTheGridAreShownAsText() { Ui.RunInOwnDomain(typeof(SettingsGridTests), nameof(OnOffAndTimeSpan)); }
 
         /// <summary>frmMain on the board of an RC5 recloser whose default settings were made with Create new.</summary>
         internal static frmMain WithDefaults(out RecloserNode r, out object board)

@@ -16,9 +16,9 @@ namespace VeltaRio.Tests
 {
     /// <summary>Issue 48, item 2: with an RC5 unit on USB, the hint at the top of the main window is closed by its button and the status bar's USB button shows it again.</summary>
     [Collection("ui")]
-    public class Issue48USBHintTests
+    public class USBHintTests
     {
-        [Fact] public void USBHintClosedByItsButtonComesBackFromTheStatusBar() { Ui.RunInOwnDomain(typeof(Issue48USBHintTests), nameof(Hint)); }
+        [Fact] public void USBHintClosedByItsButtonComesBackFromTheStatusBar() { Ui.RunInOwnDomain(typeof(USBHintTests), nameof(Hint)); }
 
         static void Hint()
         {
@@ -32,14 +32,14 @@ namespace VeltaRio.Tests
                 var hint = (LayoutControlItem)Ui.Get(f, "lciUSBConnectionRC5");
                 var show = (BarItem)Ui.Get(f, "bbiShowUSB");
                 Assert.Equal(LayoutVisibility.Always, hint.Visibility);
-                var close = Issue29SettingsGridTests.Controls((Control)Ui.Get(f, "hlUSBConnectRC5")).OfType<Button>().Single();
+                var close = SettingsGridTests.Controls((Control)Ui.Get(f, "hlUSBConnectRC5")).OfType<Button>().Single();
                 UiDialogs.Shot("issue48-usb-hint");
                 CM15BoardCommandsTests.MouseClick(close, new Point(close.Width / 2, close.Height / 2));
                 Assert.Equal(LayoutVisibility.Never, hint.Visibility);
                 Assert.Equal(BarItemVisibility.Always, show.Visibility);
 
                 // the status bar's USB button
-                var item = Issue29SettingsGridTests.Controls(f).OfType<ToolStrip>().SelectMany(o => o.Items.Cast<ToolStripItem>()).Single(o => (o.Tag as BarItemLink)?.Item == show);
+                var item = SettingsGridTests.Controls(f).OfType<ToolStrip>().SelectMany(o => o.Items.Cast<ToolStripItem>()).Single(o => (o.Tag as BarItemLink)?.Item == show);
                 UiDialogs.Shot("issue48-usb-hint-closed");
                 CM15BoardCommandsTests.MouseClick(item.Owner, new Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2));
                 Assert.Equal(LayoutVisibility.Always, hint.Visibility);

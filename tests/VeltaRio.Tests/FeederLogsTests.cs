@@ -16,16 +16,16 @@ namespace VeltaRio.Tests
     /// recloser in its Reclosers box; units 6336 and 6337 (a copy) of the RC5 comms server stand-in. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
-    public class Issue47FeederLogsTests
+    public class FeederLogsTests
     {
         [Fact]
         public void FeederBoardOpensTheEventLogAndConnectionHistoryOfOneOfItsTwoReclosers()
         {
-            var units = Path.Combine(Path.GetDirectoryName(typeof(Issue47FeederLogsTests).Assembly.Location), "CommSrv", "RC5Units.xml");
+            var units = Path.Combine(Path.GetDirectoryName(typeof(FeederLogsTests).Assembly.Location), "CommSrv", "RC5Units.xml");
             var shipped = File.ReadAllText(units);
             int at = shipped.IndexOf("<Unit "), end = shipped.IndexOf("</Unit>") + 7;
             File.WriteAllText(units, shipped.Insert(end, shipped.Substring(at, end - at).Replace("Serial=\"6336\"", "Serial=\"6337\"")));
-            try { RC5BoardTests.Run(nameof(Run), typeof(Issue47FeederLogsTests)); }
+            try { RC5BoardTests.Run(nameof(Run), typeof(FeederLogsTests)); }
             finally { File.WriteAllText(units, shipped); }
         }
 
@@ -92,7 +92,7 @@ namespace VeltaRio.Tests
         /// <summary>The viewer the board's link of this name opens, clicked with the mouse.</summary>
         internal static T Open<T>(Control board, string link) where T : Form
         {
-            var ll = Issue29SettingsGridTests.Controls(board).OfType<LinkLabel>().Single(o => o.Text == link);
+            var ll = SettingsGridTests.Controls(board).OfType<LinkLabel>().Single(o => o.Text == link);
             CM15BoardCommandsTests.MouseClick(ll, new System.Drawing.Point(5, ll.Height / 2));
             Ui.WaitFor(() => Application.OpenForms.OfType<T>().Any(), 30);
             return Application.OpenForms.OfType<T>().Single();
@@ -110,7 +110,7 @@ namespace VeltaRio.Tests
                 UiDialogs.Shot("issue47-reclosers-box");
                 ((IButtonControl)Ui.Get(d, "AcceptButton")).PerformClick();
             });
-            var button = Issue29SettingsGridTests.Controls(viewer).OfType<Button>().Single(o => o.Text == "..." && o.Visible);
+            var button = SettingsGridTests.Controls(viewer).OfType<Button>().Single(o => o.Text == "..." && o.Visible);
             CM15BoardCommandsTests.MouseClick(button, new System.Drawing.Point(button.Width / 2, button.Height / 2));
         }
     }

@@ -7,9 +7,9 @@ namespace VeltaRio.Tests
 {
     /// <summary>Issue 47, item 7: a legacy XML of a feeder with two RC5 reclosers imported into a folder. Run under Xvfb.</summary>
     [Collection("ui")]
-    public class Issue47LegacyImportTests
+    public class LegacyXmlImportTests
     {
-        [Fact] public void LegacyXmlImportedIntoAFolderGivesTheFeederWithBothReclosers() { Ui.RunInOwnDomain(typeof(Issue47LegacyImportTests), nameof(Run)); }
+        [Fact] public void LegacyXmlImportedIntoAFolderGivesTheFeederWithBothReclosers() { Ui.RunInOwnDomain(typeof(LegacyXmlImportTests), nameof(Run)); }
 
         static void Run()
         {

@@ -15,10 +15,10 @@ namespace VeltaRio.Tests
 {
     /// <summary>The connect panel of the CM15 and RC5 boards, used with real clicks and keys (xdotool on the Xvfb display).</summary>
     [Collection("ui")]
-    public class Issue41ConnectPanelTests
+    public class ConnectPanelTests
     {
-        [Fact] public void CM15TypePickedAddressWithPortAndPasswordTypedGoesOnline() { Ui.RunInOwnDomain(typeof(Issue41ConnectPanelTests), nameof(CM15)); }
-        [Fact] public void RC5PasswordTypedGoesOnline() { RC5BoardTests.Run(nameof(RC5), typeof(Issue41ConnectPanelTests)); }
+        [Fact] public void CM15TypePickedAddressWithPortAndPasswordTypedGoesOnline() { Ui.RunInOwnDomain(typeof(ConnectPanelTests), nameof(CM15)); }
+        [Fact] public void RC5PasswordTypedGoesOnline() { RC5BoardTests.Run(nameof(RC5), typeof(ConnectPanelTests)); }
 
         internal static void Click(Control c) { CM15BoardCommandsTests.MouseClick(c, new System.Drawing.Point(c.Width / 2, c.Height / 2)); }
 

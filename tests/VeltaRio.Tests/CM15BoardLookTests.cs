@@ -14,10 +14,10 @@ namespace VeltaRio.Tests
 {
     /// <summary>Issue 51, item 7: the CM15 board's lifetime counters, main switch buttons and settings editor against the CM15 controller stand-in. Run under Xvfb.</summary>
     [Collection("ui")]
-    public class Issue51BoardLookTests
+    public class CM15BoardLookTests
     {
-        [Fact] public void ALifetimeCounterTakesDigitsOnlyAndAnEmptiedValueIsNotSent() { Ui.RunInOwnDomain(typeof(Issue51BoardLookTests), nameof(Lifetime)); }
-        [Fact] public void MainSwitchColoursHeadersAHiddenBandAndAHistoryTick() { Ui.RunInOwnDomain(typeof(Issue51BoardLookTests), nameof(Look)); }
+        [Fact] public void ALifetimeCounterTakesDigitsOnlyAndAnEmptiedValueIsNotSent() { Ui.RunInOwnDomain(typeof(CM15BoardLookTests), nameof(Lifetime)); }
+        [Fact] public void MainSwitchColoursHeadersAHiddenBandAndAHistoryTick() { Ui.RunInOwnDomain(typeof(CM15BoardLookTests), nameof(Look)); }
 
         static void Click(Control c) { CM15BoardCommandsTests.MouseClick(c, new Point(c.Width / 2, c.Height / 2)); }
 
@@ -41,7 +41,7 @@ namespace VeltaRio.Tests
                 {
                     var at = dgv.GetCellDisplayRectangle(dgv.Columns.Cast<DataGridViewColumn>().Single(o => o.Tag == Ui.Get(life, column)).Index, 0, false);
                     CM15BoardCommandsTests.MouseClick(dgv, new Point(at.Left + 5, at.Top + at.Height / 2));
-                    if (button != null) Click(Issue29SettingsGridTests.Controls(gv.ActiveEditor).OfType<Button>().First(o => ((DevExpress.XtraEditors.Controls.EditorButton)o.Tag).Kind == button));
+                    if (button != null) Click(SettingsGridTests.Controls(gv.ActiveEditor).OfType<Button>().First(o => ((DevExpress.XtraEditors.Controls.EditorButton)o.Tag).Kind == button));
                 };
                 Func<int> total = () => r.LastSysState.GetVal(2006, 28).AsInt;
                 Assert.Equal("SetTotalCO", block().CmdAlias);
@@ -107,9 +107,9 @@ namespace VeltaRio.Tests
                 var link = panel.Controls.Find("hl" + eWellknownObjects.ProtStngs, true).Single();
                 CM15BoardCommandsTests.MouseClick(link, new Point(5, link.Height / 2));
                 Ui.Pump(500);
-                var grid = Issue29SettingsGridTests.Controls((Form)Application.OpenForms.OfType<OBDETO.UI.ISettingsEditorForm>().Single()).OfType<OBDETO.UI.Base.ctrlBandGridSettingsEditor>().Single(o => o.GetType().Name == "ctrlProtEditor");
+                var grid = SettingsGridTests.Controls((Form)Application.OpenForms.OfType<OBDETO.UI.ISettingsEditorForm>().Single()).OfType<OBDETO.UI.Base.ctrlBandGridSettingsEditor>().Single(o => o.GetType().Name == "ctrlProtEditor");
                 Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(grid, "worker")).IsBusy, 30);
-                Issue29SettingsGridTests.ShowBlock(grid, "Curve library");
+                SettingsGridTests.ShowBlock(grid, "Curve library");
                 var dgv = ((BandedGridView)Ui.Get(grid, "GView")).GridControl.InnerGrid;
                 // the first unit column narrowed to 75 px by a drag of its header's right border
                 var head = dgv.GetCellDisplayRectangle(dgv.Columns.Cast<DataGridViewColumn>().First(o => o.HeaderText.EndsWith("\nGroup 1, Side 1")).Index, -1, false);
@@ -159,9 +159,9 @@ namespace VeltaRio.Tests
             var r = dgv.GetCellDisplayRectangle(col.Index, -1, false);
             var at = dgv.PointToScreen(new Point(r.X + r.Width / 2, r.Top + 6));
             CM15BoardCommandsTests.XDoTool("mousemove " + at.X + " " + at.Y + " mousedown 3 sleep 0.1 mouseup 3");
-            var hide = Issue47ColumnMenuTests.MenuItem("Hide");
+            var hide = ColumnMenuTests.MenuItem("Hide");
             Assert.NotNull(hide);
-            Issue47ColumnMenuTests.Click(hide);
+            ColumnMenuTests.Click(hide);
         }
     }
 }

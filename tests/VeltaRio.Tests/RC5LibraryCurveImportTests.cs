@@ -9,15 +9,15 @@ using OBDETO.Data;
 using OBDETO.Data.Nodes;
 using OBDETO.Data.TCC;
 using Xunit;
-using Grid = VeltaRio.Tests.Issue29SettingsGridTests;
+using Grid = VeltaRio.Tests.SettingsGridTests;
 
 namespace VeltaRio.Tests
 {
     /// <summary>Issue 54: a settings file the RC5 protection editor exported with a library curve imports back on the board. Run under Xvfb.</summary>
     [Collection("ui")]
-    public class Issue54ImportLibraryTests
+    public class RC5LibraryCurveImportTests
     {
-        [Fact] public void RC5EditorExportWithALibraryCurveImportsBackOnTheBoard() { RC5BoardTests.Run(nameof(ExportImport), typeof(Issue54ImportLibraryTests)); }
+        [Fact] public void RC5EditorExportWithALibraryCurveImportsBackOnTheBoard() { RC5BoardTests.Run(nameof(ExportImport), typeof(RC5LibraryCurveImportTests)); }
 
         /// <summary>
         /// The protection editor: OC1 on IEC library VI picked in the curve view, its pickup typed as 275, saved and exported; the pickup
@@ -29,7 +29,7 @@ namespace VeltaRio.Tests
             RecloserNode r; object board;
             var f = RC5BoardTests.Connected(out r, out board);
             var errors = UiDialogs.CatchErrors();
-            System.Threading.ThreadExceptionEventHandler thrown = (s, e) => errors.Add(e.Exception.ToString()); // a real click's exception, as Issue51TccLibraryTests
+            System.Threading.ThreadExceptionEventHandler thrown = (s, e) => errors.Add(e.Exception.ToString()); // a real click's exception, as TccLibraryTests
             Application.ThreadException += thrown;
             var panel = (Control)Ui.Get(board, "ctrlSettingsCmds1");
             var file = Path.Combine(Ui.TempDir(), "R5lib.cmexp");

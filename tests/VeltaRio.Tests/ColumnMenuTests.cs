@@ -17,10 +17,10 @@ namespace VeltaRio.Tests
 {
     /// <summary>Issue 47, item 3: the protection editor's column menus open on a connected RC5: group 1's column copied into group 2 through them is uploaded and read back; the band's menu comes too.</summary>
     [Collection("ui")]
-    public class Issue47ColumnMenuTests
+    public class ColumnMenuTests
     {
-        [Fact] public void Group1ColumnCopiedIntoGroup2ThroughTheColumnMenusIsUploadedAndReadBack() { RC5BoardTests.Run(nameof(ColumnMenu), typeof(Issue47ColumnMenuTests)); }
-        [Fact] public void BandMenuOfAFeedersEditorHidesARecloser() { Ui.RunInOwnDomain(typeof(Issue47ColumnMenuTests), nameof(Hide)); }
+        [Fact] public void Group1ColumnCopiedIntoGroup2ThroughTheColumnMenusIsUploadedAndReadBack() { RC5BoardTests.Run(nameof(ColumnMenu), typeof(ColumnMenuTests)); }
+        [Fact] public void BandMenuOfAFeedersEditorHidesARecloser() { Ui.RunInOwnDomain(typeof(ColumnMenuTests), nameof(Hide)); }
 
         /// <summary>The open menu (a drop-down shown by the grid) holding an item with the caption.</summary>
         internal static ToolStripItem MenuItem(string caption)
@@ -57,11 +57,11 @@ namespace VeltaRio.Tests
             try
             {
                 RC5BoardTests.CreateDefault(board);
-                var grid = Issue29SettingsGridTests.OpenProt(board, r, "General");
+                var grid = SettingsGridTests.OpenProt(board, r, "General");
                 var dgv = ((BandedGridView)Ui.Get(grid, "GView")).GridControl.InnerGrid;
-                var mode1 = Issue29SettingsGridTests.Cell(grid, ".Group1.Gen.Mode");
-                var mode2 = Issue29SettingsGridTests.Cell(grid, ".Group2.Gen.Mode");
-                Issue29SettingsGridTests.Pick(grid, mode1, "Off");
+                var mode1 = SettingsGridTests.Cell(grid, ".Group1.Gen.Mode");
+                var mode2 = SettingsGridTests.Cell(grid, ".Group2.Gen.Mode");
+                SettingsGridTests.Pick(grid, mode1, "Off");
                 Assert.Equal(1, Convert.ToInt32(mode2.Value));
 
                 // Group 1's column menu: Copy, the block; group 2's: Paste
@@ -120,8 +120,8 @@ namespace VeltaRio.Tests
                 CM15BoardCommandsTests.MouseClick(link, new Point(5, link.Height / 2));
                 Ui.Pump(500);
                 var frm = (Form)Application.OpenForms.OfType<OBDETO.UI.ISettingsEditorForm>().Single();
-                var grid = Issue29SettingsGridTests.Controls(frm).OfType<OBDETO.UI.Base.ctrlBandGridSettingsEditor>().Single(o => o.GetType().Name == "ctrlProtEditor");
-                Issue29SettingsGridTests.ShowBlock(grid, "General");
+                var grid = SettingsGridTests.Controls(frm).OfType<OBDETO.UI.Base.ctrlBandGridSettingsEditor>().Single(o => o.GetType().Name == "ctrlProtEditor");
+                SettingsGridTests.ShowBlock(grid, "General");
                 var dgv = ((BandedGridView)Ui.Get(grid, "GView")).GridControl.InnerGrid;
                 Func<string, bool> shown = band => dgv.Columns.Cast<DataGridViewColumn>().Any(o => o.Visible && o.HeaderText.StartsWith(band + "\n"));
                 Assert.True(shown("R1") && shown("R2"));

@@ -12,14 +12,14 @@ namespace VeltaRio.Tests
 {
     /// <summary>The password changed from the connect panel of the CM15 and RC5 boards, with real clicks and keys (xdotool on the Xvfb display).</summary>
     [Collection("ui")]
-    public class Issue47PasswordTests
+    public class PasswordChangeTests
     {
-        [Fact] public void CM15PasswordChangedFromTheConnectPanelIsTheOneTheNextConnectTakes() { Ui.RunInOwnDomain(typeof(Issue47PasswordTests), nameof(CM15)); }
-        [Fact] public void RC5PasswordChangedFromTheConnectPanelIsTheOneTheNextConnectTakes() { RC5BoardTests.Run(nameof(RC5), typeof(Issue47PasswordTests)); }
+        [Fact] public void CM15PasswordChangedFromTheConnectPanelIsTheOneTheNextConnectTakes() { Ui.RunInOwnDomain(typeof(PasswordChangeTests), nameof(CM15)); }
+        [Fact] public void RC5PasswordChangedFromTheConnectPanelIsTheOneTheNextConnectTakes() { RC5BoardTests.Run(nameof(RC5), typeof(PasswordChangeTests)); }
 
         static void Type(Control box, string text)
         {
-            Issue41ConnectPanelTests.Click(box);
+            ConnectPanelTests.Click(box);
             CM15BoardCommandsTests.XDoTool("key End shift+Home BackSpace");
             CM15BoardCommandsTests.XDoTool("type --delay 50 " + text);
         }
@@ -36,32 +36,32 @@ namespace VeltaRio.Tests
             {
                 Type((Control)Ui.Get(d, "teNew"), "5678");
                 Type((Control)Ui.Get(d, "teConfirm"), "5679");
-                Issue41ConnectPanelTests.Click(d.Controls.Find("bOK", false).Single());
+                ConnectPanelTests.Click(d.Controls.Find("bOK", false).Single());
                 mismatch = ((Control)Ui.Get(d, "lHint")).Text;
                 UiDialogs.Shot(shot + "-mismatch");
                 Type((Control)Ui.Get(d, "teConfirm"), "5678");
-                Issue41ConnectPanelTests.Click(d.Controls.Find("bOK", false).Single());
+                ConnectPanelTests.Click(d.Controls.Find("bOK", false).Single());
             });
-            Issue41ConnectPanelTests.Click((Control)Ui.Get(connect, "bEditPassword"));
+            ConnectPanelTests.Click((Control)Ui.Get(connect, "bEditPassword"));
             Assert.Equal("The passwords do not match", mismatch);
             Ui.WaitFor(() => CM15BoardCommandsTests.SessionLogTasks(r).Any(o => o.CmdAlias == "PCIpswd" && o.TaskState == eCMTaskState.Success), 30);
 
             var mgr = (CMSessionManager)Ui.Get(f, "SessMgr");
             var bConnect = (Control)Ui.Get(connect, "bConnect");
             var links = CM15BoardTests.LinkThreads(f);
-            Issue41ConnectPanelTests.Click(bConnect);
+            ConnectPanelTests.Click(bConnect);
             Ui.WaitFor(() => !r.Online && mgr.GetActiveCount() == 0, 30);
             CM15BoardTests.Join(links);
             var errors = r.ConnLog.Count(o => o.IsError);
-            Issue41ConnectPanelTests.Click(bConnect);
+            ConnectPanelTests.Click(bConnect);
             Ui.WaitFor(() => r.ConnLog.Count(o => o.IsError) > errors && mgr.GetActiveCount() == 0, 60);
             Ui.Pump(1000);
             UiDialogs.Shot(shot + "-old-refused");
             Assert.False(r.Online);
             Assert.Contains(r.ConnLog, o => o.IsError && o.Message.EndsWith(refusal));
 
-            Issue41ConnectPanelTests.TypeInto(connect, "bePassword", "5678");
-            Issue41ConnectPanelTests.Click(bConnect);
+            ConnectPanelTests.TypeInto(connect, "bePassword", "5678");
+            ConnectPanelTests.Click(bConnect);
             Ui.WaitFor(() => r.Online, 60);
             UiDialogs.Shot(shot + "-new-online");
         }
@@ -86,7 +86,7 @@ namespace VeltaRio.Tests
             var f = RC5BoardTests.Board(out r, out board, "1234");
             try
             {
-                Issue41ConnectPanelTests.Click((Control)Ui.Get(Ui.Get(board, "ctrlConnect1"), "bConnect"));
+                ConnectPanelTests.Click((Control)Ui.Get(Ui.Get(board, "ctrlConnect1"), "bConnect"));
                 Ui.WaitFor(() => r.Online && r.HwInfos != null, 60);
                 ChangeAndReconnect(f, r, board, "issue47-rc5-password", ": failedReasonAuthFailed");
             }
