@@ -5,7 +5,7 @@ using Xunit;
 namespace OBDETO.Automation.Tests
 {
     /// <summary>
-    /// Issue 45: the automation API's operator commands on a CM15 (the controller stand-in over IP, its clock 90 minutes
+    /// The automation API's operator commands on a CM15 (the controller stand-in over IP, its clock 90 minutes
     /// behind), each read back from the state the unit reports.
     /// </summary>
     [Collection("ObdetoDB")]

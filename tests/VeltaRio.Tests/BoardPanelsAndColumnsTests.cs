@@ -14,8 +14,8 @@ using Xunit;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 41: the CM15 board's panels show their rows, whose Read buttons and editor links the mouse reaches (items 4);
-    /// the protection editor's value columns are headed by their group and side (item 6).
+    /// The CM15 board's panels show their rows, whose Read buttons and editor links the mouse reaches;
+    /// the protection editor's value columns are headed by their group and side.
     /// </summary>
     [Collection("ui")]
     public class BoardPanelsAndColumnsTests
@@ -61,7 +61,7 @@ namespace VeltaRio.Tests
                     AssertSeen(panel);
                     Assert.True(panel.Height >= ((DevExpress.Utils.Controls.IXtraResizableControl)panel).MinSize.Height, name + " is " + panel.Height + " px high");
                 }
-                UiDialogs.Shot("issue41-cm15-board");
+                UiDialogs.Shot("cm15-board-panels");
                 foreach (var name in new[] { "ctrlSettingsCmds1", "ctrlLogCmds1" })
                     foreach (var read in ((Control)Ui.Get(board, name)).Controls.Find("tlp", false).Single().Controls.OfType<Button>().Where(o => o.Visible))
                     {
@@ -77,7 +77,7 @@ namespace VeltaRio.Tests
                     CM15BoardCommandsTests.MouseClick(link, new Point(5, link.Height / 2));
                     Ui.Pump(1000);
                     var editor = Assert.Single(Application.OpenForms.OfType<OBDETO.UI.ISettingsEditorForm>());
-                    UiDialogs.Shot("issue41-cm15-" + link.Name);
+                    UiDialogs.Shot("cm15-" + link.Name);
                     editor.ForceClose();
                     Ui.Pump(300);
                 }
@@ -110,7 +110,7 @@ namespace VeltaRio.Tests
                     SettingsGridTests.ShowBlock(grid, "Definite time", "Overcurrent 1");
                     var cell = dt.GetCMCells(cm.Id).OfType<OBDETO.AllDevices.Base.vEditCell>().Single(o => o.Node.FullPath.EndsWith(".Group2.OC1.TD.Ip"));
                     SettingsGridTests.Type(grid, cell, "123");
-                    UiDialogs.Shot("issue41-rc5-prot-group2");
+                    UiDialogs.Shot("rc5-prot-group2");
                     Assert.Equal(123, Convert.ToDecimal(cell.Value));
                     Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                     ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace VeltaRio.Tests
 {
-    /// <summary>Issue 51, item 7: the CM15 board's lifetime counters, main switch buttons and settings editor against the CM15 controller stand-in. Run under Xvfb.</summary>
+    /// <summary>The CM15 board's lifetime counters, main switch buttons and settings editor against the CM15 controller stand-in. Run under Xvfb.</summary>
     [Collection("ui")]
     public class CM15BoardLookTests
     {
@@ -48,7 +48,7 @@ namespace VeltaRio.Tests
                 cell("colCmd", DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph);
                 cell("colEditValue", null);
                 CM15BoardCommandsTests.TypeOver("12x34", "Tab");
-                UiDialogs.Shot("issue51-lifetime-typed");
+                UiDialogs.Shot("lifetime-typed");
                 cell("colCmd", DevExpress.XtraEditors.Controls.ButtonPredefines.Delete);
                 Ui.WaitFor(() => total() == 1234, 30);
 
@@ -57,7 +57,7 @@ namespace VeltaRio.Tests
                 cell("colCmd", DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph);
                 cell("colEditValue", null);
                 CM15BoardCommandsTests.XDoTool("key End shift+Home BackSpace Tab");
-                UiDialogs.Shot("issue51-lifetime-emptied");
+                UiDialogs.Shot("lifetime-emptied");
                 int? posted = 0;
                 gv.CellValueChanged += (s, e) => posted = block().EditorValue;
                 cell("colCmd", DevExpress.XtraEditors.Controls.ButtonPredefines.Combo);
@@ -90,7 +90,7 @@ namespace VeltaRio.Tests
                 Click(open);
                 Ui.WaitFor(() => r.LastSysState.GetVal(2002, 1).AsInt == 0, 30);
                 Ui.Pump(500);
-                UiDialogs.Shot("issue51-main-switch-open");
+                UiDialogs.Shot("main-switch-open");
                 Assert.Equal(Color.FromArgb(192, 255, 192).ToArgb(), open.BackColor.ToArgb());
                 Assert.Equal(SystemColors.Control.ToArgb(), close.BackColor.ToArgb());
 
@@ -115,7 +115,7 @@ namespace VeltaRio.Tests
                 var head = dgv.GetCellDisplayRectangle(dgv.Columns.Cast<DataGridViewColumn>().First(o => o.HeaderText.EndsWith("\nGroup 1, Side 1")).Index, -1, false);
                 var edge = dgv.PointToScreen(new Point(head.Right - 1, head.Top + 10));
                 CM15BoardCommandsTests.XDoTool("mousemove " + edge.X + " " + edge.Y + " mousedown 1 sleep 0.2 mousemove " + (edge.X - 12) + " " + edge.Y + " sleep 0.2 mousemove " + (edge.X - 25) + " " + edge.Y + " sleep 0.2 mouseup 1");
-                UiDialogs.Shot("issue51-prot-headers");
+                UiDialogs.Shot("prot-headers");
                 var font = dgv.ColumnHeadersDefaultCellStyle.Font ?? dgv.Font;
                 foreach (var c in dgv.Columns.Cast<DataGridViewColumn>().Where(o => o.Visible))
                     Assert.True(TextRenderer.MeasureText(c.HeaderText, font, new Size(c.Width - 6, 0), TextFormatFlags.WordBreak).Height <= dgv.ColumnHeadersHeight - 4, c.HeaderText);
@@ -129,7 +129,7 @@ namespace VeltaRio.Tests
                     var at = hg.GetCellDisplayRectangle(hg.Columns.Cast<DataGridViewColumn>().Single(o => o.Tag == Ui.Get(d, "colChecked")).Index, 0, false);
                     Assert.IsType<DataGridViewCheckBoxColumn>(hg.Columns[0]);
                     CM15BoardCommandsTests.MouseClick(hg, new Point(at.Left + at.Width / 2, at.Top + at.Height / 2));
-                    UiDialogs.Shot("issue51-history-ticked");
+                    UiDialogs.Shot("history-ticked");
                     Assert.True((bool)items.GetRowCellValue(0, "Checked"));
                     Click((Control)Ui.Get(d, "bOK"));
                 });
@@ -140,10 +140,10 @@ namespace VeltaRio.Tests
                 var band = dgv.Columns.Cast<DataGridViewColumn>().Last(o => o.HeaderText.Contains("\n")).HeaderText.Split('\n')[0];
                 var bar = dgv.Controls.OfType<HScrollBar>().Single();
                 while (bar.Value < bar.Maximum - bar.LargeChange + 1) CM15BoardCommandsTests.MouseClick(bar, new Point(bar.Width - 200, bar.Height / 2)); // the track right of the thumb
-                UiDialogs.Shot("issue51-scrolled");
+                UiDialogs.Shot("scrolled");
                 HeaderMenu(dgv, band);
                 Ui.Pump(500);
-                UiDialogs.Shot("issue51-band-hidden");
+                UiDialogs.Shot("cm15-history-band-hidden");
                 Assert.DoesNotContain(dgv.Columns.Cast<DataGridViewColumn>(), o => o.Visible && o.HeaderText.StartsWith(band + "\n"));
                 using (var b = new Bitmap(dgv.Width, dgv.Height)) dgv.DrawToBitmap(b, new Rectangle(Point.Empty, dgv.Size));
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));

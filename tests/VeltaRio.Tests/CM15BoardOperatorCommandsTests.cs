@@ -12,7 +12,7 @@ using T = OBDETO.Localization.T;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 45: the CM15 board's operator commands (Control and Other tabs, lifetime counters) clicked against the CM15
+    /// The CM15 board's operator commands (Control and Other tabs, lifetime counters) clicked against the CM15
     /// controller stand-in (its clock 90 minutes behind); the unit's state follows each. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
@@ -40,7 +40,7 @@ namespace VeltaRio.Tests
                 var prot = Ui.Get(board, "ctrlProtCmds1");
                 Assert.Equal("Closed Open | Local Remote | Group 1 Group 2 Group 3 Group 4", string.Join(" | ", new[] { "cbClose cbOpen", "cbModeLocal cbModeRemote" }.Select(p => string.Join(" ", p.Split(' ').Select(n => ((Control)Ui.Get(sys, n)).Text))))
                     + " | " + string.Join(" ", Enumerable.Range(1, 4).Select(i => ((Control)Ui.Get(prot, "cbGroup" + i)).Text)));
-                UiDialogs.Shot("issue45-cm15-control");
+                UiDialogs.Shot("cm15-control");
 
                 // the main switch opened and closed (each confirmed)
                 foreach (var step in new[] { Tuple.Create("cbOpen", 0, T.MainSwitchStatus_Opened), Tuple.Create("cbClose", 1, T.MainSwitchStatus_Closed) })
@@ -83,7 +83,7 @@ namespace VeltaRio.Tests
                 var tabs = (DevExpress.XtraLayout.TabbedControlGroup)Ui.Get(board, "tcgCmds");
                 tabs.SelectedTabPage = (DevExpress.XtraLayout.LayoutControlGroup)Ui.Get(board, "lcgCmdOther");
                 Ui.Pump(500);
-                UiDialogs.Shot("issue45-cm15-other");
+                UiDialogs.Shot("cm15-other");
                 var erase = SettingsGridTests.Controls((Control)Ui.Get(board, "ctrlPushBtnCmds1")).OfType<DevExpress.XtraEditors.SimpleButton>().Single(o => o.Text == "Reset fault flags");
                 CM15BoardCommandsTests.MouseClick(erase, new System.Drawing.Point(erase.Width / 2, erase.Height / 2));
                 Ui.WaitFor(() => Ui.SessionLog(r).OfType<ConnLogCMTaskRec>().Any(o => o.CmdAlias == "ResetFaultFlags" && o.TaskState == eCMTaskState.Success), 30);
@@ -105,7 +105,7 @@ namespace VeltaRio.Tests
                 cell("colCmd", DevExpress.XtraEditors.Controls.ButtonPredefines.Glyph);
                 cell("colEditValue", null);
                 CM15BoardCommandsTests.TypeOver("1234", "Tab");
-                UiDialogs.Shot("issue45-cm15-lifetime");
+                UiDialogs.Shot("cm15-lifetime");
                 cell("colCmd", DevExpress.XtraEditors.Controls.ButtonPredefines.Delete);
                 Ui.WaitFor(() => state(2006, 28) == 1234, 30);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));

@@ -15,7 +15,7 @@ using Xunit;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 51, items 1 and 2: the CM15 board learns the unit's clock (SS_Time), and the CM15 status monitor's main state
+    /// The CM15 board learns the unit's clock (SS_Time), and the CM15 status monitor's main state
     /// fields read where a CM15 reports them. Against the CM15 controller stand-in, run under Xvfb.
     /// </summary>
     [Collection("ui")]
@@ -37,11 +37,11 @@ namespace VeltaRio.Tests
                 var fix = (LinkLabel)Ui.Get(sys, "llFixTime");
                 var time = (ButtonEdit)Ui.Get(sys, "beDeviceTime");
                 Ui.WaitFor(() => fix.Visible && time.ForeColor == Color.Red, 30);
-                UiDialogs.Shot("issue51-cm15-time-off");
+                UiDialogs.Shot("cm15-time-off");
                 var sync = SettingsGridTests.Controls(time).OfType<Button>().First(o => o.Visible);
                 CM15BoardCommandsTests.MouseClick(sync, new Point(sync.Width / 2, sync.Height / 2));
                 Ui.WaitFor(() => !fix.Visible && time.ForeColor == Color.Black, 30);
-                UiDialogs.Shot("issue51-cm15-time-synced");
+                UiDialogs.Shot("cm15-time-synced");
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
             finally { CM15BoardCommandsTests.Finish(f, device); }
@@ -65,7 +65,7 @@ namespace VeltaRio.Tests
                     tl.ExpandAll();
                     // every field offered ticked: Recloser position, Phase A current and the rest a CM15 reports
                     tl.NodesIterator.DoOperation(n => { if (!n.HasChildren) ((TreeNode)Ui.Get(n, "ViewNode")).Checked = true; });
-                    UiDialogs.Shot("issue51-customize");
+                    UiDialogs.Shot("customize");
                     Ui.WhenOpen<OBDETO.UI.dlgRename>(d => ((SimpleButton)d.Controls.Find("bOK", true).Single()).PerformClick());
                     ((SimpleButton)Ui.Get(dlg, "bOK")).PerformClick();
                 });
@@ -76,7 +76,7 @@ namespace VeltaRio.Tests
                 Assert.All(cells.Values, o => Assert.False(o.ValueIsNull, o.Node + " shows no value"));
                 Assert.Equal(r.LastSysState.GetVal(2002, 1).AsInt, Convert.ToInt32(cells["SysState_CM15.Main.Position"].Value));
                 Assert.Equal(r.LastSysState.GetVal(2010, 1).AsInt, Convert.ToInt32(cells["SysState_CM15.Main.Ia"].Value));
-                UiDialogs.Shot("issue51-monitor");
+                UiDialogs.Shot("monitor");
                 mon.Close();
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }

@@ -15,7 +15,7 @@ using Xunit;
 
 namespace VeltaRio.Tests
 {
-    /// <summary>Issue 47, item 3: the protection editor's column menus open on a connected RC5: group 1's column copied into group 2 through them is uploaded and read back; the band's menu comes too.</summary>
+    /// <summary>The protection editor's column menus open on a connected RC5: group 1's column copied into group 2 through them is uploaded and read back; the band's menu comes too.</summary>
     [Collection("ui")]
     public class ColumnMenuTests
     {
@@ -66,12 +66,12 @@ namespace VeltaRio.Tests
 
                 // Group 1's column menu: Copy, the block; group 2's: Paste
                 HeaderMenu(dgv, "Group 1", 6);
-                UiDialogs.Shot("issue47-column-menu");
+                UiDialogs.Shot("column-menu");
                 Click(MenuItem("Copy"));
                 Click(MenuItem("«General»"));
                 HeaderMenu(dgv, "Group 2", 6);
                 Click(MenuItem("Paste"));
-                UiDialogs.Shot("issue47-column-pasted");
+                UiDialogs.Shot("column-pasted");
                 Assert.Equal(0, Convert.ToInt32(mode2.Value));
 
                 // saved; the band's menu (its caption over group 1's column) writes the settings to the unit, which reads them back
@@ -80,7 +80,7 @@ namespace VeltaRio.Tests
                 CM15BoardCommandsTests.UploadAll(() =>
                 {
                     HeaderMenu(dgv, "Group 1", dgv.ColumnHeadersHeight - 6);
-                    UiDialogs.Shot("issue47-band-menu");
+                    UiDialogs.Shot("band-menu");
                     var write = MenuItem("Write settings");
                     if (write == null) CM15BoardCommandsTests.XDoTool("key Escape");
                     Assert.NotNull(write);
@@ -126,12 +126,12 @@ namespace VeltaRio.Tests
                 Func<string, bool> shown = band => dgv.Columns.Cast<DataGridViewColumn>().Any(o => o.Visible && o.HeaderText.StartsWith(band + "\n"));
                 Assert.True(shown("R1") && shown("R2"));
                 HeaderMenu(dgv, "R2", dgv.ColumnHeadersHeight - 6);
-                UiDialogs.Shot("issue47-band-menu-hide");
+                UiDialogs.Shot("band-menu-hide");
                 var hide = MenuItem("Hide");
                 if (hide == null) CM15BoardCommandsTests.XDoTool("key Escape");
                 Assert.NotNull(hide);
                 Click(hide);
-                UiDialogs.Shot("issue47-band-hidden");
+                UiDialogs.Shot("feeder-band-hidden");
                 Assert.True(shown("R1") && !shown("R2"));
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 ((OBDETO.UI.ISettingsEditorForm)frm).ForceClose();

@@ -47,7 +47,7 @@ namespace VeltaRio.Tests
                 Ui.WaitFor(() => closed, 60);
                 Ui.WaitFor(() => editor.IsDisposed, 60);
                 Ui.Pump(300);
-                UiDialogs.Shot("issue34-comms-editor-closed-while-loading");
+                UiDialogs.Shot("comms-editor-closed-while-loading");
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 Assert.False(loadingWhenDisposed, "the editor was disposed while its load was still running");
                 Assert.Empty(Application.OpenForms.OfType<frmCommsEditor>());

@@ -58,22 +58,22 @@ namespace VeltaRio.Tests
                     var types = (ImageComboBoxEdit)Ui.Get(connect, "icbLocalConnType");
                     Assert.DoesNotContain(types.Properties.Items.Cast<ImageComboBoxItem>(), o => o.Description == "");
                     Click(types);
-                    UiDialogs.Shot("issue41-cm15-types");
+                    UiDialogs.Shot("cm15-types");
                     CM15BoardCommandsTests.XDoTool("key Down Return");
-                    UiDialogs.Shot("issue41-cm15-ethernet");
+                    UiDialogs.Shot("cm15-ethernet");
                     Click((Control)Ui.Get(connect, "ceUsePassword"));
                     TypeInto(connect, "bePassword", "4321");
                     TypeInto(connect, "beIPAddress", "127.0.0.1");
                     var bConnect = (Control)Ui.Get(connect, "bConnect");
                     Click(bConnect);
-                    UiDialogs.Shot("issue41-cm15-no-port");
+                    UiDialogs.Shot("cm15-no-port");
                     Assert.Equal("", ((Control)Ui.Get(connect, "beIPAddress")).Text);
                     Assert.Null(((OBDETO.AllDevices.CMSessionManager)Ui.Get(f, "SessMgr")).GetSession(r.vId));
 
                     TypeInto(connect, "beIPAddress", "127.0.0.1:" + port);
                     Click(bConnect);
                     Ui.WaitFor(() => r.Online && r.HwInfos != null, 60);
-                    UiDialogs.Shot("issue41-cm15-online");
+                    UiDialogs.Shot("cm15-online");
                     Assert.Equal(eCMConnectionTypes.Ethernet, r.LastConnectionCfg.ConnectionType);
 
                     var links = CM15BoardTests.LinkThreads(f);
@@ -84,7 +84,7 @@ namespace VeltaRio.Tests
                     var history = Application.OpenForms.OfType<OBDETO.UI.SessLog.frmConnectionHistory>().Single();
                     Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(history, "worker")).IsBusy, 30);
                     Ui.Pump(500);
-                    UiDialogs.Shot("issue41-cm15-history");
+                    UiDialogs.Shot("cm15-history");
                     var gv = (DevExpress.XtraGrid.Views.Grid.GridView)Ui.Get(history, "gvSession");
                     Assert.Equal(eCMConnectionTypes.Ethernet.ToString(), gv.GetRowCellDisplayText(0, (DevExpress.XtraGrid.Columns.GridColumn)Ui.Get(history, "colConnType")));
                     history.Close();
@@ -113,7 +113,7 @@ namespace VeltaRio.Tests
                 TypeInto(connect, "bePassword", "1234");
                 Click((Control)Ui.Get(connect, "bConnect"));
                 Ui.WaitFor(() => r.Online && r.HwInfos != null, 60);
-                UiDialogs.Shot("issue41-rc5-online");
+                UiDialogs.Shot("rc5-online");
             }
             finally
             {

@@ -46,7 +46,7 @@ namespace VeltaRio.Tests
                     Ui.Pump(500);
                     Ui.WaitFor(() => !worker.IsBusy, 30);
                     Ui.Pump(500);
-                    UiDialogs.Shot("issue18-cm15-connection-history");
+                    UiDialogs.Shot("cm15-connection-history-sessions");
                     var sessions = (System.Collections.IList)((BindingSource)Ui.Get(history, "bsSessions")).List;
                     Assert.Equal(2, sessions.Count);
                     history.Close();

@@ -11,7 +11,7 @@ using Xunit;
 
 namespace VeltaRio.Tests
 {
-    /// <summary>Issue 48, item 1: a database renamed in its properties shows its new name in the tree at once.</summary>
+    /// <summary>A database renamed in its properties shows its new name in the tree at once.</summary>
     [Collection("ui")]
     public class DatabaseRenameTests
     {
@@ -50,7 +50,7 @@ namespace VeltaRio.Tests
                 WhenEditorOpen("North");
                 CM15BoardCommandsTests.MouseClick(strip, new Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2));
                 Ui.Pump(300);
-                UiDialogs.Shot("issue48-db-renamed-by-menu");
+                UiDialogs.Shot("db-renamed-by-menu");
                 Assert.Equal("North", Row().Text);
 
                 // the board's Properties link
@@ -58,7 +58,7 @@ namespace VeltaRio.Tests
                 WhenEditorOpen("South");
                 CM15BoardCommandsTests.MouseClick(link, new Point(5, link.Height / 2));
                 Ui.Pump(300);
-                UiDialogs.Shot("issue48-db-renamed-by-board");
+                UiDialogs.Shot("db-renamed-by-board");
                 Assert.Equal("South", Row().Text);
                 Assert.Equal("South", FeederDatabase.Load(dir).GetRootNode().Name);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));

@@ -48,7 +48,7 @@ namespace VeltaRio.Tests
                     if (r.RCType < 0)
                         UiDialogs.WhenMessageBox(DialogResult.OK, m => box = m);
                     else
-                        Ui.WhenOpen<frmDefaultSettingsWizard>(d => { UiDialogs.Shot("issue18-default-settings-" + r.Name); Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty); });
+                        Ui.WhenOpen<frmDefaultSettingsWizard>(d => { UiDialogs.Shot("default-settings-" + r.Name); Ui.Invoke(d, "bOK_Click", null, EventArgs.Empty); });
                     Ui.Invoke(board, "ctrlSettingsCmds1_OnCreateDefaultProfile", null, EventArgs.Empty);
                     Ui.Pump(300);
                     if (r.RCType < 0)
@@ -56,7 +56,7 @@ namespace VeltaRio.Tests
                         Assert.Equal(OBDETO.Localization.T.UnableCreateSettings.Get(eLangs.EN), box);
                         continue;
                     }
-                    UiDialogs.Shot("issue18-default-settings-saved-" + r.Name);
+                    UiDialogs.Shot("default-settings-saved-" + r.Name);
                     foreach (var wko in new[] { eWellknownObjects.SysStngs, eWellknownObjects.ProtStngs, eWellknownObjects.CommsStngs })
                         Assert.True(r.LoadSettings(eCMSettingsKinds.Current, wko).Exists(wko), r.Name + " " + wko);
                 }

@@ -11,7 +11,7 @@ using Xunit;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 51, item 3: a feeder's event-log journal lists the records of all its reclosers, each read at its own time:
+    /// A feeder's event-log journal lists the records of all its reclosers, each read at its own time:
     /// a CM15 (the controller stand-in's 3 records of the last minutes) and an RC5 (unit 6336 given 4 records, the last an
     /// hour old). Run under Xvfb.
     /// </summary>
@@ -71,14 +71,14 @@ namespace VeltaRio.Tests
                 var grid = (DevExpress.XtraGrid.GridControl)Ui.Get(journal, "gcLog");
                 Func<int> rows = () => grid.DataSource is System.Data.DataTable t ? t.Rows.Count : -1;
                 Ui.WaitFor(() => rows() == 7, 30);
-                UiDialogs.Shot("issue51-feeder-event-log");
+                UiDialogs.Shot("feeder-journal-event-log");
                 FeederLogsTests.PickOne(journal, reclosers.Single(o => o.Series == eDevSeries.CM15));
                 Ui.WaitFor(() => rows() == 3, 30);
                 var clear = SettingsGridTests.Controls(journal).OfType<Button>().Single(o => o.Text == "✕" && o.Visible);
-                UiDialogs.Shot("issue51-feeder-event-log-narrowed");
+                UiDialogs.Shot("feeder-event-log-narrowed");
                 CM15BoardCommandsTests.MouseClick(clear, new System.Drawing.Point(clear.Width / 2, clear.Height / 2));
                 Ui.WaitFor(() => rows() == 7, 30);
-                UiDialogs.Shot("issue51-feeder-event-log-cleared");
+                UiDialogs.Shot("feeder-event-log-cleared");
                 journal.Close();
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }

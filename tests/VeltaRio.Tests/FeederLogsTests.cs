@@ -12,7 +12,7 @@ using Xunit;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 47, item 5: the feeder board opens its reclosers' event log and connection history, each narrowed to one
+    /// The feeder board opens its reclosers' event log and connection history, each narrowed to one
     /// recloser in its Reclosers box; units 6336 and 6337 (a copy) of the RC5 comms server stand-in. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
@@ -62,7 +62,7 @@ namespace VeltaRio.Tests
                 tl.FocusedNode = tl.FindNodeByKeyID(reclosers[0].GetFeeder().vId);
                 var board = (Control)Ui.Get(f, "ctrlFeederBoard1");
                 Ui.Pump(500);
-                UiDialogs.Shot("issue47-feeder-board");
+                UiDialogs.Shot("feeder-board");
 
                 // the event log: both reclosers' records, then R6336's alone once picked in the Reclosers box
                 var journal = Open<OBDETO.UI.Log.frmJournal>(board, "RECLOSER log");
@@ -72,7 +72,7 @@ namespace VeltaRio.Tests
                 PickOne(journal, reclosers[0]);
                 Ui.WaitFor(() => rows() == 2, 30);
                 Assert.Equal(2, ((System.Data.DataTable)grid.DataSource).Select("CMId = " + reclosers[0].Id).Length);
-                UiDialogs.Shot("issue47-feeder-event-log");
+                UiDialogs.Shot("feeder-logs-event-log");
                 journal.Close();
 
                 // the connection history: a session of each, then R6336's alone
@@ -82,7 +82,7 @@ namespace VeltaRio.Tests
                 PickOne(history, reclosers[0]);
                 Ui.WaitFor(() => sessions.Count == 1, 30);
                 Assert.Equal(reclosers[0].vId, Ui.Get(sessions[0], "RecloserId"));
-                UiDialogs.Shot("issue47-feeder-connection-history");
+                UiDialogs.Shot("feeder-connection-history");
                 history.Close();
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
@@ -107,7 +107,7 @@ namespace VeltaRio.Tests
                 for (int i = 0; i < list.Items.Count; i++)
                     if ((string)list.Items[i] != keep.Name)
                         CM15BoardCommandsTests.MouseClick(list, list.GetItemRectangle(i).Location + new System.Drawing.Size(8, 8));
-                UiDialogs.Shot("issue47-reclosers-box");
+                UiDialogs.Shot("reclosers-box");
                 ((IButtonControl)Ui.Get(d, "AcceptButton")).PerformClick();
             });
             var button = SettingsGridTests.Controls(viewer).OfType<Button>().Single(o => o.Text == "..." && o.Visible);

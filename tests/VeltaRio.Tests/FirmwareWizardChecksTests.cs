@@ -13,8 +13,8 @@ using T = OBDETO.Localization.T;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 42: the firmware wizard checks the protection (off), the control mode (local) and, on RC5, the auxiliary
-    /// voltages (one on) the unit reports (its whole message shown, issue 46), and a cancelled RC5 update names its reason. Run under Xvfb.
+    /// The firmware wizard checks the protection (off), the control mode (local) and, on RC5, the auxiliary
+    /// voltages (one on) the unit reports (its whole message shown), and a cancelled RC5 update names its reason. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
     public class FirmwareWizardChecksTests
@@ -55,7 +55,7 @@ namespace VeltaRio.Tests
                 text = ((Control)Ui.Get(w, "lMessage")).Text;
                 allow = ((Control)Ui.Get(Ui.Get(w, "wizardControl1"), "BtnNext")).Enabled;
                 look?.Invoke(w);
-                UiDialogs.Shot("issue42-wizard-refuses");
+                UiDialogs.Shot("wizard-refuses");
                 w.Close();
             });
             Ui.Invoke(board, "bFwUpdate_Click", null, EventArgs.Empty);
@@ -80,7 +80,7 @@ namespace VeltaRio.Tests
                     int height = 0, lines = 0;
                     bool above = false;
                     var text = Welcome(board, out next, w =>
-                    {   // the whole message is shown (issue 46), above the check box
+                    {   // the whole message is shown, above the check box
                         var message = (Control)Ui.Get(w, "lMessage");
                         height = message.ClientSize.Height - message.Padding.Vertical;
                         lines = message.Text.Split(new[] { Environment.NewLine }, StringSplitOptions.None).Length * message.Font.Height;
@@ -102,7 +102,7 @@ namespace VeltaRio.Tests
                     }
                     Ui.WaitFor(() => r.LastSysState.GetVal(2002, 10).AsInt == 0 && r.LastSysState.GetVal(2002, 2).AsInt == 0, 30);
                     Ui.Pump(1000);
-                    UiDialogs.Shot("issue42-cm15-board");
+                    UiDialogs.Shot("cm15-board-protection-off-local");
 
                     // no error: Next leads on to the update (CM15FirmwareWizardTests uploads a pack from there)
                     Welcome(board, out next);
@@ -135,7 +135,7 @@ namespace VeltaRio.Tests
             {
                 Ui.WaitFor(() => r.LastSysState != null, 30);
                 string welcome;
-                Assert.Equal(T.S31.Get(eLangs.EN), RC5BoardTests.Upgrade(board, "issue42-rc5-updated", out welcome, false));
+                Assert.Equal(T.S31.Get(eLangs.EN), RC5BoardTests.Upgrade(board, "rc5-updated", out welcome, false));
             }
             finally { RC5BoardTests.Finish(f, r, board); }
         }
@@ -158,7 +158,7 @@ namespace VeltaRio.Tests
                     var close = (Control)Ui.Get(ctrl, "bClose");
                     Ui.WaitFor(() => close.Enabled, 60);
                     message = ((Control)Ui.Get(ctrl, "lTaskMessage")).Text;
-                    UiDialogs.Shot("issue42-rc5-cancelled");
+                    UiDialogs.Shot("rc5-cancelled");
                     ((DevExpress.XtraEditors.SimpleButton)close).PerformClick();
                 });
                 // the wizard's Start: the progress window above takes over

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace VeltaRio.Tests
 {
-    /// <summary>Issue 47, item 7: a legacy XML of a feeder with two RC5 reclosers imported into a folder. Run under Xvfb.</summary>
+    /// <summary>A legacy XML of a feeder with two RC5 reclosers imported into a folder. Run under Xvfb.</summary>
     [Collection("ui")]
     public class LegacyXmlImportTests
     {

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace VeltaRio.Tests
 {
-    /// <summary>Issue 47, item 4: in the fault-profile chart of an RC5 unit a group is made, renamed, moved and deleted in the "Ordering and grouping" tree.</summary>
+    /// <summary>In the fault-profile chart of an RC5 unit a group is made, renamed, moved and deleted in the "Ordering and grouping" tree.</summary>
     [Collection("ui")]
     public class LogChartTests
     {
@@ -89,19 +89,19 @@ namespace VeltaRio.Tests
                 // New group from the tree's menu
                 WhenNameAsked("Currents");
                 FromMenu(view.Nodes[0].Text, (BarItem)Ui.Get(chart, "bbiNewGroup"));
-                UiDialogs.Shot("issue47-chart-group-made");
+                UiDialogs.Shot("chart-group-made");
                 Assert.NotNull(Row("Currents"));
 
                 // renamed with the toolbar's Rename, then moved up
                 Pick("Currents");
                 WhenNameAsked("Amps");
                 ClickItem(Strips(chart), (BarItem)Ui.Get(chart, "bbiRenameGroup"));
-                UiDialogs.Shot("issue47-chart-group-renamed");
+                UiDialogs.Shot("chart-group-renamed");
                 Assert.NotNull(Row("Amps"));
                 var index = Row("Amps").Index;
                 Pick("Amps");
                 ClickItem(Strips(chart), (BarItem)Ui.Get(chart, "bbiMoveUp"));
-                UiDialogs.Shot("issue47-chart-group-moved");
+                UiDialogs.Shot("chart-group-moved");
                 Assert.Equal(index - 1, Row("Amps").Index);
 
                 // deleted from the tree's menu

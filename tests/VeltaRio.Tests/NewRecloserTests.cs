@@ -92,7 +92,7 @@ namespace VeltaRio.Tests
                         }
                     }
                 }
-                UiDialogs.Shot("issue18-new-recloser-board");
+                UiDialogs.Shot("new-recloser-board");
                 // a CM15 model that does not match its numeric ID's range (CM_15_5 range) is refused on the model row
                 string modelError = null;
                 Assert.False(New(f, d =>
@@ -102,7 +102,7 @@ namespace VeltaRio.Tests
                     ((TextEdit)Ui.Get(d, "teDeviceID")).Text = "15500001";
                     Ui.Invoke(d, "ValidateFields");
                     modelError = ((DevExpress.XtraEditors.DXErrorProvider.DXErrorProvider)Ui.Get(d, "dxErrorProvider1")).GetError((Control)Ui.Get(d, "icbModel"));
-                    UiDialogs.Shot("issue18-model-warning");
+                    UiDialogs.Shot("model-warning");
                 }));
                 Assert.False(string.IsNullOrEmpty(modelError));
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));

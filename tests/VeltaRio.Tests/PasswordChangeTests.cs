@@ -72,7 +72,7 @@ namespace VeltaRio.Tests
             var device = CM15BoardTests.StartStandIn(out port);
             RecloserNode r; object board;
             var f = CM15BoardTests.Connected(port, eCMConnectionTypes.Ethernet, out r, out board);
-            try { ChangeAndReconnect(f, r, board, "issue47-cm15-password", "Incorrect PCI password"); }
+            try { ChangeAndReconnect(f, r, board, "cm15-password", "Incorrect PCI password"); }
             finally { CM15BoardCommandsTests.Finish(f, device); }
         }
 
@@ -88,7 +88,7 @@ namespace VeltaRio.Tests
             {
                 ConnectPanelTests.Click((Control)Ui.Get(Ui.Get(board, "ctrlConnect1"), "bConnect"));
                 Ui.WaitFor(() => r.Online && r.HwInfos != null, 60);
-                ChangeAndReconnect(f, r, board, "issue47-rc5-password", ": failedReasonAuthFailed");
+                ChangeAndReconnect(f, r, board, "rc5-password", ": failedReasonAuthFailed");
             }
             finally
             {

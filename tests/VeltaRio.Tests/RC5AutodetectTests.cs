@@ -114,7 +114,7 @@ namespace VeltaRio.Tests
                 read.PerformClick();
                 Ui.WaitFor(() => File.Exists(r.GetLastJournalPath(wko) ?? ""), 30);
                 Ui.WaitFor(() => erase.Enabled, 30);
-                UiDialogs.Shot("issue18-rc5-autodetect-usb-logs");
+                UiDialogs.Shot("rc5-autodetect-usb-logs");
                 UiDialogs.WhenMessageBox(DialogResult.No);
                 erase.PerformClick();
                 Ui.WaitFor(() => Ui.SessionLog(r).OfType<OBDETO.Data.ConnectionLog.ConnLogCMTaskRec>().Any(o => o.CmdAlias == "EraseAllLogs" && o.TaskState == eCMTaskState.Success), 30);

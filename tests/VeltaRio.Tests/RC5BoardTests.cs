@@ -536,7 +536,7 @@ namespace VeltaRio.Tests
                         CM15BoardCommandsTests.MouseClick(tmax, new System.Drawing.Point(10, tmax.Height / 2));
                         CM15BoardCommandsTests.TypeOver("20", "Return");
                         after = times(row);
-                        UiDialogs.Shot("issue33-rc5-teli");
+                        UiDialogs.Shot("rc5-teli");
                         type(rowOf(".Group1.EF1"), "TELI");
                         ef1 = times(rowOf(".Group1.EF1")).Count;
                         gv.FocusedRowHandle = Enumerable.Range(0, gv.RowCount).First(h => gv.GetRow(h) == rowOf(".Group1.Side2.SEF"));

@@ -12,7 +12,7 @@ using Grid = VeltaRio.Tests.SettingsGridTests;
 
 namespace VeltaRio.Tests
 {
-    /// <summary>Issue 51: a settings file the RC5 protection editor exported imports back on the board; the editor's read column. Run under Xvfb.</summary>
+    /// <summary>A settings file the RC5 protection editor exported imports back on the board; the editor's read column. Run under Xvfb.</summary>
     [Collection("ui")]
     public class RC5ExportImportTests
     {
@@ -63,7 +63,7 @@ namespace VeltaRio.Tests
                 {
                     Ui.WaitFor(() => ((DevExpress.XtraLayout.LayoutControlItem)Ui.Get(d, "lciSelectAll")).ContentVisible, 60);
                     ((Button)Ui.Get(d, "bSelectAll")).PerformClick();
-                    UiDialogs.Shot("issue51-rc5-import");
+                    UiDialogs.Shot("rc5-import-definite-time");
                     var ok = (Button)Ui.Get(d, "bOK");
                     if (ok.Enabled) ok.PerformClick(); else d.Close();
                 });
@@ -78,7 +78,7 @@ namespace VeltaRio.Tests
                     Grid.ShowBlock(grid, "Definite time", "Overcurrent 1");
                     var dt = (IDT)Ui.Get(grid, "DT");
                     var read = dt.GetCMCells(dt.CMs.Single(o => o.Data.Kind == eCMSettingsKinds.LastRead).Id).OfType<vEditCell>().Single(c => c.Node.FullPath.EndsWith(".Group1.OC1.TD.Tt"));
-                    UiDialogs.Shot("issue51-rc5-read-column");
+                    UiDialogs.Shot("rc5-read-column");
                     Grid.AssertShown(grid, read, "2.50");
                 }
                 finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }

@@ -13,7 +13,7 @@ using Grid = VeltaRio.Tests.SettingsGridTests;
 
 namespace VeltaRio.Tests
 {
-    /// <summary>Issue 54: a settings file the RC5 protection editor exported with a library curve imports back on the board. Run under Xvfb.</summary>
+    /// <summary>A settings file the RC5 protection editor exported with a library curve imports back on the board. Run under Xvfb.</summary>
     [Collection("ui")]
     public class RC5LibraryCurveImportTests
     {
@@ -46,7 +46,7 @@ namespace VeltaRio.Tests
                     lib = Grid.Cell(grid, ".Group1.OC1.Library.TCCLibrary");
                     ip = Grid.Cell(grid, ".Group1.OC1.Library.Ip");
                     Grid.ShowBlock(grid, "Library curve", "Overcurrent 1");
-                    CM15BoardCommandsTests.PickInCurveView(grid, lib, vi.UniqueKey, "issue54-curve-view");
+                    CM15BoardCommandsTests.PickInCurveView(grid, lib, vi.UniqueKey, "curve-view");
                     Grid.AssertShown(grid, lib, vi.GetDisplayName(false, true, true));
                     foreach (var v in new[] { "275", "365" })
                     {
@@ -61,7 +61,7 @@ namespace VeltaRio.Tests
                         Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                         ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
                     }
-                    UiDialogs.Shot("issue54-editor-365");
+                    UiDialogs.Shot("editor-365");
                 }
                 finally { ((OBDETO.UI.ISettingsEditorForm)grid.FindForm()).ForceClose(); }
                 CM15BoardCommandsTests.UploadAll(panel, r, eWellknownObjects.ProtStngs);
@@ -76,7 +76,7 @@ namespace VeltaRio.Tests
                     var all = (Button)Ui.Get(d, "bSelectAll");
                     CM15BoardCommandsTests.MouseClick(all, new System.Drawing.Point(all.Width / 2, all.Height / 2));
                     Ui.Pump(500);
-                    UiDialogs.Shot("issue54-rc5-import");
+                    UiDialogs.Shot("rc5-import-library-curve");
                     var bOK = (Button)Ui.Get(d, "bOK");
                     ok = bOK.Enabled;
                     if (ok) CM15BoardCommandsTests.MouseClick(bOK, new System.Drawing.Point(bOK.Width / 2, bOK.Height / 2)); else d.Close();
@@ -88,7 +88,7 @@ namespace VeltaRio.Tests
                 try
                 {
                     Grid.ShowBlock(grid, "Library curve", "Overcurrent 1");
-                    UiDialogs.Shot("issue54-editor-after-import");
+                    UiDialogs.Shot("editor-after-import");
                     Grid.AssertShown(grid, Grid.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), vi.GetDisplayName(false, true, true));
                     Grid.AssertShown(grid, Grid.Cell(grid, ".Group1.OC1.Library.Ip"), "275");
                 }

@@ -14,7 +14,7 @@ using T = OBDETO.Localization.T;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 46: a second RC5 firmware update after a cancelled or failed one, the curve view's rows of a read RC5 and the
+    /// A second RC5 firmware update after a cancelled or failed one, the curve view's rows of a read RC5 and the
     /// RC5 protection editor's OC1 without a pickup row of its own. Run under Xvfb.
     /// </summary>
     [Collection("ui")]
@@ -51,9 +51,9 @@ namespace VeltaRio.Tests
             {
                 Ui.WaitFor(() => r.LastSysState != null, 30);
                 string welcome;
-                Assert.Equal(first, RC5BoardTests.Upgrade(board, "issue46-rc5-first-update", out welcome, false, cancel));
+                Assert.Equal(first, RC5BoardTests.Upgrade(board, "rc5-first-update", out welcome, false, cancel));
                 welcome = null;
-                Assert.Equal(second, RC5BoardTests.Upgrade(board, "issue46-rc5-second-update", out welcome, false));
+                Assert.Equal(second, RC5BoardTests.Upgrade(board, "rc5-second-update", out welcome, false));
                 Assert.NotNull(welcome); // the wizard opened
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
@@ -94,7 +94,7 @@ namespace VeltaRio.Tests
                         Ui.Pump(300);
                         for (int i = 0; i < elements.Length; i++)
                             CM15BoardCommandsTests.PickLibrary(tcc, tcc.Rows.FindIndex(o => o.CMInfo.Data.Kind == eCMSettingsKinds.Current
-                                && o.GetCell(null, "TCCType").Node.FullPath.EndsWith(".Group1." + elements[i] + ".TCCType")), keys[i], "issue46-curve-view-" + elements[i]);
+                                && o.GetCell(null, "TCCType").Node.FullPath.EndsWith(".Group1." + elements[i] + ".TCCType")), keys[i], "curve-view-" + elements[i]);
                         Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
                     });
                     Ui.Invoke(grid, "OnButtonEditButtonClick", SettingsGridTests.Cell(grid, ".Group1.OC1.Library.TCCLibrary"), null);
@@ -136,7 +136,7 @@ namespace VeltaRio.Tests
                         {
                             gv.FocusedRowHandle = tcc.Rows.FindIndex(o => o.GetCell(null, "TCCType").Node.FullPath.EndsWith(".Group1." + e + ".TCCType"));
                             Ui.Pump(300);
-                            UiDialogs.Shot("issue46-curve-view-typed-sections-" + e);
+                            UiDialogs.Shot("curve-view-typed-sections-" + e);
                         }
                         Ui.Invoke(tcc, "bOK_Click", null, EventArgs.Empty);
                     });
@@ -174,7 +174,7 @@ namespace VeltaRio.Tests
                         SettingsGridTests.Pick(grid, SettingsGridTests.Cell(grid, ".Group1.OC1.TCCType"), t.Item1);
                         SettingsGridTests.ShowBlock(grid, t.Item1, "Overcurrent 1");
                         SettingsGridTests.Type(grid, ip, t.Item3);
-                        UiDialogs.Shot("issue46-rc5-oc1-" + t.Item2 + "-pickup");
+                        UiDialogs.Shot("rc5-oc1-" + t.Item2 + "-pickup");
                         Assert.Equal(decimal.Parse(t.Item3), Convert.ToDecimal(ip.Value));
                         Ui.WhenOpen<OBDETO.UI.dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                         ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();

@@ -58,7 +58,7 @@ namespace VeltaRio.Tests
                 var grid = OpenProt(board, r, "Overcurrent 1");
                 var cell = Cell(grid, ".Group1.OC1.TCCType");
                 Pick(grid, cell, "IEC library");
-                UiDialogs.Shot("issue29-curve-type-picked");
+                UiDialogs.Shot("curve-type-picked");
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 Ui.WhenOpen<dlgSaveSettings>(d => d.DialogResult = DialogResult.Yes);
                 ((DevExpress.XtraBars.BarItem)Ui.Get(grid, "bbiSave")).PerformClick();
@@ -68,7 +68,7 @@ namespace VeltaRio.Tests
                 grid = OpenProt(board, r, "Overcurrent 1");
                 cell = Cell(grid, ".Group1.OC1.TCCType");
                 Assert.Equal(1004, Convert.ToInt32(cell.Value));
-                UiDialogs.Shot("issue29-curve-type-reopened");
+                UiDialogs.Shot("curve-type-reopened");
                 AssertShown(grid, cell, "IEC library");
                 ((ISettingsEditorForm)grid.FindForm()).ForceClose();
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
@@ -106,7 +106,7 @@ namespace VeltaRio.Tests
                     ((MySpinEdit)Ui.Get(Ui.Get(v, "ctrlTCCStngs_Library1"), "mseTm")).Value = 2;
                     Ui.Pump(300);
                     after = times();
-                    UiDialogs.Shot("issue33-rc5-library");
+                    UiDialogs.Shot("rc5-library");
                     Ui.Invoke(v, "bOK_Click", null, EventArgs.Empty);
                 });
                 Ui.Invoke(grid, "OnButtonEditButtonClick", lib, null);
@@ -141,7 +141,7 @@ namespace VeltaRio.Tests
                 var delay = Cell(grid, ".Group1.Gen.Delay");
                 Pick(grid, mode, "Off");
                 Type(grid, delay, "00:00:05");
-                UiDialogs.Shot("issue29-onoff-timespan");
+                UiDialogs.Shot("onoff-timespan");
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 Assert.Equal(0, Convert.ToInt32(mode.Value));
                 Assert.Equal("00:00:05", Convert.ToString(delay.Value));

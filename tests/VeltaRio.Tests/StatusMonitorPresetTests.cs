@@ -16,7 +16,7 @@ using Xunit;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 47, item 6: the status monitor of a connected unit shows the shipped read-only preset of its series with the
+    /// The status monitor of a connected unit shows the shipped read-only preset of its series with the
     /// unit's values; Customize makes a copy in the user library with the fields picked.
     /// </summary>
     [Collection("ui")]
@@ -37,7 +37,7 @@ namespace VeltaRio.Tests
             var shown = dt.GetCMCells(dt.CMs.Single().Id).OfType<vEditCell>().Where(o => preset.NodePaths.Contains(o.Node.FullPath)).ToArray();
             Assert.Equal(preset.NodePaths.Length, shown.Length);
             Assert.All(shown, o => Assert.False(o.ValueIsNull, o.Node + " shows no value"));
-            UiDialogs.Shot("issue47-monitor-" + series);
+            UiDialogs.Shot("monitor-" + series);
 
             // Customize: the first field left out in the selector, the copy named.
             string picked = null;
@@ -49,8 +49,8 @@ namespace VeltaRio.Tests
                 tl.NodesIterator.DoOperation(n => { if (first == null && !n.HasChildren && n.Checked) first = n; });
                 picked = first.GetDisplayText(0);
                 ((TreeNode)Ui.Get(first, "ViewNode")).Checked = false;
-                UiDialogs.Shot("issue47-customize-" + series);
-                Ui.WhenOpen<OBDETO.UI.dlgRename>(d => { UiDialogs.Shot("issue47-rename-" + series); ((SimpleButton)d.Controls.Find("bOK", true).Single()).PerformClick(); });
+                UiDialogs.Shot("customize-" + series);
+                Ui.WhenOpen<OBDETO.UI.dlgRename>(d => { UiDialogs.Shot("rename-" + series); ((SimpleButton)d.Controls.Find("bOK", true).Single()).PerformClick(); });
                 ((SimpleButton)Ui.Get(dlg, "bOK")).PerformClick();
             });
             ((BarItem)Ui.Get(mon, "bbiCustomize")).PerformClick();
@@ -60,7 +60,7 @@ namespace VeltaRio.Tests
             Assert.Equal(preset.NodePaths.Skip(1), copy.NodePaths);
             var saved = Helper.DeserializeFromFile<System.Collections.Generic.List<SamplesTreeNode>>(PathService.UserSSPresetsLibraryPath).OfType<SysStatePreset>();
             Assert.Equal(copy.NodePaths, Assert.Single(saved).NodePaths);
-            UiDialogs.Shot("issue47-monitor-copy-" + series);
+            UiDialogs.Shot("monitor-copy-" + series);
             mon.Close();
             Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
         }

@@ -17,7 +17,7 @@ using Xunit;
 namespace VeltaRio.Tests
 {
     /// <summary>
-    /// Issue 47, item 1: the CM15 energy meter editor's tariff schedule blocks, a weekly schedule slot edited in its
+    /// The CM15 energy meter editor's tariff schedule blocks, a weekly schedule slot edited in its
     /// dialog and another erased, saved, uploaded and read back after a reconnect.
     /// </summary>
     [Collection("ui")]
@@ -84,18 +84,18 @@ namespace VeltaRio.Tests
                 CM15BoardCommandsTests.Edit(panel, eWellknownObjects.EnergyMeterStngs, "frmEnergyMeterEditor", "ctrlEditor1", null, (editor, dt) =>
                 {
                     var slots = Weekly(editor);
-                    UiDialogs.Shot("issue47-weekly-schedules");
+                    UiDialogs.Shot("weekly-schedules");
                     // slot 1 edited: Saturday and Sunday on the work day schedule
                     Ui.WhenOpen<frmWeeklyScheduleEditor>(d =>
                     {
                         ((ImageComboBoxEdit)Ui.Get(d, "icbWeekendSchedule")).EditValue = ((ImageComboBoxEdit)Ui.Get(d, "icbWorkdaysSchedule")).EditValue;
-                        UiDialogs.Shot("issue47-weekly-schedule-editor");
+                        UiDialogs.Shot("weekly-schedule-editor");
                         ((SimpleButton)Ui.Get(d, "bOK")).PerformClick();
                     });
                     SlotCommand(slots, 0, "bbiEdit");
                     // slot 2 erased
                     SlotCommand(slots, 1, "bbiDelete");
-                    UiDialogs.Shot("issue47-weekly-schedules-edited");
+                    UiDialogs.Shot("weekly-schedules-edited");
                 });
                 CM15BoardCommandsTests.UploadAll(panel, r, eWellknownObjects.SysStngs, eWellknownObjects.EnergyMeterStngs);
                 Assert.DoesNotContain(Ui.SessionLog(r), o => o.IsError);

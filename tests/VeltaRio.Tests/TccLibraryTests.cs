@@ -16,7 +16,7 @@ using Xunit;
 
 namespace VeltaRio.Tests
 {
-    /// <summary>Issue 51, item 4: the TCC library's tabular and custom TELI curve types.</summary>
+    /// <summary>The TCC library's tabular and custom TELI curve types.</summary>
     [Collection("ui")]
     public class TccLibraryTests
     {
@@ -55,7 +55,7 @@ namespace VeltaRio.Tests
                 Ui.Pump(300);
                 ((SimpleButton)Ui.Get(tcc, "bSave")).PerformClick();
                 Ui.Pump(500);
-                UiDialogs.Shot("issue51-tcc-tabular-saved");
+                UiDialogs.Shot("tcc-tabular-saved");
 
                 // listed once, with its reference count, and drawn from its own points
                 var gv = (GridView)Ui.Get(tcc, "gvTCCLibs");

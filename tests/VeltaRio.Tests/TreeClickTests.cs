@@ -48,7 +48,7 @@ namespace VeltaRio.Tests
                     Ui.Pump(500);
                     Assert.Equal(rec.vId, ((BaseNode)tl.GetDataRecordByNode(tl.FocusedNode)).vId);
                 }
-                UiDialogs.Shot("issue18-tree-click");
+                UiDialogs.Shot("tree-click");
             }
             finally { Ui.Close(f); }
         }

@@ -18,7 +18,7 @@ using Xunit;
 
 namespace VeltaRio.Tests
 {
-    /// <summary>Issue 41, items 5 and 7: the tree lists' names are readable, a right click on a node opens its menu.</summary>
+    /// <summary>The tree lists' names are readable, a right click on a node opens its menu.</summary>
     [Collection("ui")]
     public class TreeListTests
     {
@@ -62,7 +62,7 @@ namespace VeltaRio.Tests
             var f = Start(out tl, out view, out r);
             try
             {
-                UiDialogs.Shot("issue41-tree-names");
+                UiDialogs.Shot("tree-names");
                 AssertNamesInColumn(tl, (TreeListColumn)Ui.Get(f, "colName"));
             }
             finally { Ui.Close(f); }
@@ -81,7 +81,7 @@ namespace VeltaRio.Tests
                 CM15BoardCommandsTests.MouseClick(view, new Point(row.Bounds.Left + row.Bounds.Width / 2, row.Bounds.Top + row.Bounds.Height / 2));
                 // a real right click (xdotool), with its button given
                 CM15BoardCommandsTests.XDoTool("mousedown 3 sleep 0.1 mouseup 3");
-                UiDialogs.Shot("issue41-node-menu");
+                UiDialogs.Shot("node-menu");
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
                 Assert.Equal(r.vId, ((BaseNode)tl.GetDataRecordByNode(tl.FocusedNode)).vId);
                 Assert.True(((DevExpress.XtraBars.PopupMenu)Ui.Get(f, "popupMenu1")).Visible);
@@ -117,7 +117,7 @@ namespace VeltaRio.Tests
                     var comms = (TreeNode)Ui.Get(tl.GetNodeList().Single(n => ((OBDETO.AllDevices.Base.vBlock)tl.GetDataRecordByNode(n)).Member.Alias == "Comms"), "ViewNode");
                     int y = comms.Bounds.Top + comms.Bounds.Height / 2;
                     CM15BoardCommandsTests.MouseClick(view, new Point(Enumerable.Range(0, comms.Bounds.Left).First(x => view.HitTest(x, y).Location == TreeViewHitTestLocations.StateImage) + 3, y));
-                    UiDialogs.Shot("issue41-upload-comms");
+                    UiDialogs.Shot("upload-comms");
                     Assert.True(tl.GetNodeList().All(n => n.Expanded || !n.HasChildren), "the rows collapsed"); // as ExpandAll left them
                     var ok = (Control)Ui.Get(d, "bOK");
                     Assert.True(ok.Enabled);

@@ -14,7 +14,7 @@ using Xunit;
 
 namespace VeltaRio.Tests
 {
-    /// <summary>Issue 48, item 2: with an RC5 unit on USB, the hint at the top of the main window is closed by its button and the status bar's USB button shows it again.</summary>
+    /// <summary>With an RC5 unit on USB, the hint at the top of the main window is closed by its button and the status bar's USB button shows it again.</summary>
     [Collection("ui")]
     public class USBHintTests
     {
@@ -33,14 +33,14 @@ namespace VeltaRio.Tests
                 var show = (BarItem)Ui.Get(f, "bbiShowUSB");
                 Assert.Equal(LayoutVisibility.Always, hint.Visibility);
                 var close = SettingsGridTests.Controls((Control)Ui.Get(f, "hlUSBConnectRC5")).OfType<Button>().Single();
-                UiDialogs.Shot("issue48-usb-hint");
+                UiDialogs.Shot("usb-hint");
                 CM15BoardCommandsTests.MouseClick(close, new Point(close.Width / 2, close.Height / 2));
                 Assert.Equal(LayoutVisibility.Never, hint.Visibility);
                 Assert.Equal(BarItemVisibility.Always, show.Visibility);
 
                 // the status bar's USB button
                 var item = SettingsGridTests.Controls(f).OfType<ToolStrip>().SelectMany(o => o.Items.Cast<ToolStripItem>()).Single(o => (o.Tag as BarItemLink)?.Item == show);
-                UiDialogs.Shot("issue48-usb-hint-closed");
+                UiDialogs.Shot("usb-hint-closed");
                 CM15BoardCommandsTests.MouseClick(item.Owner, new Point(item.Bounds.X + item.Bounds.Width / 2, item.Bounds.Y + item.Bounds.Height / 2));
                 Assert.Equal(LayoutVisibility.Always, hint.Visibility);
                 Assert.Equal(BarItemVisibility.Never, show.Visibility);
