@@ -11,9 +11,9 @@ namespace CMFwUpdater.Tests
     /// </summary>
     public class ExitCodeTests : IDisposable
     {
-        // The program as built, beside the RC5 service it starts (tests/CMFwUpdater.Tests/bin/Debug -> 001_CMFwUpdater/bin/Debug).
+        // The program as built, beside the RC5 service it starts (tests/CMFwUpdater.Tests/bin/Debug -> CMFwUpdater/bin/Debug).
         static readonly string Exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(ExitCodeTests).Assembly.CodeBase).LocalPath),
-            "..", "..", "..", "..", "001_CMFwUpdater", "bin", "Debug", "CMFwUpdater.exe"));
+            "..", "..", "..", "..", "CMFwUpdater", "bin", "Debug", "CMFwUpdater.exe"));
 
         readonly string _dir = Path.Combine(Path.GetTempPath(), "fwupd_" + Guid.NewGuid().ToString("N"));
         string LogDir { get { return Path.Combine(_dir, "logs"); } }

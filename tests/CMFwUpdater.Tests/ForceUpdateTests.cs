@@ -16,7 +16,7 @@ namespace CMFwUpdater.Tests
     public class ForceUpdateTests : IDisposable
     {
         static readonly string Bin = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(new Uri(typeof(ForceUpdateTests).Assembly.CodeBase).LocalPath),
-            "..", "..", "..", "..", "001_CMFwUpdater", "bin", "Debug"));
+            "..", "..", "..", "..", "CMFwUpdater", "bin", "Debug"));
 
         readonly string _dir = Path.Combine(Path.GetTempPath(), "fwupd_" + Guid.NewGuid().ToString("N"));
 
