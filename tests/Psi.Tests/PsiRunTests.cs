@@ -15,7 +15,7 @@ using Xunit;
 namespace Psi.Tests
 {
     /// <summary>
-    /// An installed copy of Psi (004_Psi/bin/Debug: Psi.exe with its config, Metabase.zip, the RC5
+    /// An installed copy of Psi (Psi/bin/Debug: Psi.exe with its config, Metabase.zip, the RC5
     /// data service OBDETO.RC5.Wcf.exe and CommSrv\ with the comms server stand-in), whose units
     /// the test gives; the service on a free port (the client endpoint of Psi.exe.config, which
     /// this process takes as its config), the comms server on another (TELCOMMS_PORT).
@@ -51,7 +51,7 @@ namespace Psi.Tests
             string bin = null;
             for (var d = new DirectoryInfo(Path.GetDirectoryName(typeof(Rc5Station).Assembly.Location)); d != null && bin == null; d = d.Parent)
             {
-                var p = Path.Combine(d.FullName, "004_Psi", "bin", "Debug");
+                var p = Path.Combine(d.FullName, "Psi", "bin", "Debug");
                 if (File.Exists(Path.Combine(p, "Psi.exe"))) bin = p;
             }
             Assert.NotNull(bin);
