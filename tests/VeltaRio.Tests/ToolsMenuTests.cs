@@ -78,7 +78,7 @@ namespace VeltaRio.Tests
         static void Valvizo()
         {
             // The program's own output folder, where the build puts VALVIZO\VALVIZO.exe beside VeltaRio.exe.
-            var exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "..", "..", "..", "..", "006_VeltaRio", "bin", "Debug", "VeltaRio.exe"));
+            var exe = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(frmMain).Assembly.Location), "..", "..", "..", "..", "VeltaRio", "bin", "Debug", "VeltaRio.exe"));
             OBDETO.Data.PathService.Init(exe);
             var f = Ui.StartMain();
             try
