@@ -58,9 +58,9 @@ namespace OBDETO.RC5.Wcf.Tests
         {
             get
             {
-                // tests/OBDETO.RC5.Wcf.Tests/bin/Debug -> 019_OBDETO/bin/Debug
+                // tests/OBDETO.RC5.Wcf.Tests/bin/Debug -> OBDETO.RC5.Wcf/bin/Debug
                 var here = Path.GetDirectoryName(typeof(ServiceHostFixture).Assembly.Location);
-                return Path.GetFullPath(Path.Combine(here, "..", "..", "..", "..", "019_OBDETO", "bin", "Debug"));
+                return Path.GetFullPath(Path.Combine(here, "..", "..", "..", "..", "OBDETO.RC5.Wcf", "bin", "Debug"));
             }
         }
 
