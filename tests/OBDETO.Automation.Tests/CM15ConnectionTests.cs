@@ -61,7 +61,7 @@ namespace OBDETO.Automation.Tests
         /// </summary>
         internal static string MetabaseWithAutomationRoots(string dir)
         {
-            var src = StandIn.Find("023_MellaVanData", "Metabase", "Metabase.xml");
+            var src = StandIn.Find("MellaVan.Data", "Metabase", "Metabase.xml");
             var path = Path.Combine(dir, "Metabase.xml");
             Directory.CreateDirectory(dir);
             File.Copy(src, path, true);
