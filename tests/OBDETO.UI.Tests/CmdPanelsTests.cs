@@ -12,6 +12,7 @@ using OBDETO.AllDevices;
 using OBDETO.AllDevices.CM15.Task;
 using OBDETO.CM15.Structs;
 using OBDETO.Data;
+using OBDETO.Data.ConnectionLog;
 using OBDETO.Data.Nodes;
 using OBDETO.UI.CMBoard;
 using Xunit;
@@ -194,6 +195,48 @@ namespace OBDETO.UI.Tests
                 {
                     if (!device.HasExited) device.Kill();
                     try { Directory.Delete(dir, true); } catch (IOException) { }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The connection log panel re-reads the recloser's log while the session's thread adds
+        /// records to it, as the board does when its connect button is pressed.
+        /// </summary>
+        [Fact]
+        public void ConnLog_IsRefreshedWhileTheSessionAddsRecords()
+        {
+            var rec = new RecloserNode("R1", eDevSeries.CM15, (int)eCM15RecloserType.RLE6) { DeviceId = Serial };
+            for (int i = 0; i < 300; i++)
+                rec.AddConnLog(new ConnLogRec(eConnLogRecTypes.DataDownloaded) { SessionId = i });
+            using (var frm = new Form { Width = 600, Height = 400 })
+            {
+                var connLog = new ctrlConnLog { Dock = DockStyle.Fill };
+                frm.Controls.Add(connLog);
+                frm.Show();
+                connLog.SetRecloser(rec);
+                var stop = false;
+                var session = new System.Threading.Thread(() =>
+                {
+                    for (int i = 300; !stop && i < 3000; i++)
+                    {
+                        rec.AddConnLog(new ConnLogRec(eConnLogRecTypes.DataDownloaded) { SessionId = i });
+                        System.Threading.Thread.Sleep(1);
+                    }
+                });
+                session.Start();
+                try
+                {
+                    for (int i = 0; i < 30; i++)
+                    {
+                        connLog.RefreshSessionData();
+                        Application.DoEvents();
+                    }
+                }
+                finally
+                {
+                    stop = true;
+                    session.Join();
                 }
             }
         }

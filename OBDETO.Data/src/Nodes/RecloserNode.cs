@@ -749,7 +749,8 @@ namespace OBDETO.Data.Nodes
             }
             else
             {
-                _connLog.Add(rec);
+                // The session thread adds records while the board's grid reads the list; both lock it.
+                lock (_connLog) _connLog.Add(rec);
             }
 
             // The list of last errors is cleared when a new session starts, or when this is the

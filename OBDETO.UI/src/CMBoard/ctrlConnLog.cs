@@ -49,7 +49,8 @@ namespace OBDETO.UI.CMBoard
                     // and CurrentChanged then writes that reset value back into
                     // CurrentConnLogIndex.
                     int index = value.CurrentConnLogIndex;
-                    bsConnLog.DataSource = value.ConnLog;
+                    // The grid reads the whole list under its lock, as RecloserNode.AddConnLog adds to it.
+                    lock (value.ConnLog) bsConnLog.DataSource = value.ConnLog;
                     bsConnLog.Position = index;
                 }
                 else
@@ -68,17 +69,17 @@ namespace OBDETO.UI.CMBoard
                 if (bsConnLog.DataSource == null)
                 {
                     int index = Recloser.CurrentConnLogIndex;
-                    bsConnLog.DataSource = Recloser.ConnLog;
+                    lock (Recloser.ConnLog) bsConnLog.DataSource = Recloser.ConnLog;
                     bsConnLog.Position = index;
                 }
                 else
-                    bsConnLog.ResetBindings(false);
+                    lock (Recloser.ConnLog) bsConnLog.ResetBindings(false);
             }
             // While the pointer is outside the grid, it jumps to the newest entry. While the user
             // hovers over it, the position is kept so reading is not disturbed. MoveLast also
             // stores the new index through CurrentChanged.
             if (!gcConnLog.ClientRectangle.Contains(this.gcConnLog.PointToClient(Control.MousePosition)))
-                bsConnLog.MoveLast();
+                lock (bsConnLog.List) bsConnLog.MoveLast(); // the bound log, or an empty list
         }
         private void gridView_CustomDrawRowIndicator(object sender, RowIndicatorCustomDrawEventArgs e)
         {
