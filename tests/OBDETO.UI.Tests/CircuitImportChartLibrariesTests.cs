@@ -145,6 +145,12 @@ namespace OBDETO.UI.Tests
             return t;
         }
 
+        /// <summary>Pumps until the settings editor's background load (started when its form is shown) has completed.</summary>
+        static void WaitForLoad(Control editor)
+        {
+            PumpUntil(() => Get(editor, "DT") is IDT dt && dt.DataCreated && !((System.ComponentModel.BackgroundWorker)Get(editor, "worker")).IsBusy);
+        }
+
         /// <summary>
         /// Focuses the commands cell of the first UDDG slot, presses its "+" button and lets
         /// <paramref name="answer"/> set up the circuit wizard before it is closed with OK.
@@ -186,9 +192,9 @@ namespace OBDETO.UI.Tests
             {
                 Assert.IsType<frmUDDGEditor>(frm);
                 frm.Show();
-                Pump(500);
-                Shot("uddg-editor");
                 var ctrl = Find<Control>(frm).First(c => c.GetType().Name == "ctrlUDDGEditor");
+                WaitForLoad(ctrl);
+                Shot("uddg-editor");
                 var dt = (IDT)Get(ctrl, "DT");
                 var view = (GridView)Get(ctrl, "GView");
 
@@ -233,8 +239,9 @@ namespace OBDETO.UI.Tests
             using (var frm = UiHelper.CreateDataViewer(rec, eWellknownObjects.UDDG, Meta, eLangs.EN, false, eBuildTypes.Release, null))
             {
                 frm.Show();
-                Pump(300);
-                var dt = (IDT)Get(Find<Control>(frm).First(c => c.GetType().Name == "ctrlUDDGEditor"), "DT");
+                var ctrl = Find<Control>(frm).First(c => c.GetType().Name == "ctrlUDDGEditor");
+                WaitForLoad(ctrl);
+                var dt = (IDT)Get(ctrl, "DT");
                 var xml = dt.GetCMCells(dt.CMs[0].Id).OfType<vEditCell>().First(c => (c.Node as StructMember)?.Alias == "XmlData" && c.Value != null);
                 Assert.Equal(2.5, UDDGCircuit.FromXml((string)xml.Value).Elements.OfType<UDDGDelay>().Single().DelayTime);
                 ((ISettingsEditorForm)frm).ForceClose();
@@ -414,8 +421,8 @@ namespace OBDETO.UI.Tests
                     using (var frm = UiHelper.CreateDataViewer(rec, eWellknownObjects.UDDG, Meta, eLangs.EN, false, eBuildTypes.Release, null))
                     {
                         frm.Show();
-                        Pump(500);
                         var ctrl = Find<Control>(frm).First(c => c.GetType().Name == "ctrlUDDGEditor");
+                        WaitForLoad(ctrl);
                         var dt = (IDT)Get(ctrl, "DT");
                         var cmd = PressSlotPlus(dt, (GridView)Get(ctrl, "GView"), w => Find<ListBoxControl>(w).Single().SelectedIndex = 1);
 
