@@ -75,6 +75,7 @@ namespace VeltaRio.Tests
                 {
                     AssertSeen(link);
                     CM15BoardCommandsTests.MouseClick(link, new Point(5, link.Height / 2));
+                    Ui.WaitFor(() => Application.OpenForms.OfType<OBDETO.UI.ISettingsEditorForm>().Any(), 30);
                     Ui.Pump(1000);
                     var editor = Assert.Single(Application.OpenForms.OfType<OBDETO.UI.ISettingsEditorForm>());
                     UiDialogs.Shot("cm15-" + link.Name);
