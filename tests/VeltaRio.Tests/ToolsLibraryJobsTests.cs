@@ -136,6 +136,13 @@ namespace VeltaRio.Tests
                 var found = Assert.Single(tree.GetAll<SysStatePreset>(), o => o.DevSeries == eDevSeries.RC5 && !o.ReadOnly);
                 Assert.Equal(rc5, found.NodePaths);
                 UiDialogs.Shot("sysstate-reopened");
+                // Open file: the window shows the chosen library file alone, here the user's library.
+                UiDialogs.WhenFileDialog((OpenFileDialog)Ui.Get(lib, "openFileDialog1"), PathService.UserSSPresetsLibraryPath);
+                ((BarItem)Ui.Get(lib, "bbiOpenFile")).PerformClick();
+                Ui.WaitFor(() => !((System.ComponentModel.BackgroundWorker)Ui.Get(lib, "worker")).IsBusy, 30);
+                Ui.Pump(300);
+                UiDialogs.Shot("sysstate-file-opened");
+                Assert.Equal(rc5, Assert.Single(((SamplesTree)Ui.Get(lib, "Tree")).GetAll<SysStatePreset>(), o => o.DevSeries == eDevSeries.RC5).NodePaths); // the system library's RC5 state is not in the file
                 lib.Close();
                 Ui.Pump(300);
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));

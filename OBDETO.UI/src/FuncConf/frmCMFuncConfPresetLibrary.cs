@@ -170,7 +170,7 @@ namespace OBDETO.UI.FuncConf
         /// Creates background worker for async. loading.
         /// </summary>
         /// <param name="path">Path that should be loaded.</param>
-        protected virtual LoadSamplesTreeArgs CreateLoadArgs(string path)
+        protected override LoadSamplesTreeArgs CreateLoadArgs(string path)
         {
             // The path also serves as the root caption, and no secondary library is loaded.
             return new LoadCMFuncConfTreeArgs(path, null, new Translation(path, null, null, null, null, null), Meta, Lang)

@@ -79,7 +79,7 @@ namespace OBDETO.UI.SysState {
         /// <summary>
         /// The loaded file's path doubles as its root name, and no secondary library is passed.
         /// </summary>
-        protected virtual LoadSamplesTreeArgs CreateLoadArgs(string path) {
+        protected override LoadSamplesTreeArgs CreateLoadArgs(string path) {
             return new LoadSysStatePresetsTreeArgs(path, null, new Translation(path), Meta, Lang);
         }
 
