@@ -79,8 +79,8 @@ namespace VeltaRio.Tests
                     Ui.Pump(1000);
                     var editor = Assert.Single(Application.OpenForms.OfType<OBDETO.UI.ISettingsEditorForm>());
                     UiDialogs.Shot("cm15-" + link.Name);
-                    editor.ForceClose();
-                    Ui.Pump(300);
+                    editor.ForceClose(); // while the editor still loads, it closes once its load stops
+                    Ui.WaitFor(() => !Application.OpenForms.OfType<OBDETO.UI.ISettingsEditorForm>().Any(), 30);
                 }
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
             }
