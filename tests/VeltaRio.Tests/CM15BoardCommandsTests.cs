@@ -496,6 +496,9 @@ namespace VeltaRio.Tests
                 viewer.Close();
                 Assert.True(errors.Count == 0, string.Join(Environment.NewLine, errors));
 
+                // Erase all leaves out a journal whose row still shows its read loading.
+                var block = ((System.Collections.IEnumerable)Ui.Get(panel, "Rows")).Cast<object>().Select(o => (LogCmdBlock)Ui.Get(o, "Block")).Single(o => o.Wko == wko);
+                Ui.WaitFor(() => block.EraseEnabled, 30);
                 UiDialogs.WhenMessageBox(DialogResult.Yes);
                 Click(panel, "bEraseAll");
                 try { Ui.WaitFor(() => SessionLogTasks(r).Any(o => o.CmdAlias == "EraseLogs" && o.TaskState == eCMTaskState.Success), 30); }
