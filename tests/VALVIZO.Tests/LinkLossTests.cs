@@ -52,5 +52,39 @@ namespace VALVIZO.Tests
         Assert.False(con.ConnIsInProcess);
       }
     }
+
+    [Fact]
+    public void Disconnect_WhileAPipeEventIsStillBeingHandled_ClosesThePipe()
+    {
+      string name = "VALVIZO_test_" + Guid.NewGuid().ToString("N").Substring(0, 8);
+      using (var host = new NamedPipeServerStream(name, PipeDirection.InOut, 1, PipeTransmissionMode.Byte, PipeOptions.Asynchronous))
+      {
+        var q = new BlockingCollection<NetConnMsg>();
+        // Mono reports each write as WrDataErr (it has no WaitForPipeDrain); a busy UI thread
+        // keeps the worker in that report longer than Disconnect waits for it.
+        var con = new Connection(new AppStngs.ConnectionStngs(), o =>
+        {
+          q.Add((NetConnMsg)o);
+          if (((NetConnMsg)o)._Type == NetConnMsgType.WrDataErr)
+            Thread.Sleep(3000);
+        }) { PipeNameInUse = name };
+        host.WaitForConnectionAsync();
+        con.Connect();
+        Next(q, t => t == NetConnMsgType.Connected);
+        con.SendMsg(new byte[1]);
+        Next(q, t => t == NetConnMsgType.WrDataErr);
+        con.Disconnect(true);
+
+        var buf = new byte[64];
+        int n;
+        do
+        {
+          var t = host.ReadAsync(buf, 0, buf.Length);
+          Assert.True(t.Wait(6000), "the pipe was left open");
+          n = t.Result;
+        }
+        while (n > 0);
+      }
+    }
   }
 }

@@ -42,6 +42,9 @@ namespace NetConn
                 // A second call while a client exists does nothing.
                 if (_Client == null)
                 {
+                    // Clears a signal the last worker never consumed, so this connection's loop
+                    // does not stop on its first wait.
+                    _exitEvent.Reset();
                     _Client = new NamedPipeClientStream(".", _sPipeName, PipeDirection.InOut, PipeOptions.Asynchronous);
                     ThreadPool.QueueUserWorkItem(ThreadFn);
                 }
@@ -67,9 +70,6 @@ namespace NetConn
                 }
                 Thread.Sleep(20);
             }
-            // Clears a signal the worker never consumed, so a later connection's loop does not
-            // stop on its first wait.
-            _exitEvent.Reset();
         }
 
         public bool IsConnected()
