@@ -38,6 +38,25 @@ namespace OBDETO.CM15.Tests
             return mem.ToArray();
         }
 
+        // object version 1: head, second identification record, end record (22-byte records)
+        static byte[] Osc_v1(byte[] endTime)
+        {
+            var b = new byte[3 * 22];
+            b[6] = 1; new byte[] { 24, 5, 6, 12, 0, 0, 0, 0 }.CopyTo(b, 8);   // head
+            b[22 + 6] = 5;                                                  // identification part 2
+            b[44 + 6] = 255; b[44 + 9] = 1; b[44 + 11] = 1;                 // end: EL code 0, KU123, KI0
+            endTime.CopyTo(b, 44 + 12);
+            return b;
+        }
+
+        [Fact]
+        public void Osc_v1_EmptyEndRecord_IsAnEmptySlot()
+        {
+            Assert.Equal(new DateTime(2024, 5, 6, 12, 0, 1), CM15Oscillogram.Create(Osc_v1(new byte[] { 24, 5, 6, 12, 0, 1, 0, 0 }), 1).Time);
+            var e = Assert.Throws<Exception>(() => CM15Oscillogram.Create(Osc_v1(new byte[8]), 1));
+            Assert.Equal("Event&time are empty", e.Message);
+        }
+
         [Fact]
         public void Osc_v2_Read()
         {

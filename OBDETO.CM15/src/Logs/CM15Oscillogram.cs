@@ -398,7 +398,7 @@ namespace OBDETO.CM15.Logs
             }
 
             // An end record with a zero code and the default date is treated as an empty slot.
-            if ((evCode == 0) && (timeEvent.Day == 0) && (timeEvent.Month == 0) && (timeEvent.Year == 2000))
+            if ((evCode == 0) && (timeEvent == DateTime.MinValue))
             {
                 throw new Exception("Event&time are empty");
             }
