@@ -20,5 +20,13 @@ namespace OBDETO.RC5.Tests
             Assert.Equal(6200, back.Sines[4].FirstHarmRMS);
             Assert.Equal(bytes, back.SerializeToBytes());
         }
+
+        [Fact]
+        public void SettingsWithoutValuesGiveNoValue()
+        {
+            var grp = new RC5ProtGroupSettings();
+
+            Assert.Null(grp.GetVal("RC5.Prot.Group1.OC1", "Pickup", 1, 2));
+        }
     }
 }

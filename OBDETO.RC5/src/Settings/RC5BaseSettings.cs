@@ -100,7 +100,8 @@ namespace OBDETO.RC5.Settings
                 }
                 return null;
             }
-            // Returns the first match only. Values is not checked for null here.
+            // Returns the first match only; no values at all (null Values) give null.
+            if (this.Values == null) { return null; }
             var res = this.Values.Where(o => o.DS == lastDS.Value && o.DP == lastDP.Value).FirstOrDefault();
             return res;
         }
