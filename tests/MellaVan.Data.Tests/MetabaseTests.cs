@@ -136,6 +136,21 @@ namespace MellaVan.Data.Tests
             Assert.Null(meta.GetSysStruct(eSysStructs.OSC, eDevSeries.CM15, throwEx: false));
         }
 
+        [Fact]
+        public void EnumValAssign_FromMinMax_ReplacesTheRangeList()
+        {
+            var item = new EnumVal { sFWs = "[2.0; 3.0)" };
+            item.CalcFWMinMax();
+            var from = new EnumVal { sFWMin = "1.5", sFWMax = "2.5" };
+            from.CalcFWMinMax();
+
+            item.Assign(from);
+
+            Assert.Null(item.FWs);
+            Assert.Equal(new Version(1, 5), item.FWMin);
+            Assert.Equal("2.5", item.sFWMax);
+        }
+
         [Theory]
         [InlineData("StructMember.csv", true, "Invalid table 'StructMember.csv' hash")]
         [InlineData("Func.csv", false, "Decompression error: file 'Func.csv' not exists in archive")]

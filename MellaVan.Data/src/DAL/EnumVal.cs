@@ -187,14 +187,14 @@ namespace MellaVan.Data.DAL {
             DescrTranslId = from.DescrTranslId;
             IsWkeDescr = from.IsWkeDescr;
             // The string columns are copied before the typed setters run; those setters rewrite
-            // the strings again from the typed values, so the order leaves the strings matching
-            // FWs last.
+            // the strings again from the typed values. FWs goes first, as setting it also sets
+            // FWMin/FWMax, so the source's own bounds are copied last.
             sFWMin = from.sFWMin;
             sFWMax = from.sFWMax;
             sFWs = from.sFWs;
+            FWs = from.FWs;
             FWMin = from.FWMin;
             FWMax = from.FWMax;
-            FWs = from.FWs;
             Position = from.Position;
         }
 
