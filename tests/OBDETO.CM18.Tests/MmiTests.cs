@@ -86,5 +86,11 @@ namespace OBDETO.CM18.Tests
                 Assert.Contains("point=\"Label\"", rules);
             }
         }
+
+        [Fact]
+        public void ScreenWithoutBars_HasNoPoints()
+        {
+            Assert.Null(new mmi_screen("main", "mmi").GetPoints());
+        }
     }
 }

@@ -67,9 +67,9 @@ namespace OBDETO.CM18.Mellerio
         {
             get
             {
-                // Throws if bars is null, as it is for a screen made with the constructors and
-                // never deserialized.
-                if (bars.Length >= 1)
+                // Null also when bars is null, as it is for a screen made with the constructors
+                // and never deserialized.
+                if (bars != null && bars.Length >= 1)
                     return bars[0];
                 else
                     return null;
@@ -82,7 +82,7 @@ namespace OBDETO.CM18.Mellerio
             {
                 // The main bar is the last bar, and only when there are at least two; a screen
                 // with one bar has a top bar and no main bar, not the same bar twice.
-                if (bars.Length >= 2)
+                if (bars != null && bars.Length >= 2)
                     return bars[bars.Length - 1];
                 else
                     return null;
