@@ -36,19 +36,28 @@ namespace OBDETO.Data.UDDG
 				other != null &&
 				base.Equals(other) &&
 				InputCount == other.InputCount &&
-				LegacyOperator == other.LegacyOperator
+				LegacyCode == other.LegacyCode
 				;
 		}
 
 		/// <summary>
-		/// For a trigger, LegacyOperator throws on input counts outside its table, so hashing or
-		/// comparing such a trigger throws too.
+		/// LegacyOperator as a number, or -1 where it throws, as it does for a trigger whose input
+		/// count is outside its table (a new trigger has 0 or 1), so hashing and comparing do not.
 		/// </summary>
+		private int LegacyCode
+		{
+			get
+			{
+				try { return (int)LegacyOperator; }
+				catch (Exception) { return -1; }
+			}
+		}
+
 		public override int GetHashCode()
 		{
 			var hashCode = base.GetHashCode();
 			hashCode = hashCode * -1521134295 + InputCount.GetHashCode();
-			hashCode = hashCode * -1521134295 + LegacyOperator.GetHashCode();
+			hashCode = hashCode * -1521134295 + LegacyCode.GetHashCode();
 			return hashCode;
 		}
 
@@ -57,7 +66,7 @@ namespace OBDETO.Data.UDDG
 			return HashCodeUtility.CombineHashCodes(
 					base.GetPersistentHashCode(),
 					UDDGHelper.GetHashCodeP(InputCount),
-					UDDGHelper.GetHashCodeP((int)LegacyOperator)
+					UDDGHelper.GetHashCodeP(LegacyCode)
 				)
 			;
 		}

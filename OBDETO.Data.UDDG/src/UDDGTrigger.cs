@@ -303,7 +303,7 @@ namespace OBDETO.Data.UDDG
 		/// <returns>True - объекты равны</returns>
 		public bool Equals(UDDGTrigger other)
 		{
-			// base.Equals compares LegacyOperator, which throws for unsupported input counts.
+			// base.Equals compares the legacy code, which is -1 for unsupported input counts.
 			// Groups and outputs are compared null-safely.
 			return
 				other != null &&

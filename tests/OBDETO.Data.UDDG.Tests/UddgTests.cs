@@ -110,6 +110,16 @@ namespace OBDETO.Data.UDDG.Tests
         }
 
         [Fact]
+        public void NewTrigger_EqualsAndHashesLikeItsCopy()
+        {
+            var t = new UDDGTrigger(12, 30, 30);
+            var copy = t.Clone();
+
+            Assert.True(t.Equals(copy));
+            Assert.Equal(t.GetHashCode(), copy.GetHashCode());
+        }
+
+        [Fact]
         public void PersistentHash_IgnoresAddOrder_SurvivesXml_AndFollowsLinkPoints()
         {
             var a = SmallCircuit();
