@@ -75,6 +75,20 @@ namespace OBDETO.Data.Tests
         }
 
         [Fact]
+        public void MethodDescentTabulatesACurveThatNeedsNoClamping()
+        {
+            // With Ias 10 A and Tmin 0 the times at Ip and Imax lie inside [Tmin, Tmax].
+            ITCCCurve curve = Curve("Iec", "Iec_EI");
+            curve[(int)Iec.Setting.Ias] = 10;
+            curve[(int)Iec.Setting.Tmin] = 0;
+
+            TCCPoint[] points = TabulationFactory.Tabulate(curve, eTabulators.MethodDescent);
+
+            Assert.Equal(curve.Ip, points.First().I, 6);
+            Assert.Equal(curve.Imax, points.Last().I, 6);
+        }
+
+        [Fact]
         public void StandardCurveHasItsFixedKeyOnEveryPlatform()
         {
             // The standard curves are picked out of a library by these keys (hashes of CRLF text).

@@ -88,6 +88,12 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
         /// Вычисляемая характеристика
         /// </summary>
         private ITCCCurve _type;
+        /// <summary>
+        /// Index of the max-error point once it is added: 2 when the lower end is clamped to Tmax
+        /// and gives two boundaries, else 1. The span from it to the next boundary is tabulated
+        /// separately.
+        /// </summary>
+        private int _kDescent;
         #endregion
 
         #region Properties
@@ -119,10 +125,10 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
         /// <returns>Таблица координат ТХ.</returns>
         public Point[] Tabulator(ITCCCurve type)
         {
-            // Builds the table in four steps: the boundaries, then a max-error point between
-            // boundaries 1 and 2, then the first part by geometric steps, then five points for the
-            // span from index 2 to 3. The last point of the first part is dropped before the five
-            // are appended.
+            // Builds the table in four steps: the boundaries, then a max-error point between the
+            // lower end's last boundary and the next, then the first part by geometric steps, then
+            // five points for the span from that point to the next boundary. The last point of the
+            // first part is dropped before the five are appended.
             _type = type;//Тип расчетной кривой
             PointRestrictions pointRest = CalcRestrictionsTCC();
 
@@ -132,8 +138,10 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
             // and Sort below change them too.
             _iex = pointRest.I;
 
-            Point left = new Point(pointRest.T[1], pointRest.I[1]);
-            Point right = new Point(pointRest.T[2], pointRest.I[2]);
+            // Two lower boundaries share Tmax when that end is clamped.
+            _kDescent = pointRest.T[0] == pointRest.T[1] ? 2 : 1;
+            Point left = new Point(pointRest.T[_kDescent - 1], pointRest.I[_kDescent - 1]);
+            Point right = new Point(pointRest.T[_kDescent], pointRest.I[_kDescent]);
 
             Console.WriteLine(PointMaxError(_type, left, right));
             //Точка максимальной ошибки на 2-й секции характеристики(ниже точки излома)
@@ -141,9 +149,9 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
 
             pointRest.T.Add(p.FuncPoint.T);
             pointRest.I.Add(p.FuncPoint.I);
-            // The added point lies between boundaries 1 and 2, so after this sort it sits at index
-            // 2 and the old boundary 2 moves to index 3. Pair (2, 3) is the span tabulated
-            // separately.
+            // The added point lies between the left and right boundaries, so after this sort it
+            // sits at index _kDescent and the right one moves up by one. The pair from it is the
+            // span tabulated separately.
             pointRest.Sort();
             List<Point> tccLeft = TabulatorFirstSection(pointRest);
             //1 секция ТХ (после точки излома)
@@ -183,9 +191,9 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
             int cexCount = _tex.Count;
             int countSection = CountSections();
             double[] pointSection = CountPointsForSection(countSection, tcount);
-            // Boundary pair (2, 3) is left out here; that span is tabulated by
+            // The boundary pair from _kDescent is left out here; that span is tabulated by
             // TabulatorSecondSectionDivisionHalf.
-            _masFlag[2] = 0;
+            _masFlag[_kDescent] = 0;
             //непонятно - откуда 65
             int count = 65;
             while (count >= tcount)
@@ -417,11 +425,12 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
         /// <param name="pointRest">Ограничения кривой ТХ</param>
         private void TabulatorSecondSectionDivisionHalf(PointRestrictions pointRest)
         {
-            // Both ends of the span from index 2 to 3 are kept. The middle point is the max-error
-            // point between them, and the quarter points are the max-error points of each half.
+            // Both ends of the span from index _kDescent to the next are kept. The middle point is
+            // the max-error point between them, and the quarter points are the max-error points of
+            // each half.
             // MethodOfDescent then adjusts these five, and its result replaces _tccRigth.
-            int k = 2;
-            int j = 3;
+            int k = _kDescent;
+            int j = k + 1;
             Point[] tccLast = new Point[5];
             tccLast[0] = new Point(pointRest.T[k], pointRest.I[k]);
             tccLast[4] = new Point(pointRest.T[j], pointRest.I[j]);
@@ -440,7 +449,7 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.TabulatorFunction
         {
             // At Imax, if the time is clamped to Tmin, two points are added, (Tmin, Imax) and
             // (Tmin, current at Tmin); otherwise only one. The lower end at Ip and Tmax works the
-            // same way, giving three or four boundaries.
+            // same way, giving two to four boundaries.
             PointRestrictions pointRest = new PointRestrictions();
             //Поиск точек в верхему ограничению (через два значения)
             double tMinInv = FunctionTcc_t(_type, _type.Imax); //ТВремя срабатывания на максимальном токе 
