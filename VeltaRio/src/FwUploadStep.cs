@@ -84,11 +84,12 @@ namespace VeltaRio
 
         private static System.Drawing.Image GetStateImage(OBDETO.Data.eCMTaskState state)
         {
-            // Error, suspended and running share the loader image. Any state not listed gets no
-            // icon.
+            // Suspended and running share the loader image. Any state not listed gets no icon.
             switch (state)
             {
                 case OBDETO.Data.eCMTaskState.CM_TASK_STATE_ERROR:
+                    return Properties.Resources.error_16;
+
                 case OBDETO.Data.eCMTaskState.CM_TASK_STATE_SUSPENDED:
                 case OBDETO.Data.eCMTaskState.CM_TASK_STATE_RUNNING:
                     return Properties.Resources.gifloader_x12;

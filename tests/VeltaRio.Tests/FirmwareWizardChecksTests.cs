@@ -30,6 +30,17 @@ namespace VeltaRio.Tests
 
         [Fact] public void CancelledRC5UpdateNamesTheReason() { WithUnit("ProtOn=\"0\"", nameof(RC5Cancelled), string.Join(" ", Enumerable.Repeat("5", 300))); }
 
+        /// <summary>A step of the progress list that ends in error shows a mark of its own, not the running step's loader.</summary>
+        [Fact]
+        public void FailedUploadStepDoesNotShowTheRunningLoader()
+        {
+            var step = new FwUploadStep(eCMTaskTypes.UpgradeFirmware, "step", DateTime.Now, eCMTaskState.InProgress);
+            var running = step.StateImg;
+            step.State = eCMTaskState.Error;
+            Assert.NotNull(step.StateImg);
+            Assert.NotSame(running, step.StateImg);
+        }
+
         static readonly string Protection = Helper.Fill(T.S152.Get(eLangs.EN), "Protection", "Off");
 
         /// <summary>Runs the RC5 board body with unit 6336 of CommSrv/RC5Units.xml given these attributes (and firmware steps with their attributes), put back afterwards.</summary>
