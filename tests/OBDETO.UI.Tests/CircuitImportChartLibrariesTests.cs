@@ -23,11 +23,14 @@ using OBDETO.UI.SysState;
 using OBDETO.CM15.Structs;
 using OBDETO.Data;
 using OBDETO.Data.Nodes;
+using OBDETO.Data.TCC;
 using OBDETO.Data.UDDG;
 using OBDETO.Diagram;
 using OBDETO.Diagram.UI;
 using OBDETO.RC5;
 using OBDETO.RC5.Enums;
+using OBDETO.RC5.Settings;
+using OBDETO.UI.TCC;
 using OBDETO.UI.UDDG;
 using Xunit;
 
@@ -623,6 +626,35 @@ namespace OBDETO.UI.Tests
             var settings = RecloserHelper.LoadSettings(rec, eCMSettingsKinds.Settings, eWellknownObjects.FuncConf);
             var ocOn = StructTreeCache.GetPreloadedStngsTree(eDevSeries.CM18).Nodes.Single(o => o.FullPath.EndsWith(".ProtConf.OC.switchOn"));
             Assert.Equal(1, settings.GetVal(ocOn, rec.GetFwVer()).AsInt);
+        }
+
+        /// <summary>
+        /// The TCC library editor opened with the feeder tree maps each stored library to the
+        /// reclosers that hold it; a new curve of a type that has no libraries, given up, leaves
+        /// none shown.
+        /// </summary>
+        [Fact]
+        public void TccLibraryEditorWithReferences_NewCurveOfATypeWithoutLibrariesIsCancelled()
+        {
+            var rec = Recloser(eDevSeries.RC5);
+            var ansi = TCCLibraryManager.GetLibraries().First(o => o.Type == eTCCTypes.UserDefinedAnsi);
+            var s = (RC5Settings)RecloserHelper.LoadSettings(rec, eCMSettingsKinds.Settings);
+            s.SetTCCs(new RC5TccLibSettings { Libs = new List<RC5TccLib> { RC5TccLib.FromTCCLibrary(ansi, 3) } });
+            s.Save(rec, "2.0");
+            var ftree = new FeederTree();
+            ftree.AddDatabase(db);
+            using (var frm = frmTCCLibrary.CreateEditor(Meta, eLangs.EN, eTCCTypes.UserDefinedAnsi, ftree))
+            {
+                frm.Show();
+                PumpUntil(() => frm.Library != null);
+                ((DevExpress.XtraBars.BarEditItem)Get(frm, "beiTCCType")).EditValue = eTCCTypes.UserDefinedTabular;
+                Assert.Null(frm.Library);
+                // a new curve of the type, given up
+                ((DevExpress.XtraBars.BarItem)Get(frm, "bbiCreate")).PerformClick();
+                ((SimpleButton)Get(frm, "bCancelEdit")).PerformClick();
+                Assert.Null(frm.Library);
+                frm.Close();
+            }
         }
     }
 }

@@ -700,7 +700,7 @@ namespace OBDETO.UI.TCC
                 if (this.LibKey_x_CMvIds != null && LibKey_x_CMvIds.Count > 0)
                 {
                     List<string> cmvIds = null;
-                    if (LibKey_x_CMvIds.TryGetValue(lib.UniqueKey, out cmvIds))
+                    if (lib != null && LibKey_x_CMvIds.TryGetValue(lib.UniqueKey, out cmvIds))
                     {
                         ctrlNodeSelector1.SetFilter(cmvIds.ToArray());
                         lcgReferences.Enabled = true;
