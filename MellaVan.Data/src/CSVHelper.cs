@@ -11,6 +11,7 @@ using MellaVan.Data.DAL;
 using System.Data.Linq;
 using System.Reflection;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 namespace MellaVan.Data
 {
@@ -24,8 +25,8 @@ namespace MellaVan.Data
         /// CHARS and REPLACES are parallel arrays; index j of one pairs with index j of the other,
         /// so both must keep the same length and order.
         /// </summary>
-        static char[] CHARS = new char[] { '\t', '\r', '\n' };
-        static string[] REPLACES = new string[] { @"\t", @"\r", @"\n" };
+        static char[] CHARS = new char[] { '\\', '\t', '\r', '\n' };
+        static string[] REPLACES = new string[] { @"\\", @"\t", @"\r", @"\n" };
 
         static T EnumParse<T>(string str)
         {
@@ -165,10 +166,10 @@ namespace MellaVan.Data
                     for (int i = 0; i < props.Length; i++)
                     {
                         var val = props[i].GetValue(x, null);
-                        // Tab, CR and LF inside a string are written as the two-character escapes,
-                        // so each record stays on one physical line and one field. A literal
-                        // backslash sequence such as "\t" already in the text is not escaped and
-                        // will turn into a real tab on reload.
+                        // Backslash, tab, CR and LF inside a string are written as the two-character
+                        // escapes, so each record stays on one physical line and one field. The
+                        // backslash is escaped first, so a literal "\t" already in the text reloads
+                        // as itself.
                         if (val is string && val != null)
                         {
                             var valstr = (string)val;
@@ -284,15 +285,10 @@ namespace MellaVan.Data
                             var valstr = (string)val;
                             if (!string.IsNullOrEmpty(valstr))
                             {
-                                // Reverses the escaping done in Save, using the same index pairing
-                                // of REPLACES to CHARS.
-                                for (int j = 0; j < REPLACES.Length; j++)
-                                {
-                                    if (valstr.IndexOf(REPLACES[j])>=0)
-                                    {
-                                        valstr = valstr.Replace(REPLACES[j], CHARS[j].ToString());
-                                    }
-                                }
+                                // Reverses the escaping done in Save in one pass, using the same index
+                                // pairing of REPLACES to CHARS, so an escaped backslash before t, r or n
+                                // stays a backslash. A backslash before any other character is kept.
+                                valstr = Regex.Replace(valstr, @"\\[\\trn]", m => CHARS[Array.IndexOf(REPLACES, m.Value)].ToString());
                                 val = valstr;
                             }
                         }

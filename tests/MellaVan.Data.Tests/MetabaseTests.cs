@@ -117,6 +117,16 @@ namespace MellaVan.Data.Tests
         }
 
         [Fact]
+        public void CsvTable_TextWithBackslashes_LoadsBackUnchanged()
+        {
+            // As FileMetaStorage writes and reads a CSV table: a path with "\t", "\r" and "\n" in it, and a real tab.
+            string text = @"C:\temp\reports\new\\" + "\tend";
+            string csv = CSVHelper.Save(new[] { new Translation(text) }, '\t', false, true);
+
+            Assert.Equal(text, CSVHelper.Load<Translation>(ref csv, '\t').Single().EN);
+        }
+
+        [Fact]
         public void LoadTranslationOnlyFromFile_LoadsTextsAndEnums()
         {
             var meta = Metabase.LoadTranslationOnlyFromFile(ZipPath, eLangs.EN, null);
