@@ -443,6 +443,29 @@ namespace OBDETO.UI.Tests
         }
 
         /// <summary>
+        /// The UDDG samples library closed by the user while its library is still loading closes,
+        /// and neither the close nor the load that ends after it raises an error.
+        /// </summary>
+        [Fact]
+        public void UddgSamplesLibraryClosedWhileLoading_ClosesWithoutAnError()
+        {
+            Assert.NotNull(Meta);
+            using (var watch = new ModalWatch())
+            using (var frm = new frmUDDGSamplesLibrary(PathService.SystemUDDGLibraryPath, PathService.UserUDDGLibraryPath, Meta, eLangs.EN, false, eBuildTypes.Release))
+            {
+                var worker = (System.ComponentModel.BackgroundWorker)Get(frm, "worker");
+                frm.Show();
+                PumpUntil(() => worker.IsBusy);
+                Assert.True(worker.IsBusy);
+                frm.Close();
+                PumpUntil(() => !worker.IsBusy);
+                Pump(300);
+                Assert.True(frm.IsDisposed);
+                Assert.Empty(watch.Seen);
+            }
+        }
+
+        /// <summary>
         /// A system-state preset of the library is applied by the status monitor that 006 opens
         /// for a recloser: the monitor selects it and marks its values as the ones shown.
         /// </summary>
