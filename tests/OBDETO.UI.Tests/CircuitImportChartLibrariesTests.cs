@@ -679,5 +679,89 @@ namespace OBDETO.UI.Tests
                 frm.Close();
             }
         }
+
+        /// <summary>
+        /// A damaged library file picked for import in the TCC library editor is reported as an
+        /// error and nothing is imported.
+        /// </summary>
+        [Fact]
+        public void TccLibraryEditorImportOfADamagedFile_IsReported()
+        {
+            Assert.NotNull(Meta);
+            var file = Path.Combine(dir, "Damaged.tcclib");
+            File.WriteAllText(file, "<?xml version=\"1.0\"?>\r\n<ArrayOfTCCLibrary>\r\n  <TCCLibrary xsi:type=\"TCCLibraryIEC\" Id=\"");
+            using (var watch = new ModalWatch())
+            using (var frm = frmTCCLibrary.CreateEditor(Meta, eLangs.EN, eTCCTypes.UserDefinedIec))
+            {
+                frm.Show();
+                PumpUntil(() => frm.Library != null);
+                var count = ((BindingSource)Get(frm, "bsTCCLibs")).Count;
+                // the file picked in the open dialog
+                var fd = (OpenFileDialog)Get(frm, "openFileDialog1");
+                var t = new Timer { Interval = 100 };
+                t.Tick += (s, e) =>
+                {
+                    var f = typeof(FileDialog).GetField("form", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fd) as Form;
+                    if (f == null || !f.Visible) return;
+                    t.Stop();
+                    ((ComboBox)typeof(FileDialog).GetField("fileNameComboBox", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fd)).Text = file;
+                    ((Button)typeof(FileDialog).GetField("openSaveButton", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(fd)).PerformClick();
+                };
+                t.Start();
+                ((DevExpress.XtraBars.BarItem)Get(frm, "bbiImport")).PerformClick();
+                t.Dispose();
+                PumpUntil(() => watch.Seen.Count > 0);
+                Assert.StartsWith("frmError", Assert.Single(watch.Seen));
+                Assert.Equal(count, ((BindingSource)Get(frm, "bsTCCLibs")).Count);
+                frm.Close();
+            }
+        }
+
+        /// <summary>
+        /// A curve saved in the library editor opened from the selector is listed by the selector
+        /// when the editor closes, the type shown being the same.
+        /// </summary>
+        [Fact]
+        public void TccLibrarySelector_CurveSavedInTheEditorItOpensIsListed()
+        {
+            Assert.NotNull(Meta);
+            var user = PathService.UserTCCStoragePath;
+            var had = File.Exists(user) ? File.ReadAllBytes(user) : null;
+            try
+            {
+                using (var watch = new ModalWatch())
+                using (var frm = frmTCCLibrary.CreateSelector(Meta, eLangs.EN, eTCCTypes.UserDefinedIec, null))
+                {
+                    frm.Show();
+                    PumpUntil(() => frm.Library != null);
+                    // the editor, once loaded, saves a new IEC curve and is closed
+                    var t = new Timer { Interval = 100 };
+                    t.Tick += (s, e) =>
+                    {
+                        var editor = Application.OpenForms.OfType<frmTCCLibrary>().FirstOrDefault(o => o != frm && o.Modal && o.Library != null);
+                        if (editor == null) return;
+                        t.Stop();
+                        var own = new TCCLibraryIEC("Mine", "user curve", null, 1.5, 0.5) { StorageType = eTCCStorages.User };
+                        TCCLibraryManager.Save(TCCLibraryManager.GetLibraries().Concat(new[] { own }));
+                        editor.DialogResult = DialogResult.Cancel;
+                    };
+                    t.Start();
+                    frm.GetType().GetMethod("llCallEditor_LinkClicked", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(frm, new object[] { null, null });
+                    t.Dispose();
+                    var worker = (System.ComponentModel.BackgroundWorker)Get(frm, "worker");
+                    PumpUntil(() => !worker.IsBusy);
+
+                    var gv = (GridView)Get(frm, "gvTCCLibs");
+                    Assert.Contains("Mine", Enumerable.Range(0, gv.RowCount).Select(h => ((TCCLibrary)gv.GetRow(h)).Name));
+                    Assert.Empty(watch.Seen);
+                    frm.Close();
+                }
+            }
+            finally
+            {
+                if (had != null) File.WriteAllBytes(user, had); else File.Delete(user);
+                TCCLibraryManager.Init(PathService.SystemTCCStoragePath, user);
+            }
+        }
     }
 }

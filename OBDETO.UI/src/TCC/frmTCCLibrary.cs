@@ -528,6 +528,9 @@ namespace OBDETO.UI.TCC
                 var item = new ImageComboBoxItem(valName, type);
                 repo.Items.Add(item);
             }
+            // An unchanged type raises no EditValueChanged, so the list is then rebuilt here.
+            if (Equals(beiTCCType.EditValue, tccType))
+                LoadTCCLibrarySelector();
             beiTCCType.EditValue = tccType;
         }
 
@@ -1192,7 +1195,16 @@ namespace OBDETO.UI.TCC
             openFileDialog1.DefaultExt = "tcclib";
             if (openFileDialog1.ShowDialog() == DialogResult.OK)
             {
-                var libs = Helper.DeserializeFromFile<List<TCCLibrary>>(openFileDialog1.FileName);
+                List<TCCLibrary> libs;
+                try
+                {
+                    libs = Helper.DeserializeFromFile<List<TCCLibrary>>(openFileDialog1.FileName);
+                }
+                catch (Exception exc)
+                {
+                    frmError.ShowError(T.Error_loading_import_file.Get(Lang, false), exc);
+                    return;
+                }
                 var existing = new List<TCCLibrary>();
                 var importing = new List<TCCLibrary>();
                 foreach (var lib in libs)
@@ -1489,8 +1501,8 @@ namespace OBDETO.UI.TCC
                     }
                 }
 
-                // Setting the type fires beiTCCType_EditValueChanged, which fills bsTCCLibs;
-                // IndexOf below depends on that.
+                // Setting the type fills bsTCCLibs (through beiTCCType_EditValueChanged when the
+                // type changes); IndexOf below depends on that.
                 LoadTCCTypeSelector(editLastLib != null ? editLastLib.Type : this.InitialTCCType);
 
                 if (editLastLib != null)
