@@ -4,6 +4,9 @@ using System.Linq;
 using OBDETO.Data.TCC;
 using OBDETO.Data.TCC_Calc;
 using OBDETO.Data.TCC_Calc.Curve.Types;
+using OBDETO.Data.TCC_Calc.Enum;
+using OBDETO.Data.TCC_Calc.Struct;
+using OBDETO.Data.TCC_Calc.Tabulator.Error;
 using Xunit;
 
 namespace OBDETO.Data.Tests
@@ -86,6 +89,24 @@ namespace OBDETO.Data.Tests
 
             Assert.Equal(curve.Ip, points.First().I, 6);
             Assert.Equal(curve.Imax, points.Last().I, 6);
+        }
+
+        [Fact]
+        public void HalvingErrorSearchReportsTheLargestErrorOfASegment()
+        {
+            // One segment of an EI curve from 20 A to 40 A, all inside [Tmin, Tmax].
+            ITCCCurve curve = Curve("Iec", "Iec_EI");
+            curve[(int)Iec.Setting.Ias] = 10;
+            curve[(int)Iec.Setting.Tmin] = 0;
+            var tcc = new[] { new Point(curve.FunctionTcc_t(20), 20), new Point(curve.FunctionTcc_t(40), 40) };
+
+            PointError found = new TabulatorErrors(ErrorOption.ErrorMaxHalving_Abs).ErrorCalc(curve, tcc, 0, 0).Single();
+
+            // The largest distance of the curve from the chord, scanned in 1 mA steps.
+            double max = 0;
+            for (double i = 20; i <= 40; i += 0.001)
+                max = Math.Max(max, Math.Abs(curve.FunctionTcc_t(i) - (tcc[0].T + (i - 20) * (tcc[1].T - tcc[0].T) / 20)));
+            Assert.Equal(max, found.Abs, 6);
         }
 
         [Fact]

@@ -285,9 +285,8 @@ namespace OBDETO.Data.TCC_Calc.Tabulator.Error
         /// <param name="abs">Абсолютная величина (по токам или по времени)</param>
         private void FindPointMaxError(int i, ITCCCurve type, Point left, Point rigth, bool abs)
         {
-            // The stop width is 2^18 = 262144 current units, so for a typical segment narrower
-            // than that the search stops after one step.
-            double a = MathTabulator.Pow(2, 18);
+            // Stop width for the search interval, 2^-18 of a current unit (about 3.8e-6).
+            double a = 1f / MathTabulator.Pow(2, 18);
 
             Point l = left;
             Point r = rigth;
